@@ -1,0 +1,81 @@
+namespace ZenraVel.Enums
+{
+  /// <summary>
+  /// Indicator codes are stored, so keep them stable. Values 1 to 65 are contiguous, then the
+  /// numbering jumps.
+  /// </summary>
+  public enum EnumTipoIndicador
+  {
+    Ruptura = 1 ,
+    Frente = 2 ,
+    PreCoaching = 3 ,
+    Coaching = 4 ,
+    PosCoaching = 5 ,
+    AcaoPDV = 6 ,
+    PrecoVenda = 7 ,
+    PrecoCompra =8 ,
+    EstoqueFisico = 9 ,
+    EstoqueVirtual = 10 ,
+    FotoAntes = 11 ,
+    FotoDepois = 12 ,
+    CadastroHunter =13 ,
+    Validade = 14 ,
+    Tipologia = 15 ,
+    ProdutoCadastrado = 16 ,
+    Lote = 17 ,
+    ProdutoPresente = 18 ,
+    PontoExtra = 19 ,
+    Terminal = 20 ,
+    QuantidadeVendas = 21 ,
+    QuantidadeDegustacoes = 22,
+    VolumeVenda = 23 ,
+    VolumeCompra = 24 ,
+    Bonificacao = 25,
+    Sucata = 26,
+    VendaConsignada = 27 ,
+    FotoQuestionario = 28 ,
+    Codigo = 29,
+    PrecoCompraPDVCSucata =30 ,
+    PrecoCompraPDVSsucata =31 ,
+    CondicaoPagto = 32,
+    PrecoConsumidor = 33 ,
+    Nome = 34 ,
+    AcaoPromo = 35,
+    ProdutoCDCliente = 36 ,
+    ClientePedido = 37 ,
+    MerchandisingExterno = 38 ,
+    MerchandisingInterno = 39 ,
+    ApoioVendas = 40,
+    FaixaEtaria = 41 ,
+    Sexo = 42 ,
+    Escolaridade = 43 ,
+    Renda = 44 ,
+    FinalidadeCompra = 45 ,
+    Recomendacao = 46 ,
+    Conhecimento =47,
+    AvaliacaoImovel =48 ,
+    Localização = 49,
+    Vista = 50 ,
+    Projeto =51 ,
+    Layout = 52 ,
+    Tamanho = 53 ,
+    Lazer = 54,
+    AreasExtrenas =55 ,
+    Vagas =56,
+    Seguranca = 57,
+    CustoBeneficio = 58 ,
+    FormaPagamneto =59,
+    AvaliacaoGeral = 60,
+    Cidade = 61 ,
+    QuantidadeAbordagens = 62,
+    OqueFoiFeito=63,
+    Documento = 64 ,
+    ConfirmacaoEntrega = 65,
+    /// <summary>
+    /// These two members jump to 91 and 92. Values 66 to 90 are not declared.
+    /// </summary>
+    FotoCheckIn = 91,
+    FotoCheckOut = 92
+
+  }
+}

@@ -1,0 +1,14 @@
+using QualeMex.Base;
+
+namespace QualeMex.Game
+{
+    /// <summary>
+    /// Running total per name. It is not a BaseDTO, so it has no base fields.
+    /// </summary>
+    public class ExtratoPontuacaoGameDTO
+    {
+        public string Nome { get; set; }
+
+        public decimal Acumulado { get; set; }
+    }
+}

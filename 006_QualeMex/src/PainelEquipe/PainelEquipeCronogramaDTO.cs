@@ -1,0 +1,68 @@
+using ZenraVel.Atributos;
+
+namespace QualeMex.PainelEquipe
+{
+    /// <summary>
+    /// Team panel row for the schedule view; only location, battery and device fields are marked
+    /// for the app.
+    /// </summary>
+    public class PainelEquipeCronogramaDTO
+    {
+        /// <summary>
+        /// Ordem fixes the display order, so rows must keep it when sorted or merged.
+        /// </summary>
+        [CampoApp]
+        public int Ordem { get; set; }
+        public string Cargo { get; set; }
+        [CampoApp]
+        public int IdUsuario { get; set; }
+        public string Imagem { get; set; }
+        public string Nome { get; set; }
+        public string Codigo { get; set; }
+        [CampoApp]
+        public double Latitude { get; set; }
+        [CampoApp]
+        public double Longitude { get; set; }
+        [CampoApp]
+        public string StatusBateria { get; set; }
+        [CampoApp]
+        public string DataInclusao { get; set; }
+        [CampoApp]
+        public string Horas { get; set; }
+        [CampoApp]
+        public int IdTipoLocalizacao { get; set; }
+        [CampoApp]
+        public string TipoLocalizacao { get; set; }
+        [CampoApp]
+        public string NumeroTelefone { get; set; }
+        [CampoApp]
+        public string NomeEquipamento { get; set; }
+        [CampoApp]
+        public string Cliente { get; set; }
+        public string Sincronismo { get; set; }
+        public string Ponto { get; set; }
+        /// <summary>
+        /// This type names the activity fields Atividade and AtividadeRealizada, while
+        /// PainelEquipeDTO uses CheckIn names for the same positions.
+        /// </summary>
+        public string Atividade { get; set; }
+        public string StatusRede { get; set; }
+        public string GPS { get; set; }
+        [CampoApp]
+        public string Cor { get; set; }
+        public string TipoAfastamento { get; set; }
+        public bool Rodizio { get; set; }
+        /// <summary>
+        /// Visit counts default to zero, so a user with no visits shows 0 rather than a blank.
+        /// </summary>
+        public int VisitasRealizadas { get; set; }
+        public int VisitasAgendadas { get; set; }
+        public int VisitasJustificadas { get; set; }
+        public int Pedidos { get; set; }
+        public int ForadeRota { get; set; }
+        public string Endereco { get; set; }
+        public bool AtividadeRealizada { get; set; }
+        public string Filial { get; set; }
+        public string Celular { get; set; }
+    }
+}

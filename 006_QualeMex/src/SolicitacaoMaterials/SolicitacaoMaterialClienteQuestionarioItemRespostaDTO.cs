@@ -1,0 +1,41 @@
+using System;
+
+namespace QualeMex.SolicitacaoMaterials
+{
+    /// <summary>
+    /// Item-level answer in a client questionnaire for a material request. It holds product prices,
+    /// front counts, physical stock, and batch and expiry data.
+    /// </summary>
+    public class SolicitacaoMaterialClienteQuestionarioItemRespostaDTO : QualeMex.Base.BaseDTO
+    {
+        public int IdSolicitacaoMaterialClienteQuestionarioResposta { get; set; }
+        public int? IdProduto { get; set; }
+        public int? IdTipoProduto { get; set; }
+        public decimal ValorMinimo { get; set; }
+        public decimal ValorMaximo { get; set; }
+        public decimal ValorItem { get; set; }
+        public decimal ValorItemCompra { get; set; }
+        public bool ProdutoPresente { get; set; }
+        public int Quantidade { get; set; }
+        public int TotalFrente { get; set; }
+        public int FrenteProduto { get; set; }
+        public decimal EstoqueFisico { get; set; }
+        /// <summary>
+        /// Nullable, so items without an expiry date are allowed.
+        /// </summary>
+        public DateTime? Validade { get; set; }
+        public string Lote { get; set; }
+        public int? IdCategoria { get; set; }
+        public int? IdSubCategoria { get; set; }
+        public int? IdMarca { get; set; }
+        public int? IdFamilia { get; set; }
+        public int? IdDivulgacaoProduto { get; set; }
+        public int? IdTipoDivulgacaoProduto { get; set; }
+        public int? IdTipoNegociacaoDivulgacaoProduto { get; set; }
+        public int? IdPosicaoDivulgacaoProduto { get; set; }
+        public int? IdItem { get; set; }
+        public string GUID { get; set; }
+        public int? IdCriterio { get; set; }
+        public string Resposta { get; set; }
+    }
+}

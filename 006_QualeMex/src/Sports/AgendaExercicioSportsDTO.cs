@@ -1,0 +1,20 @@
+using Newtonsoft.Json;
+using QualeMex.Base;
+
+namespace QualeMex.Sports
+{
+    /// <summary>
+    /// Join of an agenda entry to an exercise, carrying display names for the exercise.
+    /// </summary>
+    public class AgendaExercicioSportsDTO : BaseDTO
+    {    
+        public int IdAgendaSports { get; set; }
+        public int IdExercicio { get; set; }
+
+
+        public string Exercicio { get; set; }
+        public string TipoExercicio { get; set; }
+        public string ObjetivoExercicio { get; set; }
+        public string CategoriaTurma { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace QualeMex.Sports
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class BoletoWebhookDTO
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using QualeMex.Base;
+
+namespace QualeMex.Usuarios
+{
+    /// <summary>
+    /// Internal class with no members.
+    /// </summary>
+    class UsuarioAfastamentoCadastroDTO
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using WellaNix.Atividades;
+using BelreVik.Base;
+
+namespace BelreVik.Atividades
+{
+    public class AtividadeImagemRepositorio : BaseRepositorio<AtividadeImagem>
+    {
+
+    }
+}

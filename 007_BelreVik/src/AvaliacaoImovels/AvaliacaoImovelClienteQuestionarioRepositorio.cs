@@ -1,0 +1,10 @@
+using WellaNix.AvaliacaoImovels;
+using BelreVik.Base;
+
+namespace BelreVik.AvaliacaoImovels
+{
+    public class AvaliacaoImovelClienteQuestionarioRepositorio : BaseRepositorio<AvaliacaoImovelClienteQuestionario>
+    {
+
+    }
+}

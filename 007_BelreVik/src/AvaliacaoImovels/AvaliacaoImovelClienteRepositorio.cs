@@ -1,0 +1,11 @@
+using WellaNix.AvaliacaoImovels;
+using BelreVik.Base;
+
+
+namespace BelreVik.AvaliacaoImovels
+{
+    public class AvaliacaoImovelClienteRepositorio : BaseRepositorio<AvaliacaoImovelCliente>
+    {
+
+    }
+}

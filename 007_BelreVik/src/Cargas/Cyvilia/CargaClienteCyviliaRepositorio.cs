@@ -1,0 +1,17 @@
+using WellaNix.Cargas.Cyvilia;
+using BelreVik.Base;
+using ZenraVel.Funcoes;
+using System.Data.SqlClient;
+using QualeMex.Cargas.Cyvilia;
+using QualeMex.Clientes;
+
+namespace BelreVik.Cargas.Cyvilia
+{
+    /// <summary>
+    /// Adds nothing of its own; only the members inherited from BaseRepositorio apply.
+    /// </summary>
+    public class CargaClienteCyviliaRepositorio : BaseRepositorio<CargaClienteCyvilia>
+    {
+
+    }
+}

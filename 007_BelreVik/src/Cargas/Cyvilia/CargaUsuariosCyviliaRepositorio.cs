@@ -1,0 +1,14 @@
+using WellaNix.Cargas.Cyvilia;
+using ZenraVel.Funcoes;
+using BelreVik.Base;
+using System.Data.SqlClient;
+
+namespace BelreVik.Cargas.Cyvilia
+{
+    /// <summary>
+    /// Adds nothing of its own; only the members inherited from BaseRepositorio apply.
+    /// </summary>
+    public class CargaUsuariosCyviliaRepositorio : BaseRepositorio<CargaUsuariosCyvilia>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using BelreVik.Base;
+using WellaNix.Formularios;
+namespace BelreVik.FormularioEditavels
+{
+    /// <summary>
+    /// Uses only the generic base repository operations.
+    /// </summary>
+    public class FormularioEditavelEmailRepositorio : BaseRepositorio<FormularioEditavelEmail>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using SydeRo.Base;
+using WellaNix.Global;
+using BelreVik.Base;
+
+namespace BelreVik.Global
+{
+    /// <summary>
+    /// Generic repository for term acceptance records, with no custom queries.
+    /// </summary>
+    public class AceiteTermosRepositorio : BaseRepositorio<AceiteTermos>
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+using SydeRo.Base;
+using WellaNix.Global;
+using BelreVik.Base;
+
+namespace BelreVik.Global
+{
+    /// <summary>
+    /// Term acceptance records use only the generic base repository operations.
+    /// </summary>
+    public class AceiteTermosSportsRepositorio : BaseRepositorio<AceiteTermosSports>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using WellaNix.Global;
+using BelreVik.Base;
+
+namespace BelreVik.Global
+{
+    /// <summary>
+    /// Has no members of its own; it relies only on the BaseRepositorio operations for
+    /// AtendimentoCadastro.
+    /// </summary>
+    public class AtendimentoCadastroRepositorio : BaseRepositorio<AtendimentoCadastro>
+    {
+    }
+}

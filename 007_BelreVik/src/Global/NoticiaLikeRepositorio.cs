@@ -1,0 +1,14 @@
+using SydeRo;
+using WellaNix.Global;
+using BelreVik.Base;
+
+namespace BelreVik.Global
+{
+    /// <summary>
+    /// Uses only the inherited base operations.
+    /// </summary>
+    public class NoticiaLikeRepositorio : BaseRepositorio<NoticiaLike>
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+using SydeRo;
+using WellaNix.Produtos;
+using BelreVik.Base;
+
+namespace BelreVik.Produtos
+{
+    /// <summary>
+    /// Uses only the inherited base repository operations.
+    /// </summary>
+    public class ProdutoImpostoRepositorio : BaseRepositorio<ProdutoImposto>
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using SydeRo;
+using WellaNix.Sports;
+using BelreVik.Base;
+using System.Linq;
+
+namespace BelreVik.Sports
+{
+    /// <summary>
+    /// Repository for ResponsavelDocumento rows.
+    /// </summary>
+    public class ResponsavelDocumentoRepositorio : BaseRepositorio<ResponsavelDocumento>
+    {
+
+        /// <summary>
+        /// Flips Ativo and stamps DataAtualizacao; a missing Id leaves obj null and throws.
+        /// </summary>
+        public void AtivarDesativar(int Id)
+        {
+            using (Context ctx = new Context())
+            {
+                ResponsavelDocumento obj = ctx.ResponsavelDocumentos.FirstOrDefault(f => f.Id == Id);
+                obj.Ativo = !obj.Ativo;
+                obj.DataAtualizacao = System.DateTime.Now;
+                ctx.SaveChanges();
+            }
+        }
+
+    }
+}

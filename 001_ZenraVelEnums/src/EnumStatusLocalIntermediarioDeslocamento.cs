@@ -12,6 +12,8 @@ namespace ZenraVel.Enums
     Pendente = 3601 ,
     Reprovado = 3602,
     [Description("Não Registrado")]
-    NaoRegistrado = 3603
+    NaoRegistrado = 3603,
+    Deslocando = 3604,
+    Cancelado = 3605
   }
 }

@@ -13,6 +13,9 @@ namespace ZenraVel.Enums
     Administrador = 305,
     Entregador = 306 ,
     Master = 307 ,
-    Cliente = 308
+    Cliente = 308,
+    Avaliador = 309,
+    Executor = 310,
+    AvaliadorUsuario = 311
   }
 }

@@ -14,7 +14,14 @@ namespace ZenraVel.Enums
     ErroIntegracao = 7 ,
     RelatoriosAutomaticos = 8 ,
     Chamado = 9,
-    Ruptura = 10
+    Ruptura = 10,
+    /// <summary>
+    /// Names that Funcoes.Email.SelectCorpoEmail uses: the reset and coaching kinds keep their
+    /// codes above; ConfirmacaoEmail takes the next free code.
+    /// </summary>
+    RecuperacaoSenha = ResetSenha,
+    EmailCoachingLanrirel = Coaching,
+    ConfirmacaoEmail = 11
 
   }
 }

@@ -1,7 +1,6 @@
 using WellaNix.Avaliacoes;
 using WellaNix.Base;
 using WellaNix.Clientes;
-using WellaNix.Contratos;
 using WellaNix.Usuarios;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -6,7 +6,6 @@ using MibeTec.AvaliacaoImovels;
 using QualeMex.AvaliacaoImovels;
 using BelreVik.Base;
 using BelreVik.Global;
-using BelreVik.Indicadores.Operacional;
 using System;
 using MibeTec.Avaliacoes;
 using System.Linq;

@@ -5,7 +5,6 @@ using QualeMex.Avaliacoes;
 using ZenraVel.Retornos;
 using BelreVik.Avaliacoes;
 using MibeTec.Avaliacoes;
-using BelreVik.Roteiros;
 using WellaNix.Avaliacoes;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using MibeTec.Global;
-using MibeTec.Productivity;
 using QualeMex.Global;
 using SydeRo;
 using SydeRo.Base;
@@ -8,7 +7,6 @@ using WellaNix.Global;
 using WellaNix.Productivity;
 using ZenraVel.Retornos;
 using BelreVik.Global;
-using BelreVik.Productivity;
 using System;
 using System.Data.Entity;
 

@@ -1,7 +1,6 @@
 using ZenraVel.Retornos;
 using System;
 using MibeTec.Base;
-using BelreVik.Gateway;
 using BelreVik.Game;
 using QualeMex.Game;
 using QualeMex.Global;

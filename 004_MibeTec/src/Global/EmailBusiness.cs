@@ -21,7 +21,6 @@ using QualeMex.Global;
 using QualeMex.Clientes;
 using QualeMex.Avaliacoes;
 using QualeMex.Usuarios;
-using MibeTec.Busca;
 using QualeMex.Relatorios;
 using QualeMex.FormularioEditavel;
 using MibeTec.FormularioEditavel;

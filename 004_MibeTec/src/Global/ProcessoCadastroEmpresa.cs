@@ -10,7 +10,7 @@ using QualeMex.Usuarios;
 using ZenraVel.Retornos;
 using System.Data.Entity;
 using BusinessEmpresa = MibeTec.Global.EmpresaBusiness;
-using BusinessCargo = MibeTec.Cargos.CargoBusiness;
+using BusinessCargo = MibeTec.Global.CargoBusiness;
 using BusinessCanal = MibeTec.Global.CanalBusiness;
 using BusinessDiretoria = MibeTec.Global.DiretoriaBusiness;
 using BusinessRegional = MibeTec.Regionals.ProcessoCadastroRegional;

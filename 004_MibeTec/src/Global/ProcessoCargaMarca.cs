@@ -4,8 +4,6 @@ using System.Linq;
 using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Calendar.v3;
 using QualeMex.Produtos;
-using BelreVik.Google.Helper;
-using MibeTec.Google;
 using ZenraVel.Enumerators;
 using SydeRo;
 using ZenraVel.Retornos;

@@ -2,7 +2,6 @@ using System;
 using MibeTec.Base;
 using QualeMex.Foto;
 using ZenraVel.Seguranca;
-using BelreVik.Foto;
 using ZenraVel.Recursos;
 using ZenraVel.Retornos;
 using BelreVik.Graficos;

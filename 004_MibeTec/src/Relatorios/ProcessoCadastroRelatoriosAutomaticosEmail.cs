@@ -3,7 +3,6 @@ using MibeTec.Global;
 using SydeRo;
 using QualeMex.Relatorios;
 using ZenraVel.Retornos;
-using BelreVik.Veiculos;
 
 namespace MibeTec.Relatorios
 {

@@ -1,6 +1,4 @@
 using MibeTec.Base;
-using MibeTec.Protocolo;
-using MibeTec.Tarefas;
 using QualeMex.StatusFormulario;
 using ZenraVel.Retornos;
 using BelreVik.Relatorios;

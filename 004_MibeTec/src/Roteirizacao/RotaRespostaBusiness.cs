@@ -5,7 +5,6 @@ using QualeMex.Roteirizacao;
 using WellaNix.Roteirizacao;
 using ZenraVel.Retornos;
 using BelreVik.Roteirizacao;
-using BelreVik.UsuarioRepositorios;
 using System;
 using System.Globalization;
 

@@ -2,7 +2,6 @@ using AutoMapper;
 using MibeTec.Base;
 using MibeTec.Erros;
 using MibeTec.Global;
-using MibeTec.Usuario;
 using SydeRo;
 using QualeMex.Base;
 using QualeMex.Roteirizacao;

@@ -2,8 +2,6 @@ using AutoMapper;
 using Microsoft.Win32;
 using MibeTec.Base;
 using MibeTec.Erros;
-using MibeTec.Funcoes;
-using MibeTec.Lookups;
 using MibeTec.Usuarios;
 using SydeRo;
 using QualeMex.Epis;

@@ -1,14 +1,7 @@
 using AutoMapper;
 using MibeTec.Base;
-using MibeTec.Comite;
-using MibeTec.Contratos;
-using MibeTec.Equipamentos;
 using MibeTec.Erros;
-using MibeTec.Estoques;
-using MibeTec.Funcoes;
 using MibeTec.Global;
-using MibeTec.Media;
-using MibeTec.RecursosHumanos;
 using MibeTec.Treinamento;
 using MibeTec.Usuarios;
 using SydeRo;

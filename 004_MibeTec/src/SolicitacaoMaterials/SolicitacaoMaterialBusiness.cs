@@ -1,8 +1,6 @@
 using AutoMapper;
 using MibeTec.Base;
-using MibeTec.Comite;
 using MibeTec.Erros;
-using MibeTec.Funcoes;
 using MibeTec.Usuarios;
 using SydeRo;
 using QualeMex.SolicitacaoMaterials;

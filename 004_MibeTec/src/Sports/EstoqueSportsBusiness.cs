@@ -5,7 +5,6 @@ using SydeRo;
 using WellaNix.Sports;
 using BelreVik.Sports;
 using BelreVik.Global;
-using BelreVik.AppMobile;
 using ZenraVel.Retornos;
 using QualeMex.Sports;
 using System.Globalization;

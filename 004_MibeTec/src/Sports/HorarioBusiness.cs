@@ -11,7 +11,6 @@ namespace MibeTec.Sports
     using WellaNix.Sports;
     using ZenraVel.Retornos;
     using BelreVik.Global;
-    using BelreVik.Login;
     using BelreVik.Sports;
     using AutoMapper;
     using MibeTec.Base;

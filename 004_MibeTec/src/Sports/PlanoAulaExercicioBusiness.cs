@@ -4,7 +4,6 @@ using ZenraVel.DadosGlobal;
 using ZenraVel.ExportarExtensions;
 using ZenraVel.Retornos;
 using ZenraVel.ValidationExtensions;
-using BelreVik.AppMobile;
 using BelreVik.Global;
 using BelreVik.Sports;
 using System;

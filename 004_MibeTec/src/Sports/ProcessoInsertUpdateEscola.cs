@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Services;
 
-using MibeTec.Checkout;
 using MibeTec.Clientes;
 using MibeTec.Global;
 using SydeRo;
@@ -16,7 +15,6 @@ using WellaNix.Cadastros;
 using WellaNix.Clientes;
 using WellaNix.Global;
 using ZenraVel.Retornos;
-using BelreVik.Checkout;
 using BelreVik.Global;
 
 

@@ -6,7 +6,6 @@ using QualeMex.Sports;
 using WellaNix.Sports;
 using ZenraVel.Retornos;
 using ZenraVel.Utilidades.ExtensionsMethods;
-using BelreVik.EmAnalise;
 using BelreVik.Global;
 using BelreVik.Sports;
 using System;

@@ -6,8 +6,6 @@ using AutoMapper;
 using MibeTec.Base;
 using MibeTec.Erros;
 using MibeTec.Global;
-using MibeTec.GameBusiness.Indicadores;
-using MibeTec.HospedagemSite;
 using SydeRo;
 using QualeMex.Global;
 using QualeMex.Hospedagem;
@@ -23,7 +21,6 @@ using ZenraVel.Retornos;
 using BelreVik.Base;
 using BelreVik.Global;
 using BelreVik.Sports;
-using LanrirelUtil.GeradorComprovante;
 using System.Data;
 using System.Data.Entity;
 using QualeMex.Sports;
@@ -31,7 +28,6 @@ using WellaNix.Sports;
 using MibeTec.IntegracaoSportsBusiness.Asaas;
 using QualeMex.IntegracaoSports.Asaas;
 using QualeMex.IntegracaoSports.BS2;
-using MibeTec.Financeiro;
 
 namespace MibeTec.Sports
 {

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using BelreVik.Extensoes;
 using SydeRo;
 using System.Linq;
 using WellaNix.Base;

@@ -7,8 +7,6 @@ using System;
 using System.Data.Entity;
 using SydeRo;
 using WellaNix.Treinamento;
-using ZenraVel.Automapper;
-using MibeTec.Calendario;
 using QualeMex.Usuarios;
 using MibeTec.Usuarios;
 using MibeTec.Treinamento;

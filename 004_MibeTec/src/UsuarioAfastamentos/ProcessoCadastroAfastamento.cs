@@ -10,7 +10,6 @@ using System.Data.Entity;
 using System.Linq;
 using SydeRo;
 using WellaNix.Usuarios;
-using ZenraVel.Automapper;
 using QualeMex.Global;
 using WellaNix.Calendario;
 using MibeTec.Usuarios;

@@ -15,7 +15,6 @@ using BelreVik.Usuarios;
 using QualeMex.Global;
 using QualeMex.Base;
 using System.Data;
-using MibeTec.Historico;
 
 namespace MibeTec.Usuarios
 {

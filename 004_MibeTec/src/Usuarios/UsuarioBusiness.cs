@@ -2,7 +2,6 @@ using AutoMapper;
 using MibeTec.Base;
 using MibeTec.Erros;
 using MibeTec.Global;
-using MibeTec.Universal;
 using MibeTec.Usuarios;
 using SydeRo;
 using QualeMex.Global;

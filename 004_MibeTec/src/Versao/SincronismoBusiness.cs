@@ -11,8 +11,6 @@ using System.Data.Entity;
 using System.Security.Cryptography;
 using SydeRo;
 using QualeMex.Usuarios;
-using MibeTec.Calculo;
-using ZenraVel.Automapper;
 using Newtonsoft.Json;
 using System.Globalization;
 

@@ -45,7 +45,7 @@ namespace BelreVik.Clientes
             string jsonV = "";
             using (var httpClient = new HttpClient())
             {
-                httpClient.BaseAddress = new Uri("https://maps.googleapis.com/maps/api/place/textsearch/json");
+                httpClient.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["URLBaseGooglePlaces"] ?? "https://maps.googleapis.com/maps/api/place/textsearch/json");
                 httpClient.DefaultRequestHeaders.Accept.Clear();
                 httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 // The query is only widened with the neighbourhood when it holds none of the
@@ -74,7 +74,7 @@ namespace BelreVik.Clientes
         public async Task<string> SelectConsultaReceita(long cnpj)
         {
             string jsonV = "";
-            using (var httpClient = new HttpClient { BaseAddress = new Uri("https://publica.cnpj.ws/cnpj/") })
+            using (var httpClient = new HttpClient { BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["URLBaseConsultaCNPJ"] ?? "https://publica.cnpj.ws/cnpj/") })
             {
                 httpClient.DefaultRequestHeaders.Accept.Clear();
                 httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));

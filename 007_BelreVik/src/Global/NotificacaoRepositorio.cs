@@ -36,7 +36,7 @@ namespace BelreVik.Global
         {
             HttpClient client = new HttpClient();
             // A new HttpClient is created on every call, with its own base address and headers.
-            client.BaseAddress = new Uri("https://fcm.googleapis.com");
+            client.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["URLBaseFCM"] ?? "https://fcm.googleapis.com");
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("key", "=FCM_SERVER_KEY_PLACEHOLDER");
@@ -55,7 +55,7 @@ namespace BelreVik.Global
         public async Task<string> SelectTokenUsuario(int IdEmpresa, int IdUsuario)
         {
             HttpClient client = new HttpClient();
-            client.BaseAddress = new Uri("https://app-database.example");
+            client.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["URLBaseFirebaseDatabase"] ?? "https://app-database.example");
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // The path embeds both ids, with a space after "Empresa". For example, company 3 and

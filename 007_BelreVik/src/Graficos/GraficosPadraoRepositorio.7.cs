@@ -15,7 +15,7 @@ namespace BelreVik.Graficos
     /// returned table with Geral.ToList, so the SqlParameter names must match the procedure's
     /// parameter names.
     /// </summary>
-    public class GraficosPadraoRepositorio : BaseRepositorio<WellaNix.Usuarios.Usuario>
+    public partial class GraficosPadraoRepositorio : BaseRepositorio<WellaNix.Usuarios.Usuario>
     {
 
         /// <summary>

@@ -345,5 +345,114 @@ namespace BelreVik.Graficos
             }
             return graficoTempoAtendimentoGarsatorDTOs;
         }
+
+        /// <summary>
+        /// Column chart of one branch's rows: one category per distinct Nome and one series per
+        /// distinct Data, as in SelectTempoAtendimentoFacilitesJustificativa. A (Data, Nome) pair
+        /// with no row is charted as 0.
+        /// </summary>
+        private GraficosChartsJSColunaDTO ObterGraficosChartsPorFilial(List<GraficoTempoAtendimentoGarsatorDTO> lista)
+        {
+            GraficosChartsJSColunaDTO grafico = new GraficosChartsJSColunaDTO();
+
+            grafico.labels = lista.Select(s => s.Nome).Distinct().ToArray();
+            grafico.data = new GraficosChartsJSColunaDTO.datasetsColuna[lista.Select(s => s.Data).Distinct().Count()];
+            int i = 0;
+            foreach (var data in lista.Select(s => s.Data).Distinct())
+            {
+                grafico.data[i] = new GraficosChartsJSColunaDTO.datasetsColuna();
+                grafico.data[i].label = data;
+                decimal[] valores = new decimal[grafico.labels.Count()];
+                int j = 0;
+                foreach (var label in grafico.labels)
+                {
+                    valores[j] = lista.Where(w => w.Data == data && w.Nome == label).Select(s => s.Valor).FirstOrDefault();
+                    j++;
+                }
+                grafico.data[i].data = valores;
+                grafico.data[i].borderColor = lista.Where(w => w.Data == data).Select(s => s.Cor).FirstOrDefault();
+                grafico.data[i].backgroundColor = lista.Where(w => w.Data == data).Select(s => s.Cor).FirstOrDefault();
+                i++;
+            }
+            return grafico;
+        }
+
+        #region Processos por dia, semana e mês
+
+        /// <summary>
+        /// Evolution of the processes grouped by Tipo (day, week or month, decided by the
+        /// procedure); one series per distinct Data and one category per distinct Nome.
+        /// </summary>
+        public GraficosChartsJSColunaDTO SelectGraficoEvolucaoProcessoDiaSemanaMes(int Tipo, int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdCargo, int[] IdUsuarios, DateTime DataInicio, DateTime DataTermino)
+        {
+            return SelectGraficoProcessoDiaSemanaMes("SelectGraficoEvolucaoProcessoDiaSemanaMes", Tipo, IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdCargo, IdUsuarios, DataInicio, DataTermino);
+        }
+
+        /// <summary>
+        /// Time spent on the processes, with the same filters and grouping as
+        /// SelectGraficoEvolucaoProcessoDiaSemanaMes.
+        /// </summary>
+        public GraficosChartsJSColunaDTO SelectGraficoTempoProcessoDiaSemanaMes(int Tipo, int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdCargo, int[] IdUsuarios, DateTime DataInicio, DateTime DataTermino)
+        {
+            return SelectGraficoProcessoDiaSemanaMes("SelectGraficoTempoProcessoDiaSemanaMes", Tipo, IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdCargo, IdUsuarios, DataInicio, DataTermino);
+        }
+
+        private GraficosChartsJSColunaDTO SelectGraficoProcessoDiaSemanaMes(string procedure, int Tipo, int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdCargo, int[] IdUsuarios, DateTime DataInicio, DateTime DataTermino)
+        {
+            this.ListaParametros = new List<SqlParameter>();
+            this.ListaParametros.Add(new SqlParameter("@Tipo", Tipo));
+            this.ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
+            this.ListaParametros.Add(new SqlParameter("@IdUsuario", IdUsuario));
+            this.ListaParametros.Add(new SqlParameter("@IdDiretoria", IdDiretoria == null ? null : Geral.ConvertIntArrayToString(IdDiretoria)));
+            this.ListaParametros.Add(new SqlParameter("@IdRegional", IdRegional == null ? null : Geral.ConvertIntArrayToString(IdRegional)));
+            this.ListaParametros.Add(new SqlParameter("@IdFilial", IdFilial == null ? null : Geral.ConvertIntArrayToString(IdFilial)));
+            this.ListaParametros.Add(new SqlParameter("@IdCargo", IdCargo == null ? null : Geral.ConvertIntArrayToString(IdCargo)));
+            this.ListaParametros.Add(new SqlParameter("@IdUsuarios", IdUsuarios == null ? null : Geral.ConvertIntArrayToString(IdUsuarios)));
+            this.ListaParametros.Add(new SqlParameter("@DataInicio", DataInicio));
+            this.ListaParametros.Add(new SqlParameter("@DataTermino", DataTermino));
+
+            List<GraficoTempoAtendimentoGarsatorDTO> lista = Geral.ToList<GraficoTempoAtendimentoGarsatorDTO>(ExecuteDataTable(procedure, this.ListaParametros));
+
+            return ObterGraficosChartsPorFilial(lista);
+        }
+
+        #endregion
+
+        #region Performance do aluno
+
+        /// <summary>
+        /// The student's indicator values; a null IdTipoIndicadorPerformance is not sent, so the
+        /// procedure's default applies.
+        /// </summary>
+        public List<QualeMex.Sports.ProcGraficoPerformanceAlunoAppDTO> SelectIndicadoresPerformanceAlunoApp(int IdAluno, int? IdTipoIndicadorPerformance)
+        {
+            this.ListaParametros = new List<SqlParameter>();
+            this.ListaParametros.Add(new SqlParameter("@IdAluno", IdAluno));
+            this.ListaParametros.Add(new SqlParameter("@IdTipoIndicadorPerformance", IdTipoIndicadorPerformance));
+
+            return Geral.ToList<QualeMex.Sports.ProcGraficoPerformanceAlunoAppDTO>(ExecuteDataTable("SelectGraficoPerformanceAlunoApp", this.ListaParametros));
+        }
+
+        /// <summary>
+        /// Polar chart of the same rows: one label per distinct indicator and one dataset per
+        /// indicator type, whose values line up with the labels (0 where a type has no value).
+        /// </summary>
+        public GraficoPolarDTO SelectGraficoPerformanceAlunoApp(int IdAluno, int? IdTipoIndicadorPerformance)
+        {
+            var lista = SelectIndicadoresPerformanceAlunoApp(IdAluno, IdTipoIndicadorPerformance);
+
+            GraficoPolarDTO grafico = new GraficoPolarDTO();
+            grafico.labels = lista.Select(s => s.Indicador).Distinct().ToArray();
+            grafico.data = lista.GroupBy(g => g.IdTipoIndicadorPerformance).Select(tipo => new datasetsPolarDTO()
+            {
+                label = tipo.First().Descricao,
+                data = grafico.labels.Select(label => (decimal)tipo.Where(w => w.Indicador == label).Select(s => s.Valor).FirstOrDefault()).ToArray(),
+                backgroundColor = tipo.First().Cor
+            }).ToArray();
+
+            return grafico;
+        }
+
+        #endregion
     }
 }

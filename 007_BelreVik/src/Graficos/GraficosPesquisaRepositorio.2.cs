@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace BelreVik.Graficos
 {
-    public class GraficosPesquisaRepositorio : BaseRepositorio<BaseEntidade>
+    public partial class GraficosPesquisaRepositorio : BaseRepositorio<BaseEntidade>
     {
         /// <summary>
         /// Listar Pesquisa por Indicador - Coluna Deitado

@@ -15,7 +15,7 @@ namespace BelreVik.Graficos
     /// shapes the rows for a chart. The repository keeps no state of its own besides
     /// ListaParametros.
     /// </summary>
-    public class GraficosPesquisaRepositorio : BaseRepositorio<BaseEntidade>
+    public partial class GraficosPesquisaRepositorio : BaseRepositorio<BaseEntidade>
     {
         public RetornoGraficoColunaDTO SelectGraficoEstoqueProduto(
             int IdEmpresa, int IdUsuario,

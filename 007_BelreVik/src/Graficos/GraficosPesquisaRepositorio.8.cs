@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace BelreVik.Graficos
 {
-    public class GraficosPesquisaRepositorio : BaseRepositorio<WellaNix.Base.BaseEntidade>
+    public partial class GraficosPesquisaRepositorio : BaseRepositorio<WellaNix.Base.BaseEntidade>
     {
         /// <summary>
         /// Builds a column chart of stockouts per customer store. Categories are the distinct

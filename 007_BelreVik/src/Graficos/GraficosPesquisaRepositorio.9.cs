@@ -9,7 +9,7 @@ namespace BelreVik.Graficos
     /// Dashboard queries for store-audit charts. Each method sends the filter set to a stored
     /// procedure, maps the rows to DTOs and derives totals, percentages and chart series.
     /// </summary>
-    public class GraficosPesquisaRepositorio : Base.BaseRepositorio<WellaNix.Base.BaseEntidade>
+    public partial class GraficosPesquisaRepositorio : Base.BaseRepositorio<WellaNix.Base.BaseEntidade>
     {
         public QualeMex.Graficos.TotalPrecoProdutoLojaDTO SelectPrecoProdutoLoja(int IdEmpresa, int IdFormulario, int[] IdRede, int[] IdCliente, int[] IdUsuario, DateTime DataInicio, DateTime DataTermino)
         {

@@ -13,7 +13,7 @@ namespace BelreVik.Graficos
     /// instance, two calls running at the same time on one instance would overwrite each other's
     /// parameter list.
     /// </summary>
-    public class GraficosPesquisaRepositorio : BelreVik.Base.BaseRepositorio<WellaNix.Base.BaseEntidade>
+    public partial class GraficosPesquisaRepositorio : BelreVik.Base.BaseRepositorio<WellaNix.Base.BaseEntidade>
     {
 
 

@@ -11,7 +11,6 @@ using QualeMex.Usuario;
 using QualeMex.Base;
 using QualeMex.Email;
 using QualeMex.FireBase;
-using BelreVik.FireBase;
 using System.Net.Mail;
 using Newtonsoft.Json;
 using WellaNix.Global;

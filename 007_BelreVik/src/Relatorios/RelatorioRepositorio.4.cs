@@ -1,5 +1,4 @@
 using WellaNix.Base;
-using NonioDAO.Relatorios;
 using BelreVik.Base;
 using QualeMex.Relatorios;
 using System;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using MibeTec;
 using SydeRo;
 using QualeMex.GestaoPublica;
 using QualeMex.Notificacao;
@@ -9,7 +8,6 @@ using WellaNix.Notificacao;
 using WellaNix.Usuarios;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
-using BelreVik.Notificacao;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using MibeTec;
 using SydeRo;
 using QualeMex.GestaoPublica;
 using QualeMex.Usuarios;

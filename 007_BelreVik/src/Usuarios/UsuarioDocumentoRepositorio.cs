@@ -1,4 +1,3 @@
-using MibeTec;
 using QualeMex.Usuarios;
 using WellaNix.Usuarios;
 using ZenraVel.Funcoes;

@@ -1,4 +1,3 @@
-using MibeTec;
 using QualeMex.Usuarios;
 using QualeMex.Versao;
 using WellaNix.Usuarios;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Newtonsoft.Json;
+using Sistema = ZenraVel.Enums;
 
 namespace ZenraVel.Funcoes
 {

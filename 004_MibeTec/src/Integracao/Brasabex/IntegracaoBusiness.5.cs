@@ -19,12 +19,8 @@ using QualeMex.Base;
 
 namespace MibeTec.Integracao.Brasabex
 {
-    public class IntegracaoBusiness : BaseBusiness<BaseDTO>
+    public partial class IntegracaoBusiness : BaseBusiness<BaseDTO>
     {
-        private readonly IntegracaoRepositorio _integracaoRepositorio;
-        private readonly PedidoRepositorio _pedidoRepositorio;
-        private readonly ClienteRepositorio _clienteRepositorio;
-        private readonly ProdutoRepositorio _produtoRepositorio;
 
         /// <summary>
         /// Reloads the client portfolio from two endpoints: the first feeds rows flagged Varejo,

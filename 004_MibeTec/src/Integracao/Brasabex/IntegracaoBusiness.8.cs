@@ -10,7 +10,6 @@ using QualeMex.Integracao.Cyvilia;
 using ZenraVel.Retornos;
 using BelreVik.Clientes;
 using BelreVik.Integracao.Brasabex;
-using BelreVik.Repositorio;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -19,7 +18,6 @@ using MibeTec.Cargas.Cyvilia;
 using ZenraVel.Constantes;
 using Newtonsoft.Json;
 using MibeTec.Global;
-using MibeTec.Utilidades;
 using MibeTec.Usuarios;
 namespace MibeTec.Integracao.Brasabex
 {

@@ -13,7 +13,6 @@ using BelreVik.Integracao.Brasabex;
 using BelreVik.Pedidos;
 using BelreVik.Produtos;
 using BelreVik.Sports;
-using BelreVik.Vendedores;
 using static QualeMex.Integracao.Brasabex.Cargas.ProdutoBrasabexSapiensDTO;
 using System;
 using System.Collections.Generic;

@@ -7,6 +7,7 @@ using ZenraVel.Retornos;
 using ZenraVel.Tokens;
 using BelreVik.Integracao.Brasabex;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 
 namespace MibeTec.Integracao.Brasabex
@@ -58,7 +59,7 @@ namespace MibeTec.Integracao.Brasabex
 
         private void InsertPedidoBrasabex(AutenticacaoBrasabexDTO autenticacao, InsertPedidoBrasabexDTO pedido, Retorno retorno)
             {
-            Retorno<SelectStatusPedidoBrasabexDTO> retornoInsertPedidoBrasabex = new IntegracaoBusiness().InsertPedidoBrasabex(pedido, "http://erp.example:8081/SSSale/rest/PSSSalePed003");
+            Retorno<SelectStatusPedidoBrasabexDTO> retornoInsertPedidoBrasabex = new IntegracaoBusiness().InsertPedidoBrasabex(pedido, Endereco("URLIntegracaoBrasabexPedido", "http://erp.example:8081/SSSale/rest/PSSSalePed003"));
             if (retornoInsertPedidoBrasabex.Data.Concluido || retornoInsertPedidoBrasabex.Data != null)
                 {
                 if (!retornoInsertPedidoBrasabex.Sucesso)
@@ -71,7 +72,7 @@ namespace MibeTec.Integracao.Brasabex
                 // Items are sent only after the header call reported success.
                 if (pedido.ListaInsertPedidoItemBrasabex != null)
                     {
-                    InsertPedidoItemBrasabex("http://erp.example:8081/SSSale/rest/PSSSalePed004", autenticacao, pedido, retorno);
+                    InsertPedidoItemBrasabex(Endereco("URLIntegracaoBrasabexPedidoItem", "http://erp.example:8081/SSSale/rest/PSSSalePed004"), autenticacao, pedido, retorno);
                     }
                 }
             else
@@ -102,7 +103,7 @@ namespace MibeTec.Integracao.Brasabex
 
         private void SelectStatusPedidoBrasabex(AutenticacaoBrasabexDTO autenticacao, InsertPedidoBrasabexDTO pedido, Retorno retorno)
             {
-            Retorno<SelectStatusPedidoBrasabexDTO> retornoSelectStatusPedidoBrasabex = new IntegracaoBusiness().SelectStatusPedidoBrasabex(pedido, "http://203.0.113.10:8081/sssale/rest//PSSSalePed003Status");
+            Retorno<SelectStatusPedidoBrasabexDTO> retornoSelectStatusPedidoBrasabex = new IntegracaoBusiness().SelectStatusPedidoBrasabex(pedido, Endereco("URLIntegracaoBrasabexStatusPedido", "http://203.0.113.10:8081/sssale/rest//PSSSalePed003Status"));
             // Only a failed lookup is recorded here. A successful status response is not inspected
             // in this method.
             if (!retornoSelectStatusPedidoBrasabex.Sucesso)
@@ -116,6 +117,15 @@ namespace MibeTec.Integracao.Brasabex
         private void InsertStatusPedidoBrasabex(InsertPedidoBrasabexDTO pedido, Retorno<SelectStatusPedidoBrasabexDTO> retornoStatus, Retorno retorno)
             {
             new IntegracaoBusiness().InsertStatusPedidoBrasabex(pedido, retornoStatus, retorno);
+            }
+
+        /// <summary>
+        /// The ERP address kept in appSettings under chave, or padrao when the setting is absent.
+        /// </summary>
+        private static string Endereco(string chave, string padrao)
+            {
+            string endereco = ConfigurationManager.AppSettings[chave];
+            return string.IsNullOrEmpty(endereco) ? padrao : endereco;
             }
 
         }

@@ -61,7 +61,7 @@ namespace BelreVik.IntegracaoSports.TacticUp
 
             string token =  Geral.CreateToken(requestJson, "TACTICUP_SECRET_KEY");
 
-            var client = new RestClient("https://tacticup-api-stage.herokuapp.com/v1/platform/test/request");
+            var client = new RestClient((System.Configuration.ConfigurationManager.AppSettings["URLBaseTacticUp"] ?? "https://tacticup-api-stage.herokuapp.com/v1/platform/test/") + "request");
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/json");
@@ -83,7 +83,7 @@ namespace BelreVik.IntegracaoSports.TacticUp
                 return JsonConvert.SerializeObject(novoTeste);
             });
             string token = Geral.CreateToken(requestJson, "TACTICUP_SECRET_KEY");
-            var client = new RestClient("https://tacticup-api-stage.herokuapp.com/v1/platform/test/request");
+            var client = new RestClient((System.Configuration.ConfigurationManager.AppSettings["URLBaseTacticUp"] ?? "https://tacticup-api-stage.herokuapp.com/v1/platform/test/") + "request");
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/json");
@@ -105,7 +105,7 @@ namespace BelreVik.IntegracaoSports.TacticUp
                 return JsonConvert.SerializeObject(novoTeste);
             });
             string token = Geral.CreateToken(requestJson, "TACTICUP_SECRET_KEY");
-            var client = new RestClient("https://tacticup-api-stage.herokuapp.com/v1/platform/test/report");
+            var client = new RestClient((System.Configuration.ConfigurationManager.AppSettings["URLBaseTacticUp"] ?? "https://tacticup-api-stage.herokuapp.com/v1/platform/test/") + "report");
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/json");

@@ -21,7 +21,6 @@ using ZenraVel.DTO;
 using ZenraVel.Retornos;
 using ZenraVel.Util;
 using BelreVik.PontoEletronico;
-using BelreVik.PontoEletronico.Configuracao;
 using System;
 using System.Collections.Generic;
 using System.IO;

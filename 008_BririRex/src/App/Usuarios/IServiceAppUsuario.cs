@@ -1,4 +1,3 @@
-using BelreVik.Fabrica;
 using System;
 using System.IO;
 using System.ServiceModel;

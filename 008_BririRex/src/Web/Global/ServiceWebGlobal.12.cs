@@ -1,11 +1,7 @@
 using MibeTec.Avaliacoes;
 using MibeTec.Base;
-using MibeTec.Comum;
-using MibeTec.Enums;
-using MibeTec.Lojas;
 using MibeTec.Metas;
 using MibeTec.PesquisaOnline;
-using MibeTec.Pipeline;
 using MibeTec.ServicosFacilities;
 using MibeTec.Relatorios;
 using MibeTec;

@@ -990,14 +990,6 @@ namespace BririRex.Web.Global
           }
 
           /// <summary>
-          /// Returns a new, empty Retorno whatever form is passed in; the argument is not read.
-          /// </summary>
-          public Retorno<QualeMex.Formularios.FormularioCadastroDTO> SelectFormularioPorId(QualeMex.Formularios.FormularioCadastroDTO formulario)
-          {
-               return new Retorno<QualeMex.Formularios.FormularioCadastroDTO>();
-          }
-
-          /// <summary>
           /// The list is filtered by company and form type together.
           /// </summary>
           public Retorno<List<QualeMex.Formularios.FormularioDTO>> SelectFormularioPorIdTipo(int IdEmpresa, int IdTipo)

@@ -9,7 +9,6 @@ using ZenraVel.Parametros;
 using MibeTec.Graficos;
 using QualeMex.Graficos;
 using ZenraVel.Enumeradores.Notificacoes;
-using MibeTec.ImportarExportar;
 using QualeMex.Graficos.Selsara;
 
 namespace BririRex.Web.Grafico

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
 using System.Web;
-using MibeTec.Administradoras;
 using MibeTec.Global;
-using MibeTec.Permissoes;
 using QualeMex.Administradoras;
 using QualeMex.Global;
 using QualeMex.Permissoes;
 using QualeMex.ServiceContracts;
 using ZenraVel.Retornos;
 using BelreVik;
-using BelreVik.Common;
 using System;
 
 namespace BririRex.Web.Planta

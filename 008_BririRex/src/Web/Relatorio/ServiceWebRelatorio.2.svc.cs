@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using MibeTec.Log;
 using MibeTec.Relatorios;
 using QualeMex.Base;
 using QualeMex.Chat;

@@ -7,8 +7,6 @@ using QualeMex.Relatorios;
 using QualeMex.Sistemas;
 using QualeMex.SolicitacaoMaterials;
 using ZenraVel.Retornos;
-using BelreVik.Relatorio;
-using BelreVik.Sistema;
 using System;
 using System.Collections.Generic;
 using System.Data;

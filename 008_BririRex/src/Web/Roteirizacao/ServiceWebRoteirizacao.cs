@@ -1,13 +1,9 @@
-using MibeTec.Fitness;
 using MibeTec.Roteirizacao;
-using MibeTec.Util.Relatorio;
 using QualeMex.Auxiliares;
 using QualeMex.Configuracao;
 using QualeMex.Fitness;
 using QualeMex.Roteirizacao;
 using ZenraVel.Retornos;
-using BelreVik.Auxiliar;
-using BelreVik.Fitness;
 using BelreVik.Global;
 using BririRex.Global;
 using System;

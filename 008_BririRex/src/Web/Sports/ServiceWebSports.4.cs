@@ -12,8 +12,6 @@ using QualeMex.Global;
 using MibeTec.Global;
 using BelreVik.Global;
 using System.Drawing.Imaging;
-using BelreVik.ContasReceber;
-using MibeTec.Utilitario;
 
 namespace BririRex.Web.Sports
 {

@@ -9,34 +9,11 @@ using System.Web;
 using QualeMex.Sports;
 using QualeMex.Global;
 using QualeMex.Retornos;
-using BelreVik.AlunoP.Entity;
-using BelreVik.Arquivos;
-using BelreVik.CarroMontar.Entity;
-using BelreVik.ControleAcesso.Entity;
-using BelreVik.Financeiro.Boleto;
-using BelreVik.Financeiro.Entity;
 using BelreVik.Global;
 using BelreVik.Relatorios;
-using BelreVik.Sports.Entity;
-using BelreVik.Ocorrencia.Entity;
-using BelreVik.Comunicacao.Entity;
-using BelreVik.Comunicacao;
 
 using MibeTec.Sports;
-using MibeTec.AlunoP;
-using MibeTec.CarroMontar;
-using MibeTec.ControleAcesso;
-using MibeTec.Financeiro;
 using MibeTec.Global;
-using MibeTec.Local;
-using MibeTec.Ocorrencia;
-using MibeTec.Reserve;
-using MibeTec.Seguranca;
-using MibeTec.Notificacoes;
-using MibeTec.Produto;
-using MibeTec.Produto.AlunoCobranca;
-using MibeTec.RelatorioNet;
-using MibeTec.RelatorioNet.BLL;
 
 using System.Net.Http;
 
@@ -46,9 +23,7 @@ using Newtonsoft.Json;
 
 using QualeMex.Tarefas;
 using QualeMex.Contratos;
-using MibeTec.Contratos;
 using QualeMex.BS2;
-using MibeTec.WebBS2;
 using QualeMex.KancelariaPay;
 
 namespace BririRex.Web.Sports

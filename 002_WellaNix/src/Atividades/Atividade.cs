@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Atividades
+{
+    /// <summary>
+    /// Atividade row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class Atividade : BaseEntidade
+    {
+        public string Nome { get; set; }
+        public string Descricao { get; set; }
+        public int IdEmpresa { get; set; }
+        public int IdTipoAtividade { get; set; }
+        public int Ordem { get; set; }
+        public int StatusAtividade { get; set; }
+        public int IdFormulario { get; set; }
+        public bool Inicial { get; set; }
+        public int IdProcesso { get; set; }
+    }
+}

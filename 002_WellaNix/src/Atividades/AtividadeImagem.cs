@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Atividades
+{
+    /// <summary>
+    /// AtividadeImagem row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AtividadeImagem : BaseEntidade
+    {
+        public string GUID { get; set; }
+        public string Imagem { get; set; }
+        public string Observacao { get; set; }
+        public string GUIDAtividade { get; set; }
+        public string DataRealizacao { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Avaliacoes
+{
+    /// <summary>
+    /// AvaliacaoClienteQuestionarioItem row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AvaliacaoClienteQuestionarioItem : BaseEntidade
+    {
+        public int IdAvaliacaoClienteQuestionario { get; set; }
+        public int IdProduto { get; set; }
+        public int? IdTipoProduto { get; set; }
+        public decimal ValorMinimo { get; set; }
+        public decimal ValorMaximo { get; set; }
+        public decimal ValorItem { get; set; }
+        public decimal ValorItemCompra { get; set; }
+        public bool ProdutoPresente { get; set; }
+        public int Quantidade { get; set; }
+        public int TotalFrente { get; set; }
+        public int FrenteProduto { get; set; }
+        public int? IdCategoria { get; set; }
+        public int? IdSubCategoria { get; set; }
+        public int? IdMarca { get; set; }
+        public int? IdFamilia { get; set; }
+        public int? IdDivulgacaoProduto { get; set; }
+        public int? IdTipoDivulgacaoProduto { get; set; }
+        public int? IdTipoNegociacaoDivulgacaoProduto { get; set; }
+        public int? IdPosicaoDivulgacaoProduto { get; set; }
+        public DateTime? Validade { get; set; }
+        public string Lote { get; set; }
+        public decimal EstoqueFisico { get; set; }
+        public int? IdItem { get; set; }
+        public int? IdCriterio { get; set; }
+        public string Resposta { get; set; }
+        public int IdUsuario { get; set; }
+        public string GUID { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Avaliacoes
+{
+    /// <summary>
+    /// AvaliacaoImagem row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AvaliacaoImagem : BaseEntidade
+    {
+        public string GUID { get; set; }
+        public string GUIDAvaliacao { get; set; }
+        public string Imagem { get; set; }
+        public string Observacao { get; set; }
+        public int IdTipoIndicadorAvaliacaoImagem { get; set; }
+    }
+}

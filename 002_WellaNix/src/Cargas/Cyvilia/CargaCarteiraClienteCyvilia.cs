@@ -1,0 +1,17 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Cargas.Cyvilia
+{
+    /// <summary>
+    /// CargaCarteiraClienteCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class CargaCarteiraClienteCyvilia : BaseEntidade
+    {
+        public string CodigoCliente { get; set; }
+        public string CodigoVendedor { get; set; }
+        public bool Varejo { get; set; }
+        public bool Industria { get; set; }
+    }
+}

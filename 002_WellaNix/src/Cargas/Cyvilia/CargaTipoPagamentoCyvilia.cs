@@ -1,0 +1,17 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Cargas.Cyvilia
+{
+    /// <summary>
+    /// CargaTipoPagamentoCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class CargaTipoPagamentoCyvilia : BaseEntidade
+    {
+        public string Codigo { get; set; }
+        public string Descricao { get; set; }
+        public bool Varejo { get; set; }
+        public bool Industria { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Cargas.Cyvilia
+{
+    /// <summary>
+    /// CargaUsuariosCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class CargaUsuariosCyvilia : BaseEntidade
+    {
+        public string Codigo { get; set; }
+        public string CPFSupervisor { get; set; }
+        public string CPF { get; set; }
+        public string Nome { get; set; }
+        public bool Varejo { get; set; }
+        public bool Industria { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Clientes
+{
+    /// <summary>
+    /// ClienteProspeccaoQuestionario row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class ClienteProspeccaoQuestionario : BaseEntidade
+    {
+        public int IdClienteProspeccao { get; set; }
+        public int IdQuestionario { get; set; }
+        public int? IdCriterio { get; set; }
+        public string Resposta { get; set; }
+        public string RespostaAcao { get; set; }
+        public bool Correta { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.DocumentoAssinaturas
+{
+    /// <summary>
+    /// DocumentoAssinatura row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class DocumentoAssinatura : BaseEntidade
+    {
+        public string Nome { get; set; }
+        public int IdTipoDocumentoAssinatura { get; set; }
+        public string URLDocumento { get; set; }
+        public int IdEmpresa { get; set; }
+        public int IdUsuario { get; set; }
+        public int? IdUsuarioInclusao { get; set; }
+        public int IdStatusDocumentoAssinatura { get; set; }
+        public string Assinatura { get; set; }
+        public DateTime? DataAssinatura { get; set; }
+        public string GUID { get; set; }
+        public int MesReferencia { get; set; }
+        public int AnoReferencia { get; set; }
+    }
+}

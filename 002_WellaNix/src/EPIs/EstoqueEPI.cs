@@ -1,0 +1,23 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.EPIs
+{
+    /// <summary>
+    /// EstoqueEPI row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class EstoqueEPI : BaseEntidade
+    {
+        public int IdMaterial { get; set; }
+        public int Qtde { get; set; }
+        public int IdTipoStatusEstoqueEPI { get; set; }
+        public int IdCliente { get; set; }
+        public string StatusEPI { get; set; }
+        public int IdEmpresa { get; set; }
+        public int IdUsuarioInclusao { get; set; }
+        public int IdUsuario { get; set; }
+        public int IdAtualizacaoEstoqueEPI { get; set; }
+        public bool UtilizaMidia { get; set; }
+    }
+}

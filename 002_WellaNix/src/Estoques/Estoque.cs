@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Estoques
+{
+    /// <summary>
+    /// Estoque row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class Estoque : BaseEntidade
+    {
+        public string Nome { get; set; }
+        public string Descricao { get; set; }
+        public int IdEmpresa { get; set; }
+        public string Codigo { get; set; }
+        public int IdItemEstoque { get; set; }
+        public string Imagem { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Facilities
+{
+    /// <summary>
+    /// AvaliacaoFacilities row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AvaliacaoFacilities : BaseEntidade
+    {
+        public int IdDiretoria { get; set; }
+        public int IdRegional { get; set; }
+        public int IdFilial { get; set; }
+        public int IdUsuario { get; set; }
+        public int IdCargo { get; set; }
+        public int IdLocalFacilities { get; set; }
+        public int IdTipoFuncionalidade { get; set; }
+        public string Bateria { get; set; }
+        public string Rede { get; set; }
+        public string GUID { get; set; }
+        public int IdJsonRetorno { get; set; }
+        public string VersaoApp { get; set; }
+        public string DataEnvio { get; set; }
+        public string DataRealizacao { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Facilities
+{
+    /// <summary>
+    /// AvaliacaoFacilitiesQuestionarioImagem row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AvaliacaoFacilitiesQuestionarioImagem : BaseEntidade
+    {
+        public int IdAvaliacaoFacilitiesQuestionario { get; set; }
+        public string GUIDAvaliacaoFacilitiesQuestionario { get; set; }
+        public string GUID { get; set; }
+        public string Imagem { get; set; }
+        public string Observacao { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Feed
+{
+    /// <summary>
+    /// FeedComentario row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class FeedComentario : BaseEntidade
+    {
+        public int IdFeed { get; set; }
+        public int? IdAluno { get; set; }
+        public int? IdResponsavel { get; set; }
+        public string Imagem { get; set; }
+        public string Nome { get; set; }
+        public string Comentario { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Formularios
+{
+    /// <summary>
+    /// RespostaEditavel row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class RespostaEditavel : BaseEntidade
+    {
+        public string Resposta { get; set; }
+        public string Descricao { get; set; }
+        public int IdQuestionarioEditavel { get; set; }
+        public int Ordem { get; set; }
+        public int IdStatus { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// AgendaFacilitiesCronogramaTarefasJustificativa row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AgendaFacilitiesCronogramaTarefasJustificativa : BaseEntidade
+    {
+        public int IdAgenda { get; set; }
+        public int IdUsuario { get; set; }
+        public int IdFacilitiesCronogramaTarefas { get; set; }
+        public string Tarefa { get; set; }
+        public string Justificativa { get; set; }
+        public string TipoJustificativa { get; set; }
+        public int IdTipoAgendaJustificativa { get; set; }
+        public int? IdUsuarioAprovador { get; set; }
+        public int? IdStatus { get; set; }
+        public int? IdUsuarioLogado { get; set; }
+        public string JustificativaAprovador { get; set; }
+        public DateTime? DataAprovador { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// AgendaJustificativa row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AgendaJustificativa : BaseEntidade
+    {
+        public int IdAgenda { get; set; }
+        public int IdUsuario { get; set; }
+        public int IdCliente { get; set; }
+        public string Endereco { get; set; }
+        public string Justificativa { get; set; }
+        public int IdJsonRetorno { get; set; }
+        public string TipoJustificativa { get; set; }
+        public int IdTipoAgendaJustificativa { get; set; }
+        public int? IdUsuarioAprovador { get; set; }
+        public int? IdStatus { get; set; }
+        public int? IdUsuarioLogado { get; set; }
+        public string JustificativaAprovador { get; set; }
+        public DateTime? DataAprovador { get; set; }
+    }
+}

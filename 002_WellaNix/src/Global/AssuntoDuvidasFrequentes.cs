@@ -1,0 +1,14 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// AssuntoDuvidasFrequentes row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class AssuntoDuvidasFrequentes : BaseEntidade
+    {
+        public string Assunto { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// Auditoria row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class Auditoria : BaseEntidade
+    {
+        public string Antes { get; set; }
+        public string Depois { get; set; }
+        public int IdUsuario { get; set; }
+        public int IdEmpresa { get; set; }
+        public int IdFuncionalidade { get; set; }
+    }
+}

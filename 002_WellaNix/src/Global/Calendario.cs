@@ -1,0 +1,13 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// Calendario row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class Calendario : BaseEntidade
+    {
+    }
+}

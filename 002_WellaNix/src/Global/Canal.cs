@@ -1,0 +1,17 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// Canal row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class Canal : BaseEntidade
+    {
+        public string Nome { get; set; }
+        public string Descricao { get; set; }
+        public int IdEmpresa { get; set; }
+        public string Codigo { get; set; }
+    }
+}

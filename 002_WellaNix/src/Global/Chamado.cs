@@ -1,0 +1,23 @@
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+using WellaNix.Base;
+
+namespace WellaNix.Global
+{
+    /// <summary>
+    /// Chamado row; its columns are the fields that its callers and its DTO use.
+    /// </summary>
+    public class Chamado : BaseEntidade
+    {
+        public int IdUsuario { get; set; }
+        public string Descricao { get; set; }
+        public string Solucao { get; set; }
+        public int IdEmpresa { get; set; }
+        public int IdTipoFuncionalidade { get; set; }
+        public int IdStatus { get; set; }
+        public string GUID { get; set; }
+        public int IdJsonRetorno { get; set; }
+        public int IdTipoChamado { get; set; }
+        public DateTime DataEnvio { get; set; }
+    }
+}

@@ -18,7 +18,7 @@ namespace ZenraVel.Enums
     Produto = 700,
     Area = 800,
     Funcionalidade = 900,
-    Avaliacao = 100,
+    Avaliacao = 1000,
     AvaliacaoLocal = 1100,
     JsonRetorno = 1200,
     IndicadorGame = 1300,

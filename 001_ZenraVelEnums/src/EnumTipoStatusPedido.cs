@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace ZenraVel.Enums
 {
     /// <summary>
@@ -16,6 +18,12 @@ namespace ZenraVel.Enums
         EmAnalise = 4607,
         EmCarteira = 4608,
         Integrado = 4609,
-        ErroIntegracao = 4610
+        ErroIntegracao = 4610,
+        /// <summary>
+        /// Name the Brasabex integration uses for Integrado. It shares Integrado's code, so
+        /// ToString may give either name; the Description keeps the displayed text "Integrado".
+        /// </summary>
+        [Description("Integrado")]
+        IntegradoComSucesso = Integrado
     }
 }

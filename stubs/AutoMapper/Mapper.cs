@@ -2,8 +2,9 @@
 // still has. Copies by property name (case-insensitive) into a new T: simple values converted where
 // the types differ (nullable <-> non-nullable, enum <-> number or text), lists and other collections
 // element by element, nested objects recursively, DataTable rows and DataRow columns by column name.
-// A null source gives default(T). An object already being mapped higher up the same path (EF
-// navigation cycles) and anything deeper than ProfundidadeMaxima is left null.
+// A null source gives default(T); a null nested collection gives an empty one. An object already
+// being mapped higher up the same path (EF navigation cycles) and anything deeper than
+// ProfundidadeMaxima is left null.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,7 +44,13 @@ namespace AutoMapper
         private static object Converter(object origem, Type destino, int nivel, HashSet<object> caminho, bool raiz)
         {
             if (origem == null || origem is DBNull)
+            {
+                // Uma coleção aninhada sem origem vira coleção vazia, para quem a percorre depois.
+                var elementoVazio = raiz || EhSimples(destino) ? null : TipoElemento(destino);
+                if (elementoVazio != null)
+                    return ConverterColecao(new object[0], destino, elementoVazio, nivel, caminho, false);
                 return ValorPadrao(destino);
+            }
 
             var tipoOrigem = origem.GetType();
             var subjacente = Nullable.GetUnderlyingType(destino);

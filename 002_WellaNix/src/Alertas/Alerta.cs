@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Alertas
 {
     /// <summary>
-    /// Alerta row; its columns are the fields that its callers and its DTO use.
+    /// An alert a company sets up, with its rule type and the hour it fires.
     /// </summary>
     public class Alerta : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Alertas
 {
     /// <summary>
-    /// AlertaCargo row; its columns are the fields that its callers and its DTO use.
+    /// Links an alert to a job role that receives it.
     /// </summary>
     public class AlertaCargo : BaseEntidade
     {

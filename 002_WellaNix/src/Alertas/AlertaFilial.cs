@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Alertas
 {
     /// <summary>
-    /// AlertaFilial row; its columns are the fields that its callers and its DTO use.
+    /// Links an alert to a branch that receives it.
     /// </summary>
     public class AlertaFilial : BaseEntidade
     {

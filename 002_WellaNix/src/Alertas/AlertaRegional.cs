@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Alertas
 {
     /// <summary>
-    /// AlertaRegional row; its columns are the fields that its callers and its DTO use.
+    /// Links an alert to a region that receives it.
     /// </summary>
     public class AlertaRegional : BaseEntidade
     {

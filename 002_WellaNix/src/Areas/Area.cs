@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// Area row; its columns are the fields that its callers and its DTO use.
+    /// An area of the system that groups features.
     /// </summary>
     public class Area : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// AreaFuncionalidade row; its columns are the fields that its callers and its DTO use.
+    /// Places a feature in an area, with the icon and URL the menu shows.
     /// </summary>
     public class AreaFuncionalidade : BaseEntidade
     {

@@ -5,10 +5,11 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// Funcionalidade row; its columns are the fields that its callers and its DTO use.
+    /// A feature of the system.
     /// </summary>
     public class Funcionalidade : BaseEntidade
     {
         public string Nome { get; set; }
+        public int IdTipoFuncionalidade { get; set; }
     }
 }

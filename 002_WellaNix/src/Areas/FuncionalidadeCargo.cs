@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// FuncionalidadeCargo row; its columns are the fields that its callers and its DTO use.
+    /// Grants a feature to a job role.
     /// </summary>
     public class FuncionalidadeCargo : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// FuncionalidadeMetodo row; its columns are the fields that its callers and its DTO use.
+    /// Links a feature to a service method.
     /// </summary>
     public class FuncionalidadeMetodo : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// FuncionalidadeMetodoEstrutura row; its columns are the fields that its callers and its DTO use.
+    /// Links a feature to a method structure.
     /// </summary>
     public class FuncionalidadeMetodoEstrutura : BaseEntidade
     {

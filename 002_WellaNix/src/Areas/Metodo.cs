@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// Metodo row; its columns are the fields that its callers and its DTO use.
+    /// A service method, with its address and method type.
     /// </summary>
     public class Metodo : BaseEntidade
     {

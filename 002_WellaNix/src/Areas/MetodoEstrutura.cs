@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// MetodoEstrutura row; its columns are the fields that its callers and its DTO use.
+    /// The structure of a service method.
     /// </summary>
     public class MetodoEstrutura : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// SubFuncionalidade row; its columns are the fields that its callers and its DTO use.
+    /// A sub-feature of a feature.
     /// </summary>
     public class SubFuncionalidade : BaseEntidade
     {

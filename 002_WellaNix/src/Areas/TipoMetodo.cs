@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Areas
 {
     /// <summary>
-    /// TipoMetodo row; its columns are the fields that its callers and its DTO use.
+    /// A kind of service method.
     /// </summary>
     public class TipoMetodo : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// Atividade row; its columns are the fields that its callers and its DTO use.
+    /// A step of a process, in order, with the form filled at that step.
     /// </summary>
     public class Atividade : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// AtividadeFluxoConfiguracao row; its columns are the fields that its callers and its DTO use.
+    /// Flow configuration of an activity.
     /// </summary>
     public class AtividadeFluxoConfiguracao : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// AtividadeFormulario row; its columns are the fields that its callers and its DTO use.
+    /// Links an activity of a process to a form.
     /// </summary>
     public class AtividadeFormulario : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// AtividadeImagem row; its columns are the fields that its callers and its DTO use.
+    /// A photo taken during an activity, tied to it by GUID.
     /// </summary>
     public class AtividadeImagem : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// AtividadeProcessoStatus row; its columns are the fields that its callers and its DTO use.
+    /// Status of an activity within a process.
     /// </summary>
     public class AtividadeProcessoStatus : BaseEntidade
     {

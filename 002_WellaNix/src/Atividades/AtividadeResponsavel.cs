@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// AtividadeResponsavel row; its columns are the fields that its callers and its DTO use.
+    /// A person responsible for an activity.
     /// </summary>
     public class AtividadeResponsavel : BaseEntidade
     {

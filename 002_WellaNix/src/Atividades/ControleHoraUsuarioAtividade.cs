@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// ControleHoraUsuarioAtividade row; its columns are the fields that its callers and its DTO use.
+    /// Hours a user logs against an activity of a process, and the request behind them.
     /// </summary>
     public class ControleHoraUsuarioAtividade : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// Processo row; its columns are the fields that its callers and its DTO use.
+    /// A process run by a user, numbered and tracked by status.
     /// </summary>
     public class Processo : BaseEntidade
     {

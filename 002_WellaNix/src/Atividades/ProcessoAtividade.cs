@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// ProcessoAtividade row; its columns are the fields that its callers and its DTO use.
+    /// An activity carried out within a process, with the device data captured at that moment.
     /// </summary>
     public class ProcessoAtividade : BaseEntidade
     {

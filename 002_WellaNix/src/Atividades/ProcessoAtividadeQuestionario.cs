@@ -6,7 +6,7 @@ using WellaNix.Formularios;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// ProcessoAtividadeQuestionario row; its columns are the fields that its callers and its DTO use.
+    /// An answer to a question of a process activity.
     /// </summary>
     public class ProcessoAtividadeQuestionario : BaseEntidade
     {

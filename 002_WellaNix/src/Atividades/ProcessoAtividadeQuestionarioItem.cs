@@ -6,7 +6,7 @@ using WellaNix.Formularios;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// ProcessoAtividadeQuestionarioItem row; its columns are the fields that its callers and its DTO use.
+    /// An item answer under a process activity question.
     /// </summary>
     public class ProcessoAtividadeQuestionarioItem : BaseEntidade
     {

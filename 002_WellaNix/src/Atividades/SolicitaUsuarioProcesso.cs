@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Atividades
 {
     /// <summary>
-    /// SolicitaUsuarioProcesso row; its columns are the fields that its callers and its DTO use.
+    /// A request from one user to another to carry out an activity of a process.
     /// </summary>
     public class SolicitaUsuarioProcesso : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.AvaliacaoImovels
 {
     /// <summary>
-    /// AvaliacaoImovel row; its columns are the fields that its callers and its DTO use.
+    /// A property evaluation made by an executor within the company hierarchy.
     /// </summary>
     public class AvaliacaoImovel : BaseEntidade
     {
@@ -24,8 +24,8 @@ namespace WellaNix.AvaliacaoImovels
         public string GUID { get; set; }
         public int IdJsonRetorno { get; set; }
         public string VersaoApp { get; set; }
-        public string DataEnvio { get; set; }
-        public string DataRealizacao { get; set; }
+        public DateTime DataEnvio { get; set; }
+        public DateTime DataRealizacao { get; set; }
         public int IdStatusAvaliacaoImovel { get; set; }
         public string PDFAvaliacao { get; set; }
         public string PDFAvaliacaoAssinado { get; set; }

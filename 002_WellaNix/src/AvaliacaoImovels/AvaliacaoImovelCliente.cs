@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.AvaliacaoImovels
 {
     /// <summary>
-    /// AvaliacaoImovelCliente row; its columns are the fields that its callers and its DTO use.
+    /// The client visit of a property evaluation, with check-in and check-out data.
     /// </summary>
     public class AvaliacaoImovelCliente : BaseEntidade
     {
@@ -15,8 +15,8 @@ namespace WellaNix.AvaliacaoImovels
         public double LongitudeIn { get; set; }
         public double LatitudeOut { get; set; }
         public double LongitudeOut { get; set; }
-        public string CheckIn { get; set; }
-        public string CheckOut { get; set; }
+        public DateTime CheckIn { get; set; }
+        public DateTime CheckOut { get; set; }
         public string BateriaIn { get; set; }
         public string BateriaOut { get; set; }
         public string RedeIn { get; set; }

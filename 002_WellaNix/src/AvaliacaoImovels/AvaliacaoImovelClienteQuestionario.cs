@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.AvaliacaoImovels
 {
     /// <summary>
-    /// AvaliacaoImovelClienteQuestionario row; its columns are the fields that its callers and its DTO use.
+    /// An answer to a question of a property evaluation.
     /// </summary>
     public class AvaliacaoImovelClienteQuestionario : BaseEntidade
     {
@@ -18,6 +18,6 @@ namespace WellaNix.AvaliacaoImovels
         public bool Correta { get; set; }
         public string GUID { get; set; }
         public int? IdTipoIndicador { get; set; }
-        public string DataPreenchimento { get; set; }
+        public DateTime? DataPreenchimento { get; set; }
     }
 }

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// Avaliacao row; its columns are the fields that its callers and its DTO use.
+    /// An evaluation made by an executor within the company hierarchy.
     /// </summary>
     public class Avaliacao : BaseEntidade
     {

@@ -5,12 +5,12 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoCliente row; its columns are the fields that its callers and its DTO use.
+    /// The client visit of an evaluation, with check-in and check-out data.
     /// </summary>
     public class AvaliacaoCliente : BaseEntidade
     {
         public int IdAvaliacao { get; set; }
-        public int IdCliente { get; set; }
+        public int? IdCliente { get; set; }
         public double LatitudeIn { get; set; }
         public double LongitudeIn { get; set; }
         public double LatitudeOut { get; set; }

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoClienteQuestionario row; its columns are the fields that its callers and its DTO use.
+    /// An answer to a question of an evaluation.
     /// </summary>
     public class AvaliacaoClienteQuestionario : BaseEntidade
     {

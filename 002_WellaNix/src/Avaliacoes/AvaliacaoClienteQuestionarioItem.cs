@@ -5,12 +5,12 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoClienteQuestionarioItem row; its columns are the fields that its callers and its DTO use.
+    /// An item answer (product, price, stock) under an evaluation question.
     /// </summary>
     public class AvaliacaoClienteQuestionarioItem : BaseEntidade
     {
         public int IdAvaliacaoClienteQuestionario { get; set; }
-        public int IdProduto { get; set; }
+        public int? IdProduto { get; set; }
         public int? IdTipoProduto { get; set; }
         public decimal ValorMinimo { get; set; }
         public decimal ValorMaximo { get; set; }

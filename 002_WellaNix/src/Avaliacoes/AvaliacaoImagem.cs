@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoImagem row; its columns are the fields that its callers and its DTO use.
+    /// A photo attached to an evaluation, tied to it by GUID.
     /// </summary>
     public class AvaliacaoImagem : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoStatus row; its columns are the fields that its callers and its DTO use.
+    /// The status of an evaluation for the person evaluated.
     /// </summary>
     public class AvaliacaoStatus : BaseEntidade
     {
@@ -14,6 +14,6 @@ namespace WellaNix.Avaliacoes
         public int? IdAvaliador { get; set; }
         public int IdTipoStatusAvaliacao { get; set; }
         public string DescricaoEmail { get; set; }
-        public string DataAvaliacao { get; set; }
+        public DateTime DataAvaliacao { get; set; }
     }
 }

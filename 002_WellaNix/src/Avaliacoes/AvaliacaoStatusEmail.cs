@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoStatusEmail row; its columns are the fields that its callers and its DTO use.
+    /// A contact that receives the status e-mail of an evaluation.
     /// </summary>
     public class AvaliacaoStatusEmail : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// AvaliacaoStatusQuestionario row; its columns are the fields that its callers and its DTO use.
+    /// A note on one question of an evaluation status.
     /// </summary>
     public class AvaliacaoStatusQuestionario : BaseEntidade
     {

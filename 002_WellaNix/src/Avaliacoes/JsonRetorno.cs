@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// JsonRetorno row; its columns are the fields that its callers and its DTO use.
+    /// The raw JSON payload received from the app, kept with its kind.
     /// </summary>
     public class JsonRetorno : BaseEntidade
     {

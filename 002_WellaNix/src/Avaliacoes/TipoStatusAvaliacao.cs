@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Avaliacoes
 {
     /// <summary>
-    /// TipoStatusAvaliacao row; its columns are the fields that its callers and its DTO use.
+    /// A kind of evaluation status.
     /// </summary>
     public class TipoStatusAvaliacao : BaseEntidade
     {

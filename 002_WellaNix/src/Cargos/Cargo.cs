@@ -6,7 +6,7 @@ using WellaNix.Global;
 namespace WellaNix.Cargos
 {
     /// <summary>
-    /// Cargo row; its columns are the fields that its callers and its DTO use.
+    /// A job role of a company.
     /// </summary>
     public class Cargo : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// Bandeira row; its columns are the fields that its callers and its DTO use.
+    /// A banner (store brand) of a retail network.
     /// </summary>
     public class Bandeira : BaseEntidade
     {

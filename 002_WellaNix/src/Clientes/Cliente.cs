@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// Cliente row; its columns are the fields that its callers and its DTO use.
+    /// A client (point of sale) of a company, with its address and position.
     /// </summary>
     public class Cliente : BaseEntidade
     {
@@ -30,7 +30,7 @@ namespace WellaNix.Clientes
         public int? IdTipoCliente { get; set; }
         public string Reponsavel { get; set; }
         public string Rede { get; set; }
-        public int IdBandeira { get; set; }
+        public int? IdBandeira { get; set; }
         public int IdEmpresa { get; set; }
         public int? IdAgenda { get; set; }
         public string InscricaoEstadual { get; set; }

@@ -5,13 +5,13 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteAuditoria row; its columns are the fields that its callers and its DTO use.
+    /// A change to a client's data recorded for audit.
     /// </summary>
     public class ClienteAuditoria : BaseEntidade
     {
-        public int IdUsuario { get; set; }
+        public int? IdUsuario { get; set; }
         public int IdCliente { get; set; }
-        public int IdEmpresa { get; set; }
+        public int? IdEmpresa { get; set; }
         public int? IdTipologia { get; set; }
         public string Responsavel { get; set; }
         public string Logradouro { get; set; }

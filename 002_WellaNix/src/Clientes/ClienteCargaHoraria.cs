@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteCargaHoraria row; its columns are the fields that its callers and its DTO use.
+    /// Opening hours of a client on one weekday.
     /// </summary>
     public class ClienteCargaHoraria : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteContaBS2 row; its columns are the fields that its callers and its DTO use.
+    /// The BS2 account key of a client.
     /// </summary>
     public class ClienteContaBS2 : BaseEntidade
     {

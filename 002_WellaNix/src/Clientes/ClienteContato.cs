@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteContato row; its columns are the fields that its callers and its DTO use.
+    /// Links a client to a contact.
     /// </summary>
     public class ClienteContato : BaseEntidade
     {

@@ -6,7 +6,7 @@ using WellaNix.Sports;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteDocumento row; its columns are the fields that its callers and its DTO use.
+    /// Links a client to a document.
     /// </summary>
     public class ClienteDocumento : BaseEntidade
     {

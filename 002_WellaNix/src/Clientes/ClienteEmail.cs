@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteEmail row; its columns are the fields that its callers and its DTO use.
+    /// An e-mail address of a client.
     /// </summary>
     public class ClienteEmail : BaseEntidade
     {

@@ -6,7 +6,7 @@ using WellaNix.Global;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteEndereco row; its columns are the fields that its callers and its DTO use.
+    /// Links a client to an address.
     /// </summary>
     public class ClienteEndereco : BaseEntidade
     {

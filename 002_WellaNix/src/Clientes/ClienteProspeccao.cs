@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteProspeccao row; its columns are the fields that its callers and its DTO use.
+    /// A prospecting visit to a client, with check-in and check-out data.
     /// </summary>
     public class ClienteProspeccao : BaseEntidade
     {

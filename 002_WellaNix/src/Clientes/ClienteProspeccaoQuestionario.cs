@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteProspeccaoQuestionario row; its columns are the fields that its callers and its DTO use.
+    /// An answer to a question of a prospecting visit.
     /// </summary>
     public class ClienteProspeccaoQuestionario : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteProspeccaoQuestionarioItem row; its columns are the fields that its callers and its DTO use.
+    /// An item answer under a prospecting question.
     /// </summary>
     public class ClienteProspeccaoQuestionarioItem : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteRedeSocial row; its columns are the fields that its callers and its DTO use.
+    /// The social network profiles of a client.
     /// </summary>
     public class ClienteRedeSocial : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteReferenciaComercial row; its columns are the fields that its callers and its DTO use.
+    /// Links a client to a trade reference.
     /// </summary>
     public class ClienteReferenciaComercial : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// ClienteStatusApp row; its columns are the fields that its callers and its DTO use.
+    /// The app status of a client.
     /// </summary>
     public class ClienteStatusApp : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Clientes
 {
     /// <summary>
-    /// Rede row; its columns are the fields that its callers and its DTO use.
+    /// A retail network of a company.
     /// </summary>
     public class Rede : BaseEntidade
     {

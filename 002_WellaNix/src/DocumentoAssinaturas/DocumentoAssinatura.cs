@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.DocumentoAssinaturas
 {
     /// <summary>
-    /// DocumentoAssinatura row; its columns are the fields that its callers and its DTO use.
+    /// A document a user signs, by month and year of reference.
     /// </summary>
     public class DocumentoAssinatura : BaseEntidade
     {

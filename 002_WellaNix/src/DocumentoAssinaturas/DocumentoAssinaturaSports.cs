@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.DocumentoAssinaturas
 {
     /// <summary>
-    /// DocumentoAssinaturaSports row; its columns are the fields that its callers and its DTO use.
+    /// A document a student signs, by month and year of reference.
     /// </summary>
     public class DocumentoAssinaturaSports : BaseEntidade
     {
@@ -17,7 +17,7 @@ namespace WellaNix.DocumentoAssinaturas
         public int? IdUsuarioInclusao { get; set; }
         public int IdStatusDocumentoAssinatura { get; set; }
         public string Assinatura { get; set; }
-        public string DataAssinatura { get; set; }
+        public DateTime? DataAssinatura { get; set; }
         public string GUID { get; set; }
         public int MesReferencia { get; set; }
         public int AnoReferencia { get; set; }

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.EPIs
 {
     /// <summary>
-    /// EstoqueEPI row; its columns are the fields that its callers and its DTO use.
+    /// Stock of a protective equipment item at a client.
     /// </summary>
     public class EstoqueEPI : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.EPIs
 {
     /// <summary>
-    /// ImagemFuncionalidadeIndicador row; its columns are the fields that its callers and its DTO use.
+    /// A photo taken in a feature, tied to its objects by GUID.
     /// </summary>
     public class ImagemFuncionalidadeIndicador : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.EPIs
 {
     /// <summary>
-    /// MaterialFormulario row; its columns are the fields that its callers and its DTO use.
+    /// Links a material to a form.
     /// </summary>
     public class MaterialFormulario : BaseEntidade
     {

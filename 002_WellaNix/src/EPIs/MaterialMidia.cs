@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.EPIs
 {
     /// <summary>
-    /// MaterialMidia row; its columns are the fields that its callers and its DTO use.
+    /// Links a material to a media file.
     /// </summary>
     public class MaterialMidia : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.EPIs
 {
     /// <summary>
-    /// RespostaMidiaEPI row; its columns are the fields that its callers and its DTO use.
+    /// A user's answer to the media of a protective equipment item.
     /// </summary>
     public class RespostaMidiaEPI : BaseEntidade
     {

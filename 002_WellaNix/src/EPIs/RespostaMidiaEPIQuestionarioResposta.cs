@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.EPIs
 {
     /// <summary>
-    /// RespostaMidiaEPIQuestionarioResposta row; its columns are the fields that its callers and its DTO use.
+    /// An answer to a question of a protective equipment media response.
     /// </summary>
     public class RespostaMidiaEPIQuestionarioResposta : BaseEntidade
     {

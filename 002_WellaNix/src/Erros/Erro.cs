@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Erros
 {
     /// <summary>
-    /// Erro row; its columns are the fields that its callers and its DTO use.
+    /// An error logged with its message and stack trace.
     /// </summary>
     public class Erro : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Estoques
 {
     /// <summary>
-    /// Estoque row; its columns are the fields that its callers and its DTO use.
+    /// A stock of a company.
     /// </summary>
     public class Estoque : BaseEntidade
     {

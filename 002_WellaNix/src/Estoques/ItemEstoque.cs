@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Estoques
 {
     /// <summary>
-    /// ItemEstoque row; its columns are the fields that its callers and its DTO use.
+    /// An item held in a stock.
     /// </summary>
     public class ItemEstoque : BaseEntidade
     {

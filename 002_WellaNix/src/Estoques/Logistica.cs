@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Estoques
 {
     /// <summary>
-    /// Logistica row; its columns are the fields that its callers and its DTO use.
+    /// A logistics visit, with check-in and check-out data.
     /// </summary>
     public class Logistica : BaseEntidade
     {
@@ -18,15 +18,15 @@ namespace WellaNix.Estoques
         public string GUID { get; set; }
         public int IdJsonRetorno { get; set; }
         public string VersaoApp { get; set; }
-        public string DataEnvio { get; set; }
-        public string DataRealizacao { get; set; }
+        public DateTime DataEnvio { get; set; }
+        public DateTime DataRealizacao { get; set; }
         public int? IdCliente { get; set; }
         public double LatitudeIn { get; set; }
         public double LongitudeIn { get; set; }
         public double LatitudeOut { get; set; }
         public double LongitudeOut { get; set; }
-        public string CheckIn { get; set; }
-        public string CheckOut { get; set; }
+        public DateTime CheckIn { get; set; }
+        public DateTime CheckOut { get; set; }
         public string BateriaIn { get; set; }
         public string BateriaOut { get; set; }
         public string RedeIn { get; set; }

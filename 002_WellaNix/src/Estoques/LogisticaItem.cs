@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Estoques
 {
     /// <summary>
-    /// LogisticaItem row; its columns are the fields that its callers and its DTO use.
+    /// An item moved in a logistics visit.
     /// </summary>
     public class LogisticaItem : BaseEntidade
     {

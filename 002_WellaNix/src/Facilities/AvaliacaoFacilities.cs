@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Facilities
 {
     /// <summary>
-    /// AvaliacaoFacilities row; its columns are the fields that its callers and its DTO use.
+    /// A facilities evaluation made at a location.
     /// </summary>
     public class AvaliacaoFacilities : BaseEntidade
     {
@@ -21,7 +21,7 @@ namespace WellaNix.Facilities
         public string GUID { get; set; }
         public int IdJsonRetorno { get; set; }
         public string VersaoApp { get; set; }
-        public string DataEnvio { get; set; }
-        public string DataRealizacao { get; set; }
+        public DateTime DataEnvio { get; set; }
+        public DateTime DataRealizacao { get; set; }
     }
 }

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Facilities
 {
     /// <summary>
-    /// AvaliacaoFacilitiesQuestionarioImagem row; its columns are the fields that its callers and its DTO use.
+    /// A photo attached to a facilities evaluation answer.
     /// </summary>
     public class AvaliacaoFacilitiesQuestionarioImagem : BaseEntidade
     {

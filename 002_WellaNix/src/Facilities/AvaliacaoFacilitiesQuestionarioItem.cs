@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Facilities
 {
     /// <summary>
-    /// AvaliacaoFacilitiesQuestionarioItem row; its columns are the fields that its callers and its DTO use.
+    /// An item answer under a facilities evaluation question.
     /// </summary>
     public class AvaliacaoFacilitiesQuestionarioItem : BaseEntidade
     {

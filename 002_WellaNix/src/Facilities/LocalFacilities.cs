@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Facilities
 {
     /// <summary>
-    /// LocalFacilities row; its columns are the fields that its callers and its DTO use.
+    /// A facilities location.
     /// </summary>
     public class LocalFacilities : BaseEntidade
     {

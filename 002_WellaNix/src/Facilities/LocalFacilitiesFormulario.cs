@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Facilities
 {
     /// <summary>
-    /// LocalFacilitiesFormulario row; its columns are the fields that its callers and its DTO use.
+    /// Links a facilities location to a form.
     /// </summary>
     public class LocalFacilitiesFormulario : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Facilities
 {
     /// <summary>
-    /// LocalFacilitiesUsuarioCargaHoraria row; its columns are the fields that its callers and its DTO use.
+    /// Working hours of a user at a facilities location.
     /// </summary>
     public class LocalFacilitiesUsuarioCargaHoraria : BaseEntidade
     {

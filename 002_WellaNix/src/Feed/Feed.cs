@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Feed
 {
     /// <summary>
-    /// Feed row; its columns are the fields that its callers and its DTO use.
+    /// A post of the company feed.
     /// </summary>
     public class Feed : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Feed
 {
     /// <summary>
-    /// FeedCliente row; its columns are the fields that its callers and its DTO use.
+    /// Links a feed post to a client.
     /// </summary>
     public class FeedCliente : BaseEntidade
     {

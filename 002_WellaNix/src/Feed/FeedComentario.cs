@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Feed
 {
     /// <summary>
-    /// FeedComentario row; its columns are the fields that its callers and its DTO use.
+    /// A comment on a feed post.
     /// </summary>
     public class FeedComentario : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Feed
 {
     /// <summary>
-    /// FeedCurtida row; its columns are the fields that its callers and its DTO use.
+    /// A like on a feed post.
     /// </summary>
     public class FeedCurtida : BaseEntidade
     {

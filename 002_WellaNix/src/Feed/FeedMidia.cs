@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Feed
 {
     /// <summary>
-    /// FeedMidia row; its columns are the fields that its callers and its DTO use.
+    /// A media file attached to a feed post.
     /// </summary>
     public class FeedMidia : BaseEntidade
     {

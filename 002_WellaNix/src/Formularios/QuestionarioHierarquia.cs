@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Formularios
 {
     /// <summary>
-    /// QuestionarioHierarquia row; its columns are the fields that its callers and its DTO use.
+    /// Makes a question depend on a criterion of a main question.
     /// </summary>
     public class QuestionarioHierarquia : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Formularios
 {
     /// <summary>
-    /// QuestionarioItem row; its columns are the fields that its callers and its DTO use.
+    /// An item (product or other) asked about in a question.
     /// </summary>
     public class QuestionarioItem : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Formularios
 {
     /// <summary>
-    /// RespostaEditavel row; its columns are the fields that its callers and its DTO use.
+    /// An answer option of an editable question.
     /// </summary>
     public class RespostaEditavel : BaseEntidade
     {

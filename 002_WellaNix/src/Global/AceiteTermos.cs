@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AceiteTermos row; its columns are the fields that its callers and its DTO use.
+    /// A user's acceptance of the terms of use, with the device data.
     /// </summary>
     public class AceiteTermos : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AceiteTermosSports row; its columns are the fields that its callers and its DTO use.
+    /// A student's or guardian's acceptance of the terms of use, with the device data.
     /// </summary>
     public class AceiteTermosSports : BaseEntidade
     {

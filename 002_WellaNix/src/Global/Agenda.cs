@@ -5,13 +5,12 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Agenda row; its columns are the fields that its callers and its DTO use.
+    /// A user's agenda for one day and feature.
     /// </summary>
     public class Agenda : BaseEntidade
     {
-        public string TipoFuncionalidade { get; set; }
         public DateTime DataReferencia { get; set; }
-        public int? IdUsuario { get; set; }
+        public int IdUsuario { get; set; }
         public int IdTipoFuncionalidade { get; set; }
     }
 }

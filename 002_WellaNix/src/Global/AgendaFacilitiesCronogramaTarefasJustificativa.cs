@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AgendaFacilitiesCronogramaTarefasJustificativa row; its columns are the fields that its callers and its DTO use.
+    /// A justification for a scheduled facilities task not done, and its approval.
     /// </summary>
     public class AgendaFacilitiesCronogramaTarefasJustificativa : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AgendaJustificativa row; its columns are the fields that its callers and its DTO use.
+    /// A justification for a scheduled client visit not done, and its approval.
     /// </summary>
     public class AgendaJustificativa : BaseEntidade
     {

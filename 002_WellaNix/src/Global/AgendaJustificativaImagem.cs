@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AgendaJustificativaImagem row; its columns are the fields that its callers and its DTO use.
+    /// A photo attached to an agenda justification.
     /// </summary>
     public class AgendaJustificativaImagem : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AgendaTipo row; its columns are the fields that its callers and its DTO use.
+    /// The location type of a client agenda entry.
     /// </summary>
     public class AgendaTipo : BaseEntidade
     {

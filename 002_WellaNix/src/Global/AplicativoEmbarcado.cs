@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AplicativoEmbarcado row; its columns are the fields that its callers and its DTO use.
+    /// An embedded app a feature opens, by package name and URL.
     /// </summary>
     public class AplicativoEmbarcado : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AssuntoDuvidasFrequentes row; its columns are the fields that its callers and its DTO use.
+    /// A subject of the frequently asked questions.
     /// </summary>
     public class AssuntoDuvidasFrequentes : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Atendimento row; its columns are the fields that its callers and its DTO use.
+    /// A service record made by a user, with the device data captured at that moment.
     /// </summary>
     public class Atendimento : BaseEntidade
     {
@@ -23,8 +23,8 @@ namespace WellaNix.Global
         public string VersaoApp { get; set; }
         public string StatusBateria { get; set; }
         public string StatusRede { get; set; }
-        public string DataEnvio { get; set; }
-        public string DataRealizacao { get; set; }
+        public DateTime DataEnvio { get; set; }
+        public DateTime DataRealizacao { get; set; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public string ImeiPrimario { get; set; }

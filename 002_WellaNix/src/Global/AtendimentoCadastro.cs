@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AtendimentoCadastro row; its columns are the fields that its callers and its DTO use.
+    /// A person registered for service records.
     /// </summary>
     public class AtendimentoCadastro : BaseEntidade
     {

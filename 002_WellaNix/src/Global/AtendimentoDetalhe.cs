@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AtendimentoDetalhe row; its columns are the fields that its callers and its DTO use.
+    /// An answer to a question of a service record.
     /// </summary>
     public class AtendimentoDetalhe : BaseEntidade
     {

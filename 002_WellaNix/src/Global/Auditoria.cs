@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Auditoria row; its columns are the fields that its callers and its DTO use.
+    /// A change to data recorded for audit, before and after.
     /// </summary>
     public class Auditoria : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// AuditoriaSistema row; its columns are the fields that its callers and its DTO use.
+    /// A system audit entry.
     /// </summary>
     public class AuditoriaSistema : BaseEntidade
     {

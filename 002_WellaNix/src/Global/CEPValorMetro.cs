@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// CEPValorMetro row; its columns are the fields that its callers and its DTO use.
+    /// The price per metre for a postal code.
     /// </summary>
     public class CEPValorMetro : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Calendario row; its columns are the fields that its callers and its DTO use.
+    /// A calendar day.
     /// </summary>
     public class Calendario : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Canal row; its columns are the fields that its callers and its DTO use.
+    /// A sales channel of a company.
     /// </summary>
     public class Canal : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Chamado row; its columns are the fields that its callers and its DTO use.
+    /// A support ticket opened by a user.
     /// </summary>
     public class Chamado : BaseEntidade
     {

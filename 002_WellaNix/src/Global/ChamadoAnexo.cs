@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// ChamadoAnexo row; its columns are the fields that its callers and its DTO use.
+    /// A file attached to a support ticket, tied to it by GUID.
     /// </summary>
     public class ChamadoAnexo : BaseEntidade
     {
@@ -13,5 +13,7 @@ namespace WellaNix.Global
         public string GUIDChamado { get; set; }
         public string NomeArquivo { get; set; }
         public string Observacao { get; set; }
+        public int IdUsuario { get; set; }
+        public string Extensao { get; set; }
     }
 }

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// ChamadoHistorico row; its columns are the fields that its callers and its DTO use.
+    /// An entry in the history of a support ticket.
     /// </summary>
     public class ChamadoHistorico : BaseEntidade
     {

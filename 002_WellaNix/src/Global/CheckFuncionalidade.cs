@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// CheckFuncionalidade row; its columns are the fields that its callers and its DTO use.
+    /// A check-in and check-out of a user at a client in a feature.
     /// </summary>
     public class CheckFuncionalidade : BaseEntidade
     {
@@ -16,8 +16,8 @@ namespace WellaNix.Global
         public double LongitudeIn { get; set; }
         public double LatitudeOut { get; set; }
         public double LongitudeOut { get; set; }
-        public string CheckIn { get; set; }
-        public string CheckOut { get; set; }
+        public DateTime CheckIn { get; set; }
+        public DateTime? CheckOut { get; set; }
         public string BateriaIn { get; set; }
         public string BateriaOut { get; set; }
         public string RedeIn { get; set; }

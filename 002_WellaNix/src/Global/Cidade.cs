@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Cidade row; its columns are the fields that its callers and its DTO use.
+    /// A city of a state.
     /// </summary>
     public class Cidade : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Companhia row; its columns are the fields that its callers and its DTO use.
+    /// A company group.
     /// </summary>
     public class Companhia : BaseEntidade
     {

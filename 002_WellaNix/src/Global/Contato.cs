@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Contato row; its columns are the fields that its callers and its DTO use.
+    /// A contact (phone, e-mail) by contact type.
     /// </summary>
     public class Contato : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// ContatoIS row; its columns are the fields that its callers and its DTO use.
+    /// A school contact and the roles it takes.
     /// </summary>
     public class ContatoIS : BaseEntidade
     {

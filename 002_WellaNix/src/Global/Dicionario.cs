@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Dicionario row; its columns are the fields that its callers and its DTO use.
+    /// The translation of a term for one language and feature area.
     /// </summary>
     public class Dicionario : BaseEntidade
     {

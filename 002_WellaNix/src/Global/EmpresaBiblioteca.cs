@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// EmpresaBiblioteca row; its columns are the fields that its callers and its DTO use.
+    /// A file of a company's library.
     /// </summary>
     public class EmpresaBiblioteca : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Global
 {
     /// <summary>
-    /// Feriado row; its columns are the fields that its callers and its DTO use.
+    /// A holiday.
     /// </summary>
     public class Feriado : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Leads
 {
     /// <summary>
-    /// ResponsavelLead row; its columns are the fields that its callers and its DTO use.
+    /// A person responsible for a lead, in order.
     /// </summary>
     public class ResponsavelLead : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Leads
 {
     /// <summary>
-    /// TipoAtividadeLead row; its columns are the fields that its callers and its DTO use.
+    /// A kind of lead activity.
     /// </summary>
     public class TipoAtividadeLead : BaseEntidade
     {

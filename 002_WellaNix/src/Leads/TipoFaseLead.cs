@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Leads
 {
     /// <summary>
-    /// TipoFaseLead row; its columns are the fields that its callers and its DTO use.
+    /// A phase a lead goes through.
     /// </summary>
     public class TipoFaseLead : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Leads
 {
     /// <summary>
-    /// TipoOpcaoProdutoLead row; its columns are the fields that its callers and its DTO use.
+    /// A product option kind for leads.
     /// </summary>
     public class TipoOpcaoProdutoLead : BaseEntidade
     {

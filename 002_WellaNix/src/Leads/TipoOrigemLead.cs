@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Leads
 {
     /// <summary>
-    /// TipoOrigemLead row; its columns are the fields that its callers and its DTO use.
+    /// Where a lead comes from.
     /// </summary>
     public class TipoOrigemLead : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Leads
 {
     /// <summary>
-    /// TipoProdutoLead row; its columns are the fields that its callers and its DTO use.
+    /// A product kind for leads.
     /// </summary>
     public class TipoProdutoLead : BaseEntidade
     {

@@ -11,8 +11,8 @@ using System.IO;
 namespace MidaRel.API
 {
     /// <summary>
-    /// Every report below queries with the same fixed CLI_CodigoBR and USR_Codigo. The reports
-    /// differ only in the CHL_Codigo list and the error text.
+    /// Every report below queries with the same fixed IdEmpresa and IdUsuario. The reports
+    /// differ only in the IdFormulario list and the error text.
     /// </summary>
     public class ServiceIS : IServiceIS
     {
@@ -42,17 +42,17 @@ namespace MidaRel.API
             try
             {
                 
-                // The CHL_Codigo array picks which forms go into this report, here three of them.
-                // Null AOR, REG and COA leave those filters unset.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(CLI_CodigoBR: 62,
-                                                                                                               USR_Codigo: 19933,
-                                                                                                               AOR_Codigo: null,
-                                                                                                               REG_Codigo: null,
-                                                                                                               COA_Codigo: null,
+                // The IdFormulario array picks which forms go into this report, here three of them.
+                // Null IdUsuarios, IdCargo and IdCliente leave those filters unset.
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(IdEmpresa: 62,
+                                                                                                               IdUsuario: 19933,
+                                                                                                               IdUsuarios: null,
+                                                                                                               IdCargo: null,
+                                                                                                               IdCliente: null,
                                                                                                                DataInicio: DataInicio,
                                                                                                                DataTermino: DataTermino,
-                                                                                                               CHL_Codigo: new int[] { 802, 877, 881},
-                                                                                                               caminhoImagemAvaliacao: caminhoImagemAvaliacao);
+                                                                                                               IdFormulario: new int[] { 802, 877, 881},
+                                                                                                               CaminhoImagem: caminhoImagemAvaliacao);
 
                 // Only the first table of the returned DataSet is read, and any other tables are
                 // ignored.
@@ -96,15 +96,15 @@ namespace MidaRel.API
             {
 
                 // Same query as the RA report but restricted to the single form 647.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(CLI_CodigoBR: 62,
-                                                                                                               USR_Codigo: 19933,
-                                                                                                               AOR_Codigo: null,
-                                                                                                               REG_Codigo: null,
-                                                                                                               COA_Codigo: null,
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(IdEmpresa: 62,
+                                                                                                               IdUsuario: 19933,
+                                                                                                               IdUsuarios: null,
+                                                                                                               IdCargo: null,
+                                                                                                               IdCliente: null,
                                                                                                                DataInicio: DataInicio,
                                                                                                                DataTermino: DataTermino,
-                                                                                                               CHL_Codigo: new int[] { 647 },
-                                                                                                               caminhoImagemAvaliacao: caminhoImagemAvaliacao);
+                                                                                                               IdFormulario: new int[] { 647 },
+                                                                                                               CaminhoImagem: caminhoImagemAvaliacao);
 
 
                 if (dsRelatorio.Sucesso)
@@ -144,15 +144,15 @@ namespace MidaRel.API
             {
 
                 // Restricted to form 882.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(CLI_CodigoBR: 62,
-                                                                                                               USR_Codigo: 19933,
-                                                                                                               AOR_Codigo: null,
-                                                                                                               REG_Codigo: null,
-                                                                                                               COA_Codigo: null,
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(IdEmpresa: 62,
+                                                                                                               IdUsuario: 19933,
+                                                                                                               IdUsuarios: null,
+                                                                                                               IdCargo: null,
+                                                                                                               IdCliente: null,
                                                                                                                DataInicio: DataInicio,
                                                                                                                DataTermino: DataTermino,
-                                                                                                               CHL_Codigo: new int[] { 882 },
-                                                                                                               caminhoImagemAvaliacao: caminhoImagemAvaliacao);
+                                                                                                               IdFormulario: new int[] { 882 },
+                                                                                                               CaminhoImagem: caminhoImagemAvaliacao);
 
                 if (dsRelatorio.Sucesso)
                 {
@@ -192,15 +192,15 @@ namespace MidaRel.API
             {
 
                 // Restricted to forms 778 and 878.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(CLI_CodigoBR: 62,
-                                                                                                               USR_Codigo: 19933,
-                                                                                                               AOR_Codigo: null,
-                                                                                                               REG_Codigo: null,
-                                                                                                               COA_Codigo: null,
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(IdEmpresa: 62,
+                                                                                                               IdUsuario: 19933,
+                                                                                                               IdUsuarios: null,
+                                                                                                               IdCargo: null,
+                                                                                                               IdCliente: null,
                                                                                                                DataInicio: DataInicio,
                                                                                                                DataTermino: DataTermino,
-                                                                                                               CHL_Codigo: new int[] { 778,878 },
-                                                                                                               caminhoImagemAvaliacao: caminhoImagemAvaliacao);
+                                                                                                               IdFormulario: new int[] { 778,878 },
+                                                                                                               CaminhoImagem: caminhoImagemAvaliacao);
 
                 if (dsRelatorio.Sucesso)
                 {
@@ -238,15 +238,15 @@ namespace MidaRel.API
             {
 
                 // Restricted to form 836.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(CLI_CodigoBR: 62,
-                                                                                                               USR_Codigo: 19933,
-                                                                                                               AOR_Codigo: null,
-                                                                                                               REG_Codigo: null,
-                                                                                                               COA_Codigo: null,
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(IdEmpresa: 62,
+                                                                                                               IdUsuario: 19933,
+                                                                                                               IdUsuarios: null,
+                                                                                                               IdCargo: null,
+                                                                                                               IdCliente: null,
                                                                                                                DataInicio: DataInicio,
                                                                                                                DataTermino: DataTermino,
-                                                                                                               CHL_Codigo: new int[] { 836 },
-                                                                                                               caminhoImagemAvaliacao: caminhoImagemAvaliacao);
+                                                                                                               IdFormulario: new int[] { 836 },
+                                                                                                               CaminhoImagem: caminhoImagemAvaliacao);
 
 
                 if (dsRelatorio.Sucesso)
@@ -285,15 +285,15 @@ namespace MidaRel.API
             {
 
                 // Restricted to form 804.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(CLI_CodigoBR: 62,
-                                                                                                               USR_Codigo: 19933,
-                                                                                                               AOR_Codigo: null,
-                                                                                                               REG_Codigo: null,
-                                                                                                               COA_Codigo: null,
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAnaliticoISPorFormulario(IdEmpresa: 62,
+                                                                                                               IdUsuario: 19933,
+                                                                                                               IdUsuarios: null,
+                                                                                                               IdCargo: null,
+                                                                                                               IdCliente: null,
                                                                                                                DataInicio: DataInicio,
                                                                                                                DataTermino: DataTermino,
-                                                                                                               CHL_Codigo: new int[] { 804 },
-                                                                                                               caminhoImagemAvaliacao: caminhoImagemAvaliacao);
+                                                                                                               IdFormulario: new int[] { 804 },
+                                                                                                               CaminhoImagem: caminhoImagemAvaliacao);
 
                 if (dsRelatorio.Sucesso)
                 {
@@ -333,20 +333,20 @@ namespace MidaRel.API
             try
             {
 
-                // The date range maps to DataMin and DataMax. All location and client filters are
-                // left null, so the only scoping is the fixed CLI_CodigoBR and USR_Codigo.
-                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAgendaAdvisor(CLI_CodigoBR: 62, 
-                                                                                                    USR_Codigo: 19933, 
-                                                                                                    PAI_Codigo: null, 
-                                                                                                    EST_Codigo: null,
-                                                                                                    CID_Codigo: null, 
-                                                                                                    AOR_Codigo: null, 
-                                                                                                    REG_Codigo: null, 
-                                                                                                    COA_Codigo: null, 
-                                                                                                    CLI_CodigoInterno: null, 
-                                                                                                    CLI_Codigo: null, 
-                                                                                                    DataMin: DataInicio, 
-                                                                                                    DataMax: DataTermino);
+                // All hierarchy filters are left null, so the only scoping is the fixed IdEmpresa and
+                // IdUsuario.
+                Retorno<DataSet> dsRelatorio = new RelatorioBusiness().SelectRelatorioAgendaAdvisor(IdEmpresa: 62, 
+                                                                                                    IdUsuario: 19933, 
+                                                                                                    IdDiretoria: null, 
+                                                                                                    IdRegional: null,
+                                                                                                    IdFilial: null, 
+                                                                                                    IdDiretor: null, 
+                                                                                                    IdGerenteRegional: null, 
+                                                                                                    IdGerenteFilial: null, 
+                                                                                                    IdSupervisor: null, 
+                                                                                                    IdPromotor: null, 
+                                                                                                    DataInicio: DataInicio, 
+                                                                                                    DataTermino: DataTermino);
 
                 if (dsRelatorio.Sucesso)
                 {

@@ -6,7 +6,6 @@ using QualeMex.Areas;
 using QualeMex.Base;
 using WellaNix.Areas;
 using WellaNix.Base;
-using WellaNix.Enums;
 using ZenraVel;
 using ZenraVel.Retornos;
 using BelreVik;

@@ -289,7 +289,7 @@ namespace MibeTec.Atividades
                     controleHoraUsuarioAtividade.DataReferencia = item.DataReferencia;
                     controleHoraUsuarioAtividade.GUID = Guid.NewGuid().ToString();
                     controleHoraUsuarioAtividade.IdJsonRetorno = item.IdJsonRetorno;
-                    controleHoraUsuarioAtividade.IdTipoStatusHorasUsuario = (int)TipoStatusHorasUsuario.APP_StatusFinalizado;
+                    controleHoraUsuarioAtividade.IdTipoStatusHorasUsuario = (int)EnumTipoStatusHorasUsuario.Finalizado;
 
                     new AtividadeBusiness().InsertControleHoraUsuarioAtividade(context, controleHoraUsuarioAtividade);
                 }

@@ -119,5 +119,47 @@ namespace MibeTec.Atividades
 
             return retorno;
         }
+
+        /// <summary>
+        /// The activity of the process, with its questionnaires and their answered items.
+        /// </summary>
+        public Retorno<ProcessoAtividadeDTO> SelectProcessoAtividadeRetorno(int IdProcesso, int IdAtividade)
+        {
+            Retorno<ProcessoAtividadeDTO> retorno = new Retorno<ProcessoAtividadeDTO>();
+
+            try
+            {
+                retorno.Data = _processoRepositorio.SelectProcessoAtividadeRetorno(IdProcesso, IdAtividade);
+            }
+            catch (Exception ex)
+            {
+                new ErroBusiness().IncluirErro(default(int?), ex.StackTrace, ex.Message);
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Erro ao carregar atividade do processo";
+            }
+
+            return retorno;
+        }
+
+        /// <summary>
+        /// The activities the user recorded offline, for the app to reload.
+        /// </summary>
+        public Retorno<ProcessoAtividadeDTO> SelectProcessoAtividadeRetornoOffLine(int IdUsuario, int IdEmpresa)
+        {
+            Retorno<ProcessoAtividadeDTO> retorno = new Retorno<ProcessoAtividadeDTO>();
+
+            try
+            {
+                retorno.Data = _processoRepositorio.SelectProcessoAtividadeRetornoOffLine(IdUsuario, IdEmpresa);
+            }
+            catch (Exception ex)
+            {
+                new ErroBusiness().IncluirErro(IdUsuario, ex.StackTrace, ex.Message);
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Erro ao carregar atividades do processo";
+            }
+
+            return retorno;
+        }
     }
 }

@@ -4,7 +4,6 @@ using QualeMex.Avaliacoes;
 using QualeMex.Formularios;
 using QualeMex.Global;
 using SydeRo;
-using SydeRo.Base;
 using WellaNix.Avaliacoes;
 using WellaNix.Base;
 using WellaNix.Game;

@@ -1,10 +1,8 @@
 using MibeTec.Global;
 using QualeMex.Global;
 using SydeRo;
-using SydeRo.Base;
 using WellaNix.Base;
 using WellaNix.Global;
-using WellaNix.Productivity;
 using ZenraVel.Retornos;
 using BelreVik.Global;
 using System;

@@ -1,9 +1,8 @@
+using MibeTec.Global;
 using QualeMex.Metas;
 using SydeRo;
-using SydeRo.Base;
 using WellaNix.Base;
 using WellaNix.Metas;
-using WellaNix.Productivity;
 using ZenraVel.Retornos;
 using BelreVik.Global;
 using System;

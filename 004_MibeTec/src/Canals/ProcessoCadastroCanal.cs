@@ -2,7 +2,6 @@ using MibeTec.Global;
 using SydeRo;
 using QualeMex.Global;
 using ZenraVel.Retornos;
-using ZenraVel.Seguranca;
 using System;
 
 namespace MibeTec.Canals

@@ -6,7 +6,6 @@ using QualeMex.Clientes;
 using WellaNix.Base;
 using WellaNix.Clientes;
 using WellaNix.Usuarios;
-using ZenraVel.Enum;
 using ZenraVel.Retornos;
 using BelreVik.Clientes;
 using System;

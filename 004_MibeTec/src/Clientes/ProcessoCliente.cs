@@ -5,7 +5,6 @@ using QualeMex.Integracao;
 using QualeMex.Integracao.Cyvilia;
 using WellaNix.Base;
 using WellaNix.Clientes;
-using WellaNix.Configuracoes;
 using WellaNix.Global;
 using ZenraVel.Retornos;
 using BelreVik.Global;

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using QualeMex.Estoque;
-using ZenraVel.Helpers;
 using ZenraVel.Retornos;
 using BelreVik.Estoque;
 

@@ -4,7 +4,6 @@ using System;
 using System.Globalization;
 using QualeMex.Estoque;
 using WellaNix.Estoques;
-using ZenraVel.Helpers;
 using ZenraVel.Retornos;
 using BelreVik.Estoque;
 

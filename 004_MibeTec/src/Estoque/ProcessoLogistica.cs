@@ -6,7 +6,6 @@ using SydeRo;
 using BelreVik.Global;
 using QualeMex.SolicitacaoMaterials;
 using WellaNix.Global;
-using ZenraVel.Enumeracoes;
 using BelreVik.SolicitacaoMaterials;
 using AutoMapper;
 

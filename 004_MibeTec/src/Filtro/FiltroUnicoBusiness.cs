@@ -24,7 +24,7 @@ namespace MibeTec.Filtro
             _repositorio = new FiltroUnicoRepositorio();
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroBandeira(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroBandeira(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
@@ -32,7 +32,7 @@ namespace MibeTec.Filtro
             {
                 // The ids go through unchanged. No range or zero check is made here, so any
                 // scoping by company, user or role type happens in the repository.
-                retorno.Data = _repositorio.SelectFiltroBandeira(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroBandeira(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -50,13 +50,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroCargo(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroCargo(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroCargo(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroCargo(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -105,13 +105,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroCliente(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroCliente(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroCliente(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroCliente(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -122,13 +122,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroDiretoria(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroDiretoria(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroDiretoria(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroDiretoria(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -173,13 +173,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroFilial(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroFilial(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroFilial(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroFilial(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -262,13 +262,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroRede(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroRede(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroRede(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroRede(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -279,13 +279,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroRegional(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroRegional(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroRegional(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroRegional(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {
@@ -313,13 +313,13 @@ namespace MibeTec.Filtro
             return retorno;
         }
 
-        public Retorno<List<FiltroUnicoDTO>> SelectFiltroUsuario(int IdEmpresa, int IdUsuario, int IdTipoCargo)
+        public Retorno<List<FiltroUnicoDTO>> SelectFiltroUsuario(int IdEmpresa, int IdUsuario, int IdTipoCargo, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<FiltroUnicoDTO>>();
 
             try
             {
-                retorno.Data = _repositorio.SelectFiltroUsuario(IdEmpresa, IdUsuario, IdTipoCargo);
+                retorno.Data = _repositorio.SelectFiltroUsuario(IdEmpresa, IdUsuario, IdTipoCargo, IdEmpresas);
             }
             catch (Exception)
             {

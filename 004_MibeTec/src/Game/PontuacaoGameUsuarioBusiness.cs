@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using ZenraVel.Retornos;
 using QualeMex.Game;
-using ZenraVel.Log;
 using MibeTec.Erros;
 
 namespace MibeTec.Game

@@ -13,12 +13,9 @@ using Syncfusion.DocIO;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using BelreVik.Global;
-using QualeMex.CompiladosRest;
-using QualeMex.Ativos;
 using ZenraVel;
 using QualeMex.Auditorias;
 using System.Data.Entity;
-using ZenraVel.Enumeradores;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Auth.OAuth2;
@@ -224,7 +221,7 @@ namespace MibeTec.GestaoPontos
                         // line throws and the catch reports failure.
                         var entidadeUpdate = context.GestaoPontos.FirstOrDefault(f => f.IdUsuario == gestaoPonto.IdUsuario && f.Data == gestaoPonto.Data);
                         entidadeUpdate.Justificativa = gestaoPonto.Justificativa;
-                        if (entidadeUpdate.IdStatusGestaoPonto == (int)EnumStatus.Status.GestaoPonto_aguardandoPreenchimento)
+                        if (entidadeUpdate.IdStatusGestaoPonto == (int)ZenraVel.Enums.EnumStatusGestaoPonto.Pendente)
                         {
                             entidadeUpdate.IdStatusGestaoPonto = gestaoPonto.IdStatus;
                             entidadeUpdate.IdAprovador = gestaoPonto.IdAprovador;
@@ -235,10 +232,10 @@ namespace MibeTec.GestaoPontos
                                 // the outer catch, so no changes are saved.
                                 auditoria.IdUsuario = (int)gestaoPonto.IdAprovador;
                                 auditoria.IdEmpresa = gestaoPonto.IdEmpresa;
-                                auditoria.IdFuncionalidade = (int)EnumFuncionalidadeBase.Funcionalidade.GestaoPontoBase_Aponta;
+                                auditoria.IdFuncionalidade = (int)ZenraVel.Enums.EnumFuncionalidade.GestaoPonto;
                                 if (i == 0)
                                 {
-                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Entrada);
+                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)ZenraVel.Enums.EnumTipoBatidaPonto.Entrada);
                                     if (gestaoPontoApontamentos != null)
                                     {
                                         // antes and depois point to the same tracked entity, not
@@ -254,12 +251,12 @@ namespace MibeTec.GestaoPontos
                                             // so no audit record is produced for this punch.
                                             if (!String.IsNullOrWhiteSpace(gestaoPonto.Entrada))
                                                 gestaoPontoApontamentos.Hora = gestaoPonto.Entrada;
-                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Entrada;
+                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)ZenraVel.Enums.EnumTipoBatidaPonto.Entrada;
                                             gestaoPontoApontamentos.DataAtualizacao = Convert.ToDateTime(DateTime.Now, new CultureInfo("pt-br").DateTimeFormat);
                                         }
                                         else
                                         {
-                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Entrada, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Entrada));
+                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Entrada, (int)ZenraVel.Enums.EnumTipoBatidaPonto.Entrada));
                                         }
                                         var depois = gestaoPontoApontamentos;
                                         depois.DataAtualizacao = null;
@@ -270,12 +267,12 @@ namespace MibeTec.GestaoPontos
                                         // When the punch is missing, it is inserted with no audit.
                                         // Both Antes and Depois stay null, so the equality check
                                         // below drops the audit.
-                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Entrada, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Entrada));
+                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Entrada, (int)ZenraVel.Enums.EnumTipoBatidaPonto.Entrada));
                                     }
                                 }
                                 else if (i == 1)
                                 {
-                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_InicioIntervalo);
+                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)ZenraVel.Enums.EnumTipoBatidaPonto.InicioIntervalo);
                                     if (gestaoPontoApontamentos != null)
                                     {
                                         var antes = gestaoPontoApontamentos;
@@ -285,12 +282,12 @@ namespace MibeTec.GestaoPontos
                                         {
                                             if (!String.IsNullOrWhiteSpace(gestaoPonto.InicioIntervalo))
                                                 gestaoPontoApontamentos.Hora = gestaoPonto.InicioIntervalo;
-                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_InicioIntervalo;
+                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)ZenraVel.Enums.EnumTipoBatidaPonto.InicioIntervalo;
                                             gestaoPontoApontamentos.DataAtualizacao = Convert.ToDateTime(DateTime.Now, new CultureInfo("pt-br").DateTimeFormat);
                                         }
                                         else
                                         {
-                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.InicioIntervalo, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_InicioIntervalo));
+                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.InicioIntervalo, (int)ZenraVel.Enums.EnumTipoBatidaPonto.InicioIntervalo));
                                         }
                                         var depois = gestaoPontoApontamentos;
                                         depois.DataAtualizacao = null;
@@ -298,12 +295,12 @@ namespace MibeTec.GestaoPontos
                                     }
                                     else
                                     {
-                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.InicioIntervalo, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_InicioIntervalo));
+                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.InicioIntervalo, (int)ZenraVel.Enums.EnumTipoBatidaPonto.InicioIntervalo));
                                     }
                                 }
                                 else if (i == 2)
                                 {
-                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_TerminoIntervalo);
+                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)ZenraVel.Enums.EnumTipoBatidaPonto.VoltaIntervalo);
                                     if (gestaoPontoApontamentos != null)
                                     {
                                         var antes = gestaoPontoApontamentos;
@@ -313,12 +310,12 @@ namespace MibeTec.GestaoPontos
                                         {
                                             if (!String.IsNullOrWhiteSpace(gestaoPonto.TerminoIntervalo))
                                                 gestaoPontoApontamentos.Hora = gestaoPonto.TerminoIntervalo;
-                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_TerminoIntervalo;
+                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)ZenraVel.Enums.EnumTipoBatidaPonto.VoltaIntervalo;
                                             gestaoPontoApontamentos.DataAtualizacao = Convert.ToDateTime(DateTime.Now, new CultureInfo("pt-br").DateTimeFormat);
                                         }
                                         else
                                         {
-                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.TerminoIntervalo, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_TerminoIntervalo));
+                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.TerminoIntervalo, (int)ZenraVel.Enums.EnumTipoBatidaPonto.VoltaIntervalo));
                                         }
                                         var depois = gestaoPontoApontamentos;
                                         depois.DataAtualizacao = null;
@@ -326,12 +323,12 @@ namespace MibeTec.GestaoPontos
                                     }
                                     else
                                     {
-                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.TerminoIntervalo, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_TerminoIntervalo));
+                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.TerminoIntervalo, (int)ZenraVel.Enums.EnumTipoBatidaPonto.VoltaIntervalo));
                                     }
                                 }
                                 else if (i == 3)
                                 {
-                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Saida);
+                                    var gestaoPontoApontamentos = context.GestaoPontoApontamentos.FirstOrDefault(f => f.IdGestaoPonto == entidadeUpdate.Id && f.IdTipoBatidaPonto == (int)ZenraVel.Enums.EnumTipoBatidaPonto.Saida);
                                     if (gestaoPontoApontamentos != null)
                                     {
                                         var antes = gestaoPontoApontamentos;
@@ -341,12 +338,12 @@ namespace MibeTec.GestaoPontos
                                         {
                                             if(!String.IsNullOrWhiteSpace(gestaoPonto.Saida))
                                             gestaoPontoApontamentos.Hora = gestaoPonto.Saida;
-                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Saida;
+                                            gestaoPontoApontamentos.IdTipoBatidaPonto = (int)ZenraVel.Enums.EnumTipoBatidaPonto.Saida;
                                             gestaoPontoApontamentos.DataAtualizacao = Convert.ToDateTime(DateTime.Now, new CultureInfo("pt-br").DateTimeFormat);
                                         }
                                         else
                                         {
-                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Saida, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Saida));
+                                            _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Saida, (int)ZenraVel.Enums.EnumTipoBatidaPonto.Saida));
                                         }
                                         var depois = gestaoPontoApontamentos;
                                         depois.DataAtualizacao = null;
@@ -354,7 +351,7 @@ namespace MibeTec.GestaoPontos
                                     }
                                     else
                                     {
-                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Saida, (int)EnumBase.TipoBatidaPonto.TipoBatidaPonto_Saida));
+                                        _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Saida, (int)ZenraVel.Enums.EnumTipoBatidaPonto.Saida));
                                     }
                                 }
                                 // Equal JSON means nothing changed, so no audit row is written.

@@ -3,7 +3,6 @@ using QualeMex.Base;
 using SydeRo;
 using ZenraVel.Funcoes;
 using ZenraVel.Retornos;
-using ZenraVel.Parametros;
 using System;
 using System.Collections.Generic;
 using System.Text;

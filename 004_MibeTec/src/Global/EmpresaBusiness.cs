@@ -6,8 +6,6 @@ using MibeTec.Base;
 using MibeTec.Erros;
 using QualeMex.Global;
 using WellaNix.Global;
-using ZenraVel.Enum;
-using ZenraVel.Extensions;
 using ZenraVel.Retornos;
 using BelreVik.Base;
 using BelreVik.Global;

@@ -7,7 +7,7 @@ using MibeTec.Erros;
 using SydeRo;
 using QualeMex.Global;
 using WellaNix.Global;
-using ZenraVel.Enum;
+using ETipoEndereco = ZenraVel.Enums.EnumTipoEndereco;
 using ZenraVel.Retornos;
 using BelreVik.Base;
 using BelreVik.Global;

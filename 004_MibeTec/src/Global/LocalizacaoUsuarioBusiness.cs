@@ -4,7 +4,6 @@ using MibeTec.Erros;
 using QualeMex.Base;
 using QualeMex.Global;
 using WellaNix.Global;
-using ZenraVel.Enum;
 using ZenraVel.Retornos;
 using BelreVik.Base;
 using BelreVik.Global;

@@ -4,7 +4,6 @@ using System.Linq;
 using AutoMapper;
 using WellaNix.Global;
 using ZenraVel.Retornos;
-using ZenraVel.ValueObject;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocToPDFConverter;

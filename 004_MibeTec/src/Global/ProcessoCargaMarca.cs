@@ -4,7 +4,6 @@ using System.Linq;
 using Google.Apis.Calendar.v3.Data;
 using Google.Apis.Calendar.v3;
 using QualeMex.Produtos;
-using ZenraVel.Enumerators;
 using SydeRo;
 using ZenraVel.Retornos;
 

@@ -1,9 +1,7 @@
 using System;
 using ZenraVel.Retornos;
-using ZenraVel.Enumerador;
 using ZenraVel;
 using WellaNix.Global;
-using QualeMex.Sistema;
 using QualeMex.Base;
 
 namespace MibeTec.Global

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Google.Apis.Calendar.v3.Data;
 using QualeMex.Produtos;
 using Google.Apis.Calendar.v3;
-using ZenraVel.Enumerators;
 
 namespace MibeTec.Global
 {

@@ -7,6 +7,8 @@ using ZenraVel.Retornos;
 using BelreVik.Global;
 using BelreVik.Graficos;
 using BelreVik.Sports;
+using Dorvolix = QualeMex.Graficos.Dorvolix;
+using Garsator = QualeMex.Graficos.Garsator;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -133,12 +135,12 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoMetaRealFacilities(int IdEmpresa, int IdUsuario, int[] IdRegional, int[] IdFilial, int[] IdUsuarios, int[] IdFormulario, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente)
+        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoMetaRealFacilities(int IdEmpresa, int IdUsuario, int[] IdRegional, int[] IdFilial, int[] IdUsuarios, int[] IdFormulario, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente, int[] IdEmpresas)
         {
             Retorno<List<GraficosChatsJsDTO>> retorno = new Retorno<List<GraficosChatsJsDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectGraficoMetaRealFacilities(IdEmpresa, IdUsuario, IdRegional, IdFilial, IdUsuarios, IdFormulario, DataInicio, DataTermino, IdPredio, IdAmbiente);
+                retorno.Data = _graficosPadraoRepositorio.SelectGraficoMetaRealFacilities(IdEmpresa, IdUsuario, IdRegional, IdFilial, IdUsuarios, IdFormulario, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -383,12 +385,12 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<IndicadoresFacilitiesDashDTO> SelectIndicadoresFacilitiesDash(int IdEmpresa, int IdUsuario, int[] IdRegional, int[] IdFilial, int[] IdFormulario, int[] IdFacilitiesCronograma, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente)
+        public Retorno<IndicadoresFacilitiesDashDTO> SelectIndicadoresFacilitiesDash(int IdEmpresa, int IdUsuario, int[] IdRegional, int[] IdFilial, int[] IdFormulario, int[] IdFacilitiesCronograma, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente, int[] IdEmpresas)
         {
             Retorno<IndicadoresFacilitiesDashDTO> retorno = new Retorno<IndicadoresFacilitiesDashDTO>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectIndicadoresFacilitiesDash(IdEmpresa, IdUsuario, IdRegional, IdFilial, IdFormulario, IdFacilitiesCronograma, DataInicio, DataTermino, IdPredio, IdAmbiente);
+                retorno.Data = _graficosPadraoRepositorio.SelectIndicadoresFacilitiesDash(IdEmpresa, IdUsuario, IdRegional, IdFilial, IdFormulario, IdFacilitiesCronograma, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -530,12 +532,12 @@ namespace MibeTec.Graficos
 
 
 
-        public Retorno<List<JustificativaDashDTO>> SelectMetaRealHierarquiaFacilitiesDash(int IdEmpresa, int IdUsuario, int[] IdRegional, int[] IdFilial, int[] IdFormulario, int[] IdFacilitiesCronograma, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente)
+        public Retorno<List<JustificativaDashDTO>> SelectMetaRealHierarquiaFacilitiesDash(int IdEmpresa, int IdUsuario, int[] IdRegional, int[] IdFilial, int[] IdFormulario, int[] IdFacilitiesCronograma, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente, int[] IdEmpresas)
         {
             Retorno<List<JustificativaDashDTO>> retorno = new Retorno<List<JustificativaDashDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectMetaRealHierarquiaFacilitiesDash(IdEmpresa, IdUsuario, IdRegional, IdFilial, IdFormulario, IdFacilitiesCronograma, DataInicio, DataTermino, IdPredio, IdAmbiente);
+                retorno.Data = _graficosPadraoRepositorio.SelectMetaRealHierarquiaFacilitiesDash(IdEmpresa, IdUsuario, IdRegional, IdFilial, IdFormulario, IdFacilitiesCronograma, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -547,12 +549,12 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<List<JustificativaDashDTO>> SelectMetaRealHierarquiaFacilitiesDashSubordinados(int IdEmpresa, int IdUsuario, int IdSuperior, int[] IdFormulario, DateTime DataInicio, DateTime DataTermino)
+        public Retorno<List<JustificativaDashDTO>> SelectMetaRealHierarquiaFacilitiesDashSubordinados(int IdEmpresa, int IdUsuario, int IdSuperior, int[] IdFormulario, DateTime DataInicio, DateTime DataTermino, int[] IdEmpresas)
         {
             Retorno<List<JustificativaDashDTO>> retorno = new Retorno<List<JustificativaDashDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectMetaRealHierarquiaFacilitiesDashSubordinados(IdEmpresa, IdUsuario, IdSuperior, IdFormulario, DataInicio, DataTermino);
+                retorno.Data = _graficosPadraoRepositorio.SelectMetaRealHierarquiaFacilitiesDashSubordinados(IdEmpresa, IdUsuario, IdSuperior, IdFormulario, DataInicio, DataTermino, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -579,12 +581,12 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<List<MetaRealFacilitiesDTO>> SelectMetaRealFacilities(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino)
+        public Retorno<List<MetaRealFacilitiesDTO>> SelectMetaRealFacilities(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int[] IdEmpresas)
         {
             Retorno<List<MetaRealFacilitiesDTO>> retorno = new Retorno<List<MetaRealFacilitiesDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectMetaRealFacilities(IdEmpresa, IdUsuario, DataInicio, DataTermino);
+                retorno.Data = _graficosPadraoRepositorio.SelectMetaRealFacilities(IdEmpresa, IdUsuario, DataInicio, DataTermino, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -823,12 +825,12 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoTarefaProgramada(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int[] Predio, string[] QrCode, int[] IdCliente, int[] IdCargo, int[] IdUsuarios, int TipoCronograma)
+        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoTarefaProgramada(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int[] Predio, string[] QrCode, int[] IdCliente, int[] IdCargo, int[] IdUsuarios, int TipoCronograma, int[] IdEmpresas)
         {
             Retorno<List<GraficosChatsJsDTO>> retorno = new Retorno<List<GraficosChatsJsDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectGraficoTarefaProgramada(IdEmpresa, IdUsuario, DataInicio, DataTermino, Predio, QrCode, IdCliente, IdCargo, IdUsuarios, TipoCronograma);
+                retorno.Data = _graficosPadraoRepositorio.SelectGraficoTarefaProgramada(IdEmpresa, IdUsuario, DataInicio, DataTermino, Predio, QrCode, IdCliente, IdCargo, IdUsuarios, TipoCronograma, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -875,12 +877,12 @@ namespace MibeTec.Graficos
         /// TipoLimpeza sits between the dates and the Predio filter in the argument list. The
         /// repository call keeps that same order.
         /// </summary>
-        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoTarefaProgramadaTipoLimpeza(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int TipoLimpeza, int[] Predio, string[] QrCode, int[] IdCliente, int[] IdCargo, int[] IdUsuarios)
+        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoTarefaProgramadaTipoLimpeza(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int TipoLimpeza, int[] Predio, string[] QrCode, int[] IdCliente, int[] IdCargo, int[] IdUsuarios, int[] IdEmpresas)
         {
             Retorno<List<GraficosChatsJsDTO>> retorno = new Retorno<List<GraficosChatsJsDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectGraficoTarefaProgramadaTipoLimpeza(IdEmpresa, IdUsuario, DataInicio, DataTermino,TipoLimpeza, Predio, QrCode, IdCliente, IdCargo, IdUsuarios);
+                retorno.Data = _graficosPadraoRepositorio.SelectGraficoTarefaProgramadaTipoLimpeza(IdEmpresa, IdUsuario, DataInicio, DataTermino,TipoLimpeza, Predio, QrCode, IdCliente, IdCargo, IdUsuarios, IdEmpresas);
             }
             catch (Exception e)
             {
@@ -1007,13 +1009,13 @@ namespace MibeTec.Graficos
 
 
 
-        public Retorno<GraficosChartsJSColunaDTO> SelectTempoAtendimentoFacilites(int IdEmpresa, int IdUsuario, int[] IdUsuarios, int[] IdCliente, int[] IdCargo, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente)
+        public Retorno<GraficosChartsJSColunaDTO> SelectTempoAtendimentoFacilites(int IdEmpresa, int IdUsuario, int[] IdUsuarios, int[] IdCliente, int[] IdCargo, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente, int[] IdEmpresas)
         {
             Retorno<GraficosChartsJSColunaDTO> retorno = new Retorno<GraficosChartsJSColunaDTO>();
 
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectTempoAtendimentoFacilites(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino, IdPredio, IdAmbiente);
+                retorno.Data = _graficosPadraoRepositorio.SelectTempoAtendimentoFacilites(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
             }
             catch (Exception)
             {
@@ -1024,13 +1026,13 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<GraficosChartsJSColunaDTO> SelectTempoAtendimentoFacilitesJustificativa(int IdEmpresa, int IdUsuario, int[] IdUsuarios, int[] IdCliente, int[] IdCargo, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente)
+        public Retorno<GraficosChartsJSColunaDTO> SelectTempoAtendimentoFacilitesJustificativa(int IdEmpresa, int IdUsuario, int[] IdUsuarios, int[] IdCliente, int[] IdCargo, DateTime DataInicio, DateTime DataTermino, int[] IdPredio, int[] IdAmbiente, int[] IdEmpresas)
         {
             Retorno<GraficosChartsJSColunaDTO> retorno = new Retorno<GraficosChartsJSColunaDTO>();
 
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectTempoAtendimentoFacilitesJustificativa(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino, IdPredio, IdAmbiente);
+                retorno.Data = _graficosPadraoRepositorio.SelectTempoAtendimentoFacilitesJustificativa(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
             }
             catch (Exception)
             {
@@ -1342,12 +1344,12 @@ namespace MibeTec.Graficos
             return retorno;
         }
 
-        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoTarefaProgramadaTipoLimpezaMetros(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int TipoLimpeza, int[] Predio, string[] QrCode, int[] IdCliente, int[] IdCargo, int[] IdUsuarios)
+        public Retorno<List<GraficosChatsJsDTO>> SelectGraficoTarefaProgramadaTipoLimpezaMetros(int IdEmpresa, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int TipoLimpeza, int[] Predio, string[] QrCode, int[] IdCliente, int[] IdCargo, int[] IdUsuarios, int[] IdEmpresas)
         {
             Retorno<List<GraficosChatsJsDTO>> retorno = new Retorno<List<GraficosChatsJsDTO>>();
             try
             {
-                retorno.Data = _graficosPadraoRepositorio.SelectGraficoTarefaProgramadaTipoLimpezaMetros(IdEmpresa, IdUsuario, DataInicio, DataTermino, TipoLimpeza, Predio, QrCode, IdCliente, IdCargo, IdUsuarios);
+                retorno.Data = _graficosPadraoRepositorio.SelectGraficoTarefaProgramadaTipoLimpezaMetros(IdEmpresa, IdUsuario, DataInicio, DataTermino, TipoLimpeza, Predio, QrCode, IdCliente, IdCargo, IdUsuarios, IdEmpresas);
             }
             catch (Exception e)
             {

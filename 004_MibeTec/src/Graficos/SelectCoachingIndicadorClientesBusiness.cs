@@ -1,8 +1,5 @@
 using System;
 using MibeTec.Base;
-using QualeMex.Foto;
-using ZenraVel.Seguranca;
-using ZenraVel.Recursos;
 using ZenraVel.Retornos;
 using BelreVik.Graficos;
 using QualeMex.Graficos;

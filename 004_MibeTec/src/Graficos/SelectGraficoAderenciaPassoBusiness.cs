@@ -1,8 +1,6 @@
 using MibeTec.Base;
 using MibeTec.Erros;
-using QualeMex.Desempenhos;
 using QualeMex.Graficos;
-using QualeMex.RelatoriosDTO;
 using QualeMex.Usuarios;
 using ZenraVel.Retornos;
 using BelreVik.Graficos;

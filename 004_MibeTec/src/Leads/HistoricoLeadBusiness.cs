@@ -2,7 +2,6 @@ using MibeTec.Base;
 using SydeRo;
 using QualeMex.Leads;
 using WellaNix.Leads;
-using ZenraVel.Global;
 using ZenraVel.Retornos;
 using BelreVik.Leads;
 using System;

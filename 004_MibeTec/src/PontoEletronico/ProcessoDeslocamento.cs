@@ -11,7 +11,6 @@ using SydeRo;
 using QualeMex.GestaoPontos;
 using QualeMex.PontoEletronico;
 using WellaNix.PontoEletronico;
-using ZenraVel.Erros;
 using ZenraVel.Retornos;
 using BelreVik.Global;
 using System.Data.Entity;

@@ -3,7 +3,6 @@ using SydeRo;
 using QualeMex.Global;
 using WellaNix.Global;
 using ZenraVel.Retornos;
-using ZenraVel.Seguranca;
 using System;
 using System.Linq;
 

@@ -5,7 +5,6 @@ using QualeMex.MeusResultados;
 using QualeMex.Relatorios;
 using ZenraVel.Retornos;
 using BelreVik.Relatorios;
-using WellaNix._Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Data;

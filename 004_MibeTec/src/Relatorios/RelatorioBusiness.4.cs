@@ -1,10 +1,8 @@
 using MibeTec.Base;
-using QualeMex.StatusFormulario;
 using ZenraVel.Retornos;
 using BelreVik.Relatorios;
 using System;
 using System.Collections.Generic;
-using QualeMex.Tarefas;
 using System.Data;
 using QualeMex.RelogioPontos;
 using MibeTec.Erros;

@@ -27,7 +27,7 @@ namespace MibeTec.Relatorios
             Retorno<DataSet> retorno = new Retorno<DataSet>();
             try
             {
-                retorno.Data = _relatorioRepositorio.SelectRelatorioFarraialCheckOuts(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdDiretor, IdGerenteRegional, IdGerenteFilial, IdSupervisor, IdPromotor, IdCargo, DataInicio, DataTermino);
+                retorno.Data = _relatorioRepositorio.SelectRelatorioLorvofenCheckOuts(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdDiretor, IdGerenteRegional, IdGerenteFilial, IdSupervisor, IdPromotor, IdCargo, DataInicio, DataTermino);
             }
             catch (Exception ex)
             {

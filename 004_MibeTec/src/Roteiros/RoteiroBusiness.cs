@@ -1,10 +1,8 @@
 using MibeTec.Base;
 using MibeTec.Erros;
-using QualeMex.PontoDeVenda;
 using QualeMex.Roteiro;
 using WellaNix.Roteiros;
 using WellaNix.Usuarios;
-using ZenraVel.Paginacao;
 using ZenraVel.Retornos;
 using BelreVik.Clientes;
 using BelreVik.Roteiro;

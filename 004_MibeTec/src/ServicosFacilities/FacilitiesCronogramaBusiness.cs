@@ -125,7 +125,7 @@ namespace MibeTec.ServicosFacilities
                                                                                             int[] IdPredio,
                                                                                             int[] IdAmbiente,
                                                                                             int[] IdFormulario,
-                                                                                            int[] IdFacilitiesCronograma)
+                                                                                            int[] IdFacilitiesCronograma, int[] IdEmpresas)
         {
             var retorno = new Retorno<CronogramaFacilitiesContadoresDTO>();
             try
@@ -141,7 +141,7 @@ namespace MibeTec.ServicosFacilities
                                                                                                    IdPredio,
                                                                                                    IdAmbiente,
                                                                                                    IdFormulario,
-                                                                                                   IdFacilitiesCronograma);
+                                                                                                   IdFacilitiesCronograma, IdEmpresas);
             }
             catch (Exception)
             {
@@ -163,7 +163,7 @@ namespace MibeTec.ServicosFacilities
                                                                                                                           int[] IdPredio,
                                                                                                                           int[] IdAmbiente,
                                                                                                                           int[] IdFormulario,
-                                                                                                                          string caminhoImagemPerfil)
+                                                                                                                          string caminhoImagemPerfil, int[] IdEmpresas)
         {
             var retorno = new Retorno<List<RespostaFacilitiesCronogramaTarefaListagem>>();
             try
@@ -180,7 +180,7 @@ namespace MibeTec.ServicosFacilities
                                                                                                                  IdPredio,
                                                                                                                  IdAmbiente,
                                                                                                                  IdFormulario,
-                                                                                                                 caminhoImagemPerfil);
+                                                                                                                 caminhoImagemPerfil, IdEmpresas);
             }
             catch (Exception)
             {

@@ -4,14 +4,11 @@ using MibeTec.Erros;
 using MibeTec.Usuarios;
 using SydeRo;
 using QualeMex.SolicitacaoMaterials;
-using QualeMex.Comite;
 using QualeMex.Global;
 using QualeMex.Relatorios;
 using QualeMex.Usuarios;
-using ZenraVel.Extenscoes;
 using ZenraVel.Funcoes;
 using ZenraVel.Retornos;
-using ZenraVel.Sessoes;
 using BelreVik.SolicitacaoMaterials;
 using System;
 using System.Collections.Generic;
@@ -19,13 +16,9 @@ using System.Data.Entity;
 using System.Globalization;
 using System.Linq;
 using System.Web;
-using SydeRo.MongDB;
-using QualeMex.Empresas;
 using Newtonsoft.Json;
 using WellaNix.SolicitacaoMaterials;
 using WellaNix.Usuarios;
-using QualeMex.Movimentacoes;
-using SydeRo.HttpGet;
 
 namespace MibeTec.SolicitacaoMaterials
 {

@@ -7,12 +7,10 @@ using SydeRo;
 using QualeMex.Sports;
 using WellaNix.Sports;
 using ZenraVel.Retornos;
-using ZenraVel.Utilidades.ExtensionsMethods;
 using BelreVik.Global;
 using BelreVik.Sports;
 using AutoMapper;
-using ZenraVel.Enumeradores;
-using QualeMex.Web;
+using QualeMex.Base;
 
 namespace MibeTec.Sports
 {

@@ -6,7 +6,6 @@ using QualeMex.Sports;
 using QualeMex.Usuarios;
 using WellaNix.Sports;
 using WellaNix.Usuarios;
-using ZenraVel.Configuracao;
 using ZenraVel.Retornos;
 using BelreVik.Global;
 using BelreVik.Sports;

@@ -2,7 +2,6 @@ using MibeTec.Base;
 using MibeTec.Erros;
 using SydeRo;
 using QualeMex.Clientes;
-using QualeMex.Enums.Sports;
 using QualeMex.Escolas;
 using QualeMex.Global;
 using QualeMex.Sports;

@@ -3,7 +3,7 @@ using MibeTec.Erros;
 using SydeRo;
 using QualeMex.Escolas;
 using WellaNix.Clientes;
-using ZenraVel.Enumeradores;
+using ZenraVel;
 using ZenraVel.Retornos;
 using ZenraVel.Util;
 using BelreVik.Global;

@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using SydeRo;
 using WellaNix.Sports;
-using ZenraVel.DadosGlobal;
-using ZenraVel.EncryptionExtensions;
 using ZenraVel.Retornos;
-using ZenraVel.ValidationExtensions;
 using BelreVik.Sports;
 using BelreVik.Global;
 using QualeMex.Sports;
@@ -13,7 +10,6 @@ using System.Globalization;
 using MibeTec.Erros;
 using System.Transactions;
 using ZenraVel;
-using ZenraVel.ExportarExtensions;
 
 namespace MibeTec.Sports
 {

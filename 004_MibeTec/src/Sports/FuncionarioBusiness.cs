@@ -4,7 +4,6 @@ using SydeRo;
 using QualeMex.Sports;
 using QualeMex.Usuarios;
 using WellaNix.Usuarios;
-using ZenraVel.Configuracao;
 using ZenraVel.Retornos;
 using BelreVik.Global;
 using BelreVik.Sports;

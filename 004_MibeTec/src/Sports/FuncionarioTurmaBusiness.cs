@@ -5,7 +5,7 @@ using QualeMex.Base;
 using QualeMex.Global;
 using QualeMex.Sports;
 using WellaNix.Sports;
-using ZenraVel.Enumeradores;
+using ZenraVel;
 using ZenraVel.Retornos;
 using ZenraVel.Util;
 using BelreVik.Global;

@@ -83,7 +83,7 @@ namespace MibeTec.Sports
                 // Id 0 is a new slot with nothing to check, so it passes with the default Retorno.
                 if (Id != 0)
                 {
-                    GradeAula gradeAula = _gradeAulaRepositorio.ValidaAgendaSports(Id);
+                    GradeAulaDTO gradeAula = _gradeAulaRepositorio.ValidaAgendaSports(Id);
                     // A slot flagged PrevisaoAula is refused with the "txtPrevisaoAula" message. A
                     // null result from the repository throws here and is answered with the generic
                     // error instead.

@@ -4,7 +4,7 @@ using MibeTec.Erros;
 using QualeMex.Global;
 using QualeMex.Sports;
 using WellaNix.Sports;
-using ZenraVel.Enumeradores;
+using ZenraVel;
 using ZenraVel.Retornos;
 using ZenraVel.Util;
 using BelreVik.Global;

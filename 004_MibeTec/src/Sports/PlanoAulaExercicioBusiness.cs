@@ -1,9 +1,6 @@
 using SydeRo;
 using WellaNix.Sports;
-using ZenraVel.DadosGlobal;
-using ZenraVel.ExportarExtensions;
 using ZenraVel.Retornos;
-using ZenraVel.ValidationExtensions;
 using BelreVik.Global;
 using BelreVik.Sports;
 using System;

@@ -9,7 +9,6 @@ using MibeTec.Global;
 using MibeTec.Sports;
 using SydeRo;
 using QualeMex.Clientes;
-using QualeMex.Enums.Sports;
 using QualeMex.Global;
 using WellaNix.Clientes;
 using WellaNix.Global;
@@ -25,7 +24,6 @@ using Syncfusion.DocIO.DLS;
 using Google.Apis.Util.Store;
 using Google.Apis.Calendar.v3;
 using Google.Apis.Calendar.v3.Data;
-using QualeMex.Reserva;
 using System.Web;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Parsing;
@@ -35,7 +33,6 @@ using QualeMex.Sports;
 using Event = Google.Apis.Calendar.v3.Data.Event;
 
 using EventDateTime = Google.Apis.Calendar.v3.Data.EventDateTime;
-using WellaNix.Cadastros;
 using Google.Apis.Auth.OAuth2.Flows;
 using Google.Apis.Auth.OAuth2.Responses;
 

@@ -1,5 +1,4 @@
 using QualeMex.Clientes;
-using ZenraVel.Enumeracoes.Global;
 using ZenraVel.Retornos;
 using System;
 using SydeRo;

@@ -2,7 +2,6 @@ using MibeTec.Clientes;
 using MibeTec.Global;
 using SydeRo;
 using QualeMex.Sports;
-using ZenraVel.Enum;
 using ZenraVel.Retornos;
 using System;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using AutoMapper;
 using MibeTec.Erros;
 using SydeRo;
-using QualeMex.General;
 using QualeMex.Sports;
 using WellaNix;
 using WellaNix.Sports;

@@ -5,7 +5,6 @@ using SydeRo;
 using QualeMex.Sports;
 using WellaNix.Sports;
 using ZenraVel.Retornos;
-using ZenraVel.Utilidades.ExtensionsMethods;
 using BelreVik.Global;
 using BelreVik.Sports;
 using System;

@@ -4,7 +4,6 @@ using SydeRo;
 using QualeMex.Sports;
 using WellaNix.Base;
 using WellaNix.Usuarios;
-using ZenraVel.Enum;
 using ZenraVel.Retornos;
 using BelreVik.Usuarios;
 using System;

@@ -1,9 +1,5 @@
 using MibeTec.Global;
-using QualeMex.Folha;
 using QualeMex.Usuarios;
-using QualeMex.Usuarios.DTO;
-using ZenraVel.Constantes;
-using ZenraVel.Functions;
 using ZenraVel.Retornos;
 using System;
 using System.Data.Entity;

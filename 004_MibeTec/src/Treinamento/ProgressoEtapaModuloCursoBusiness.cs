@@ -1,11 +1,9 @@
 using MibeTec.Base;
 using MibeTec.Treinamento;
 using SydeRo;
-using QualeMex.Configuracao;
 using QualeMex.Global;
 using QualeMex.Treinamento;
 using WellaNix.Treinamento;
-using WellaNix.Treinamento.DTO;
 using ZenraVel.Retornos;
 using BelreVik.Treinamento;
 using System;

@@ -2,7 +2,6 @@ using MibeTec.Base;
 using SydeRo;
 using QualeMex.Global;
 using QualeMex.Treinamento;
-using WellaNix.Treinamento.DTO;
 using WellaNix.Treinamento;
 using ZenraVel.Retornos;
 using BelreVik.Treinamento;

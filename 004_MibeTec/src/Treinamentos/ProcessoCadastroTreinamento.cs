@@ -1,7 +1,5 @@
 using MibeTec.Global;
 using QualeMex.Global;
-using ZenraVel.Constantes;
-using ZenraVel.Functions;
 using ZenraVel.Retornos;
 using System;
 using System.Data.Entity;

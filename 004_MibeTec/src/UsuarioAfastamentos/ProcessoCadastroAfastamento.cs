@@ -1,9 +1,5 @@
 using MibeTec.Global;
-using QualeMex.Folha;
 using QualeMex.Usuarios;
-using QualeMex.Usuarios.DTO;
-using ZenraVel.Constantes;
-using ZenraVel.Functions;
 using ZenraVel.Retornos;
 using System;
 using System.Data.Entity;
@@ -11,7 +7,6 @@ using System.Linq;
 using SydeRo;
 using WellaNix.Usuarios;
 using QualeMex.Global;
-using WellaNix.Calendario;
 using MibeTec.Usuarios;
 
 namespace MibeTec.UsuarioAfastamentos

@@ -1,6 +1,5 @@
 using SydeRo;
 using QualeMex.Global;
-using ZenraVel.Enumeracoes;
 using ZenraVel.Retornos;
 using System;
 using System.Collections.Generic;

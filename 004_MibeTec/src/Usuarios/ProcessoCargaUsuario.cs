@@ -1,8 +1,6 @@
 using SydeRo;
 using QualeMex.Usuarios;
 using WellaNix.Global;
-using ZenraVel.Dependencias;
-using ZenraVel.Logs;
 using ZenraVel.Retornos;
 using MibeTec.Global;
 using System;
@@ -10,10 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using MibeTec.Global;
-using ZenraVel.Dependencias.Queues;
 using ZenraVel;
-using ZenraVel.Helpers;
-using QualeMex.Queue;
 using QualeMex.Global;
 
 namespace MibeTec.Usuarios

@@ -10,7 +10,6 @@ using QualeMex.ValidacaoFacial;
 using WellaNix.Global;
 using WellaNix.Usuarios;
 using WellaNix.ValidacaoFacial;
-using ZenraVel.Resource;
 using ZenraVel.Retornos;
 using BelreVik.Usuarios;
 using System;

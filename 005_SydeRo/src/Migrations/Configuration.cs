@@ -1,6 +1,5 @@
 using System.Data.Entity.Migrations;
 using System.Configuration;
-using SydeRo.Helper;
 
 
 namespace SydeRo.Migrations {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZenraVel.Enum;
 using QualeMex.Base;
 using Newtonsoft.Json;
 using ZenraVel.Atributos;

@@ -1,6 +1,5 @@
 using QualeMex.Base;
 using ZenraVel.Atributos;
-using ZenraVel.Enumeracoes;
 using System.Collections.Generic;
 
 namespace QualeMex.Pedidos

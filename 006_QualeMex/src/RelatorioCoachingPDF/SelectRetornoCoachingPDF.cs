@@ -1,4 +1,3 @@
-using ZenraVel.Dtos;
 
 namespace QualeMex.RelatorioCoachingPDF
 {

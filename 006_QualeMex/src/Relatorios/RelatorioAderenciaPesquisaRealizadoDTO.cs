@@ -1,5 +1,4 @@
 using QualeMex.Base;
-using ZenraVel.Enumeracoes;
 
 namespace QualeMex.Relatorios
 {

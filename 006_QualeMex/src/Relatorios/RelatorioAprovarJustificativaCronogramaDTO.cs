@@ -1,5 +1,4 @@
 using ZenraVel.Atributos;
-using ZenraVel.Base;
 
 namespace QualeMex.Relatorios
 {

@@ -1,6 +1,5 @@
 using ZenraVel.Atributos;
 using QualeMex.Base;
-using ZenraVel.Enumerados;
 
 namespace QualeMex.ServicosFacilities
 {

@@ -1,5 +1,4 @@
 using QualeMex.Base;
-using ZenraVel.Enumerados;
 
 namespace QualeMex.ServicosFacilities
 {

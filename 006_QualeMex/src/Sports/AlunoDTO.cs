@@ -1,6 +1,5 @@
 using QualeMex.Global;
 using ZenraVel.Atributos;
-using ZenraVel.Dtos.Aplicativos;
 using System.Collections.Generic;
 
 namespace QualeMex.Sports

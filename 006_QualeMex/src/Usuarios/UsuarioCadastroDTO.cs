@@ -1,7 +1,6 @@
 using QualeMex.Base;
 using QualeMex.Cargos;
 using QualeMex.Global;
-using QualeMex.Modulos;
 using ZenraVel.Atributos;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using QualeMex.Base;
 using QualeMex.Clientes;
-using QualeMex.Listas;
 using System.ComponentModel.DataAnnotations;
 
 namespace QualeMex.Usuarios

@@ -1,7 +1,6 @@
 using QualeMex.Base;
 using QualeMex.Cargos;
 using QualeMex.Global;
-using QualeMex.Modulos;
 using System.Collections.Generic;
 
 namespace QualeMex.Usuarios

@@ -7,8 +7,6 @@ using WellaNix.Alertas;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
 using System.Data;
-using WellaNix.Configuracoes;
-using ZenraVel.Enumeradores;
 
 namespace BelreVik.Alertas
 {

@@ -1,4 +1,3 @@
-using SydeRo.Base;
 using WellaNix.Global;
 using BelreVik.Base;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using SydeRo;
-using SydeRo.Base;
 using QualeMex.Global;
 using WellaNix.Global;
 using ZenraVel.Funcoes;

@@ -1,7 +1,6 @@
 using QualeMex.Global;
 using QualeMex.Integracao.GoogleAgenda;
 using QualeMex.ServicosFacilities;
-using WellaNix.Exceptions;
 using WellaNix.Global;
 using WellaNix.Usuarios;
 using ZenraVel.Funcoes;

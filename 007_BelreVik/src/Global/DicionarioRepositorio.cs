@@ -1,7 +1,6 @@
 using SydeRo;
 using WellaNix.Global;
 using WellaNix.Usuarios;
-using ZenraVel.Enumeradores;
 using BelreVik.Base;
 using System;
 using System.Collections.Generic;

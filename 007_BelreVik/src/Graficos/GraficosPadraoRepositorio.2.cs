@@ -1,13 +1,10 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Newtonsoft.Json;
-using SydeRo.ConContext;
 using QualeMex;
 using QualeMex.Graficos;
 using WellaNix;
-using WellaNix.Graficos;
 using WellaNix.Usuarios;
-using ZenraVel.Enumeradores;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
 using RestSharp;

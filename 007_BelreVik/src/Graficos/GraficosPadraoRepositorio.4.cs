@@ -8,7 +8,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data;
 using System;
-using QualeMex.Facilities.RepostaFacilities;
 
 namespace BelreVik.Graficos
 {

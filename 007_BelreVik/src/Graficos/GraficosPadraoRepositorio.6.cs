@@ -1,5 +1,4 @@
 using QualeMex.Graficos;
-using ZenraVel.Enumeradores;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
 using System;

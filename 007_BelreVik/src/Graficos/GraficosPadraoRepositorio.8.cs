@@ -1,9 +1,7 @@
 using QualeMex.Graficos;
 using QualeMex.Usuarios;
-using WellaNix.Empresas;
 using WellaNix.Usuarios;
 using ZenraVel.Funcoes;
-using ZenraVel.Variaveis.Enum;
 using BelreVik.Base;
 using System;
 using System.Collections.Generic;

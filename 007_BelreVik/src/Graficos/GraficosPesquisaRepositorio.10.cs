@@ -1,5 +1,4 @@
 using QualeMex.Graficos;
-using QualeMex.Pesquisas;
 using WellaNix.Base;
 using ZenraVel.Funcoes;
 using BelreVik.Base;

@@ -8,7 +8,6 @@ using WellaNix.Usuarios;
 using BelreVik.Base;
 using QualeMex;
 using WellaNix.Clientes;
-using WellaNix.Precos;
 using ZenraVel.Funcoes;
 using ZenraVel;
 

@@ -1,6 +1,4 @@
 using QualeMex.Graficos;
-using ZenraVel.Constantes;
-using ZenraVel.Estaticos;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
 using System;

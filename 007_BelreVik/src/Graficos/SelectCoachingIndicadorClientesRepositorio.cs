@@ -9,8 +9,6 @@ using ZenraVel.Funcoes;
 using System.Data;
 using System.Net.Http.Headers;
 using QualeMex.Usuarios;
-using WellaNix.Enums;
-using QualeMex.Categorias;
 using QualeMex.Graficos;
 
 namespace BelreVik.Graficos

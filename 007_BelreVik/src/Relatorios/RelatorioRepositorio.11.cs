@@ -7,21 +7,15 @@ using WellaNix.Base;
 using ZenraVel.Funcoes;
 using QualeMex;
 using BelreVik.Base;
-using QualeMex.Usuario;
 using QualeMex.Base;
-using QualeMex.Email;
-using QualeMex.FireBase;
 using System.Net.Mail;
 using Newtonsoft.Json;
 using WellaNix.Global;
-using WellaNix.Configuracoes;
 using QualeMex.Relatorios;
 using QualeMex.Global;
-using WellaNix.PerguntaLoja;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using RestSharp;
-using SydeRo.Base;
 
 namespace BelreVik.Relatorios
 {

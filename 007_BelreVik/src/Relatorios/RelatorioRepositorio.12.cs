@@ -8,7 +8,6 @@ using QualeMex.SolicitacaoMaterials;
 using WellaNix.Base;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
-using static ZenraVel.Enumeradores.NonioEnumerador;
 
 namespace BelreVik.Relatorios
 {

@@ -6,7 +6,6 @@ using QualeMex.Global;
 using QualeMex.Relatorios;
 using WellaNix;
 using WellaNix.Base;
-using WellaNix.PerfilAcesso;
 using WellaNix.Relatorios;
 using ZenraVel.Funcoes;
 using BelreVik.Base;

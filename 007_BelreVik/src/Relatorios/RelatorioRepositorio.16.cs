@@ -271,6 +271,26 @@ namespace BelreVik.Relatorios
         }
 
         /// <summary>
+        /// Same parameter mapping as the first checklist report, run against its own procedure.
+        /// </summary>
+        public DataSet SelectRelatorioAnaliticoCheckListAponto(int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdUsuarios, int[] IdCargo, System.DateTime DataInicio, System.DateTime DataTermino)
+        {
+            ListaParametros = new List<SqlParameter>();
+            ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
+            ListaParametros.Add(new SqlParameter("@IdUsuarioLogado", IdUsuario));
+            ListaParametros.Add(new SqlParameter("@IdRegional", IdRegional == null ? null : Geral.ConvertIntArrayToString(IdRegional)));
+            ListaParametros.Add(new SqlParameter("@IdFilial", IdFilial == null ? null : Geral.ConvertIntArrayToString(IdFilial)));
+            ListaParametros.Add(new SqlParameter("@IdCargo", IdCargo == null ? null : Geral.ConvertIntArrayToString(IdCargo)));
+            ListaParametros.Add(new SqlParameter("@IdUsuario", IdUsuarios == null ? null : Geral.ConvertIntArrayToString(IdUsuarios)));
+            ListaParametros.Add(new SqlParameter("@DataInicio", DataInicio));
+            ListaParametros.Add(new SqlParameter("@DataTermino", DataTermino));
+            DataTable dt = ExecuteDataTable("SelectRelatorioAnaliticoCheckListAponto", ListaParametros);
+            DataSet ds = new DataSet("table");
+            ds.Tables.Add(dt);
+            return ds;
+        }
+
+        /// <summary>
         /// Returns the process counters as one DTO and not as a DataSet.
         /// </summary>
         public ProcessoContadoresDTO SelectProcessoContadores(int IdEmpresa, int IdUsuarioLogado, int[] IdRegional, int[] IdFilial, DateTime DataInicio, DateTime DataTermino, int[] IdCargo, int[] IdUsuario)

@@ -7,15 +7,10 @@ using System.Data.SqlClient;
 using ZenraVel.Funcoes;
 using QualeMex;
 using QualeMex.Relatorios;
-using QualeMex.Admin;
 using BelreVik.Base;
 using WellaNix.Base;
 using QualeMex.Painel;
-using WellaNix.Cadastro.Contatos;
 using System.Linq;
-using WellaNix.Cadastro.Estrutura;
-using WellaNix.Planejamentp;
-using WellaNix.Operacao.Evlevex;
 
 namespace BelreVik.Relatorios
 {

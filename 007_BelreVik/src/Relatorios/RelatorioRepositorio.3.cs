@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using ZenraVel.Constantes;
 using BelreVik.Base;
 using ZenraVel.Funcoes;
 using WellaNix.Base;

@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using ZenraVel.Funcoes;
-using ZenraVel.Enumerador;
 using ZenraVel;
 
 namespace BelreVik.Relatorios

@@ -1,7 +1,6 @@
 using SydeRo;
 using QualeMex.Global;
 using QualeMex.Relatorios;
-using WellaNix.Geolocalizacao;
 using WellaNix.Relatorios;
 using ZenraVel.Funcoes;
 using BelreVik.Base;

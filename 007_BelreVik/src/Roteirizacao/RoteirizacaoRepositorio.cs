@@ -1,6 +1,5 @@
 using QualeMex.Base;
 using WellaNix.Roteirizacao;
-using ZenraVel.Constantes;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
 using System;

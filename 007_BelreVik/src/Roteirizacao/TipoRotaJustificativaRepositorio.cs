@@ -1,6 +1,5 @@
 using QualeMex.Roteirizacao;
 using WellaNix.Roteirizacao;
-using ZenraVel.Validacao;
 using BelreVik.Base;
 using System.Collections.Generic;
 using System.Data.SqlClient;

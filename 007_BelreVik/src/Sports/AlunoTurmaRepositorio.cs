@@ -2,7 +2,6 @@ using WellaNix.Sports;
 using SydeRo;
 using QualeMex.Sports;
 using ZenraVel.Funcoes;
-using ZenraVel.Models;
 using System.Collections.Generic;
 using System.Linq;
 using BelreVik.Base;

@@ -2,7 +2,6 @@ using WellaNix.Sports;
 using SydeRo;
 using QualeMex.Sports;
 using ZenraVel.Funcoes;
-using ZenraVel.Models;
 using BelreVik.Base;
 using System.Data.SqlClient;
 

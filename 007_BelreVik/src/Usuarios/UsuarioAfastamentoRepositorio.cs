@@ -1,10 +1,6 @@
 using Newtonsoft.Json.Linq;
 using SydeRo;
-using QualeMex.GestaoPublica;
-using QualeMex.Notificacao;
 using QualeMex.Usuarios;
-using WellaNix.GestaoPublica;
-using WellaNix.Notificacao;
 using WellaNix.Usuarios;
 using ZenraVel.Funcoes;
 using BelreVik.Base;

@@ -1,7 +1,5 @@
 using SydeRo;
-using QualeMex.GestaoPublica;
 using QualeMex.Usuarios;
-using WellaNix.GestaoPublica;
 using WellaNix.Usuarios;
 using ZenraVel.Funcoes;
 using BelreVik.Base;

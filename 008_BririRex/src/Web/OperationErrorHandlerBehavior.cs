@@ -15,9 +15,12 @@ namespace BririRex.Web
     /// </summary>
     public class OperationErrorHandlerBehavior : IErrorHandler
     {
+        /// <summary>
+        /// Não encerra a sessão/canal: a resposta ao chamador é a montada em ProvideFault
+        /// </summary>
         public bool HandleError(Exception error)
         {
-            return true;
+            return false;
         }
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)

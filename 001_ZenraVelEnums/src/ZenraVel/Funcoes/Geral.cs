@@ -69,8 +69,28 @@ namespace ZenraVel.Funcoes
         }
 
         /// <summary>
+        /// One string per row: the row's first column as text (DBNull gives null), for procedures
+        /// that return a single value or a single column.
+        /// </summary>
+        public static List<string> ToList(DataTable tabela)
+        {
+            var lista = new List<string>();
+            if (tabela == null || tabela.Columns.Count == 0)
+            {
+                return lista;
+            }
+            foreach (DataRow linha in tabela.Rows)
+            {
+                object valor = linha[0];
+                lista.Add(valor == null || valor == DBNull.Value ? null : Convert.ToString(valor));
+            }
+            return lista;
+        }
+
+        /// <summary>
         /// Converts a column value to the property type, unwrapping nullable types. Enums take the
-        /// number or the name, Guid and TimeSpan their usual text forms.
+        /// number or the name, Guid and TimeSpan their usual text forms; text is formatted and
+        /// parsed with the current culture.
         /// </summary>
         private static object ConverterValor(object valor, Type tipo)
         {
@@ -94,14 +114,14 @@ namespace ZenraVel.Funcoes
             }
             if (destino == typeof(string))
             {
-                return Convert.ToString(valor, CultureInfo.InvariantCulture);
+                return Convert.ToString(valor);
             }
             if (destino == typeof(bool) && valor is string)
             {
                 string texto = ((string)valor).Trim();
                 return texto == "1" || texto.Equals("true", StringComparison.OrdinalIgnoreCase) || texto.Equals("S", StringComparison.OrdinalIgnoreCase);
             }
-            return Convert.ChangeType(valor, destino, CultureInfo.InvariantCulture);
+            return Convert.ChangeType(valor, destino);
         }
 
         /// <summary>
@@ -114,15 +134,6 @@ namespace ZenraVel.Funcoes
                 return null;
             }
             return string.Join(",", ids);
-        }
-
-        public static string ConvertIntArrayToString(IEnumerable<int?> ids)
-        {
-            if (ids == null)
-            {
-                return null;
-            }
-            return string.Join(",", ids.Where(i => i.HasValue).Select(i => i.Value));
         }
 
         /// <summary>
@@ -231,8 +242,8 @@ namespace ZenraVel.Funcoes
 
         /// <summary>
         /// Address of the point through the Google reverse geocoding JSON service (the first
-        /// result's formatted_address). A failed lookup gives an empty string, so one bad row
-        /// does not stop a listing.
+        /// result's formatted_address). A failed or timed-out lookup (10 s) gives an empty string,
+        /// so one bad row does not stop a listing.
         /// </summary>
         public static string GetAdressByLatLong(double latitude, double longitude)
         {
@@ -241,6 +252,8 @@ namespace ZenraVel.Funcoes
             {
                 string uri = string.Format(CultureInfo.InvariantCulture, apiUrl, latitude, longitude);
                 WebRequest req = WebRequest.Create(uri);
+                // One lookup runs per listed row, so a slow service must not hold the listing long.
+                req.Timeout = 10000;
                 using (WebResponse resp = req.GetResponse())
                 using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
                 {

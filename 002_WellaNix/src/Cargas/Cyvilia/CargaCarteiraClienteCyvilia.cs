@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Cargas.Cyvilia
 {
     /// <summary>
-    /// CargaCarteiraClienteCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// Client portfolio row loaded from the Cyvilia feed.
     /// </summary>
     public class CargaCarteiraClienteCyvilia : BaseEntidade
     {

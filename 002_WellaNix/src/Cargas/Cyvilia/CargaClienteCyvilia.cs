@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Cargas.Cyvilia
 {
     /// <summary>
-    /// CargaClienteCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// Client row loaded from the Cyvilia feed.
     /// </summary>
     public class CargaClienteCyvilia : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Cargas.Cyvilia
 {
     /// <summary>
-    /// CargaProdutoCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// Product and tax row loaded from the Cyvilia feed.
     /// </summary>
     public class CargaProdutoCyvilia : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Cargas.Cyvilia
 {
     /// <summary>
-    /// CargaTipoPagamentoClienteCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// Client payment type row loaded from the Cyvilia feed.
     /// </summary>
     public class CargaTipoPagamentoClienteCyvilia : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Cargas.Cyvilia
 {
     /// <summary>
-    /// CargaTipoPagamentoCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// Payment type row loaded from the Cyvilia feed.
     /// </summary>
     public class CargaTipoPagamentoCyvilia : BaseEntidade
     {

@@ -5,7 +5,7 @@ using WellaNix.Base;
 namespace WellaNix.Cargas.Cyvilia
 {
     /// <summary>
-    /// CargaUsuariosCyvilia row; its columns are the fields that its callers and its DTO use.
+    /// User row loaded from the Cyvilia feed.
     /// </summary>
     public class CargaUsuariosCyvilia : BaseEntidade
     {

@@ -5,7 +5,6 @@ using WellaNix.Cargas.Cyvilia;
 using ZenraVel.Retornos;
 using BelreVik.Cargas.Cyvilia;
 using System;
-using System.Data.Entity.Core.SqlClient;
 using System.Globalization;
 using System.Web.Script.Serialization;
 

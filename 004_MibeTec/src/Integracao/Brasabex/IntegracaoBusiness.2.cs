@@ -7,7 +7,6 @@ using System.Data.Entity;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using static ZenraVel.Enum.GlobalEnum;
 
 namespace MibeTec.Integracao.Brasabex
 {

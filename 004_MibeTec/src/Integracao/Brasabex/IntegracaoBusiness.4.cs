@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using MibeTec.Base;
 using MibeTec.Cargas.Cyvilia;
 using ZenraVel.Retornos;
-using ZenraVel.Vendas;
 using BelreVik.Integracao.Brasabex;
 using System;
 using System.Linq;

@@ -4,7 +4,7 @@ using QualeMex.Integracao.Cyvilia;
 using QualeMex.Produtos;
 using WellaNix.Produtos;
 using ZenraVel.Retornos;
-using ZenraVel.Utilidades;
+using StatusPedidoEnum = ZenraVel.Enums.EnumTipoStatusPedido;
 using BelreVik.Clientes;
 using BelreVik.Integracao.Brasabex;
 using BelreVik.Pedidos;

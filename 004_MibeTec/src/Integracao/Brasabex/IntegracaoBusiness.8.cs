@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Data.SqlClient;
 using MibeTec.Cargas.Cyvilia;
-using ZenraVel.Constantes;
 using Newtonsoft.Json;
 using MibeTec.Global;
 using MibeTec.Usuarios;

@@ -4,7 +4,6 @@ using QualeMex.Integracao.Brasabex;
 using WellaNix.Integracao.Brasabex;
 using ZenraVel;
 using ZenraVel.Retornos;
-using ZenraVel.Tokens;
 using BelreVik.Integracao.Brasabex;
 using System.Collections.Generic;
 using System.Configuration;

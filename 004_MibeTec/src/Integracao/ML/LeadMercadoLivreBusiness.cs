@@ -1,5 +1,4 @@
 using QualeMex.MercadoLivre;
-using ZenraVel.Extensions;
 using ZenraVel.Retornos;
 using BelreVik.Integracao.ML;
 using System;

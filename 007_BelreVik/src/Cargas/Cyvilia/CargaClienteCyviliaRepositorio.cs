@@ -2,7 +2,6 @@ using WellaNix.Cargas.Cyvilia;
 using BelreVik.Base;
 using ZenraVel.Funcoes;
 using System.Data.SqlClient;
-using QualeMex.Cargas.Cyvilia;
 using QualeMex.Clientes;
 
 namespace BelreVik.Cargas.Cyvilia

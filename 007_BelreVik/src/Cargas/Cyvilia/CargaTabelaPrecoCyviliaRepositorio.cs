@@ -1,4 +1,3 @@
-using QualeMex.Cargas.Cyvilia;
 using QualeMex.Clientes;
 using WellaNix.Cargas.Cyvilia;
 using WellaNix.Clientes;

@@ -152,7 +152,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(avaliacao.IdExecutor, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(avaliacao.IdExecutor, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a avaliação";
             }
@@ -192,7 +192,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(quizInterativo.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(quizInterativo.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o quiz";
             }
@@ -419,7 +419,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(agendaJustificativa.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(agendaJustificativa.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a justificativa";
             }
@@ -523,7 +523,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(rotaJustificativa.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(rotaJustificativa.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a justificativa";
             }
@@ -551,7 +551,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(LocalizacaoUsuario.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(LocalizacaoUsuario.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a localização atual";
             }
@@ -582,7 +582,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(Sincronismo.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(Sincronismo.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o sincronismo";
             }
@@ -616,7 +616,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(deslocamento.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(deslocamento.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o ponto";
             }
@@ -716,7 +716,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(rotaResposta.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(rotaResposta.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a Rota Resposta";
             }
@@ -752,7 +752,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(clienteProspeccaoRequisicao.IdHunter, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(clienteProspeccaoRequisicao.IdHunter, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o cliente";
             }
@@ -784,7 +784,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(pedido.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(pedido.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o pedido";
             }
@@ -901,7 +901,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(logistica.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(logistica.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a Logistica";
             }
@@ -1027,7 +1027,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(chamado.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(chamado.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a chamado";
             }
@@ -1162,7 +1162,7 @@ namespace BririRex.App.Envio
 
                         if (retAgenda.Sucesso && retAgenda.Data != null)
                         {
-                            Retorno retGoogle = new GoogleAgendaBusiness().InsereAgendaGoogleAPI(retAgenda.Data);
+                            new GoogleAgendaBusiness().InsereAgendaGoogleAPI(retAgenda.Data);
                         }
                     }
 
@@ -1177,7 +1177,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(agendaUsuario.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(agendaUsuario.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a agenda";
             }
@@ -1211,7 +1211,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(historicoChamadas.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(historicoChamadas.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a chamada";
             }
@@ -1251,7 +1251,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(processo.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(processo.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a processo";
             }
@@ -1283,7 +1283,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(solicitaUsuarioProcesso.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(solicitaUsuarioProcesso.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a Solicita Usuario";
             }
@@ -1318,7 +1318,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(atendimento.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(atendimento.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o atendimento";
             }
@@ -1415,7 +1415,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(deslocamento.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(deslocamento.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o aprovação do ponto";
             }
@@ -1452,7 +1452,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(controleHoraUsuarioAtividade.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(controleHoraUsuarioAtividade.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar controle de horas atividade!";
             }
@@ -1488,7 +1488,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(humor.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(humor.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar humor";
             }
@@ -1591,7 +1591,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(lead.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(lead.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o lead";
             }
@@ -1725,7 +1725,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(historioLead.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(historioLead.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar o lead";
             }
@@ -1884,7 +1884,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(chamada.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(chamada.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a chamada";
             }
@@ -1946,7 +1946,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(avaliacao.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(avaliacao.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a avaliação de performance";
             }
@@ -1979,7 +1979,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Erro ao retornar usuário";
             }
@@ -2123,7 +2123,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(solicitacaoMaterial.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(solicitacaoMaterial.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar Solicitação de Material";
             }
@@ -2159,7 +2159,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(avaliacaoFacilities.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(avaliacaoFacilities.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a avaliação";
             }
@@ -2263,7 +2263,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(respostaMidiaEPI.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(respostaMidiaEPI.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a resposta midia EPI!";
             }
@@ -2304,7 +2304,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(null, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(null, ex.StackTrace, ex.Message);
                 if (File.Exists((caminhoInsertImagemFuncionalidadeIndicador + nomeArquivo)))
                     File.Delete((caminhoInsertImagemFuncionalidadeIndicador + nomeArquivo));
 
@@ -2340,7 +2340,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(relogioPonto.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(relogioPonto.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a relógio ponto!";
             }
@@ -2373,7 +2373,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(respostaFacilitiesCronogramaTarefas.IdUsuario, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(respostaFacilitiesCronogramaTarefas.IdUsuario, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a resposta fasilities Tarefas!";
             }
@@ -2649,7 +2649,7 @@ namespace BririRex.App.Envio
                 }
 
                 Retorno retornoIntegracao = new Retorno();
-                List<ProdutoDTO> listaProdutoNaoIntegrado = new List<ProdutoDTO>();
+                List<QualeMex.Produtos.ProdutoDTO> listaProdutoNaoIntegrado = new List<QualeMex.Produtos.ProdutoDTO>();
 
                 foreach (var item in verificaProdutoBonificacao.listaVerificaProdutoBonificacao)
                 {
@@ -2808,7 +2808,7 @@ namespace BririRex.App.Envio
             }
             catch (Exception ex)
             {
-                Retorno retornoLog = new ErroBusiness().IncluirErro(avaliacaoImovel.IdExecutor, ex.StackTrace, ex.Message);
+                new ErroBusiness().IncluirErro(avaliacaoImovel.IdExecutor, ex.StackTrace, ex.Message);
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Ocorreu um erro ao salvar a avaliação";
             }

@@ -1,4 +1,3 @@
-using QualeMex.App.Resposta;
 using System.IO;
 using System.ServiceModel;
 using System.ServiceModel.Web;

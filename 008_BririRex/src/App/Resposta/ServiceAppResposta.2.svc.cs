@@ -14,26 +14,14 @@ using MibeTec.Relatorios;
 using MibeTec.ServicosFacilities;
 using MibeTec.Usuarios;
 using QualeMex;
-using QualeMex.AutorizacaoDescontos;
-using QualeMex.Checklists;
 using QualeMex.Clientes;
 using QualeMex.DocumentoAssinaturas;
-using QualeMex.Enumeradores.Global;
-using QualeMex.Enumeradores.Pedidos;
-using QualeMex.Estruturas;
 using QualeMex.Global;
-using QualeMex.Logs;
 using QualeMex.Metas;
-using QualeMex.Metas.DRE;
-using QualeMex.Notificacoes;
 using QualeMex.Pedidos;
 using QualeMex.Produtos;
-using QualeMex.Promocoes;
-using QualeMex.Promotores;
 using QualeMex.Relatorios;
-using QualeMex.TabelaPrecos;
 using QualeMex.Usuarios;
-using ZenraVel.DTO.Validacoes;
 using ZenraVel.Retornos;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
@@ -44,7 +32,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Web;
-using QualeMex.Enumeradores;
 
 namespace BririRex.App.Resposta
 {

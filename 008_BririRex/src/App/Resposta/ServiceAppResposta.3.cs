@@ -16,8 +16,6 @@ using QualeMex.Global;
 using QualeMex.Leads;
 using QualeMex.PontoEletronico;
 using QualeMex.Relatorios;
-using ZenraVel.Arquivo;
-using ZenraVel.DTO;
 using ZenraVel.Retornos;
 using ZenraVel.Util;
 using BelreVik.PontoEletronico;

@@ -34,7 +34,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Atividades.AtividadeDTO>> Retorno = new AtividadeBusiness().SelectAtividade(IdEmpresa, IdUsuario, IdProcesso);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Atividades.AtividadeDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Atividades.AtividadeDTO>>(Retorno.Data);
                 else
                 {
                     // The business failure flag and message are copied as they are, so the client
@@ -72,7 +72,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Atividades.AtividadeDTO>> Retorno = new AtividadeBusiness().SelectAtividadeOffLine(IdEmpresa, IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Atividades.AtividadeDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Atividades.AtividadeDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -101,7 +101,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Atividades.ProcessoDTO>> Retorno = new ProcessoBusiness().SelectProcessoRetorno(IdUsuario);
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Atividades.ProcessoDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Atividades.ProcessoDTO>>(Retorno.Data);
 
                     // An empty list still counts as success. Sucesso keeps its default and Data
                     // holds the empty conversion, so the client gets an informational message
@@ -139,7 +139,7 @@ namespace BririRex.App.Resposta
                 Retorno<QualeMex.Atividades.ProcessoAtividadeDTO> Retorno = new ProcessoBusiness().SelectProcessoAtividadeRetorno(IdProcesso, IdAtividade);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<QualeMex.Atividades.ProcessoAtividadeDTO>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<QualeMex.Atividades.ProcessoAtividadeDTO>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -170,7 +170,7 @@ namespace BririRex.App.Resposta
                 Retorno<QualeMex.Atividades.ProcessoAtividadeDTO> Retorno = new ProcessoBusiness().SelectProcessoAtividadeRetornoOffLine(IdUsuario, IdEmpresa);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<QualeMex.Atividades.ProcessoAtividadeDTO>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<QualeMex.Atividades.ProcessoAtividadeDTO>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -201,7 +201,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Atividades.ControleHoraUsuarioAtividadeDTO>> Retorno = new AtividadeBusiness().SelectControleHoraUsuarioAtividade(IdProcesso, IdAtividade, IdEmpresa, IdTipoStatusHorasUsuario, IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Atividades.ControleHoraUsuarioAtividadeDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Atividades.ControleHoraUsuarioAtividadeDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -231,7 +231,7 @@ namespace BririRex.App.Resposta
                 Retorno<QualeMex.Global.HumorUsuarioDTO> Retorno = new HumorUsuarioBusiness().SelectHumor(IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<QualeMex.Global.HumorUsuarioDTO>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<QualeMex.Global.HumorUsuarioDTO>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -260,7 +260,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Global.HumorHistoricoDTO>> Retorno = new HumorUsuarioBusiness().SelectHumorHistorico(IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Global.HumorHistoricoDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Global.HumorHistoricoDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -290,7 +290,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Global.NotificacaoHistoricoDTO>> Retorno = new NotificacaoBusiness().SelectNotificacaoHistorico(IdUsuario, ProximoRegistro);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Global.NotificacaoHistoricoDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Global.NotificacaoHistoricoDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -322,7 +322,7 @@ namespace BririRex.App.Resposta
                 Retorno<QualeMex.Clientes.ClienteBDQualeMex> Retorno = new ClienteBusiness().SelectConsultaReceita(IdUsuario, documento);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<QualeMex.Clientes.ClienteBDQualeMex>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<QualeMex.Clientes.ClienteBDQualeMex>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -349,10 +349,10 @@ namespace BririRex.App.Resposta
 
             try
             {
-                Retorno<List<QualeMex.Clientes.ClienteBDQualeMex>> Retorno = new ClienteBusiness().SelectClienteBDLanrirel(IdEmpresa, Latitude, Longitude, busca, distancia, bairro);
+                Retorno<List<QualeMex.Clientes.ClienteBDQualeMex>> Retorno = new ClienteBusiness().SelectClienteBDNonio(IdEmpresa, Latitude, Longitude, busca, distancia, bairro);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Clientes.ClienteBDQualeMex>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Clientes.ClienteBDQualeMex>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -383,7 +383,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Global.TipoAgendaJustificativaDTO>> Retorno = new TipoAgendaJustificativaBusiness().SelectTipoAgendaJustificativa(IdEmpresa);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Global.TipoAgendaJustificativaDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Global.TipoAgendaJustificativaDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -415,7 +415,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Roteirizacao.TipoRotaJustificativaDTO>> Retorno = new TipoRotaJustificativaBusiness().SelectTipoRotaJustificativa(IdEmpresa);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Roteirizacao.TipoRotaJustificativaDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Roteirizacao.TipoRotaJustificativaDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -447,7 +447,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Relatorios.RelatorioMetaIndicadorDTO>> Retorno = new RelatorioBusiness().SelectRelatorioMetaIndicador(IdUsuario, IdCliente);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioMetaIndicadorDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioMetaIndicadorDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -477,7 +477,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Relatorios.RelatorioMetaIndicadorDTO>> Retorno = new RelatorioBusiness().SelectRelatorioMetaIndicadorSintetico(IdUsuario, IdAvaliacao);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioMetaIndicadorDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioMetaIndicadorDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -507,7 +507,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Relatorios.MetaIndicadorSinteticoUsuarioDTO>> Retorno = new RelatorioBusiness().SelectMetaIndicadorSinteticoUsuario(IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.MetaIndicadorSinteticoUsuarioDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.MetaIndicadorSinteticoUsuarioDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -537,7 +537,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Relatorios.MetaIndicadorSinteticoUsuarioDTO>> Retorno = new RelatorioBusiness().SelectMetaIndicadorSinteticoHierarquiaUsuario(IdUsuario, IdEmpresa);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.MetaIndicadorSinteticoUsuarioDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.MetaIndicadorSinteticoUsuarioDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -567,7 +567,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<QualeMex.Relatorios.RelatorioCalculoMetaDTO>> Retorno = new RelatorioBusiness().SelectCalculoMeta(IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioCalculoMetaDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioCalculoMetaDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -597,7 +597,7 @@ namespace BririRex.App.Resposta
 
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.CalculoMetaSinteticoDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.CalculoMetaSinteticoDTO>>(Retorno.Data);
                 }
                 else
                 {
@@ -629,7 +629,7 @@ namespace BririRex.App.Resposta
 
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioDetalhePesquisaDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioDetalhePesquisaDTO>>(Retorno.Data);
                 }
                 else
                 {
@@ -662,7 +662,7 @@ namespace BririRex.App.Resposta
 
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioDetalhePesquisaDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.RelatorioDetalhePesquisaDTO>>(Retorno.Data);
                 }
                 else
                 {
@@ -695,7 +695,7 @@ namespace BririRex.App.Resposta
 
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.SelectPerformanceUsuarioDetalheDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.SelectPerformanceUsuarioDetalheDTO>>(Retorno.Data);
                     // This is the only success path that forwards the business-layer message. Any
                     // text that layer sets on success reaches the client here, while the sibling
                     // methods drop it.
@@ -731,7 +731,7 @@ namespace BririRex.App.Resposta
                 Retorno<List<RetornoPlanoAcaoDTO>> Retorno = new PlanoAcaoBusiness().SelectPlanoAcao(IdUsuario);
 
                 if (Retorno.Sucesso)
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<RetornoPlanoAcaoDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<RetornoPlanoAcaoDTO>>(Retorno.Data);
                 else
                 {
                     retornoDTO.Sucesso = Retorno.Sucesso;
@@ -762,7 +762,7 @@ namespace BririRex.App.Resposta
 
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.MetaApuracaoDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.MetaApuracaoDTO>>(Retorno.Data);
                 }
                 else
                 {
@@ -794,7 +794,7 @@ namespace BririRex.App.Resposta
 
                 if (Retorno.Sucesso)
                 {
-                    retornoDTO.Data = QualeMex.ConvertDTO.ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.SelectMetaClientesDTO>>(Retorno.Data);
+                    retornoDTO.Data = ConverterDTO.ToDtoApp<List<QualeMex.Relatorios.SelectMetaClientesDTO>>(Retorno.Data);
                 }
                 else
                 {

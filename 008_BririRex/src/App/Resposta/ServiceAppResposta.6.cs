@@ -4,8 +4,6 @@ using QualeMex.Global;
 using QualeMex.ServicosFacilities;
 using QualeMex.SolicitacaoMaterials;
 using QualeMex.Sports;
-using ZenraVel.Constantes.Global;
-using ZenraVel.Constantes.SolicitacaoMetodo;
 using ZenraVel.Retornos;
 using System;
 using System.Collections.Generic;

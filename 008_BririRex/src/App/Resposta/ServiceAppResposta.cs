@@ -11,27 +11,19 @@ using MibeTec.Estruturas;
 using QualeMex.Global;
 using QualeMex.Usuarios;
 using QualeMex.Clientes;
-using ZenraVel.Enumerados;
 using QualeMex.Produtos;
-using ServiceApp.Helper;
-using ServiceApp;
 using Newtonsoft.Json;
 using System.ServiceModel.Web;
 using Newtonsoft.Json.Linq;
 using System.IO;
-using ZenraVel.DAO;
 using System.Data.SqlClient;
-using SydeRo.Global;
-using QualeMex.Cursos;
 using MibeTec.Usuarios;
 using SydeRo;
-using QualeMex.Global.ConfigLayout;
 using QualeMex;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.Pdf;
 using Syncfusion.DocToPDFConverter;
 using MibeTec.Clientes;
-using QualeMex.Restaurantes;
 
 namespace BririRex.App.Resposta
 {

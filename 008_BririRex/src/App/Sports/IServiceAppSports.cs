@@ -7,7 +7,6 @@ using QualeMex.Feed;
 using QualeMex.IntegracaoSports.BS2;
 using QualeMex.Global;
 using QualeMex.Sports;
-using ZenraVel.Constantes;
 namespace BririRex.App.Sports
 {
     [ServiceContract]

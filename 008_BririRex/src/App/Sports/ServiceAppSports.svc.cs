@@ -7,7 +7,6 @@ using QualeMex.Global;
 using QualeMex.IntegracaoSports.BS2;
 using QualeMex.Sports;
 using QualeMex.Treinamento;
-using ZenraVel.Interfaces;
 using ZenraVel.Retornos;
 using System;
 using System.Collections.Generic;

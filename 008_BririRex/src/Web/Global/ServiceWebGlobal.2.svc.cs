@@ -30,7 +30,6 @@ using QualeMex.Leads;
 using MibeTec.Leads;
 using QualeMex.Areas;
 using QualeMex.Sports;
-using ZenraVel.Enums.FileEnums;
 using QualeMex.Feed;
 using QualeMex.Game;
 using QualeMex.RelogioPontos;
@@ -45,7 +44,6 @@ using QualeMex.ServicosFacilities;
 using QualeMex.Alertas;
 using MibeTec.Alertas;
 using MibeTec.ServicosFacilities;
-using QualeMex.Midias;
 using QualeMex.EPIs;
 using QualeMex.Roteiro;
 using QualeMex.DocumentoAssinaturas;
@@ -56,7 +54,6 @@ using QualeMex.GestaoPontos;
 using QualeMex.Avaliacoes;
 
 
-using ZenraVel.Helpers;
 using QualeMex.Pedidos;
 
 
@@ -1327,7 +1324,7 @@ namespace BririRex.Web.Global
 
         public Retorno<FormularioCadastroDTO> SelectFormularioPorId(FormularioCadastroDTO formulario)
         {
-            return new FormularioBusiness().SelectFormularioPorId(formulario);
+            return new FormularioBusiness().SelectFormularioUpdate(formulario.Id);
         }
         #endregion
 

@@ -6,7 +6,6 @@ using QualeMex.Clientes;
 using QualeMex.Global;
 using QualeMex.Usuarios;
 using ZenraVel.Retornos;
-using ZenraVel.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -16,7 +16,6 @@ using MibeTec.PontoEletronico;
 using QualeMex.Global;
 using QualeMex.SolicitacaoMaterials;
 using QualeMex.ServicosFacilities;
-using QualeMex.Usuario;
 using QualeMex.PontoEletronico;
 using MibeTec.Relatorios;
 namespace BririRex.Web.Global

@@ -1001,7 +1001,7 @@ namespace BririRex.Web.Global
                 // The lead is serialized before LeadWeb is set, so the stored JSON holds LeadWeb
                 // as the client sent it.
                 Retorno<int> jsonRetornoPrilevia = new JsonRetornoBusiness()
-                    .InsertJsonRetorno(new JavaScriptSerializer().Serialize(lead), null, (int)TipoJsonRetornoEnum.PrileviaLead);
+                    .InsertJsonRetorno(new JavaScriptSerializer().Serialize(lead), null, (int)ZenraVel.Enums.EnumTipoJsonRetorno.Lead);
                 // Sucesso of the JSON insert is not checked. Whatever Data holds is linked to the
                 // lead, even after a failed insert.
                 lead.IdJsonRetorno = jsonRetornoPrilevia.Data;

@@ -3,17 +3,8 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using QualeMex.Graficos;
 using ZenraVel.Retornos;
-using BririRex.Arguments;
-using BririRex.Arguments.Grafico;
-using BririRex.Arguments.Metodos;
-using BririRex.Arguments.Retornos;
-using BririRex.Conversores.Graficos;
-using BririRex.Conversores.Retornos;
-using ZenraVel.Helpers;
-using ZenraVel.Enumeradores;
 using ZenraVel;
 using QualeMex.Relatorios;
-using QualeMex.LinkRelatorio;
 
 namespace BririRex.Web.Grafico
 {

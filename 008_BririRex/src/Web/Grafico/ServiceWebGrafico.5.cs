@@ -1,7 +1,6 @@
 using MibeTec.Graficos;
 using QualeMex.Graficos;
 using QualeMex.Graficos.Garsator;
-using QualeMex.ParametroGeral;
 using ZenraVel.Retornos;
 using System;
 using System.Collections.Generic;

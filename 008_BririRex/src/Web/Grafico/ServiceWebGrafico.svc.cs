@@ -1,8 +1,6 @@
 using MibeTec.Graficos;
 using QualeMex;
 using QualeMex.Graficos;
-using QualeMex.Graficos.Filtros;
-using ZenraVel.Lib.Merge;
 using ZenraVel.Retornos;
 using System;
 using System.Collections.Generic;

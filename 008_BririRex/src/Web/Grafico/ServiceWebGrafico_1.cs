@@ -1,14 +1,8 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using ZenraVel.Enumeradores.Exportacoes;
-using ZenraVel.Enumeradores.Pesquisas;
-using ZenraVel.Enumeradores.Produtos;
-using ZenraVel.Parametros.Pesquisas;
-using ZenraVel.Parametros;
 using MibeTec.Graficos;
 using QualeMex.Graficos;
-using ZenraVel.Enumeradores.Notificacoes;
 using QualeMex.Graficos.Selsara;
 
 namespace BririRex.Web.Grafico

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Web;
 using MibeTec.Global;
-using QualeMex.Administradoras;
 using QualeMex.Global;
-using QualeMex.Permissoes;
-using QualeMex.ServiceContracts;
 using ZenraVel.Retornos;
 using BelreVik;
 using System;

@@ -5,12 +5,8 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using MibeTec.Relatorios;
 using QualeMex.Base;
-using QualeMex.Chat;
-using QualeMex.Dashboards;
 using QualeMex.Relatorios;
-using ZenraVel.Enum;
 using ZenraVel.Retornos;
-using BririRex.Web.Chat;
 
 namespace BririRex.Web.Relatorio
 {

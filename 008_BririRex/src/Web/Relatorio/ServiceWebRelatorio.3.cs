@@ -4,7 +4,6 @@ using System.ServiceModel.Web;
 using System.Data;
 using System.ServiceModel;
 using ZenraVel.Retornos;
-using QualeMex.Estrutura;
 using QualeMex;
 using MibeTec.Relatorios;
 using QualeMex.Relatorios;

@@ -6,8 +6,6 @@ using System.ServiceModel.Web;
 using QualeMex;
 using ZenraVel;
 using ZenraVel.Retornos;
-using SydeRo.DadosAcessoObjeto;
-using QualeMex.Usuario;
 using QualeMex.Relatorios;
 using MibeTec.Relatorios;
 using QualeMex.PontoEletronico;
@@ -804,7 +802,7 @@ namespace BririRex.Web.Relatorio
             Retorno<System.Data.DataSet> RetornoConexao = new Retorno<System.Data.DataSet>();
             try
             {
-                Retorno<System.Data.DataSet> ds = new RelatorioBusiness().SelectRelatorioLorvofenCheckOuts(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdDiretor, IdGerenteRegional, IdGerenteFilial, IdSupervisor, IdPromotor, IdCargo, DataInicio, DataTermino);
+                Retorno<System.Data.DataSet> ds = new RelatorioBusiness().SelectRelatorioFarraialCheckOuts(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdDiretor, IdGerenteRegional, IdGerenteFilial, IdSupervisor, IdPromotor, IdCargo, DataInicio, DataTermino);
 
                 if (ds.Sucesso)
                 {

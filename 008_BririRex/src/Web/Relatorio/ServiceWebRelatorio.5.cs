@@ -1,10 +1,6 @@
 using MibeTec.Relatorios;
-using SydeRo.RelatorioDB;
 using QualeMex.Global;
-using QualeMex.PanoramaPontoVenda;
-using QualeMex.PanoramaPontoVendaObvaNix;
 using QualeMex.Relatorios;
-using QualeMex.Sistemas;
 using QualeMex.SolicitacaoMaterials;
 using ZenraVel.Retornos;
 using System;
@@ -56,6 +52,32 @@ namespace BririRex.Web.Relatorio
             {
                 // The exception detail is not placed in the result; the caller only sees this
                 // fixed text, so any diagnosis has to come from the business layer itself.
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Erro ao retornar Relatório";
+            }
+
+            return retorno;
+        }
+
+        public Retorno<DataSet> SelectRelatorioFarraialCheckOuts(int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdDiretor, int[] IdGerenteRegional, int[] IdGerenteFilial, int[] IdSupervisor, int[] IdPromotor, int[] IdCargo, DateTime DataInicio, DateTime DataTermino)
+        {
+            Retorno<DataSet> retorno = new Retorno<DataSet>();
+
+            try
+            {
+                Retorno<DataSet> retornoBusiness = new RelatorioBusiness().SelectRelatorioFarraialCheckOuts(IdEmpresa, IdUsuario, IdDiretoria, IdRegional,
+                                                                                                          IdFilial, IdDiretor, IdGerenteRegional, IdGerenteFilial, IdSupervisor, IdPromotor, IdCargo, DataInicio, DataTermino);
+
+                if (retornoBusiness.Sucesso)
+                    retorno.Data = retornoBusiness.Data;
+                else
+                {
+                    retorno.Sucesso = retornoBusiness.Sucesso;
+                    retorno.Mensagem = retornoBusiness.Mensagem;
+                }
+            }
+            catch (Exception e)
+            {
                 retorno.Sucesso = false;
                 retorno.Mensagem = "Erro ao retornar Relatório";
             }

@@ -8,13 +8,7 @@ using MibeTec.AvaliacaoImovels;
 using MibeTec.Relatorios;
 using QualeMex.Avaliacoes;
 using QualeMex.AvaliacaoImovels;
-using QualeMex.Faturas;
-using QualeMex.Custos;
-using QualeMex.Permissoes;
-using QualeMex.Processo;
-using QualeMex.ProcessoFuncoes;
 using QualeMex.Relatorios;
-using QualeMex.ServiceContracts;
 using ZenraVel.Retornos;
 using BelreVik;
 using Syncfusion.DocIO;
@@ -540,6 +534,33 @@ namespace BririRex.Web.Relatorio
             try
             {
                 var retBusiness = new RelatorioBusiness().SelectRelatorioAnaliticoCheckListZalraLor(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdUsuarios, IdCargo, DataInicio, DataTermino);
+
+                if (retBusiness.Sucesso)
+                {
+                    retorno.Data = retBusiness.Data;
+                }
+                else
+                {
+                    retorno.Sucesso = retBusiness.Sucesso;
+                    retorno.Mensagem = retBusiness.Mensagem;
+                }
+            }
+            catch (Exception ex)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Erro ao retornar Relatório";
+            }
+
+            return retorno;
+        }
+
+        public Retorno<DataSet> SelectRelatorioAnaliticoCheckListAponto(int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdUsuarios, int[] IdCargo, DateTime DataInicio, DateTime DataTermino)
+        {
+            Retorno<DataSet> retorno = new Retorno<DataSet>();
+
+            try
+            {
+                var retBusiness = new RelatorioBusiness().SelectRelatorioAnaliticoCheckListAponto(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdUsuarios, IdCargo, DataInicio, DataTermino);
 
                 if (retBusiness.Sucesso)
                 {

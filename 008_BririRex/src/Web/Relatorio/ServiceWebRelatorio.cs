@@ -1,11 +1,8 @@
 using MibeTec.Relatorios;
-using SydeRo.Relatorios;
 using QualeMex.Relatorios;
-using ZenraVel.Erros;
 using ZenraVel.Retornos;
 using System;
 using System.Data;
-using ZenraVel.Uteis;
 using ZenraVel;
 using System.Web.Script.Serialization;
 

@@ -1,11 +1,7 @@
 using MibeTec.Roteirizacao;
-using QualeMex.Auxiliares;
-using QualeMex.Configuracao;
-using QualeMex.Fitness;
 using QualeMex.Roteirizacao;
 using ZenraVel.Retornos;
 using BelreVik.Global;
-using BririRex.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,6 @@ using MibeTec.Base;
 using MibeTec.Sports;
 using QualeMex.Sports;
 using ZenraVel;
-using ZenraVel.Enumerados;
 using ZenraVel.Retornos;
 using BelreVik.Sports;
 using QualeMex.Global;

@@ -7,7 +7,6 @@ using QualeMex.Clientes;
 using QualeMex.Escolas;
 using QualeMex.Sports;
 using QualeMex.Usuarios;
-using ZenraVel.Helper;
 using ZenraVel.Retornos;
 using BelreVik.Global;
 using System;

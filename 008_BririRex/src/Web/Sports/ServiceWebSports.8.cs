@@ -5,7 +5,6 @@ using QualeMex.IntegracaoSports.BS2;
 using QualeMex.Sports;
 using ZenraVel.Retornos;
 using BelreVik.Global;
-using BririRex.Global;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -172,7 +171,7 @@ namespace BririRex.Web.Sports
         public Retorno CancelarBoletoAsaas(int IdVenda, string CodigoBoleto)
         {
             Retorno Resultado = new Retorno();
-            return new IntegracaoSportsAsaasBusiness().CancelarBoletoAsaas(CodigoBoleto);
+            return new IntegracaoSportsAsaasBusiness().CancelarBoletoAsaas(CodigoBoleto, IdVenda);
         }
 
         public Retorno<List<CategoriaAlunoDTO>> SelectCategoriaAlunoPorIdEmpresa(int IdUsuario, int IdEmpresa)

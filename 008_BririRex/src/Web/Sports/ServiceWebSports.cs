@@ -8,7 +8,6 @@ using System.Web;
 
 using QualeMex.Sports;
 using QualeMex.Global;
-using QualeMex.Retornos;
 using BelreVik.Global;
 using BelreVik.Relatorios;
 
@@ -21,10 +20,6 @@ using System.Net.Http.Headers;
 
 using Newtonsoft.Json;
 
-using QualeMex.Tarefas;
-using QualeMex.Contratos;
-using QualeMex.BS2;
-using QualeMex.KancelariaPay;
 
 namespace BririRex.Web.Sports
 {

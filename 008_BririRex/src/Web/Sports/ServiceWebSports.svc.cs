@@ -10,9 +10,6 @@ using System.Data;
 using System.ServiceModel;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using BririRex.IntegracaoSports.SmartFit;
-using BririRex.IntegracaoSports.SmartFit.POCO;
-using ZenraVel.Global;
 
 using System.ServiceModel.Activation;
 

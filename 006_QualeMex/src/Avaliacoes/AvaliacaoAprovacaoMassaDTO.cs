@@ -1,0 +1,7 @@
+namespace QualeMex.Avaliacoes
+{
+    public class AvaliacaoAprovacaoMassaDTO
+    {
+        public int IdAvaliacao { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using QualeMex.Base;
+using System;
+using System.Collections.Generic;
+
+namespace QualeMex.Avaliacoes
+{
+    public class AvaliacaoClienteDTO : BaseDTO
+    {
+        public int IdAvaliacao { get; set; }
+        public int? IdCliente { get; set; }
+        public int? IdTipoStatusLocalizacaoIn { get; set; }
+        public int? IdTipoStatusLocalizacaoOut { get; set; }
+        public string BateriaIn { get; set; }
+        public string BateriaOut { get; set; }
+        public DateTime CheckIn { get; set; }
+        public DateTime CheckOut { get; set; }
+        public double LatitudeIn { get; set; }
+        public double LatitudeOut { get; set; }
+        public List<AvaliacaoClienteQuestionarioDTO> ListaAvaliacaoClienteQuestionario { get; set; }
+        public double LongitudeIn { get; set; }
+        public double LongitudeOut { get; set; }
+        public decimal Nota { get; set; }
+        public string Observacao { get; set; }
+        public string RedeIn { get; set; }
+        public string RedeOut { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace QualeMex.Avaliacoes
+{
+    public class AvaliacaoRetornoPDVIdealDescricoesDTO
+    {
+        public int? IdTipoIndicador { get; set; }
+        public string Descricao { get; set; }
+        public int Ordem { get; set; }
+        public string TipoMensagemNota { get; set; }
+        public string TipoResultadoNota { get; set; }
+        public decimal Valor { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using ZenraVel.Atributos;
+
+namespace QualeMex.Avaliacoes
+{
+    public class PesquisaOnlineDTO
+    {
+    }
+}

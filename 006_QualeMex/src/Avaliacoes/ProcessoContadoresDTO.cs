@@ -1,0 +1,6 @@
+namespace QualeMex.Avaliacoes
+{
+    public class ProcessoContadoresDTO
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using QualeMex.Base;
+
+namespace QualeMex.Clientes
+{
+    public class ClienteRedeSocialDTO : BaseDTO
+    {
+        public int IdCliente { get; set; }
+        public string Facebook { get; set; }
+        public string Instagram { get; set; }
+        public string Linkedin { get; set; }
+        public string TikTok { get; set; }
+    }
+}

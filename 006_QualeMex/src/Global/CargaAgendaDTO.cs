@@ -1,0 +1,13 @@
+namespace QualeMex.Global
+{
+    public class CargaAgendaDTO
+    {
+        public int IdEmpresa { get; set; }
+        public string CNPJ_Cliente { get; set; }
+        public string CPF_Usuario { get; set; }
+        public string Cod_Cliente { get; set; }
+        public string Data { get; set; }
+        public string Funcionalidade { get; set; }
+        public int Ordem { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace QualeMex.Global
+{
+    public class CargaCategoriaDTO
+    {
+        public int IdEmpresa { get; set; }
+        public string Codigo { get; set; }
+        public string Codigo_Familia { get; set; }
+        public string Descricao { get; set; }
+        public string Nome { get; set; }
+    }
+}

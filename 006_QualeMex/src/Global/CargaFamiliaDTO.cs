@@ -1,0 +1,6 @@
+namespace QualeMex.Global
+{
+    public class CargaFamiliaDTO
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace QualeMex.Global
+{
+    public class CargaMarcaDTO
+    {
+        public int IdEmpresa { get; set; }
+        public string Codigo { get; set; }
+        public string Descricao { get; set; }
+        public string Nome { get; set; }
+    }
+}

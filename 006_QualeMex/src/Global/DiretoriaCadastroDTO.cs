@@ -1,0 +1,12 @@
+using QualeMex.Base;
+
+namespace QualeMex.Global
+{
+    public class DiretoriaCadastroDTO : BaseDTO
+    {
+        public int IdEmpresa { get; set; }
+        public string Codigo { get; set; }
+        public string Descricao { get; set; }
+        public string Nome { get; set; }
+    }
+}

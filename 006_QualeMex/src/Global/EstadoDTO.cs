@@ -1,0 +1,16 @@
+using QualeMex.Base;
+using ZenraVel.Atributos;
+using System.Collections.Generic;
+
+namespace QualeMex.Global
+{
+    public class EstadoDTO : BaseDTO
+    {
+        [CampoApp]
+        public List<CidadeDTO> ListaCidade { get; set; }
+        [CampoApp]
+        public string Nome { get; set; }
+        [CampoApp]
+        public string UF { get; set; }
+    }
+}

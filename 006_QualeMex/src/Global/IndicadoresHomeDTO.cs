@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace QualeMex.Global
+{
+    public class IndicadoresHomeDTO
+    {
+        public string ClasseCor { get; set; }
+        public List<IndicadorHomeDetalheDTO> ListaIndicadorHomeDetalhe { get; set; }
+        public int Quantidade { get; set; }
+        public string Tipo { get; set; }
+        public string TipoIndicador { get; set; }
+        public int Total { get; set; }
+    }
+}

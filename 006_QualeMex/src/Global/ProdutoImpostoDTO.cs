@@ -1,0 +1,13 @@
+using QualeMex.Base;
+
+namespace QualeMex.Global
+{
+    public class ProdutoImpostoDTO : BaseDTO
+    {
+        public int IdImposto { get; set; }
+        public int IdProduto { get; set; }
+        public int? IdTabelaPreco { get; set; }
+        public decimal Porcentagem { get; set; }
+        public string UF { get; set; }
+    }
+}

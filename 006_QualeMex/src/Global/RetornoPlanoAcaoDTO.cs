@@ -1,0 +1,8 @@
+using ZenraVel.Atributos;
+
+namespace QualeMex.Global
+{
+    public class RetornoPlanoAcaoDTO
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using QualeMex.Base;
+using ZenraVel.Atributos;
+
+namespace QualeMex.Global
+{
+    public class SegmentoDTO : BaseDTO
+    {
+        [CampoApp]
+        public int IdEmpresa { get; set; }
+        [CampoApp]
+        public string Codigo { get; set; }
+        [CampoApp]
+        public string Descricao { get; set; }
+        [CampoApp]
+        public string Nome { get; set; }
+    }
+}

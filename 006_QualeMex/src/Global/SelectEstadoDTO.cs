@@ -1,0 +1,11 @@
+namespace QualeMex.Global
+{
+    public class SelectEstadoDTO
+    {
+        public int IdCidade { get; set; }
+        public int IdEstado { get; set; }
+        public string NomeCidade { get; set; }
+        public string NomeEstado { get; set; }
+        public string UF { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace QualeMex.Sports
+{
+    public class ReciboVendaSportsDTO
+    {
+    }
+}

@@ -53,10 +53,18 @@ namespace Host
                 try
                 {
                     var host = new ServiceHost(servico.Value);
+                    // Mono reads only [ServiceBehavior] from a service class: the class's own behaviour
+                    // attributes (error handler, JSONP, CORS) are added here, and every service gets
+                    // the error handler so that a failed request is answered instead of ending the process.
+                    foreach (var comportamento in servico.Value.GetCustomAttributes(true).OfType<IServiceBehavior>())
+                        if (!comportamento.GetType().FullName.StartsWith("System.") && !host.Description.Behaviors.Contains(comportamento.GetType()))
+                            host.Description.Behaviors.Add(comportamento);
+                    if (!host.Description.Behaviors.Contains(typeof(BririRex.Web.ErrorBehaviorAttribute)))
+                        host.Description.Behaviors.Add(new BririRex.Web.ErrorBehaviorAttribute(typeof(BririRex.Web.OperationErrorHandlerBehavior)));
                     foreach (var contrato in Contratos(servico.Value))
                     {
                         var web = host.AddServiceEndpoint(contrato, new WebHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(json, servico.Key + "/"));
-                        web.Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = WebMessageFormat.Json });
+                        web.Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = WebMessageFormat.Json, DefaultBodyStyle = WebMessageBodyStyle.WrappedRequest });
                         host.AddServiceEndpoint(contrato, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(soap, servico.Key));
                     }
                     var debug = host.Description.Behaviors.Find<ServiceDebugBehavior>();

@@ -474,6 +474,7 @@ namespace SydeRo
         public DbSet<WellaNix.Cargas.Cyvilia.CargaClienteCyvilia> CargaClienteCyvilias { get; set; } 
         public DbSet<WellaNix.Cargas.Cyvilia.CargaCarteiraClienteCyvilia> CargaCarteiraClienteCyvilias { get; set; }        
         public DbSet<WellaNix.Cargas.Cyvilia.CargaProdutoCyvilia> CargaProdutoCyvilias { get; set; }
+        public DbSet<WellaNix.Cargas.Cyvilia.CargaProdutoImpostoCyvilia> CargaProdutoImpostoCyvilias { get; set; }
         public DbSet<WellaNix.Cargas.Cyvilia.CargaTabelaPrecoCyvilia> CargaTabelaPrecoCyvilias { get; set; }
         public DbSet<WellaNix.Cargas.Cyvilia.CargaUsuariosCyvilia> CargaUsuariosCyvilias { get; set; }
         public DbSet<WellaNix.Cargas.Cyvilia.CargaTipoPagamentoCyvilia> CargaTipoPagamentoCyvilias { get; set; }

@@ -86,6 +86,7 @@ namespace SqlServer
         public NpgsqlTransaction Tx;
         public readonly List<object> Eventos = new List<object>();
         long linhas;
+        Exception erroAtual;
         Valor identidade = new Valor();
         sealed class Retorno : Exception { }
 
@@ -257,6 +258,16 @@ namespace SqlServer
                 {
                     case "begin":
                         if (!EBegin(t, i, b)) return FimComando(t, i, b);
+                        if (i + 1 < b && t[i + 1].E("try"))
+                        {
+                            // BEGIN TRY ... END TRY BEGIN CATCH ... END CATCH
+                            int fimTry = FimBloco(t, i, b), cat = fimTry + 2;
+                            if (cat + 1 >= b || !t[cat + 1].E("catch")) throw new TdsErro(102, "Incorrect syntax: END TRY without BEGIN CATCH.");
+                            int fimCatch = FimBloco(t, cat, b);
+                            try { Bloco(t, i + 2, fimTry, v); }
+                            catch (Exception erro) when (erro is TdsErro || erro is PostgresException) { erroAtual = erro; Bloco(t, cat + 2, fimCatch, v); }
+                            return Math.Min(b, fimCatch + 2);
+                        }
                         e = FimBloco(t, i, b);
                         Bloco(t, i + 1, e, v);
                         return e + 1;
@@ -310,7 +321,7 @@ namespace SqlServer
                             e = FimComando(t, i, b);
                             int s = t[i + 1].S("(") ? i + 2 : i + 1, f = t[i + 1].S("(") ? Tradutor.Fecha(t, i + 1) : e;
                             var p = Tradutor.Partes(t, s, f);
-                            if (p.Count == 0) throw new TdsErro(50000, "THROW outside of CATCH is not supported by the stand-in.");
+                            if (p.Count == 0) throw erroAtual ?? new TdsErro(10704, "THROW without parameters is only allowed inside a CATCH block.");
                             bool rais = t[i].E("raiserror");
                             var msg = Avaliar(t, p[rais ? 0 : 1].Item1, p[rais ? 0 : 1].Item2, v);
                             int sev = rais && p.Count > 1 ? Convert.ToInt32(Avaliar(t, p[1].Item1, p[1].Item2, v).Dado) : 16;
@@ -394,6 +405,8 @@ namespace SqlServer
                 case "@@rowcount": return Valor.De((int)linhas);
                 case "@@identity": return identidade;
                 case "@@trancount": return Valor.De(Tx == null ? 0 : 1);
+                case "@@error_message": return Valor.De(erroAtual is PostgresException pe ? pe.MessageText : erroAtual?.Message);
+                case "@@error_number": return Valor.De(erroAtual == null ? (object)null : erroAtual is TdsErro te ? te.Numero : 50000);
             }
             if (v.TryGetValue(nome, out var r)) return r;
             throw new TdsErro(137, "Must declare the scalar variable \"" + nome + "\".");
@@ -448,6 +461,7 @@ namespace SqlServer
             if (Registro) Console.WriteLine(sql);
             bool ddl = m == "create" || m == "alter" || m == "drop" || m == "truncate";
             using (var cmd = Comando(sql, tr, v))
+            try
             {
                 SalvarE(() =>
                 {
@@ -485,6 +499,7 @@ namespace SqlServer
                     return 0;
                 });
             }
+            catch (PostgresException) { Console.WriteLine("failed: " + (sql.Length > 2000 ? sql.Substring(0, 2000) + " …" : sql)); throw; }
             if (ddl) { catalogoVelho = true; Identidades.Clear(); }
         }
 

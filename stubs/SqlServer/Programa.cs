@@ -107,6 +107,8 @@ namespace SqlServer
             Rodar("CREATE OR REPLACE VIEW sys.default_constraints AS SELECT CAST(NULL AS varchar(128)) AS name, 0 AS object_id, 0 AS parent_object_id, 0 AS parent_column_id WHERE false");
             Rodar("CREATE OR REPLACE FUNCTION public.col_name(int, int) RETURNS varchar LANGUAGE sql STABLE AS " +
                   "$$ SELECT CAST(attname AS varchar) FROM pg_attribute WHERE attrelid = CAST($1 AS oid) AND attnum = $2 $$");
+            Rodar("CREATE OR REPLACE FUNCTION public.round(double precision, int) RETURNS double precision LANGUAGE sql IMMUTABLE AS " +
+                  "$$ SELECT CAST(round(CAST($1 AS numeric), $2) AS double precision) $$");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(int) (SFUNC = int4pl, STYPE = int)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(bigint) (SFUNC = int8pl, STYPE = bigint)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(numeric) (SFUNC = numeric_add, STYPE = numeric)");

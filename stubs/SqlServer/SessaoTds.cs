@@ -51,7 +51,8 @@ namespace SqlServer
                     }
                 }
             }
-            catch (Exception e) when (e is IOException || e is SocketException || e is EndOfStreamException) { }
+            catch (Exception e) when (e is IOException || e is SocketException || e is EndOfStreamException || e is ObjectDisposedException) { }
+            catch (Exception e) { Console.WriteLine("session ended: " + e); }
             finally { ex?.Tx?.Dispose(); con?.Dispose(); rede.Dispose(); }
         }
 
@@ -163,8 +164,7 @@ namespace SqlServer
             var s = new Saida();
             Exception erro = null;
             try { acao(); }
-            catch (Exception e) when (e is TdsErro || e is PostgresException || e is NpgsqlException || e is FormatException || e is InvalidCastException || e is OverflowException || e is ArgumentException || e is IndexOutOfRangeException || e is ArgumentOutOfRangeException || e is NotSupportedException)
-            { erro = e; }
+            catch (Exception e) { erro = e; }
             if (!con.State.HasFlag(System.Data.ConnectionState.Open)) throw new IOException("PostgreSQL connection lost");
             byte done = rpc ? (byte)0xFF : (byte)0xFD;
             for (int i = 0; i < ex.Eventos.Count; i++)
@@ -179,7 +179,7 @@ namespace SqlServer
             if (erro != null)
             {
                 var (num, msg) = Mensagem(erro);
-                Console.WriteLine("error " + num + ": " + msg + (erro is PostgresException pe && pe.BatchCommand != null ? "\n  in: " + pe.BatchCommand.CommandText : ""));
+                Console.WriteLine("error " + num + ": " + msg);
                 s.Erro(num, 1, 16, msg);
                 if (!rpc) s.Feito(0xFD, 0x02, 0, 0);
             }
@@ -191,12 +191,13 @@ namespace SqlServer
         static (int, string) Mensagem(Exception e)
         {
             if (e is TdsErro t) return (t.Numero, t.Message);
+            if (e is PostgresException == false && e.InnerException is PostgresException) e = e.InnerException;
             if (e is PostgresException p)
             {
                 int n = p.SqlState switch { "42P01" => 208, "42703" => 207, "23505" => 2627, "23503" => 547, "23502" => 515, "42601" => 102, "22003" => 8115, "22012" => 8134, "42P07" => 2714, _ => 50000 };
                 return (n, p.MessageText + (p.Detail != null ? " (" + p.Detail + ")" : ""));
             }
-            return (50000, e.Message);
+            return (50000, e is NpgsqlException || e is FormatException || e is InvalidCastException || e is OverflowException ? e.Message : "stand-in: " + e);
         }
 
         void Rpc(byte[] d)
@@ -252,7 +253,7 @@ namespace SqlServer
                 }
                 s.Feito(0xFD, 0, 0, 0);
             }
-            catch (Exception e) when (e is TdsErro || e is NpgsqlException || e is InvalidOperationException)
+            catch (Exception e)
             {
                 s = new Saida();
                 s.Erro(e is TdsErro t ? t.Numero : 3902, 1, 16, e.Message);

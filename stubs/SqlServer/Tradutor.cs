@@ -47,7 +47,7 @@ namespace SqlServer
             "apply group by order having union all distinct top case when then else end insert into values update set delete create alter drop table index view procedure proc " +
             "exec execute declare begin commit rollback tran transaction if while return primary key foreign references constraint default check unique identity asc desc with " +
             "nolock offset rows row fetch next only over partition cast convert count sum min max avg go print collate escape percent ties output inserted deleted merge using " +
-            "matched add column clustered nonclustered cascade no action true false").Split(' '));
+            "matched add column clustered nonclustered cascade no action true false include except intersect any some nulls").Split(' '));
         static readonly HashSet<string> Tipos = new HashSet<string>(("int integer bigint smallint tinyint bit decimal numeric money smallmoney float real nvarchar varchar nchar char " +
             "ntext text xml sysname datetime datetime2 smalldatetime date time datetimeoffset uniqueidentifier varbinary binary image rowversion timestamp sql_variant").Split(' '));
         static readonly HashSet<string> Dicas = new HashSet<string>("nolock readuncommitted readcommitted updlock rowlock holdlock paglock tablock tablockx xlock nowait readpast serializable repeatableread index forceseek".Split(' '));
@@ -404,6 +404,7 @@ namespace SqlServer
                         if (m == "clustered" || m == "nonclustered") { if (o.Length > 0 && o[o.Length - 1] == ' ') o.Length--; break; }
                         if (m == "collate") { i++; if (o.Length > 0 && o[o.Length - 1] == ' ') o.Length--; break; }
                         if (m == "like") { o.Append("ILIKE"); break; }
+                        if (m == "into" && prox != null && prox.Texto.StartsWith("#") && !(ant != null && ant.E("insert"))) { o.Append("INTO TEMP"); break; }
                         if (m == "current_timestamp") { o.Append("LOCALTIMESTAMP"); break; }
                         if (m == "insert") { o.Append("INSERT"); if (prox != null && !prox.E("into")) o.Append(" INTO"); break; }
                         if (m == "delete" && !(ant != null && ant.E("on"))) { o.Append("DELETE"); if (prox != null && !prox.E("from")) o.Append(" FROM"); break; }
@@ -475,6 +476,11 @@ namespace SqlServer
                 case "newid": case "newsequentialid": r = "gen_random_uuid()"; break;
                 case "scope_identity": case "ident_current": r = tr.Parametro("@@identity"); break;
                 case "db_id": r = "5"; break;
+                case "error_message": case "error_number": r = tr.Parametro("@@" + m); break;
+                case "error_severity": r = "16"; break;
+                case "error_state": case "error_line": r = "1"; break;
+                case "error_procedure": r = "NULL"; break;
+                case "xact_state": r = tr.Parametro("@@trancount"); break;
                 case "db_name": r = "'" + NomeBanco.Replace("'", "''") + "'"; break;
                 case "suser_sname": case "user_name": case "schema_name": case "current_user": r = "'dbo'"; break;
                 case "has_perms_by_name": r = "1"; break;
@@ -551,7 +557,7 @@ namespace SqlServer
                         int k = p[0].Item1;
                         string tipo = Tipo(t, ref k, out string baseSql);
                         string estilo = p.Count > 2 ? t[p[2].Item1].Texto : null;
-                        string fmt = estilo switch { "103" => "DD/MM/YYYY", "104" => "DD.MM.YYYY", "101" => "MM/DD/YYYY", "112" => "YYYYMMDD", "108" => "HH24:MI:SS", "23" => "YYYY-MM-DD", "120" => "YYYY-MM-DD HH24:MI:SS", "121" => "YYYY-MM-DD HH24:MI:SS.MS", "126" => "YYYY-MM-DD\"T\"HH24:MI:SS.MS", _ => null };
+                        string fmt = estilo switch { "103" => "DD/MM/YYYY", "104" => "DD.MM.YYYY", "101" => "MM/DD/YYYY", "102" => "YYYY.MM.DD", "112" => "YYYYMMDD", "108" => "HH24:MI:SS", "23" => "YYYY-MM-DD", "120" => "YYYY-MM-DD HH24:MI:SS", "121" => "YYYY-MM-DD HH24:MI:SS.MS", "126" => "YYYY-MM-DD\"T\"HH24:MI:SS.MS", _ => null };
                         bool texto = tipo == "text" || tipo.StartsWith("varchar") || tipo.StartsWith("char");
                         if (fmt != null && texto) r = "CAST(to_char(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
                         else if (fmt != null && (tipo == "timestamp" || tipo == "date") && estilo != "121" && estilo != "120" && estilo != "23" && estilo != "126")

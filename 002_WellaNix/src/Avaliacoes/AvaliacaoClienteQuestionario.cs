@@ -9,7 +9,7 @@ namespace WellaNix.Avaliacoes
     /// </summary>
     public class AvaliacaoClienteQuestionario : BaseEntidade
     {
-        public int IdAvaliacaoCliente { get; set; }
+        public int? IdAvaliacaoCliente { get; set; }
         public int IdAvaliacao { get; set; }
         public int IdQuestionario { get; set; }
         public int? IdCriterio { get; set; }

@@ -14,6 +14,6 @@ namespace WellaNix.Avaliacoes
         public int? IdAvaliador { get; set; }
         public int IdTipoStatusAvaliacao { get; set; }
         public string DescricaoEmail { get; set; }
-        public DateTime DataAvaliacao { get; set; }
+        public DateTime? DataAvaliacao { get; set; }
     }
 }

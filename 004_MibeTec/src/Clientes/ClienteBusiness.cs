@@ -857,7 +857,7 @@ namespace MibeTec.Clientes
 
                 // The CEP is put into the URL as given, so the caller must supply the digits the
                 // service expects.
-                var viaCEPUrl = "https://viacep.com.br/ws/" + CEP + "/json/";
+                var viaCEPUrl = (System.Configuration.ConfigurationManager.AppSettings["URLBaseViaCEP"] ?? "https://viacep.com.br/ws/") + CEP + "/json/";
                 // This sets TLS 1.2 process-wide on ServicePointManager, which affects every
                 // outbound connection in the application, not just this one.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;

@@ -99,7 +99,7 @@ namespace MibeTec.Global
                 if (agendaJustificativa.Id == 0)
                 {
                     var jsonRetornoBusiness = new JsonRetornoBusiness();
-                    var retornoJson = jsonRetornoBusiness.InsertJsonRetorno(new JavaScriptSerializer().Serialize(agendaJustificativa), null, (int)EnumTipoEnvio.TipoEnvioCelular);
+                    var retornoJson = jsonRetornoBusiness.InsertJsonRetorno(new JavaScriptSerializer().Serialize(agendaJustificativa), null, (int)EnumTipoJsonRetorno.AgendaJustificativa);
 
                     agendaJustificativa.IdJsonRetorno = retornoJson.Data;
 
@@ -149,7 +149,7 @@ namespace MibeTec.Global
                 agendaJustificativa.IdCliente = consulta.Select(s => s.IdCliente).FirstOrDefault();
                 agendaJustificativa.IdUsuario = consulta.Select(s => s.IdUsuario).FirstOrDefault();
 
-                var JsonRetorno = new JsonRetornoBusiness().InsertJsonRetorno(new JavaScriptSerializer().Serialize(agendaJustificativa), null, (int)EnumTipoEnvio.TipoEnvioCelular);
+                var JsonRetorno = new JsonRetornoBusiness().InsertJsonRetorno(new JavaScriptSerializer().Serialize(agendaJustificativa), null, (int)EnumTipoJsonRetorno.AgendaJustificativa);
 
                 agendaJustificativa.IdJsonRetorno = JsonRetorno.Data;
 
@@ -278,7 +278,7 @@ namespace MibeTec.Global
                 DataAprovador = null
             };
 
-            AgendaJustificativaEntidade.IdStatus = IdTipoCargo == 300 ? (int)EnumTipoStatusJustificativa.Pendente : (int)EnumTipoStatusJustificativa.Aprovado;
+            AgendaJustificativaEntidade.IdStatus = IdTipoCargo == 300 ? (int)EnumTipoStatusAprovacao.Pendente : (int)EnumTipoStatusAprovacao.Aprovado;
             AgendaJustificativaEntidade.IdUsuarioLogado = AgendaJustificativa.IdUsuarioLogado;
             AgendaJustificativaEntidade.Ativo = true;
             AgendaJustificativaEntidade.DataInclusao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);

@@ -33,7 +33,7 @@ namespace MibeTec.Global
         {
             var retorno = new Retorno<LatLongGoogleMapsDTO>();
             // Address parts fill the placeholders in order: street, number, district, city, state.
-            string apiUrl = "https://maps.googleapis.com/maps/api/geocode/json?address={0},{1},+{2},+{3},+{4}&key=YOUR_GOOGLE_MAPS_API_KEY";
+            string apiUrl = (System.Configuration.ConfigurationManager.AppSettings["URLBaseGoogleGeocode"] ?? "https://maps.googleapis.com/maps/api/geocode/json") + "?address={0},{1},+{2},+{3},+{4}&key=YOUR_GOOGLE_MAPS_API_KEY";
             string strRua = "";
 
             // Null or empty parts become empty strings so Format never receives null.

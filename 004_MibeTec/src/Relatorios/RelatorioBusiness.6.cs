@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using QualeMex.Global;
 using QualeMex.Formularios;
+using ETipoFormulario = ZenraVel.Enums.EnumTipoFormulario;
 
 namespace MibeTec.Relatorios
 {
@@ -41,6 +42,26 @@ namespace MibeTec.Relatorios
             }
             // On failure, Data keeps whatever it held before the call, because the assignment
             // inside the try never completed.
+            return retorno;
+        }
+
+        /// <summary>
+        /// Checklist analytical report used for maintenance. Pass-through to the repository with
+        /// the same contract as the check-out report.
+        /// </summary>
+        public Retorno<DataSet> SelectRelatorioAnaliticoCheckListCylalio(int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional, int[] IdFilial, int[] IdUsuarios, int[] IdCargo, DateTime DataInicio, DateTime DataTermino)
+        {
+            Retorno<DataSet> retorno = new Retorno<DataSet>();
+            try
+            {
+                retorno.Data = _relatorioRepositorio.SelectRelatorioAnaliticoCheckListCylalio(IdEmpresa, IdUsuario, IdDiretoria, IdRegional, IdFilial, IdUsuarios, IdCargo, DataInicio, DataTermino);
+            }
+            catch (Exception ex)
+            {
+                new ErroBusiness().IncluirErro(IdUsuario, ex.StackTrace, ex.Message);
+                retorno.Sucesso = false;
+                retorno.Mensagem = "erro ao retornar Relatório!";
+            }
             return retorno;
         }
 

@@ -66,12 +66,12 @@ namespace MibeTec.Relatorios
         /// The summary schedule takes no image path, while the extraction variant below does. Only
         /// the extraction output can include image locations.
         /// </summary>
-        public Retorno<DataSet> SelectRelatorioCronogramaSintetico(int IdEmpresa, int IdUsuario, int[] IdCargo, int[] IdUsuarios, int[] IdCliente, DateTime DataInicio, DateTime DataTermino)
+        public Retorno<DataSet> SelectRelatorioCronogramaSintetico(int IdEmpresa, int IdUsuario, int[] IdCargo, int[] IdUsuarios, int[] IdCliente, DateTime DataInicio, DateTime DataTermino, int[] IdEmpresas)
         {
             var retorno = new Retorno<DataSet>();
             try
             {
-                retorno.Data = _relatorioRepositorio.SelectRelatorioCronogramaSintetico(IdEmpresa, IdUsuario, IdCargo, IdUsuarios, IdCliente, DataInicio, DataTermino);
+                retorno.Data = _relatorioRepositorio.SelectRelatorioCronogramaSintetico(IdEmpresa, IdUsuario, IdCargo, IdUsuarios, IdCliente, DataInicio, DataTermino, IdEmpresas);
             }
             catch (Exception)
             {
@@ -85,12 +85,12 @@ namespace MibeTec.Relatorios
         /// <summary>
         /// Same filters as the summary schedule plus caminhoImagem, which is forwarded last.
         /// </summary>
-        public Retorno<DataSet> SelectRelatorioCronogramaSinteticoExtracao(int IdEmpresa, int IdUsuario, int[] IdCargo, int[] IdUsuarios, int[] IdCliente, DateTime DataInicio, DateTime DataTermino, string caminhoImagem)
+        public Retorno<DataSet> SelectRelatorioCronogramaSinteticoExtracao(int IdEmpresa, int IdUsuario, int[] IdCargo, int[] IdUsuarios, int[] IdCliente, DateTime DataInicio, DateTime DataTermino, string caminhoImagem, int[] IdEmpresas)
         {
             var retorno = new Retorno<DataSet>();
             try
             {
-                retorno.Data = _relatorioRepositorio.SelectRelatorioCronogramaSinteticoExtracao(IdEmpresa, IdUsuario, IdCargo, IdUsuarios, IdCliente, DataInicio, DataTermino, caminhoImagem);
+                retorno.Data = _relatorioRepositorio.SelectRelatorioCronogramaSinteticoExtracao(IdEmpresa, IdUsuario, IdCargo, IdUsuarios, IdCliente, DataInicio, DataTermino, caminhoImagem, IdEmpresas);
             }
             catch (Exception)
             {
@@ -206,12 +206,12 @@ namespace MibeTec.Relatorios
         /// <summary>
         /// Building, environment and form arrays follow the users array and come before the dates.
         /// </summary>
-        public Retorno<DataSet> SelectRelatorioFacilitieCronograma(int IdEmpresa, int IdUsuario, int[] IdRede, int[] IdBandeira, int[] IdCliente, int[] IdUsuarios, int[] IdPredio, int[] IdAmbiente, int[] IdFormulario, DateTime DataInicio, DateTime DataTermino)
+        public Retorno<DataSet> SelectRelatorioFacilitieCronograma(int IdEmpresa, int IdUsuario, int[] IdRede, int[] IdBandeira, int[] IdCliente, int[] IdUsuarios, int[] IdPredio, int[] IdAmbiente, int[] IdFormulario, DateTime DataInicio, DateTime DataTermino, int[] IdEmpresas)
         {
             var retorno = new Retorno<DataSet>();
             try
             {
-                retorno.Data = _relatorioRepositorio.SelectRelatorioFacilitieCronograma(IdEmpresa, IdUsuario, IdRede, IdBandeira, IdCliente, IdUsuarios, IdPredio, IdAmbiente, IdFormulario, DataInicio, DataTermino);
+                retorno.Data = _relatorioRepositorio.SelectRelatorioFacilitieCronograma(IdEmpresa, IdUsuario, IdRede, IdBandeira, IdCliente, IdUsuarios, IdPredio, IdAmbiente, IdFormulario, DataInicio, DataTermino, IdEmpresas);
             }
             catch (Exception)
             {

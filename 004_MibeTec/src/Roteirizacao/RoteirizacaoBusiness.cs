@@ -76,7 +76,7 @@ namespace MibeTec.Roteirizacao
 
 
                     // The address text is concatenated into the query string as is.
-                    var request = WebRequest.Create("https://maps.googleapis.com/maps/api/distancematrix/json?origins="+origem+"&destinations="+destino+"&key=YOUR_GOOGLE_MAPS_API_KEY");
+                    var request = WebRequest.Create((System.Configuration.ConfigurationManager.AppSettings["URLBaseGoogleDistanceMatrix"] ?? "https://maps.googleapis.com/maps/api/distancematrix/json") + "?origins="+origem+"&destinations="+destino+"&key=YOUR_GOOGLE_MAPS_API_KEY");
                  
                     using (Stream stream = request.GetResponse().GetResponseStream()) 
                     {

@@ -88,7 +88,7 @@ namespace MibeTec.Usuarios
 
                     // Only the first active rule of this type for the company is used. With no
                     // such rule, scheduling is never blocked.
-                    var regra = contexto.Regra.FirstOrDefault(w => w.IdTipoRegra == (int)NonioHelper.Nonio.TipoRegra.UsuarioProgramarAgendasAteDia && w.IdEmpresa == IdEmpresa && w.Ativo == true);
+                    var regra = contexto.Regra.FirstOrDefault(w => w.IdTipoRegra == (int)ZenraVel.Enums.EnumTipoRegra.QuantidadeDiasPermitidosAlterarAgenda && w.IdEmpresa == IdEmpresa && w.Ativo == true);
 
                     if (regra != null)
                     {
@@ -131,10 +131,10 @@ namespace MibeTec.Usuarios
                         enviaNotificacao.IdUsuario = IdUsuario;
                         enviaNotificacao.IdEmpresa = IdEmpresa;
                         enviaNotificacao.IdCliente = IdCliente;
-                        enviaNotificacao.IdTipoCorpoNotificacao = (int)NonioHelper.Nonio.TipoCorpoNotificacao.SincronizarDados;
-                        enviaNotificacao.IdTipoFuncionalidade = (int)NonioHelper.Nonio.TipoFuncionalidade.AgendaUsuarioCliente;
+                        enviaNotificacao.IdTipoCorpoNotificacao = (int)ZenraVel.Enums.EnumTipoCorpoNotificacao.InclusaoAgenda;
+                        enviaNotificacao.IdTipoFuncionalidade = (int)ZenraVel.Enums.EnumTipoFuncionalidade.Agenda;
                         enviaNotificacao.DataReferencia = Data.ToShortDateString();
-                        enviaNotificacao.IdArea = (int)NonioHelper.Nonio.TipoArea.RH;
+                        enviaNotificacao.IdArea = (int)ZenraVel.Enums.EnumArea.Administrativo;
 
                     }
                 }

@@ -1,19 +1,21 @@
 using QualeMex.Base;
-using System;
 using System.Collections.Generic;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Client visit of an evaluation sent by the app: check-in and check-out position, battery
+    /// and network, with the questions answered at the client.
+    /// </summary>
     public class AvaliacaoClienteDTO : BaseDTO
     {
-        public int IdAvaliacao { get; set; }
         public int? IdCliente { get; set; }
         public int? IdTipoStatusLocalizacaoIn { get; set; }
         public int? IdTipoStatusLocalizacaoOut { get; set; }
         public string BateriaIn { get; set; }
         public string BateriaOut { get; set; }
-        public DateTime CheckIn { get; set; }
-        public DateTime CheckOut { get; set; }
+        public string CheckIn { get; set; }
+        public string CheckOut { get; set; }
         public double LatitudeIn { get; set; }
         public double LatitudeOut { get; set; }
         public List<AvaliacaoClienteQuestionarioDTO> ListaAvaliacaoClienteQuestionario { get; set; }

@@ -1,11 +1,12 @@
-using QualeMex.Base;
 using System.Collections.Generic;
 
 namespace QualeMex.Avaliacoes
 {
-    public class AvaliacaoClienteQuestionarioDTO : BaseDTO
+    /// <summary>
+    /// Answer to one question at a client visit; dates come as pt-BR text.
+    /// </summary>
+    public class AvaliacaoClienteQuestionarioDTO
     {
-        public int IdAvaliacao { get; set; }
         public int? IdAvaliacaoCliente { get; set; }
         public int? IdCriterio { get; set; }
         public int IdQuestionario { get; set; }

@@ -1,10 +1,10 @@
-using QualeMex.Base;
-
 namespace QualeMex.Avaliacoes
 {
-    public class AvaliacaoClienteQuestionarioItemDTO : BaseDTO
+    /// <summary>
+    /// Item answer (product, price, stock) under a client question; Validade is pt-BR text.
+    /// </summary>
+    public class AvaliacaoClienteQuestionarioItemDTO
     {
-        public int IdAvaliacaoClienteQuestionario { get; set; }
         public int? IdCategoria { get; set; }
         public int? IdCriterio { get; set; }
         public int? IdDivulgacaoProduto { get; set; }

@@ -5,6 +5,10 @@ using QualeMex.Global;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Evaluation sent by the app, with its client visits, questions and locations; dates are
+    /// pt-BR text converted on insert.
+    /// </summary>
     public class AvaliacaoDTO : BaseDTO
     {
         [CampoApp]

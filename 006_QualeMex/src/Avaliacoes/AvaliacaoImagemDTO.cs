@@ -4,6 +4,9 @@ using System;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Photo of an evaluation, linked to it by GUIDAvaliacao.
+    /// </summary>
     public class AvaliacaoImagemDTO : BaseDTO
     {
         [CampoApp]

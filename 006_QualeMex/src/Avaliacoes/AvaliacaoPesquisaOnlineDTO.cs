@@ -1,5 +1,9 @@
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Online survey row from SelectAvaliacaoPesquisaOnline; the status e-mail reads the
+    /// executor, client and status names.
+    /// </summary>
     public class AvaliacaoPesquisaOnlineDTO
     {
         public string Cliente { get; set; }

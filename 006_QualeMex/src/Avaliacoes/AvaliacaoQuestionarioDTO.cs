@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Answer to one question of an evaluation (not tied to a client visit).
+    /// </summary>
     public class AvaliacaoQuestionarioDTO
     {
         public int? IdCriterio { get; set; }

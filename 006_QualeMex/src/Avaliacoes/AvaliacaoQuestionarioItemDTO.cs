@@ -1,5 +1,8 @@
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Item answer under an evaluation question; Validade is pt-BR text.
+    /// </summary>
     public class AvaliacaoQuestionarioItemDTO
     {
         public int? IdCategoria { get; set; }
@@ -9,7 +12,7 @@ namespace QualeMex.Avaliacoes
         public int? IdItem { get; set; }
         public int? IdMarca { get; set; }
         public int? IdPosicaoDivulgacaoProduto { get; set; }
-        public int IdProduto { get; set; }
+        public int? IdProduto { get; set; }
         public int? IdSubCategoria { get; set; }
         public int? IdTipoDivulgacaoProduto { get; set; }
         public int? IdTipoNegociacaoDivulgacaoProduto { get; set; }

@@ -2,6 +2,10 @@ using System.Collections.Generic;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Flat row of the ideal point-of-sale return: descriptions (IdTipo 2) and indicator values
+    /// (IdTipo 1), regrouped by the repository.
+    /// </summary>
     public class AvaliacaoRetornoPDVIdealDTO
     {
         public int IdAvaliacao { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Description line of the ideal point-of-sale return.
+    /// </summary>
     public class AvaliacaoRetornoPDVIdealDescricoesDTO
     {
         public int? IdTipoIndicador { get; set; }

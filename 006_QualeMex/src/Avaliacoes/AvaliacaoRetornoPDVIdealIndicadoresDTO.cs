@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Indicator of the ideal point-of-sale return with its values.
+    /// </summary>
     public class AvaliacaoRetornoPDVIdealIndicadoresDTO
     {
         public int IdAvaliacao { get; set; }

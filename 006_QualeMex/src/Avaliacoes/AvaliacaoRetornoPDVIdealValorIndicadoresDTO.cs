@@ -1,5 +1,8 @@
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// One value of an indicator of the ideal point-of-sale return.
+    /// </summary>
     public class AvaliacaoRetornoPDVIdealValorIndicadoresDTO
     {
         public int IdAvaliacao { get; set; }

@@ -1,8 +1,9 @@
-using QualeMex.Base;
-
 namespace QualeMex.Avaliacoes
 {
-    public class AvaliacaoStatusEmailDTO : BaseDTO
+    /// <summary>
+    /// Contact to be e-mailed about an evaluation's status.
+    /// </summary>
+    public class AvaliacaoStatusEmailDTO
     {
         public int IdAvaliacao { get; set; }
         public int IdContato { get; set; }

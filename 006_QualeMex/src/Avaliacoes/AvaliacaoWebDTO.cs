@@ -4,6 +4,9 @@ using QualeMex.Global;
 
 namespace QualeMex.Avaliacoes
 {
+    /// <summary>
+    /// Evaluation entered on the web, copied into an AvaliacaoDTO before processing.
+    /// </summary>
     public class AvaliacaoWebDTO : BaseDTO
     {
         public int IdAvaliado { get; set; }

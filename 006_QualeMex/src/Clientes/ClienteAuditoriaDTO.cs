@@ -1,9 +1,11 @@
-using QualeMex.Base;
 using ZenraVel.Atributos;
 
 namespace QualeMex.Clientes
 {
-    public class ClienteAuditoriaDTO : BaseDTO
+    /// <summary>
+    /// Change to a client's address or contact sent by the app, kept for audit.
+    /// </summary>
+    public class ClienteAuditoriaDTO
     {
         [CampoApp]
         public int IdCidade { get; set; }

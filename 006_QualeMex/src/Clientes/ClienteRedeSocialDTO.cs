@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Clientes
 {
+    /// <summary>
+    /// Social network addresses of a client.
+    /// </summary>
     public class ClienteRedeSocialDTO : BaseDTO
     {
         public int IdCliente { get; set; }

@@ -2,6 +2,9 @@ using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Agenda entry created by the app for a user at a client.
+    /// </summary>
     public class AgendaUsuarioAppDTO
     {
         [CampoApp]

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Banner (bandeira) of a client network.
+    /// </summary>
     public class BandeiraDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Channel entry form.
+    /// </summary>
     public class CanalCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of an agenda import; user and client are found by CPF, code or CNPJ.
+    /// </summary>
     public class CargaAgendaDTO
     {
         public int IdEmpresa { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a channel import.
+    /// </summary>
     public class CargaCanalDTO
     {
         public int IdEmpresa { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a category import; the family is found by Codigo_Familia.
+    /// </summary>
     public class CargaCategoriaDTO
     {
         public int IdEmpresa { get; set; }

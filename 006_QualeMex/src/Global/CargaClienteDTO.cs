@@ -1,5 +1,9 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a client import, address included; typology, segment and banner are
+    /// found by code.
+    /// </summary>
     public class CargaClienteDTO
     {
         public int IdEmpresa { get; set; }

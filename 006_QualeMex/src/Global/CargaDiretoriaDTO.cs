@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a directorate import.
+    /// </summary>
     public class CargaDiretoriaDTO
     {
         public int IdEmpresa { get; set; }

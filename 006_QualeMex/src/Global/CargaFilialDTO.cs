@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a branch import; the regional is found by Codigo_Regional.
+    /// </summary>
     public class CargaFilialDTO
     {
         public int IdEmpresa { get; set; }

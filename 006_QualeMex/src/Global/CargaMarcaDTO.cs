@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a brand import.
+    /// </summary>
     public class CargaMarcaDTO
     {
         public int IdEmpresa { get; set; }

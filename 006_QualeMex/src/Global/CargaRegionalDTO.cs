@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Spreadsheet row of a regional import; directorate and channel are found by code.
+    /// </summary>
     public class CargaRegionalDTO
     {
         public int IdEmpresa { get; set; }

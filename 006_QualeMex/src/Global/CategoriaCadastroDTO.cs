@@ -2,10 +2,13 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Product category entry form.
+    /// </summary>
     public class CategoriaCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }
-        public int IdFamilia { get; set; }
+        public int? IdFamilia { get; set; }
         public string Codigo { get; set; }
         public string Descricao { get; set; }
         public string Nome { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Product category.
+    /// </summary>
     public class CategoriaDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

@@ -4,6 +4,9 @@ using System;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// File attached to a support ticket, linked to it by GUIDChamado.
+    /// </summary>
     public class ChamadoAnexoDTO : BaseDTO
     {
         [CampoApp]

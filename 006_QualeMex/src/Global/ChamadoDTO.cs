@@ -1,9 +1,11 @@
 using QualeMex.Base;
 using ZenraVel.Atributos;
-using System;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Support ticket sent by the app.
+    /// </summary>
     public class ChamadoDTO : BaseDTO
     {
         [CampoApp]
@@ -19,7 +21,7 @@ namespace QualeMex.Global
         [CampoApp]
         public int IdUsuario { get; set; }
         [CampoApp]
-        public DateTime DataEnvio { get; set; }
+        public string DataEnvio { get; set; }
         [CampoApp]
         public string Descricao { get; set; }
         [CampoApp]

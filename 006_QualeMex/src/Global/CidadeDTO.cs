@@ -2,9 +2,11 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// City of a state.
+    /// </summary>
     public class CidadeDTO : BaseDTO
     {
-        public int IdEstado { get; set; }
         public string Nome { get; set; }
     }
 }

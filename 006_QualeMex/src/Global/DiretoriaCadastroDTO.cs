@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Directorate entry form.
+    /// </summary>
     public class DiretoriaCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

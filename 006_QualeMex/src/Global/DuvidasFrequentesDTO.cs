@@ -1,11 +1,10 @@
-using QualeMex.Base;
-
 namespace QualeMex.Global
 {
-    public class DuvidasFrequentesDTO : BaseDTO
+    /// <summary>
+    /// Frequently asked question under a subject.
+    /// </summary>
+    public class DuvidasFrequentesDTO
     {
-        public int IdAssuntoDuvidasFrequentes { get; set; }
-        public int IdTipoArea { get; set; }
         public string Descricao { get; set; }
         public string Titulo { get; set; }
     }

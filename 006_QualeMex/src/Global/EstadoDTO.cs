@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// State with its cities.
+    /// </summary>
     public class EstadoDTO : BaseDTO
     {
         [CampoApp]

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Product family entry form.
+    /// </summary>
     public class FamiliaCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Branch entry form.
+    /// </summary>
     public class FilialCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

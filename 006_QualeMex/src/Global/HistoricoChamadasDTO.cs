@@ -1,9 +1,11 @@
-using QualeMex.Base;
 using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
-    public class HistoricoChamadasDTO : BaseDTO
+    /// <summary>
+    /// Phone call log entry sent by the app.
+    /// </summary>
+    public class HistoricoChamadasDTO
     {
         [CampoApp]
         public int IdUsuario { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// One breakdown line of a home-page indicator.
+    /// </summary>
     public class IndicadorHomeDetalheDTO
     {
         public string ClasseCor { get; set; }

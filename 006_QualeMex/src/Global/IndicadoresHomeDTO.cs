@@ -2,6 +2,10 @@ using System.Collections.Generic;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Home-page indicator with its breakdown; SelectIndicadoresHome returns one flat row per
+    /// indicator and detail.
+    /// </summary>
     public class IndicadoresHomeDTO
     {
         public string ClasseCor { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// One recorded position of a user.
+    /// </summary>
     public class LocalizacaoUsuarioDetalheDTO
     {
         public int IdUsuario { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Brand entry form.
+    /// </summary>
     public class MarcaCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

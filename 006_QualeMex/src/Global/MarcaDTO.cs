@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Brand.
+    /// </summary>
     public class MarcaDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

@@ -6,6 +6,9 @@ using QualeMex.Treinamento;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// News item shown to a user, with its media.
+    /// </summary>
     public class NoticiaDTO : BaseDTO
     {
         [CampoApp]
@@ -39,6 +42,6 @@ namespace QualeMex.Global
         [CampoApp]
         public string Usuario { get; set; }
         [CampoApp]
-        public string Visualizado { get; set; }
+        public bool Visualizado { get; set; }
     }
 }

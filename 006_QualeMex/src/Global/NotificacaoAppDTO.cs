@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Push notification request: target token and payload.
+    /// </summary>
     public class NotificacaoAppDTO
     {
         public NotificacaoBodyDTO data { get; set; }

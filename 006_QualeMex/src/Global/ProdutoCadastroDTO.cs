@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Product entry form.
+    /// </summary>
     public class ProdutoCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

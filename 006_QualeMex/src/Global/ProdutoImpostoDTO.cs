@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Tax rate of a product per state.
+    /// </summary>
     public class ProdutoImpostoDTO : BaseDTO
     {
         public int IdImposto { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Price range of a product.
+    /// </summary>
     public class ProdutoPrecoDTO : BaseDTO
     {
         public int? IdCondicaoPagamento { get; set; }

@@ -1,8 +1,9 @@
-using QualeMex.Base;
-
 namespace QualeMex.Global
 {
-    public class ReferenciaComercialDTO : BaseDTO
+    /// <summary>
+    /// Commercial reference given by a client.
+    /// </summary>
+    public class ReferenciaComercialDTO
     {
         public string CNPJ { get; set; }
         public string Nome { get; set; }

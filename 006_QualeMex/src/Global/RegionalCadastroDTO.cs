@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Regional entry form.
+    /// </summary>
     public class RegionalCadastroDTO : BaseDTO
     {
         public int IdCanal { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Flat row of a service (atendimento) lookup for the app: the service and its questions.
+    /// </summary>
     public class RetornoBuscaAtendimentoAppDTO
     {
         public int IdAtendimentoCadastro { get; set; }

@@ -2,6 +2,9 @@ using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Position of a user sent by the app or read back for the map.
+    /// </summary>
     public class RetornoLocalizacaoUsuarioDTO
     {
         [CampoApp]

@@ -3,6 +3,9 @@ using System;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Flat news row from SelectNoticia: the news item (file 1) and one media entry (file 2).
+    /// </summary>
     public class RetornoNoticiaDTO : BaseDTO
     {
         public int? IdMidia { get; set; }
@@ -19,6 +22,6 @@ namespace QualeMex.Global
         public string ThumbVideo { get; set; }
         public string Titulo { get; set; }
         public string Usuario { get; set; }
-        public string Visualizado { get; set; }
+        public bool Visualizado { get; set; }
     }
 }

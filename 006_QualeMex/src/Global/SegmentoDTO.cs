@@ -3,6 +3,9 @@ using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Client segment.
+    /// </summary>
     public class SegmentoDTO : BaseDTO
     {
         [CampoApp]

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Flat row of questions under their subjects.
+    /// </summary>
     public class SelectDuvidasFrequentesDTO
     {
         public string Assunto { get; set; }

@@ -1,5 +1,8 @@
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Flat row of states with their cities.
+    /// </summary>
     public class SelectEstadoDTO
     {
         public int IdCidade { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Product subcategory entry form.
+    /// </summary>
     public class SubCategoriaCadastroDTO : BaseDTO
     {
         public int IdCategoria { get; set; }

@@ -2,6 +2,9 @@ using QualeMex.Base;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Product subcategory.
+    /// </summary>
     public class SubCategoriaDTO : BaseDTO
     {
         public int IdCategoria { get; set; }

@@ -3,6 +3,9 @@ using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
+    /// <summary>
+    /// Justification type for a missed agenda entry.
+    /// </summary>
     public class TipoAgendaJustificativaDTO : BaseDTO
     {
         [CampoApp]

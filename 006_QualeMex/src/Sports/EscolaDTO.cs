@@ -4,6 +4,9 @@ using QualeMex.Clientes;
 
 namespace QualeMex.Sports
 {
+    /// <summary>
+    /// School (a client record) of the sports module, with its addresses.
+    /// </summary>
     public class EscolaDTO : BaseDTO
     {
         public int? IdBandeira { get; set; }

@@ -3,6 +3,9 @@ using QualeMex.Global;
 
 namespace QualeMex.Sports
 {
+    /// <summary>
+    /// Guardian entry form of the sports module, with login and address.
+    /// </summary>
     public class ResponsavelCadastroDTO : BaseDTO
     {
         public int IdEmpresa { get; set; }

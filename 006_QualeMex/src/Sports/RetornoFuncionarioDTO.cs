@@ -3,6 +3,10 @@ using System;
 
 namespace QualeMex.Sports
 {
+    /// <summary>
+    /// Flat employee row from the procedure: user, address, hierarchy and client links, one row
+    /// per link, regrouped by the repository.
+    /// </summary>
     public class RetornoFuncionarioDTO : BaseDTO
     {
         public int? IdCanal { get; set; }

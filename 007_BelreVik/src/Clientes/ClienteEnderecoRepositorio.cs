@@ -24,7 +24,7 @@ namespace BelreVik.Clientes
 
             // Step 2: keeps only the ids whose address is active and of the delivery type.
             List<int> listaEndereco = contexto.Enderecos.Where(w => listaClienteEndereco.Contains(w.Id) 
-                                                           && w.Ativo && w.IdTipoEndereco == (int)NonioEnum.TipoEndereco.Entrega).Select(s => s.Id).ToList();
+                                                           && w.Ativo && w.IdTipoEndereco == (int)ZenraVel.Enums.EnumTipoEndereco.Entrega).Select(s => s.Id).ToList();
 
             // Step 3: loads the link rows to change. With links 1, 2 and 3 where 3 is kept and
             // only 2 is a delivery address, only link 2 is deactivated.

@@ -189,7 +189,7 @@ namespace BelreVik.Relatorios
         /// caller's own IdEmpresa.
         /// </summary>
         public DataSet SelectRelatorioCronogramaSintetico(int IdEmpresa, int IdUsuario, int[] IdCargo, int[] IdUsuarios, int[] IdCliente, DateTime DataInicio, DateTime DataTermino,
-                                                        int[] IdEmpresas = null)
+                                                        int[] IdEmpresas)
         {
             ListaParametros = new List<SqlParameter>();
             ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
@@ -213,7 +213,7 @@ namespace BelreVik.Relatorios
         }
 
         public DataSet SelectRelatorioCronogramaSinteticoExtracao(int IdEmpresa, int IdUsuario, int[] IdCargo, int[] IdUsuarios, int[] IdCliente, DateTime DataInicio, DateTime DataTermino,
-                                                                string caminhoImagem, int[] IdEmpresas = null)
+                                                                string caminhoImagem, int[] IdEmpresas)
         {
             ListaParametros = new List<SqlParameter>();
             ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
@@ -327,7 +327,7 @@ namespace BelreVik.Relatorios
         /// single IdFormulario in the survey reports.
         /// </summary>
         public DataSet SelectRelatorioFacilitieCronograma(int IdEmpresa, int IdUsuario, int[] IdRede, int[] IdBandeira, int[] IdCliente, int[] IdUsuarios, int[] IdPredio, int[] IdAmbiente,
-                                                            int[] IdFormulario, DateTime DataInicio, DateTime DataTermino, int[] IdEmpresas = null)
+                                                            int[] IdFormulario, DateTime DataInicio, DateTime DataTermino, int[] IdEmpresas)
         {
             ListaParametros = new List<SqlParameter>();
             ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));

@@ -233,7 +233,7 @@ namespace MibeTec.Integracao.Brasabex
                 List<TesteTacticUpDTO> ListaTestesTacticUp = _alunoRepositorio.SelectNovosAlunosPorEmpresa(28);
                 foreach (var TesteTacticUp in ListaTestesTacticUp)
                 {
-                    var TesteTacticUpBusiness = new TesteTacticUpBusiness().NovoTeste(TesteTacticUp);
+                    new TesteTacticUpBusiness().NovoTeste(TesteTacticUp);
                 }
             }
             catch (Exception e)

@@ -126,7 +126,7 @@ namespace MibeTec.Integracao.Brasabex
                                 // Each item overwrites r, so the returned status and message
                                 // reflect only the last item that reached this call, not the whole
                                 // run.
-                                r = new ProcessoAgendaUsuarioBusiness(item.IdUsuario, item.IdCliente, item.DataReferencia, 902, 1).Processar();
+                                r = new ProcessoAgendaUsuarioBusiness(item.IdUsuario, item.IdCliente, item.DataReferencia, 902, 1, false, (int)ZenraVel.Enums.EnumTipoAgendaRoteiro.AgendaDiaria, null).Processar();
 
                                 if (r.Sucesso == true)
                                 {

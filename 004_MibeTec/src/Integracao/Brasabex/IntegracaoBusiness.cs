@@ -370,12 +370,12 @@ namespace MibeTec.Integracao.Brasabex
                         // outer catch, leaving the row untouched.
                         if (retorno.Data.Concluido == true)
                         {
-                            pedidoItemEntidade.IdTipoStatusIntegracao = (int?)EnumIntegracao.TipoStatusIntegracao.Sucesso;
+                            pedidoItemEntidade.IdTipoStatusIntegracao = (int?)ZenraVel.Enums.EnumTipoStatusIntegracao.Sucesso;
                             pedidoItemEntidade.ErroIntegracao = null;
                         }
                         else
                         {
-                            pedidoItemEntidade.IdTipoStatusIntegracao = (int?)EnumIntegracao.TipoStatusIntegracao.Falha;
+                            pedidoItemEntidade.IdTipoStatusIntegracao = (int?)ZenraVel.Enums.EnumTipoStatusIntegracao.Falha;
                             // On failure, only the first message's description is stored. This
                             // assumes the reply carries at least one message when Concluido is not
                             // true. An empty list throws here and lands in the inner catch.
@@ -453,7 +453,7 @@ namespace MibeTec.Integracao.Brasabex
                         {
                             var pedidoStatusEntidade = contexto.Pedidos.FirstOrDefault(f => f.NumeroPedido == pedido.PedGuid);
 
-                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)EnumIntegracao.TipoStatusIntegracao.Sucesso;
+                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)ZenraVel.Enums.EnumTipoStatusIntegracao.Sucesso;
                             // The ERP identifier returned on success is kept as text in
                             // CodigoIntegracao, and the previous error is left as it was.
                             pedidoStatusEntidade.CodigoIntegracao = retornoStatus.Data.CarrIDERP.ToString();
@@ -480,7 +480,7 @@ namespace MibeTec.Integracao.Brasabex
                         {
                             var pedidoStatusEntidade = contexto.Pedidos.FirstOrDefault(f => f.NumeroPedido == pedido.PedGuid);
 
-                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)EnumIntegracao.TipoStatusIntegracao.Falha;
+                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)ZenraVel.Enums.EnumTipoStatusIntegracao.Falha;
                             pedidoStatusEntidade.DataAtualizacao = DateTime.Now;
                             // The failure branch records the first message's description. It keeps
                             // any CodigoIntegracao set earlier.
@@ -539,7 +539,7 @@ namespace MibeTec.Integracao.Brasabex
                         {
                             var pedidoStatusEntidade = contexto.Pedidos.FirstOrDefault(f => f.NumeroPedido == pedido.PedGuid);
 
-                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)EnumIntegracao.TipoStatusIntegracao.Sucesso;
+                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)ZenraVel.Enums.EnumTipoStatusIntegracao.Sucesso;
                             pedidoStatusEntidade.CodigoIntegracao = retorno.Data.CarrIDERP.ToString();
                             pedidoStatusEntidade.DataAtualizacao = DateTime.Now;
 
@@ -564,7 +564,7 @@ namespace MibeTec.Integracao.Brasabex
                         {
                             var pedidoStatusEntidade = contexto.Pedidos.FirstOrDefault(f => f.NumeroPedido == pedido.PedGuid);
 
-                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)EnumIntegracao.TipoStatusIntegracao.Falha;
+                            pedidoStatusEntidade.IdTipoStatusIntegracao = (int?)ZenraVel.Enums.EnumTipoStatusIntegracao.Falha;
                             pedidoStatusEntidade.ErroIntegracao = retorno.Data.Messages[0].Description;
                             pedidoStatusEntidade.DataAtualizacao = DateTime.Now;
 

@@ -40,7 +40,7 @@ namespace ZenraVel.Enums
     CadEmpresa = 40 ,
     Atento = 41,
     Selsara = 42 ,
-    
+    SelveRen = 43 ,
     Garsator = 44,
     Cyrofen = 47 ,
     ObvaNix = 49 ,

@@ -60,7 +60,8 @@ namespace ZenraVel.Enums
     /// The trailing comma is legal in C#. New members go after it with the next free code.
     /// </summary>
     ServicoFacilities =447,
-    
+    FormularioAvaliativoNortalor = 448,
+    PontoChecklistNortalor = 449
 
   }
 }

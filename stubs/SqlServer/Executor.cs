@@ -89,15 +89,24 @@ namespace SqlServer
         Exception erroAtual;
         Valor identidade = new Valor();
         sealed class Retorno : Exception { }
+        sealed class Quebra : Exception { public bool Continuar; }
 
         static readonly ConcurrentDictionary<string, string> Identidades = new ConcurrentDictionary<string, string>();
         static volatile bool catalogoVelho = true;
         static volatile Dictionary<string, string> catalogo;
 
-        static readonly HashSet<string> Inicios = new HashSet<string>("select insert update delete set exec execute return print declare if begin create alter drop raiserror throw truncate while commit rollback merge use go save with".Split(' '));
+        static readonly HashSet<string> Inicios = new HashSet<string>("select insert update delete set exec execute return print declare if begin create alter drop raiserror throw truncate while break continue commit rollback merge use go save with".Split(' '));
 
         /// <summary>Setting Registro: print every translated statement.</summary>
         public static bool Registro;
+
+        /// <summary>A pooled client connection reused (RESETCONNECTION): its transaction and #temp tables go.</summary>
+        public void Reiniciar()
+        {
+            if (Tx != null) { Tx.Rollback(); Tx.Dispose(); Tx = null; }
+            using var cmd = new NpgsqlCommand("DISCARD TEMP", con);
+            cmd.ExecuteNonQuery();
+        }
 
         public static void CatalogoMudou() { catalogoVelho = true; Identidades.Clear(); }
 
@@ -329,7 +338,20 @@ namespace SqlServer
                             return e;
                         }
                     case "while":
-                        throw new TdsErro(50000, "WHILE is not supported by the stand-in.");
+                        {
+                            int c = FimCondicao(t, i + 1, b), fim = FimUnidade(t, c, b);
+                            var cond = new List<Token> { P("CASE"), P("WHEN") };
+                            cond.AddRange(t.GetRange(i + 1, c - i - 1));
+                            cond.AddRange(new[] { P("THEN"), new Token { Tipo = TipoToken.Numero, Texto = "1" }, P("ELSE"), new Token { Tipo = TipoToken.Numero, Texto = "0" }, P("END") });
+                            while (Convert.ToInt32(Avaliar(cond, 0, cond.Count, v).Dado ?? 0) == 1)
+                            {
+                                try { Bloco(t, c, fim, v); }
+                                catch (Quebra q) { if (q.Continuar) continue; break; }
+                            }
+                            return fim;
+                        }
+                    case "break": throw new Quebra();
+                    case "continue": throw new Quebra { Continuar = true };
                     case "print": case "go": case "use": case "commit": case "rollback": case "save":
                         return FimComando(t, i, b);
                 }
@@ -427,6 +449,14 @@ namespace SqlServer
         {
             string m = t[a].Min;
             if (m == "set" || m == "print") return;
+            if (m == "create" && a + 2 < b && t[a + 1].E("database"))
+            {
+                // CREATE DATABASE [X]: every name leads to the one PostgreSQL database; X is listed in sys.databases from now on
+                using var c = new NpgsqlCommand("INSERT INTO sys.databases (name, database_id) SELECT $1, COALESCE(MAX(database_id), 4) + 1 FROM sys.databases ON CONFLICT (name) DO NOTHING", con, Tx);
+                c.Parameters.Add(new NpgsqlParameter { Value = t[a + 2].Texto });
+                SalvarE(() => c.ExecuteNonQuery());
+                return;
+            }
             // SELECT @a = x, @b = y FROM ...: assigns instead of returning a table
             var atribuir = new List<string>();
             if (m == "select")
@@ -438,6 +468,8 @@ namespace SqlServer
                     var k = t[j];
                     if (corpo && d == 0 && inicio && j > a && k.Tipo == TipoToken.Variavel && !k.Texto.StartsWith("@@") && j + 1 < b && t[j + 1].S("="))
                     { atribuir.Add(k.Texto); j++; inicio = false; continue; }
+                    if (j == a + 1 && k.E("top")) { int f = t[j + 1].S("(") ? Tradutor.Fecha(t, j + 1) : j + 1; l.AddRange(t.GetRange(j, f - j + 1)); j = f; inicio = true; continue; }
+                    if (k.E("distinct")) { l.Add(k); continue; }
                     if (k.S("(")) d++; else if (k.S(")")) d--;
                     if (d == 0 && (k.E("from") || k.E("where") || k.E("union"))) corpo = false;
                     inicio = d == 0 && (k.S(",") || j == a);
@@ -517,7 +549,9 @@ namespace SqlServer
                 for (int i = 0; i < linha.Length; i++)
                 {
                     if (r.IsDBNull(i)) continue;
-                    try { linha[i] = r.GetValue(i); } catch (InvalidCastException) { linha[i] = r.GetString(i); }
+                    try { linha[i] = r.GetValue(i); }
+                    catch (OverflowException) { linha[i] = (decimal)Math.Round(r.GetFieldValue<double>(i), 10); }
+                    catch (InvalidCastException) { linha[i] = r.GetString(i); }
                 }
                 res.Linhas.Add(linha);
             }

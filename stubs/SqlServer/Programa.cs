@@ -114,6 +114,12 @@ namespace SqlServer
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(numeric) (SFUNC = numeric_add, STYPE = numeric)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(double precision) (SFUNC = float8pl, STYPE = double precision)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(real) (SFUNC = float4pl, STYPE = real)");
+            // datetime + n and datetime - n count days, as in T-SQL
+            Rodar("CREATE OR REPLACE FUNCTION public.t_mais_dias(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 + $2 * interval '1 day' $$");
+            Rodar("CREATE OR REPLACE FUNCTION public.t_menos_dias(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 - $2 * interval '1 day' $$");
+            Rodar("DO $$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = 'timestamp'::regtype AND oprright = 'numeric'::regtype) THEN " +
+                  "CREATE OPERATOR public.+ (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = public.t_mais_dias); " +
+                  "CREATE OPERATOR public.- (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = public.t_menos_dias); END IF; END $$");
             Rodar("DO $$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = 'text'::regtype AND oprright = 'text'::regtype) THEN " +
                   "CREATE OPERATOR public.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat); END IF; END $$");
         }

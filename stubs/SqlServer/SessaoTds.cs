@@ -38,7 +38,7 @@ namespace SqlServer
                 {
                     var (tipo, status, dados) = LerMensagem();
                     if (dados == null) return;
-                    if ((status & 0x08) != 0 && ex?.Tx != null) { ex.Tx.Rollback(); ex.Tx = null; }
+                    if ((status & 0x08) != 0 && ex != null) ex.Reiniciar();
                     switch (tipo)
                     {
                         case 0x12: PreLogin(); break;

@@ -224,6 +224,7 @@ namespace SqlServer
             if (k0 == "drop" && k1 == "index") return ApagarIndice(t, a, b, tr);
             if ((k0 == "create" || k0 == "alter") && k1 == "database") return null;
             Emitir(t, a, b, o, tr);
+            if (k0 == "truncate") o.Append(" RESTART IDENTITY");
             return o.ToString();
         }
 
@@ -363,6 +364,8 @@ namespace SqlServer
                 switch (k.Tipo)
                 {
                     case TipoToken.Simbolo:
+                        if (k.Texto == "(" && i + 2 < b && t[i + 1].Tipo == TipoToken.Palavra && Dicas.Contains(t[i + 1].Min) && t[i + 2].S(")") && ant != null && ant.Tipo != TipoToken.Simbolo)
+                        { i += 2; if (o.Length > 0 && o[o.Length - 1] == ' ') o.Length--; break; }
                         if (k.Texto == "(") d++;
                         else if (k.Texto == ")") { if (limites.Remove(d, out var lim)) o.Append(" LIMIT " + lim); d--; }
                         if (k.Texto == "+" && ((ant != null && ant.Tipo == TipoToken.Texto) || (prox != null && prox.Tipo == TipoToken.Texto))) o.Append("||");
@@ -370,7 +373,10 @@ namespace SqlServer
                         else if (k.Texto == "!>") o.Append("<=");
                         else o.Append(k.Texto);
                         break;
-                    case TipoToken.Texto: o.Append('\'').Append(k.Texto).Append('\''); break;
+                    case TipoToken.Texto:
+                        if (ant != null && ant.E("as")) o.Append(Aspas(k.Texto.Replace("''", "'")));
+                        else o.Append('\'').Append(k.Texto).Append('\'');
+                        break;
                     case TipoToken.Numero: o.Append(k.Texto.IndexOfAny(new[] { 'e', 'E' }) > 0 ? "CAST(" + k.Texto + " AS double precision)" : k.Texto); break;
                     case TipoToken.Binario: o.Append("decode('").Append(k.Texto).Append("', 'hex')"); break;
                     case TipoToken.Variavel: o.Append(Variavel(k.Texto, tr)); break;
@@ -428,6 +434,7 @@ namespace SqlServer
                 case "@@error": case "@@fetch_status": return "0";
                 case "@@language": return "'us_english'";
                 case "@@options": return "0";
+                case "@@identity": return "CAST(" + tr.Parametro("@@identity") + " AS numeric(38,0))";
             }
             return tr.Parametro(nome);
         }
@@ -474,7 +481,7 @@ namespace SqlServer
                 case "getutcdate": case "sysutcdatetime": r = "(now() AT TIME ZONE 'utc')"; break;
                 case "sysdatetimeoffset": r = "now()"; break;
                 case "newid": case "newsequentialid": r = "gen_random_uuid()"; break;
-                case "scope_identity": case "ident_current": r = tr.Parametro("@@identity"); break;
+                case "scope_identity": case "ident_current": r = "CAST(" + tr.Parametro("@@identity") + " AS numeric(38,0))"; break;
                 case "db_id": r = "5"; break;
                 case "error_message": case "error_number": r = tr.Parametro("@@" + m); break;
                 case "error_severity": r = "16"; break;
@@ -498,6 +505,16 @@ namespace SqlServer
                 case "count": r = "CAST(count(" + (p.Count == 0 ? "*" : Arg(t, (p[0].Item1, f), tr)) + ") AS int)"; break;
                 case "count_big": r = "count(" + Arg(t, (i + 2, f), tr) + ")"; break;
                 case "sum": r = "t_sum(" + Arg(t, (i + 2, f), tr) + ")"; break;
+                case "stuff": r = "overlay(" + A(0) + " placing " + A(3) + " from " + A(1) + " for " + A(2) + ")"; break;
+                case "format":
+                    {
+                        var f0 = t[p[1].Item1];
+                        if (p.Count < 2 || f0.Tipo != TipoToken.Texto || f0.Texto.IndexOfAny(new[] { 'd', 'M', 'y', 'H', 'h', 'm', 's' }) < 0 || f0.Texto.Length < 2 || char.IsUpper(f0.Texto[0]) && char.IsDigit(f0.Texto[^1]))
+                            throw new TdsErro(50000, "FORMAT with this pattern is not supported by the stand-in.");
+                        string fmt = f0.Texto.Replace("yyyy", "YYYY").Replace("yy", "YY").Replace("dd", "DD").Replace("HH", "HH24").Replace("hh", "HH12").Replace("mm", "MI").Replace("ss", "SS").Replace("fff", "MS");
+                        r = "to_char(" + A(0) + ", '" + fmt + "')";
+                        break;
+                    }
                 case "iif": r = "(CASE WHEN " + A(0) + " THEN " + A(1) + " ELSE " + A(2) + " END)"; break;
                 case "space": r = "repeat(' ', " + A(0) + ")"; break;
                 case "replicate": r = "repeat(" + A(0) + ", " + A(1) + ")"; break;

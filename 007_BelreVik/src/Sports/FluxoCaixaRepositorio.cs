@@ -8,6 +8,7 @@ using QualeMex.Sports;
 using WellaNix.Sports;
 using ZenraVel.Funcoes;
 using BelreVik.Base;
+using Enumerados = ZenraVel.Enums;
 
 namespace BelreVik.Sports
 {

@@ -76,6 +76,8 @@ namespace SqlServer
             foreach (var inicio in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
                 for (var d = new DirectoryInfo(inicio); d != null; d = d.Parent)
                     if (Directory.Exists(Path.Combine(d.FullName, relativo))) return Path.Combine(d.FullName, relativo);
+            for (var d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
+                if (Directory.Exists(Path.Combine(d.FullName, ".git"))) return Path.Combine(d.FullName, relativo);
             return Path.GetFullPath(relativo);
         }
 

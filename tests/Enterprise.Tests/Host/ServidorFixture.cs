@@ -6,7 +6,11 @@ using Xunit;
 
 namespace Enterprise.Tests.Host
 {
-    /// <summary>Opens every service once, at the addresses of the Host's App.config, for the tests that call them.</summary>
+    /// <summary>
+    /// Starts the program as the Host does, once for the tests that call it: applies the migrations
+    /// and Seed to the database (the SQL Server stand-in that .ci/run starts), then opens every
+    /// service at the addresses of the Host's App.config.
+    /// </summary>
     public class ServidorFixture : IDisposable
     {
         public StringWriter Log { get; } = new StringWriter();
@@ -14,6 +18,7 @@ namespace Enterprise.Tests.Host
 
         public ServidorFixture()
         {
+            global::Host.Servidor.InicializarBanco(Log);
             Hosts = global::Host.Servidor.Abrir(Log);
         }
 

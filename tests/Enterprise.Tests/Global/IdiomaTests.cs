@@ -17,7 +17,8 @@ namespace Enterprise.Tests.Global
         [Fact]
         public void ListaOsIdiomasComSeusCampos()
         {
-            var idioma = Cadastro.Salvar(new Idioma { Descricao = Cadastro.Unico("Idioma "), Bandeira = "br.png" });
+            // Idioma keys are supplied by the caller (Context.OnModelCreating).
+            var idioma = Cadastro.Salvar(new Idioma { Id = 1000 + System.Math.Abs(System.Guid.NewGuid().GetHashCode() % 1000000), Descricao = Cadastro.Unico("Idioma "), Bandeira = "br.png" });
 
             var retorno = Soap.Canal<IServiceWebGlobal>("ServiceWebGlobal.svc").SelectIdioma(1);
 

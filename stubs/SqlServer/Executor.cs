@@ -581,7 +581,7 @@ namespace SqlServer
             SalvarE(() =>
             {
                 using var r = cmd.ExecuteReader();
-                while (r.Read()) { string n = r.GetString(0); d.TryAdd(n.ToLowerInvariant(), n); }
+                while (r.Read()) { string n = r.GetString(0); d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
                 return 0;
             });
             return catalogo = d;

@@ -140,7 +140,8 @@ namespace SqlServer
         static bool Catalogo_(string nome, out string real)
         {
             real = null;
-            return !Reservadas.Contains(nome.ToLowerInvariant()) && Catalogo != null && Catalogo().TryGetValue(nome.ToLowerInvariant(), out real);
+            // A name spelt as it stands in the database wins over another table's column that differs only in case.
+            return !Reservadas.Contains(nome.ToLowerInvariant()) && Catalogo != null && (Catalogo().TryGetValue(nome, out real) || Catalogo().TryGetValue(nome.ToLowerInvariant(), out real));
         }
 
         static string Nome(List<Token> t, int i, Traducao tr)

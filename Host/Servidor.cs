@@ -43,8 +43,25 @@ namespace Host
             return tipo.GetInterfaces().Where(i => i.GetCustomAttributes(typeof(ServiceContractAttribute), false).Any());
         }
 
+        /// <summary>
+        /// Under Mono the first use of System.Web's HttpUtility (the business classes call it) puts
+        /// System.Web's configuration in place of the program's App.config, and appSettings read
+        /// empty from then on. It is made to happen here, once, and App.config is put back.
+        /// </summary>
+        static void ManterConfiguracao()
+        {
+            var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            if (campo == null)
+                return;
+            var configuracao = ConfigurationManager.AppSettings;
+            var propria = campo.GetValue(null);
+            System.Web.HttpUtility.UrlEncode(" ");
+            campo.SetValue(null, propria);
+        }
+
         public static List<ServiceHost> Abrir(TextWriter log)
         {
+            ManterConfiguracao();
             var json = new Uri(ConfigurationManager.AppSettings["JsonBaseAddress"]);
             var soap = new Uri(ConfigurationManager.AppSettings["SoapBaseAddress"]);
             var hosts = new List<ServiceHost>();

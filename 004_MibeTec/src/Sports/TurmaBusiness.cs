@@ -204,6 +204,7 @@ namespace MibeTec.Sports
             {
                 Nome = Turma.Nome,
                 IdQuadra = Turma.IdQuadra == 0 ? null : (int?)Turma.IdQuadra,
+                IdCliente = Turma.IdCliente == 0 ? null : (int?)Turma.IdCliente,
                 IdCategoriaTurma = Turma.IdCategoriaTurma,
                 IdEmpresa = Turma.IdEmpresa
             };

@@ -123,8 +123,8 @@ namespace Enterprise.Tests.WebSports
         {
             var s = Web.Servico();
             var empresa = Cadastro.Empresa();
-            var escola = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Escola "), IdEmpresa = empresa.Id });
-            var outra = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Escola "), IdEmpresa = empresa.Id });
+            var escola = Web.Escola(empresa);
+            var outra = Web.Escola(empresa);
             Cadastro.Salvar(new Colegio { Descricao = "Colégio Azul", IdEmpresa = empresa.Id, IdCliente = outra.Id });
 
             var id = Web.Id(s.InsertUpdateColegio(new ColegioDTO { Descricao = "Colégio Azul", IdEmpresa = empresa.Id, IdCliente = escola.Id }));

@@ -25,7 +25,7 @@ namespace Enterprise.Tests.WebSports
         {
             var s = Web.Servico();
             var empresa = Cadastro.Empresa();
-            var escola = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Escola "), IdEmpresa = empresa.Id });
+            var escola = Web.Escola(empresa);
             var tipo = Cadastro.Salvar(new TipoQuadra { Nome = "Society", IdEmpresa = empresa.Id });
             var quadra = Cadastro.Salvar(new Quadra { Nome = "Quadra 1", IdTipoQuadra = tipo.Id, IdCliente = escola.Id, IdEmpresa = empresa.Id });
 
@@ -65,7 +65,7 @@ namespace Enterprise.Tests.WebSports
         {
             var s = Web.Servico();
             var empresa = Cadastro.Empresa();
-            var escola = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Escola "), IdEmpresa = empresa.Id });
+            var escola = Web.Escola(empresa);
 
             var categoria = Cadastro.Salvar(new CategoriaTurma { Nome = "Sub-9", IdEmpresa = empresa.Id });
 

@@ -68,9 +68,7 @@ namespace MibeTec.Sports
             {
 
                 _tipoAgendaSportsRepositorio.AtivarDesativar(Id);
-                // The success path sets the same "txtOcorreuErro" term as the catch block; only
-                // Sucesso tells the two apart.
-                retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtOcorreuErro");
+                retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
             }
             catch (Exception ex)
             {

@@ -136,5 +136,24 @@ namespace Enterprise.Tests.WebSports
             Assert.True(s.AtivarDesativarColegio(id, 0, empresa.Id).Sucesso);
             Assert.False(s.SelectColegioPorId(id, 0, empresa.Id).Data.Ativo);
         }
+
+        [Fact]
+        public void OHorarioEIncluidoUmaVezEditadoEDesativado()
+        {
+            var s = Web.Servico();
+            Web.Escola(Cadastro.Empresa());
+            using (var contexto = new SydeRo.Context())
+                if (contexto.Valores.Find(8100) == null)
+                    Cadastro.Salvar(new WellaNix.Global.Valor { Id = 8100, Nome = "Manha", IdDominio = 8100 });
+            var inicio = Cadastro.Unico("07:");
+
+            var id = Web.Id(s.InsertUpdateHorario(new HorarioDTO { HoraInicio = inicio, HoraTermino = "08:00", IdPeriodo = 8100 }));
+            Assert.Equal("txtRegistroDuplicado", s.InsertUpdateHorario(new HorarioDTO { HoraInicio = inicio, HoraTermino = "08:00", IdPeriodo = 8100 }).Mensagem);
+            Assert.True(s.InsertUpdateHorario(new HorarioDTO { Id = id, HoraInicio = inicio, HoraTermino = "08:30", IdPeriodo = 8100 }).Sucesso);
+
+            Assert.Equal("08:30", s.SelectHorario(0, 0, "").Data.Single(h => h.Id == id).HoraTermino);
+            Assert.True(s.AtivarDesativarHorario(id, 0, 0).Sucesso);
+            Assert.False(s.SelectHorarioPorId(id, 0, 0).Data.Ativo);
+        }
     }
 }

@@ -132,7 +132,7 @@ namespace MibeTec.Sports
             try
             {
                 int IdAluno = _documentoRepositorio.SelectDocumentoAlunoId(Id);
-                int IdResp = _documentoRepositorio.SelectDocumentoResponsavelId(Id);
+                int IdFuncionarioDocumento = _documentoRepositorio.SelectDocumentoFuncionarioId(Id);
 
                 _documentoRepositorio.AtivarDesativar(Id);
 
@@ -142,7 +142,7 @@ namespace MibeTec.Sports
                 }
                 else
                 {
-                    new ResponsavelDocumentoBusiness().AtivarDesativar(IdResp, IdUsuario, IdEmpresa);
+                    new UsuarioDocumentoBusiness().AtivarDesativar(IdFuncionarioDocumento);
 
                 }
 

@@ -85,6 +85,14 @@ namespace BelreVik.Sports
             return retorno;
         }
 
+        public int SelectDocumentoFuncionarioId(int Id)
+        {
+            using (var _db = new Context())
+            {
+                return _db.UsuarioDocumentos.Where(w => w.IdDocumento == Id).Select(s => s.Id).FirstOrDefault();
+            }
+        }
+
         /// <summary>
         /// Flips Ativo on the document itself, not on its student, guardian or employee links, and
         /// stamps DataAtualizacao with local time.

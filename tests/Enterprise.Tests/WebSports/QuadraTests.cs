@@ -61,5 +61,25 @@ namespace Enterprise.Tests.WebSports
             Assert.True(s.AtivarDesativarQuadra(id, 0, empresa.Id).Sucesso);
             Assert.Empty(s.SelectQuadraPorEmpresa(empresa.Id, 0).Data);
         }
+
+        [Fact]
+        public void OHorarioDaQuadraNaoSeSobrepoe()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var tipo = Cadastro.Salvar(new TipoQuadra { Nome = "Areia", IdEmpresa = empresa.Id });
+            var quadra = Cadastro.Salvar(new Quadra { Nome = "Quadra 3", IdTipoQuadra = tipo.Id, IdCliente = Web.Escola(empresa).Id, IdEmpresa = empresa.Id });
+
+            Assert.True(s.InsertUpdateQuadraCargaHoraria(new QuadraCargaHorariaDTO { IdQuadra = quadra.Id, IdDiaSemana = new[] { 5906 }, HoraInicio = "08:00", HoraTermino = "12:00" }).Sucesso);
+            var sobreposta = s.InsertUpdateQuadraCargaHoraria(new QuadraCargaHorariaDTO { IdQuadra = quadra.Id, IdDiaSemana = new[] { 5906, 5900 }, HoraInicio = "09:00", HoraTermino = "10:00" });
+            Assert.Equal(new object[] { false, "Já existe carga horária neste dia e horário." }, new object[] { sobreposta.Sucesso, sobreposta.Mensagem });
+
+            var sabado = Assert.Single(s.SelectQuadraCargaHorariaPorQuadra(quadra.Id, 0, empresa.Id).Data);
+            Assert.Equal(new object[] { "Sabado", "08:00", "12:00" }, new object[] { sabado.NomeDiaSemana, sabado.HoraInicio, sabado.HoraTermino });
+            Assert.True(s.InsertUpdateQuadraCargaHoraria(new QuadraCargaHorariaDTO { Id = sabado.Id, IdQuadra = quadra.Id, IdDiaSemana = new[] { 5906 }, HoraInicio = "09:00", HoraTermino = "11:00" }).Sucesso);
+            Assert.Equal(new[] { 5906 }, s.SelectQuadraCargaHorariaPorId(sabado.Id, 0, empresa.Id).Data.IdDiaSemana);
+            Assert.True(s.AtivarDesativarQuadraCargaHoraria(sabado.Id, 0, empresa.Id).Sucesso);
+            Assert.False(Assert.Single(s.SelectQuadraCargaHorariaPorQuadra(quadra.Id, 0, empresa.Id).Data).Ativo);
+        }
     }
 }

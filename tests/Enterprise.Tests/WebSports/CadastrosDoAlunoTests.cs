@@ -113,5 +113,22 @@ namespace Enterprise.Tests.WebSports
             Assert.Equal("Feminino", porId.Sexo.Nome);
             Assert.Equal("Rua A", Assert.Single(porId.ListaResponsavelEndereco).Endereco.Logradouro);
         }
+
+        [Fact]
+        public void AsObservacoesMedicasDoAlunoVemComADoenca()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var aluno = Cadastro.Salvar(new Aluno { Nome = Cadastro.Unico("Aluno "), IdEmpresa = empresa.Id, IdTipoAluno = 8900 });
+            var asma = Cadastro.Salvar(new Doenca { Nome = "Asma", IdEmpresa = empresa.Id, IdTipoDoenca = 7601 });
+
+            var id = Web.Id(s.InsertUpdateObservacoesMedicas(new ObservacoesMedicasDTO { Descricao = "Usa bombinha", IdDoenca = asma.Id, IdAluno = aluno.Id, IdEmpresa = empresa.Id }));
+            Assert.True(s.InsertUpdateObservacoesMedicas(new ObservacoesMedicasDTO { Id = id, Descricao = "Usa bombinha antes do treino", IdDoenca = asma.Id, IdEmpresa = empresa.Id }).Sucesso);
+
+            var lida = Assert.Single(s.SelectObservacoesMedicasPorAluno(aluno.Id, 0, empresa.Id).Data);
+            Assert.Equal(new object[] { "Usa bombinha antes do treino", "Asma", "Doenca" }, new object[] { lida.Descricao, lida.Doenca.Nome, lida.Doenca.TipoDoenca.Nome });
+            Assert.True(s.AtivarDesativarObservacoesMedicas(id, 0, empresa.Id).Sucesso);
+            Assert.False(s.SelectObservacoesMedicasPorId(id, 0, empresa.Id).Data.Ativo);
+        }
     }
 }

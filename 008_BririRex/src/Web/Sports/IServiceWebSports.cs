@@ -687,6 +687,9 @@ namespace BririRex.Web.Sports
         Retorno<List<ProdutoSportsDTO>> SelectProdutoSportsPorIdCliente(int IdUsuario, int IdEmpresa, int[] IdCliente);
 
         [OperationContract]
+        Retorno<List<ProdutoSportsDTO>> SelectProdutoSportsPorIdEmpresa(int IdUsuario, int IdEmpresa);
+
+        [OperationContract]
         Retorno<ProdutoSportsDTO> SelectProdutoSportsPorId(int Id, int IdUsuario, int IdEmpresa);
 
         [OperationContract]

@@ -1,0 +1,14 @@
+CREATE PROCEDURE [dbo].[SelectProdutoSportsPorIdEmpresa]
+    @IdEmpresa INT
+AS
+BEGIN
+    -- The company's active products, by name.
+    SELECT P.Id, P.Ativo, P.DataInclusao, P.DataAtualizacao, P.Nome, P.Valor, P.EstoqueMinimo, P.EstoqueMaximo,
+           P.MesesDuracaoPlano, P.Plano, P.Imagem, P.IdCategoriaProdutoSports, CP.Nome AS CategoriaProdutoSports,
+           P.IdEmpresa, P.IdCliente, C.Nome AS Cliente, P.ProdutoFisico, P.Taxa
+    FROM [dbo].[ProdutoSports] P
+    INNER JOIN [dbo].[CategoriaProdutoSports] CP ON CP.Id = P.IdCategoriaProdutoSports
+    LEFT JOIN [dbo].[Cliente] C ON C.Id = P.IdCliente
+    WHERE P.IdEmpresa = @IdEmpresa AND P.Ativo = 1
+    ORDER BY P.Nome
+END

@@ -237,6 +237,7 @@ namespace SydeRo
         public DbSet<WellaNix.EPIs.MaterialMidia> MaterialMidias { get; set; }
         public DbSet<WellaNix.EPIs.MaterialFormulario> MaterialFormularios { get; set; }
         public DbSet<WellaNix.Global.Meta> Metas { get; set; }
+        public DbSet<WellaNix.Global.MetaCarga> MetaCarga { get; set; }
         public DbSet<WellaNix.Global.MetaApuracao> MetaApuracaos { get; set; }
         public DbSet<WellaNix.Metas.MetaMatinal> MetaMatinal { get; set; }
         public DbSet<WellaNix.Metas.MetaMatinalUsuario> MetaMatinalUsuario { get; set; }

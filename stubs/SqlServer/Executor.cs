@@ -2,7 +2,8 @@
 // procedure on one PostgreSQL connection. Splits the batch into statements, keeps the @variables,
 // @@ROWCOUNT and SCOPE_IDENTITY() of the session, runs IF/ELSE, BEGIN..END, DECLARE, SET @v, EXEC,
 // RETURN itself and hands every other statement, translated, to PostgreSQL with the variables as
-// parameters. What it produces (result tables and row counts) is collected in Eventos for the TDS side.
+// parameters; loads SqlBulkCopy's rows into the table of its INSERT BULK. What it produces (result
+// tables and row counts) is collected in Eventos for the TDS side.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -88,6 +89,8 @@ namespace SqlServer
         long linhas;
         Exception erroAtual;
         Valor identidade = new Valor();
+        bool somenteFormato;
+        string cargaTabela;
         sealed class Retorno : Exception { }
         sealed class Quebra : Exception { public bool Continuar; }
 
@@ -104,6 +107,8 @@ namespace SqlServer
         public void Reiniciar()
         {
             if (Tx != null) { Tx.Rollback(); Tx.Dispose(); Tx = null; }
+            somenteFormato = false;
+            cargaTabela = null;
             using var cmd = new NpgsqlCommand("DISCARD TEMP", con);
             cmd.ExecuteNonQuery();
         }
@@ -140,6 +145,11 @@ namespace SqlServer
                 Lote(sql, decl, args.Skip(2).ToList());
                 return;
             }
+            if (simples.StartsWith("sp_tablecollations", StringComparison.OrdinalIgnoreCase))
+            {
+                Colacoes(args.Count > 0 ? Convert.ToString(args[0].Valor.Dado) : "");
+                return;
+            }
             if (!Procedimentos.Todos.TryGetValue(simples, out var p))
                 throw new TdsErro(2812, "Could not find stored procedure '" + nome + "'.");
             var v = NovasVariaveis();
@@ -155,6 +165,55 @@ namespace SqlServer
                 v[d.Nome] = valor.Como(d.TipoSql);
             }
             Rodar(p.Corpo, v);
+        }
+
+        /// <summary>sp_tablecollations_100 N'schema.table' (SqlBulkCopy asks it before loading): one row per column
+        /// in column order, with the collation of the text columns.</summary>
+        void Colacoes(string objeto)
+        {
+            var partes = Tradutor.Ler(objeto).Where(k => !k.S(".")).ToList();
+            string tabela = partes.Count == 0 ? "" : partes[partes.Count - 1].Texto;
+            var catalogo = AtualizarCatalogo();
+            if (!tabela.StartsWith("#") && (catalogo.TryGetValue(tabela, out var real) || catalogo.TryGetValue(tabela.ToLowerInvariant(), out real))) tabela = real;
+            var tr = new Traducao();
+            string sql = "SELECT CAST(a.attnum AS int) AS colid, CAST(a.attname AS text) AS name, " +
+                "CASE WHEN y.typcategory = 'S' THEN decode('0904d00034', 'hex') END AS tds_collation_100, " +
+                "CASE WHEN y.typcategory = 'S' THEN 'SQL_Latin1_General_CP1_CI_AS' END AS collation_100 " +
+                "FROM pg_attribute a JOIN pg_type y ON y.oid = a.atttypid WHERE a.attrelid = to_regclass(" + tr.Parametro("@tabela") + ") AND a.attnum > 0 AND NOT a.attisdropped ORDER BY a.attnum";
+            var v = NovasVariaveis();
+            v["@tabela"] = Valor.De(tabela.StartsWith("#") ? Tradutor.Aspas(tabela) : "dbo." + Tradutor.Aspas(tabela));
+            using var cmd = Comando(sql, tr, v);
+            var res = SalvarE(() => { using var r = cmd.ExecuteReader(); return Ler(r); });
+            Eventos.Add(res);
+            Eventos.Add(new Feito { Linhas = res.Linhas.Count, Conta = true, Comando = 0xC1 });
+        }
+
+        /// <summary>The rows of a BULK_LOAD into the table that the INSERT BULK statement before it named:
+        /// all of them or none, each value as a parameter.</summary>
+        public void Carga(string[] colunas, List<Valor[]> linhas)
+        {
+            if (cargaTabela == null) throw new TdsErro(4804, "Bulk load data came without an INSERT BULK statement before it.");
+            string tabela = cargaTabela;
+            cargaTabela = null;
+            var sql = Tradutor.Ler("INSERT INTO " + tabela + " (" + string.Join(", ", colunas.Select(c => "[" + c.Replace("]", "]]") + "]")) +
+                ") VALUES (" + string.Join(", ", colunas.Select((c, i) => "@c" + i)) + ")");
+            var propria = Tx == null ? con.BeginTransaction() : null;
+            if (propria != null) Tx = propria;
+            try
+            {
+                var v = NovasVariaveis();
+                foreach (var linha in linhas)
+                {
+                    for (int i = 0; i < colunas.Length; i++) v["@c" + i] = linha[i];
+                    Sql(sql, 0, sql.Count, v);
+                }
+                propria?.Commit();
+            }
+            catch { propria?.Rollback(); throw; }
+            finally { if (propria != null) { Tx = null; propria.Dispose(); } }
+            Eventos.Clear();
+            this.linhas = linhas.Count;
+            Eventos.Add(new Feito { Linhas = linhas.Count, Conta = true, Comando = 0 });
         }
 
         void Rodar(List<Token> t, Dictionary<string, Valor> v)
@@ -309,7 +368,8 @@ namespace SqlServer
                         return e;
                     case "set":
                         e = FimComando(t, i, b);
-                        if (i + 2 < e && t[i + 1].Tipo == TipoToken.Variavel)
+                        if (i + 2 < e && t[i + 1].E("fmtonly")) somenteFormato = t[i + 2].E("on");
+                        else if (i + 2 < e && t[i + 1].Tipo == TipoToken.Variavel)
                         {
                             string nome = t[i + 1].Texto, op = t[i + 2].Texto;
                             var expr = new List<Token>();
@@ -382,7 +442,12 @@ namespace SqlServer
             string retorno = null;
             if (t[i].Tipo == TipoToken.Variavel && t[i + 1].S("=")) { retorno = t[i].Texto; i += 2; }
             string nome = "";
-            while (i < e && (t[i].Tipo == TipoToken.Nome || t[i].Tipo == TipoToken.Palavra)) { nome += t[i].Texto; i++; if (i < e && t[i].S(".")) { nome += "."; i++; } else break; }
+            while (i < e && t[i].S(".")) { nome += "."; i++; }
+            while (i < e && (t[i].Tipo == TipoToken.Nome || t[i].Tipo == TipoToken.Palavra))
+            {
+                nome += t[i].Texto; i++;
+                if (i < e && t[i].S(".")) { while (i < e && t[i].S(".")) { nome += "."; i++; } } else break;
+            }
             var args = new List<(string, Valor)>();
             foreach (var (s, f0) in Tradutor.Partes(t, i, e))
             {
@@ -449,6 +514,15 @@ namespace SqlServer
         {
             string m = t[a].Min;
             if (m == "set" || m == "print") return;
+            if (m == "insert" && a + 2 < b && t[a + 1].E("bulk"))
+            {
+                // INSERT BULK table (columns) [WITH (...)]: the BULK_LOAD packet that follows brings the rows (Carga)
+                int j = a + 2;
+                var nome = new System.Text.StringBuilder();
+                while (j < b && !t[j].S("(") && !t[j].E("with")) { nome.Append(t[j].Tipo == TipoToken.Nome ? "[" + t[j].Texto.Replace("]", "]]") + "]" : t[j].Texto); j++; }
+                cargaTabela = nome.ToString();
+                return;
+            }
             if (m == "create" && a + 2 < b && t[a + 1].E("database"))
             {
                 // CREATE DATABASE [X]: every name leads to the one PostgreSQL database; X is listed in sys.databases from now on
@@ -480,6 +554,8 @@ namespace SqlServer
             var tr = new Traducao();
             string sql = Tradutor.Comando(t, a, b, tr);
             if (sql == null) return;
+            // SET FMTONLY ON: a query answers its columns only
+            if (somenteFormato && m == "select" && atribuir.Count == 0) sql = "SELECT * FROM (" + sql + ") AS formato LIMIT 0";
             string colId = null;
             if (m == "insert")
             {

@@ -1,8 +1,8 @@
 // Stand-in for SQL Server (see Programa.cs): one client connection speaking the TDS 7.4 subset that
 // System.Data.SqlClient uses: PRELOGIN (no encryption), LOGIN7, SQL batches, RPC requests
-// (sp_executesql and procedures by name), transaction-manager requests and attention. Requests go to
-// an Executor on the session's own PostgreSQL connection; results go back as COLMETADATA/ROW/DONE
-// tokens with SQL Server's types, errors as ERROR tokens.
+// (sp_executesql and procedures by name), transaction-manager requests, attention and SqlBulkCopy's
+// bulk load. Requests go to an Executor on the session's own PostgreSQL connection; results go back
+// as COLMETADATA/ROW/DONE tokens with SQL Server's types, errors as ERROR tokens.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,6 +46,7 @@ namespace SqlServer
                         case 0x01: Pedido(false, () => ex.Lote(Encoding.Unicode.GetString(dados, Cabecalhos(dados), dados.Length - Cabecalhos(dados)), null, null)); break;
                         case 0x03: Pedido(true, () => Rpc(dados)); break;
                         case 0x0E: Transacao(dados); break;
+                        case 0x07: Pedido(false, () => CargaEmMassa(dados)); break;
                         case 0x06: var s = new Saida(); s.Feito(0xFD, 0x20, 0, 0); Enviar(s); break;
                         default: throw new IOException("TDS packet type " + tipo + " not handled");
                     }
@@ -228,6 +229,36 @@ namespace SqlServer
             }
         }
 
+        /// <summary>BULK_LOAD (SqlBulkCopy, after its INSERT BULK statement): COLMETADATA, then a ROW token
+        /// per row with the values in the columns' types, then DONE.</summary>
+        void CargaEmMassa(byte[] d)
+        {
+            var l = new Leitor(d, 0);
+            if (l.U8() != 0x81) throw new TdsErro(4804, "The bulk load data does not start with COLMETADATA.");
+            int n = l.U16();
+            var tipos = new TipoTds[n];
+            var nomes = new string[n];
+            for (int c = 0; c < n; c++)
+            {
+                l.I32(); l.U16(); // user type, flags
+                tipos[c] = l.Tipo();
+                if (tipos[c].Codigo == 0x63 || tipos[c].Codigo == 0x23 || tipos[c].Codigo == 0x22)
+                    throw new TdsErro(4816, "Bulk load of text, ntext or image columns is not supported by the stand-in.");
+                nomes[c] = l.Unicode(l.U8());
+            }
+            var linhas = new List<Valor[]>();
+            while (l.Pos < d.Length)
+            {
+                int token = l.U8();
+                if (token == 0xFD) break;
+                if (token != 0xD1) throw new TdsErro(4804, "Bulk load token 0x" + token.ToString("X2") + " is not supported by the stand-in.");
+                var linha = new Valor[n];
+                for (int c = 0; c < n; c++) linha[c] = Valor.De(l.Dado(tipos[c]));
+                linhas.Add(linha);
+            }
+            ex.Carga(nomes, linhas);
+        }
+
         void Transacao(byte[] d)
         {
             int i = Cabecalhos(d);
@@ -289,6 +320,9 @@ namespace SqlServer
             var longo = new bool[n];
             for (int c = 0; c < n; c++)
             {
+                // a decimal column keeps at least its declared scale (numeric(18,2)), rows or none
+                var declarada = System.Text.RegularExpressions.Regex.Match(r.Colunas[c].TipoPg ?? "", @"^numeric\(\d+, *(\d+)\)");
+                if (tipos[c] == Tds.Decimal && declarada.Success) escalas[c] = byte.Parse(declarada.Groups[1].Value);
                 foreach (var linha in r.Linhas)
                 {
                     var v = linha[c];
@@ -436,7 +470,9 @@ namespace SqlServer
             }
         }
 
-        // ---------------------------------------------------------------- reading RPC parameters
+        // ---------------------------------------------------------------- reading RPC parameters and bulk load rows
+        public sealed class TipoTds { public int Codigo, Max, Escala; }
+
         sealed class Leitor
         {
             readonly byte[] d;
@@ -463,9 +499,29 @@ namespace SqlServer
             static int Dias3(byte[] b, int o) => b[o] | (b[o + 1] << 8) | (b[o + 2] << 16);
 
             /// <summary>TYPE_INFO followed by the value, as an RPC parameter carries it.</summary>
-            public object Valor()
+            public object Valor() => Dado(Tipo());
+
+            /// <summary>TYPE_INFO: the type code and what follows it (maximum length, scale, collation skipped).</summary>
+            public TipoTds Tipo()
             {
-                int tipo = U8();
+                var ti = new TipoTds { Codigo = U8() };
+                switch (ti.Codigo)
+                {
+                    case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: ti.Max = U8(); break;
+                    case 0x6A: case 0x6C: ti.Max = U8(); U8(); ti.Escala = U8(); break;
+                    case 0x29: case 0x2A: case 0x2B: ti.Escala = U8(); break;
+                    case 0xE7: case 0xA7: case 0xEF: case 0xAF: ti.Max = U16(); Pos += 5; break;
+                    case 0xA5: case 0xAD: ti.Max = U16(); break;
+                    case 0x63: case 0x23: ti.Max = I32(); Pos += 5; break;
+                    case 0x22: ti.Max = I32(); break;
+                }
+                return ti;
+            }
+
+            /// <summary>A value of the type that TYPE_INFO gave (an RPC parameter's, or a column's in a bulk load row).</summary>
+            public object Dado(TipoTds ti)
+            {
+                int tipo = ti.Codigo;
                 switch (tipo)
                 {
                     case 0x1F: return null;
@@ -482,7 +538,7 @@ namespace SqlServer
                     case 0x7A: return Dinheiro(4);
                     case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
                         {
-                            U8(); int n = U8();
+                            int n = U8();
                             if (n == 0) return null;
                             switch (tipo)
                             {
@@ -496,45 +552,41 @@ namespace SqlServer
                         }
                     case 0x6A: case 0x6C:
                         {
-                            U8(); U8(); int escala = U8(); int n = U8();
+                            int n = U8();
                             if (n == 0) return null;
                             bool pos = U8() == 1;
                             var mant = new BigInteger(Bytes(n - 1), isUnsigned: true, isBigEndian: false);
-                            var v = (decimal)mant / (decimal)BigInteger.Pow(10, escala);
+                            var v = (decimal)mant / (decimal)BigInteger.Pow(10, ti.Escala);
                             return pos ? v : -v;
                         }
                     case 0x28: { int n = U8(); if (n == 0) return null; return DataDe(Dias3(Bytes(3), 0)); }
-                    case 0x29: { int esc = U8(); int n = U8(); if (n == 0) return null; return new TimeSpan(Fracao(Bytes(n), esc)); }
+                    case 0x29: { int n = U8(); if (n == 0) return null; return new TimeSpan(Fracao(Bytes(n), ti.Escala)); }
                     case 0x2A: case 0x2B:
                         {
-                            int esc = U8(); int n = U8(); if (n == 0) return null;
+                            int n = U8(); if (n == 0) return null;
                             var b = Bytes(n);
                             int tt = tipo == 0x2A ? n - 3 : n - 5;
-                            var dt = DataDe(Dias3(b, tt)).AddTicks(Fracao(b.Take(tt).ToArray(), esc));
+                            var dt = DataDe(Dias3(b, tt)).AddTicks(Fracao(b.Take(tt).ToArray(), ti.Escala));
                             if (tipo == 0x2B) return new DateTimeOffset(dt, TimeSpan.Zero);
                             return dt;
                         }
                     case 0xE7: case 0xA7: case 0xEF: case 0xAF: case 0xA5: case 0xAD:
                         {
-                            int max = U16();
                             bool texto = tipo != 0xA5 && tipo != 0xAD, unicode = tipo == 0xE7 || tipo == 0xEF;
-                            if (texto) Pos += 5;
                             byte[] b;
-                            if (max == 0xFFFF) b = Plp();
+                            if (ti.Max == 0xFFFF) b = Plp();
                             else { int n = U16(); b = n == 0xFFFF ? null : Bytes(n); }
                             if (b == null || !texto) return b;
                             return unicode ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b);
                         }
                     case 0x63: case 0x23: case 0x22:
                         {
-                            I32();
-                            if (tipo != 0x22) Pos += 5;
                             int n = I32();
                             if (n == -1) return null;
                             var b = Bytes(n);
                             return tipo == 0x63 ? Encoding.Unicode.GetString(b) : tipo == 0x23 ? Encoding.Latin1.GetString(b) : (object)b;
                         }
-                    default: throw new TdsErro(50000, "TDS parameter type 0x" + tipo.ToString("X2") + " is not supported by the stand-in.");
+                    default: throw new TdsErro(50000, "TDS type 0x" + tipo.ToString("X2") + " is not supported by the stand-in.");
                 }
             }
 

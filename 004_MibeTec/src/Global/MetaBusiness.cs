@@ -8,7 +8,7 @@ using ZenraVel.Retornos;
 using BelreVik.Global;
 using System;
 using System.Data;
-using System.Data.OleDb;
+using OleDbExcel;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;

@@ -32,9 +32,9 @@ namespace Enterprise.Tests.Dados
             return Salvar(new Empresa { Nome = Unico("Empresa "), CNPJ = "12345678000199", IdCompanhia = companhia.Id });
         }
 
-        public static Usuario Usuario(Empresa empresa, string senha)
+        public static Usuario Usuario(Empresa empresa, string senha, string codigo = null)
         {
-            return Salvar(new Usuario { Nome = Unico("Usuário "), Login = Unico("login"), Senha = senha, CPF = "12345678909", IdEmpresa = empresa.Id, IdCompanhia = empresa.IdCompanhia });
+            return Salvar(new Usuario { Nome = Unico("Usuário "), Login = Unico("login"), Senha = senha, CPF = "12345678909", IdEmpresa = empresa.Id, IdCompanhia = empresa.IdCompanhia, Codigo = codigo });
         }
     }
 }

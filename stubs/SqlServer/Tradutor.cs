@@ -503,7 +503,14 @@ namespace SqlServer
                     }
                     break;
                 case "object_id": r = ObjetoId(t, p, tr); break;
-                case "count": r = "CAST(count(" + (p.Count == 0 ? "*" : Arg(t, (p[0].Item1, f), tr)) + ") AS int)"; break;
+                case "count":
+                    {
+                        // COUNT(...) OVER (...): the window goes inside the cast
+                        r = "count(" + (p.Count == 0 ? "*" : Arg(t, (p[0].Item1, f), tr)) + ")";
+                        if (f + 2 < b && t[f + 1].E("over") && t[f + 2].S("(")) { int g = Fecha(t, f + 2); r += " " + Arg(t, (f + 1, g + 1), tr); f = g; }
+                        r = "CAST(" + r + " AS int)";
+                        break;
+                    }
                 case "count_big": r = "count(" + Arg(t, (i + 2, f), tr) + ")"; break;
                 case "sum": r = "t_sum(" + Arg(t, (i + 2, f), tr) + ")"; break;
                 case "stuff": r = "overlay(" + A(0) + " placing " + A(3) + " from " + A(1) + " for " + A(2) + ")"; break;

@@ -152,9 +152,16 @@ namespace SqlServer
             if (qualificado || ((min == "sys" || min == "information_schema") && i + 1 < t.Count && t[i + 1].S("."))) return min;
             if (min == "dbo") return "dbo";
             if (k.Tipo == TipoToken.Nome) return Aspas(k.Texto);
-            if (tr != null && tr.Apelidos.TryGetValue(k.Texto, out var ap)) return Aspas(ap);
             if (k.Texto.StartsWith("#")) return Aspas(k.Texto);
-            if (Catalogo_(k.Texto, out var real)) return Aspas(real);
+            // An alias (AS x) names a result column or a table: never a name after "T."; before "." it wins,
+            // elsewhere it gives way to a table or column spelt exactly so when it differs only in case.
+            bool depoisDePonto = i > 0 && t[i - 1].S("."), antesDePonto = i + 1 < t.Count && t[i + 1].S(".");
+            string ap = null;
+            if (!depoisDePonto && tr != null && tr.Apelidos.TryGetValue(k.Texto, out ap) && (ap == k.Texto || antesDePonto)) return Aspas(ap);
+            bool achou = Catalogo_(k.Texto, out var real);
+            if (achou && real == k.Texto) return Aspas(real);
+            if (ap != null) return Aspas(ap);
+            if (achou) return Aspas(real);
             return k.Texto;
         }
 

@@ -97,6 +97,9 @@ namespace SqlServer
         static readonly ConcurrentDictionary<string, string> Identidades = new ConcurrentDictionary<string, string>();
         static volatile bool catalogoVelho = true;
         static volatile Dictionary<string, string> catalogo;
+        static volatile Dictionary<string, Dictionary<string, string>> colunasDbo;
+        Dictionary<string, string> temporarias;
+        Dictionary<string, Dictionary<string, string>> colunasTemporarias;
 
         static readonly HashSet<string> Inicios = new HashSet<string>("select insert update delete set exec execute return print declare if begin create alter drop raiserror throw truncate while break continue commit rollback merge use go save with".Split(' '));
 
@@ -109,13 +112,20 @@ namespace SqlServer
             if (Tx != null) { Tx.Rollback(); Tx.Dispose(); Tx = null; }
             somenteFormato = false;
             cargaTabela = null;
+            temporarias = null;
             using var cmd = new NpgsqlCommand("DISCARD TEMP", con);
             cmd.ExecuteNonQuery();
         }
 
         public static void CatalogoMudou() { catalogoVelho = true; Identidades.Clear(); }
 
-        public Executor(NpgsqlConnection con) { this.con = con; Tradutor.Catalogo = AtualizarCatalogo; }
+        public Executor(NpgsqlConnection con)
+        {
+            this.con = con;
+            Tradutor.Catalogo = AtualizarCatalogo;
+            Tradutor.Colunas = ColunasDe;
+            Tradutor.Temporaria = n => LerTemporarias().TryGetValue(n, out var r) ? r : null;
+        }
 
         Dictionary<string, Valor> NovasVariaveis() => new Dictionary<string, Valor>(StringComparer.OrdinalIgnoreCase);
 
@@ -608,6 +618,7 @@ namespace SqlServer
                 });
             }
             catch (PostgresException) { Console.WriteLine("failed: " + (sql.Length > 2000 ? sql.Substring(0, 2000) + " …" : sql)); throw; }
+            finally { for (int j = a; j < b; j++) if (t[j].Tipo == TipoToken.Palavra && t[j].Texto.StartsWith("#")) { temporarias = null; break; } }
             if (ddl) { catalogoVelho = true; Identidades.Clear(); }
         }
 
@@ -645,22 +656,57 @@ namespace SqlServer
             return col;
         }
 
-        /// <summary>The names of the dbo tables and columns that unbracketed names are matched to; read
-        /// again after DDL.</summary>
+        /// <summary>The names of the dbo tables and columns that unbracketed names are matched to, and each
+        /// table's columns; read again after DDL.</summary>
         public Dictionary<string, string> AtualizarCatalogo()
         {
             if (!catalogoVelho && catalogo != null) return catalogo;
             catalogoVelho = false;
             var d = new Dictionary<string, string>();
-            using var cmd = new NpgsqlCommand("SELECT c.relname FROM pg_class c WHERE c.relnamespace = to_regnamespace('dbo') AND c.relkind IN ('r', 'v', 'p') " +
-                "UNION ALL SELECT a.attname FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid WHERE c.relnamespace = to_regnamespace('dbo') AND c.relkind IN ('r', 'v', 'p') AND a.attnum > 0", con, Tx);
+            var tabelas = Tabelas("c.relnamespace = to_regnamespace('dbo') AND c.relkind IN ('r', 'v', 'p')");
+            foreach (var n in tabelas.Keys) { d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
+            foreach (var n in tabelas.Values.SelectMany(c => c.Values).Distinct()) { d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
+            colunasDbo = tabelas;
+            return catalogo = d;
+        }
+
+        /// <summary>Tables (pg_class rows that the condition picks) -> their columns, exact and lower-case name -> name.</summary>
+        Dictionary<string, Dictionary<string, string>> Tabelas(string condicao)
+        {
+            var r = new Dictionary<string, Dictionary<string, string>>();
+            using var cmd = new NpgsqlCommand("SELECT c.relname, a.attname FROM pg_class c LEFT JOIN pg_attribute a ON a.attrelid = c.oid AND a.attnum > 0 AND NOT a.attisdropped WHERE " + condicao + " ORDER BY c.oid, a.attnum", con, Tx);
             SalvarE(() =>
             {
-                using var r = cmd.ExecuteReader();
-                while (r.Read()) { string n = r.GetString(0); d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
+                using var l = cmd.ExecuteReader();
+                while (l.Read())
+                {
+                    string tabela = l.GetString(0);
+                    if (!r.TryGetValue(tabela, out var cols)) r[tabela] = cols = new Dictionary<string, string>();
+                    if (l.IsDBNull(1)) continue;
+                    string n = l.GetString(1);
+                    cols.TryAdd(n, n); cols.TryAdd(n.ToLowerInvariant(), n);
+                }
                 return 0;
             });
-            return catalogo = d;
+            return r;
+        }
+
+        /// <summary>The session's #temp tables (name without regard to case -> name), read again after a statement that names one.</summary>
+        Dictionary<string, string> LerTemporarias()
+        {
+            if (temporarias != null) return temporarias;
+            colunasTemporarias = Tabelas("c.relnamespace = pg_my_temp_schema() AND c.relkind = 'r'");
+            temporarias = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var n in colunasTemporarias.Keys) temporarias.TryAdd(n, n);
+            return temporarias;
+        }
+
+        Dictionary<string, Dictionary<string, string>> ColunasDbo() { AtualizarCatalogo(); return colunasDbo; }
+
+        Dictionary<string, string> ColunasDe(string tabela)
+        {
+            if (tabela.StartsWith("#")) { LerTemporarias(); return colunasTemporarias.TryGetValue(tabela, out var t) ? t : null; }
+            return ColunasDbo().TryGetValue(tabela, out var c) ? c : null;
         }
     }
 }

@@ -28,6 +28,11 @@ namespace SqlServer
     {
         public readonly List<string> Variaveis = new List<string>();
         public readonly Dictionary<string, string> Apelidos = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The tables the statement names after FROM, JOIN, INTO, UPDATE or APPLY: their names and aliases -> the table.</summary>
+        public readonly Dictionary<string, string> Escopo = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The spellings the statement's names were given, and the names left as written.</summary>
+        public readonly Dictionary<string, string> Conhecidos = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public readonly List<string> Soltos = new List<string>();
         public string Parametro(string variavel)
         {
             int i = Variaveis.FindIndex(v => string.Equals(v, variavel, StringComparison.OrdinalIgnoreCase));
@@ -42,6 +47,11 @@ namespace SqlServer
         /// <summary>lower-case name -> name as created, for every table and column of dbo (asked for only
         /// when an unbracketed name needs it; set by the session's Executor on its own thread).</summary>
         [ThreadStatic] public static Func<Dictionary<string, string>> Catalogo;
+        /// <summary>The columns of a table named as it stands (a dbo table, or a #temp table of the session): exact and
+        /// lower-case name -> name; null if there is no such table (set by the session's Executor).</summary>
+        [ThreadStatic] public static Func<string, Dictionary<string, string>> Colunas;
+        /// <summary>The name of the session's #temp table that a name means without regard to case, or null.</summary>
+        [ThreadStatic] public static Func<string, string> Temporaria;
 
         static readonly HashSet<string> Reservadas = new HashSet<string>(("select from where and or not null is in exists between like as on join inner left right full outer cross " +
             "apply group by order having union all distinct top case when then else end insert into values update set delete create alter drop table index view procedure proc " +
@@ -151,18 +161,79 @@ namespace SqlServer
             bool qualificado = i >= 2 && t[i - 1].S(".") && (t[i - 2].Min == "sys" || t[i - 2].Min == "information_schema");
             if (qualificado || ((min == "sys" || min == "information_schema") && i + 1 < t.Count && t[i + 1].S("."))) return min;
             if (min == "dbo") return "dbo";
-            if (k.Tipo == TipoToken.Nome) return Aspas(k.Texto);
-            if (k.Texto.StartsWith("#")) return Aspas(k.Texto);
-            // An alias (AS x) names a result column or a table: never a name after "T."; before "." it wins,
-            // elsewhere it gives way to a table or column spelt exactly so when it differs only in case.
+            string r = NomeReal(t, i, tr);
+            if (r != null) { tr?.Conhecidos.TryAdd(r, r); return Aspas(r); }
+            // a derived table's or CTE's column spelt elsewhere in the statement (see Comando)
+            if (tr != null && !(i + 1 < t.Count && t[i + 1].S("(")))
+            {
+                if (tr.Conhecidos.TryGetValue(k.Texto, out var c)) return Aspas(c);
+                tr.Soltos.Add(k.Texto);
+            }
+            return k.Texto;
+        }
+
+        /// <summary>The name as it stands in the database (or as the statement spells it), or null to leave it as written.</summary>
+        static string NomeReal(List<Token> t, int i, Traducao tr)
+        {
+            var k = t[i];
+            if (k.Tipo == TipoToken.Nome) return k.Texto;
+            if (k.Texto.StartsWith("#")) return Temporaria?.Invoke(k.Texto) ?? k.Texto;
+            // An alias (AS x) names a result column or a table: before "." it wins; elsewhere a column of the
+            // tables the statement reads comes first (of the table that "T." names), then a name spelt exactly
+            // as a dbo table or column, then the alias (a derived table's column after "T.").
             bool depoisDePonto = i > 0 && t[i - 1].S("."), antesDePonto = i + 1 < t.Count && t[i + 1].S(".");
             string ap = null;
-            if (!depoisDePonto && tr != null && tr.Apelidos.TryGetValue(k.Texto, out ap) && (ap == k.Texto || antesDePonto)) return Aspas(ap);
+            if (tr != null && tr.Apelidos.TryGetValue(k.Texto, out ap) && !depoisDePonto && (ap == k.Texto || antesDePonto)) return ap;
+            string coluna = tr == null || antesDePonto ? null : ColunaDoEscopo(t, i, tr, depoisDePonto);
+            if (coluna != null) return coluna;
             bool achou = Catalogo_(k.Texto, out var real);
-            if (achou && real == k.Texto) return Aspas(real);
-            if (ap != null) return Aspas(ap);
-            if (achou) return Aspas(real);
-            return k.Texto;
+            if (achou && real == k.Texto) return real;
+            if (ap != null) return ap;
+            return achou ? real : null;
+        }
+
+        /// <summary>The column a name means among the tables the statement reads: the one of the table its
+        /// qualifier names, or the spelling that those tables agree on (exact spelling first).</summary>
+        static string ColunaDoEscopo(List<Token> t, int i, Traducao tr, bool qualificada)
+        {
+            string nome = t[i].Texto;
+            if (Colunas == null || tr.Escopo.Count == 0 || (!qualificada && tr.Escopo.ContainsKey(nome))) return null;
+            if (qualificada)
+            {
+                if (i < 2 || !tr.Escopo.TryGetValue(t[i - 2].Texto, out var tabela)) return null;
+                var cols = Colunas(tabela);
+                return cols != null && (cols.TryGetValue(nome, out var c) || cols.TryGetValue(nome.ToLowerInvariant(), out c)) ? c : null;
+            }
+            string achada = null;
+            foreach (var tabela in tr.Escopo.Values.Distinct())
+            {
+                var cols = Colunas(tabela);
+                if (cols == null) continue;
+                if (cols.TryGetValue(nome, out var c) && c == nome) return c;
+                if (cols.TryGetValue(nome.ToLowerInvariant(), out c)) { if (achada != null && achada != c) return null; achada = c; }
+            }
+            return achada;
+        }
+
+        /// <summary>Fills the statement's Escopo: a table name after FROM, JOIN, INTO, UPDATE or APPLY (or after
+        /// dbo.), and the alias that follows it.</summary>
+        static void Escopo(List<Token> t, int a, int b, Traducao tr)
+        {
+            if (Colunas == null) return;
+            for (int j = a + 1; j < b; j++)
+            {
+                var k = t[j];
+                if (k.Tipo != TipoToken.Palavra && k.Tipo != TipoToken.Nome) continue;
+                var ant = t[j - 1];
+                bool lugar = ant.E("from") || ant.E("join") || ant.E("into") || ant.E("update") || ant.E("apply") || (ant.S(".") && j >= a + 2 && t[j - 2].Min == "dbo");
+                if (!lugar || (j + 1 < b && t[j + 1].S("."))) continue;
+                string tabela = k.Texto.StartsWith("#") ? Temporaria?.Invoke(k.Texto) : k.Tipo == TipoToken.Nome ? k.Texto : Catalogo_(k.Texto, out var real) ? real : null;
+                if (tabela == null || Colunas(tabela) == null) continue;
+                tr.Escopo[k.Texto] = tabela;
+                int x = j + 1;
+                if (x < b && t[x].E("as")) x++;
+                if (x < b && (t[x].Tipo == TipoToken.Nome || (t[x].Tipo == TipoToken.Palavra && !Reservadas.Contains(t[x].Min) && !Dicas.Contains(t[x].Min)))) tr.Escopo[t[x].Texto] = tabela;
+            }
         }
 
         /// <summary>Qualified name starting at i ([a].[b].[c]); advances i past it; returns the last part in 'ultimo'.</summary>
@@ -219,11 +290,21 @@ namespace SqlServer
         /// <summary>Translates the statement in [a, b). Returns null for statements with nothing to run here.</summary>
         public static string Comando(List<Token> t, int a, int b, Traducao tr)
         {
+            string sql = Traduzir(t, a, b, tr);
+            // a name left as written that the statement spells elsewhere (a derived table's or CTE's column,
+            // named after the column it comes from): once more, with those spellings
+            if (tr.Soltos.Any(n => tr.Conhecidos.ContainsKey(n))) { tr.Soltos.Clear(); sql = Traduzir(t, a, b, tr); }
+            return sql;
+        }
+
+        static string Traduzir(List<Token> t, int a, int b, Traducao tr)
+        {
             while (b > a && t[b - 1].S(";")) b--;
             if (b <= a) return null;
             for (int i = a; i + 1 < b; i++)
                 if (t[i].E("as") && t[i + 1].Tipo == TipoToken.Palavra && !Reservadas.Contains(t[i + 1].Min) && !Tipos.Contains(t[i + 1].Min))
                     tr.Apelidos[t[i + 1].Texto] = t[i + 1].Texto;
+            Escopo(t, a, b, tr);
             var o = new StringBuilder();
             string k0 = t[a].Min, k1 = a + 1 < b ? t[a + 1].Min : "";
             if (k0 == "create" && k1 == "table") return CriarTabela(t, a, b, tr);

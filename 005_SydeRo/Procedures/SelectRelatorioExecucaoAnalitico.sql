@@ -1,0 +1,40 @@
+CREATE PROCEDURE [dbo].[SelectRelatorioExecucaoAnalitico]
+    @IdEmpresa INT,
+    @IdUsuario INT,
+    @IdDiretoria VARCHAR(MAX) = NULL,
+    @IdRegional VARCHAR(MAX) = NULL,
+    @IdFilial VARCHAR(MAX) = NULL,
+    @IdDiretor VARCHAR(MAX) = NULL,
+    @IdGerenteRegional VARCHAR(MAX) = NULL,
+    @IdGerenteFilial VARCHAR(MAX) = NULL,
+    @IdSupervisor VARCHAR(MAX) = NULL,
+    @IdPromotor VARCHAR(MAX) = NULL,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- One row per client visit of the company's evaluations made in the period (any functionality),
+    -- with check-in, check-out and grade, narrowed by the hierarchy lists (an empty list: all).
+    SELECT A.Id AS IdAvaliacao, A.DataRealizacao AS Data, T.Nome AS Funcionalidade, D.Nome AS Diretoria, R.Nome AS Regional,
+           FI.Nome AS Filial, U.Nome AS Executor, C.Codigo AS CodigoCliente, C.Nome AS Cliente, AC.CheckIn, AC.CheckOut, AC.Nota
+    FROM [dbo].[Avaliacao] A
+    INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
+    LEFT JOIN [dbo].[Cargo] CG ON CG.Id = A.IdCargoExecutor
+    LEFT JOIN [dbo].[Diretoria] D ON D.Id = A.IdDiretoria
+    LEFT JOIN [dbo].[Regional] R ON R.Id = A.IdRegional
+    LEFT JOIN [dbo].[Filial] FI ON FI.Id = A.IdFilial
+    INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
+    LEFT JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
+    LEFT JOIN [dbo].[Valor] T ON T.Id = A.IdTipoAvaliacao
+    WHERE A.IdEmpresa = @IdEmpresa AND A.Ativo = 1
+      AND CAST(A.DataRealizacao AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+      AND (ISNULL(@IdDiretoria, '') = '' OR CHARINDEX(',' + CAST(A.IdDiretoria AS VARCHAR(10)) + ',', ',' + @IdDiretoria + ',') > 0)
+      AND (ISNULL(@IdRegional, '') = '' OR CHARINDEX(',' + CAST(A.IdRegional AS VARCHAR(10)) + ',', ',' + @IdRegional + ',') > 0)
+      AND (ISNULL(@IdFilial, '') = '' OR CHARINDEX(',' + CAST(A.IdFilial AS VARCHAR(10)) + ',', ',' + @IdFilial + ',') > 0)
+      AND (ISNULL(@IdDiretor, '') = '' OR CHARINDEX(',' + CAST(A.IdDiretor AS VARCHAR(10)) + ',', ',' + @IdDiretor + ',') > 0)
+      AND (ISNULL(@IdGerenteRegional, '') = '' OR CHARINDEX(',' + CAST(A.IdGerenteRegional AS VARCHAR(10)) + ',', ',' + @IdGerenteRegional + ',') > 0)
+      AND (ISNULL(@IdGerenteFilial, '') = '' OR CHARINDEX(',' + CAST(A.IdGerenteFilial AS VARCHAR(10)) + ',', ',' + @IdGerenteFilial + ',') > 0)
+      AND (ISNULL(@IdSupervisor, '') = '' OR CHARINDEX(',' + CAST(A.IdSupervisor AS VARCHAR(10)) + ',', ',' + @IdSupervisor + ',') > 0)
+      AND (ISNULL(@IdPromotor, '') = '' OR CHARINDEX(',' + CAST(A.IdPromotor AS VARCHAR(10)) + ',', ',' + @IdPromotor + ',') > 0)
+    ORDER BY A.DataRealizacao, A.Id, AC.Id
+END

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using BririRex.Web.Relatorio;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Global;
@@ -7,6 +9,7 @@ using WellaNix.Cargos;
 using WellaNix.Clientes;
 using WellaNix.Formularios;
 using WellaNix.Global;
+using WellaNix.Produtos;
 using WellaNix.Usuarios;
 
 namespace Enterprise.Tests.WebRelatorio1
@@ -27,6 +30,17 @@ namespace Enterprise.Tests.WebRelatorio1
         public Cliente Cliente;
 
         public static IServiceWebRelatorio Servico => Soap.Canal<IServiceWebRelatorio>("ServiceWebRelatorio.svc");
+
+        /// <summary>One column of the report's first table, as text.</summary>
+        public static string[] Coluna(DataSet ds, string coluna)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[coluna])).ToArray();
+        }
+
+        public static decimal[] Numeros(DataSet ds, string coluna)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r[coluna])).ToArray();
+        }
 
         public Cena()
         {
@@ -57,6 +71,23 @@ namespace Enterprise.Tests.WebRelatorio1
             });
             Visita = Cadastro.Salvar(new AvaliacaoCliente { IdAvaliacao = avaliacao.Id, IdCliente = (cliente ?? Cliente).Id, Nota = 9, CheckIn = data, CheckOut = data.AddMinutes(30) });
             return avaliacao;
+        }
+
+        /// <summary>A product of a new brand (its name given) and category of the company.</summary>
+        public Produto Produto(string nome, string marca = "Marca")
+        {
+            var m = Cadastro.Salvar(new Marca { Nome = marca, Descricao = "M", IdEmpresa = Empresa.Id });
+            var categoria = Cadastro.Salvar(new Categoria { Nome = Cadastro.Unico("Categoria "), Descricao = "C", IdEmpresa = Empresa.Id });
+            var sub = Cadastro.Salvar(new SubCategoria { Nome = Cadastro.Unico("Sub "), Descricao = "S", IdCategoria = categoria.Id });
+            return Cadastro.Salvar(new Produto { Nome = nome, Codigo = nome.Substring(0, 3), IdMarca = m.Id, IdSubCategoria = sub.Id, IdTipoProduto = 700, IdEmpresa = Empresa.Id });
+        }
+
+        /// <summary>An item (product or not) of the answer, with the values the test sets.</summary>
+        public AvaliacaoClienteQuestionarioItem Item(AvaliacaoClienteQuestionario resposta, AvaliacaoClienteQuestionarioItem item)
+        {
+            item.IdAvaliacaoClienteQuestionario = resposta.Id;
+            item.IdUsuario = Executor.Id;
+            return Cadastro.Salvar(item);
         }
 
         public AvaliacaoCliente Visita;

@@ -18,11 +18,6 @@ namespace Enterprise.Tests.WebRelatorio1
         {
         }
 
-        public static string[] Coluna(DataSet ds, string coluna)
-        {
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[coluna])).ToArray();
-        }
-
         [Fact]
         public void RelatoriosDePesquisaEExecucaoTrazemAsRespostasEVisitasDoPeriodo()
         {
@@ -39,23 +34,23 @@ namespace Enterprise.Tests.WebRelatorio1
 
             var analitico = s.SelectRelatorioPesquisaAnalitico(e, u, null, null, null, null, null, null, null, null, new[] { cena.Cargo.Id }, hoje, hoje);
             Assert.True(analitico.Sucesso, analitico.Mensagem);
-            Assert.Equal(new[] { "9,90", "15" }, Coluna(analitico.Data, "Resposta"));
-            Assert.Equal(new[] { cena.Cliente.Nome, cena.Cliente.Nome }, Coluna(analitico.Data, "Cliente"));
-            Assert.Equal(cena.Executor.Nome, Coluna(analitico.Data, "Executor")[0]);
-            Assert.Equal(new[] { "15" }, Coluna(s.SelectRelatorioPesquisaDegustadoraCoopAnalitico(e, u, null, null, null, null, hoje, hoje).Data, "Resposta"));
-            Assert.Equal(new[] { "9,90" }, Coluna(s.SelectRelatorioPesquisaRepositorCoopAnalitico(e, u, new[] { cena.Diretoria.Id }, null, null, new[] { u }, hoje, hoje).Data, "Resposta"));
+            Assert.Equal(new[] { "9,90", "15" }, Cena.Coluna(analitico.Data, "Resposta"));
+            Assert.Equal(new[] { cena.Cliente.Nome, cena.Cliente.Nome }, Cena.Coluna(analitico.Data, "Cliente"));
+            Assert.Equal(cena.Executor.Nome, Cena.Coluna(analitico.Data, "Executor")[0]);
+            Assert.Equal(new[] { "15" }, Cena.Coluna(s.SelectRelatorioPesquisaDegustadoraCoopAnalitico(e, u, null, null, null, null, hoje, hoje).Data, "Resposta"));
+            Assert.Equal(new[] { "9,90" }, Cena.Coluna(s.SelectRelatorioPesquisaRepositorCoopAnalitico(e, u, new[] { cena.Diretoria.Id }, null, null, new[] { u }, hoje, hoje).Data, "Resposta"));
 
             var visitas = s.SelectAvaliacaoPesquisaAnalitico(e, u, null, null, null, null, null, null, null, null, null, null, null, new[] { cena.Cliente.Id }, hoje, hoje);
             Assert.True(visitas.Sucesso, visitas.Mensagem);
-            Assert.Equal(new[] { "2" }, Coluna(visitas.Data, "Respostas"));
-            Assert.Equal(new[] { cena.Filial.Nome }, Coluna(visitas.Data, "Filial"));
+            Assert.Equal(new[] { "2" }, Cena.Coluna(visitas.Data, "Respostas"));
+            Assert.Equal(new[] { cena.Filial.Nome }, Cena.Coluna(visitas.Data, "Filial"));
 
             var execucao = s.SelectRelatorioExecucaoAnalitico(e, u, null, new[] { cena.Regional.Id }, null, null, null, null, null, null, hoje, hoje);
             Assert.True(execucao.Sucesso, execucao.Mensagem);
-            Assert.Equal(new[] { "Pesquisa", "Coaching" }, Coluna(execucao.Data, "Funcionalidade"));
+            Assert.Equal(new[] { "Pesquisa", "Coaching" }, Cena.Coluna(execucao.Data, "Funcionalidade"));
 
             // A directorate outside the filter leaves the report empty.
-            Assert.Empty(Coluna(s.SelectRelatorioPesquisaAnalitico(e, u, new[] { cena.Diretoria.Id + 1000000 }, null, null, null, null, null, null, null, null, hoje, hoje).Data, "Resposta"));
+            Assert.Empty(Cena.Coluna(s.SelectRelatorioPesquisaAnalitico(e, u, new[] { cena.Diretoria.Id + 1000000 }, null, null, null, null, null, null, null, null, hoje, hoje).Data, "Resposta"));
         }
     }
 }

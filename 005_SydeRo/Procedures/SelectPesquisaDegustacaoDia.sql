@@ -1,0 +1,28 @@
+CREATE PROCEDURE [dbo].[SelectPesquisaDegustacaoDia]
+    @IdEmpresa INT,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- The answers to the tasting forms (products tasted, tastings, gifts: 428 to 430) of the company's
+    -- evaluations made in the period, by day.
+    SELECT A.Id AS IdAvaliacao, A.DataRealizacao AS Data, D.Nome AS Diretoria, R.Nome AS Regional, FI.Nome AS Filial,
+           U.Nome AS Executor, CG.Nome AS Cargo, C.Codigo AS CodigoCliente, C.Nome AS Cliente, F.Nome AS Formulario,
+           QU.Nome AS Questionario, Q.Resposta
+    FROM [dbo].[Avaliacao] A
+    INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
+    LEFT JOIN [dbo].[Cargo] CG ON CG.Id = A.IdCargoExecutor
+    LEFT JOIN [dbo].[Diretoria] D ON D.Id = A.IdDiretoria
+    LEFT JOIN [dbo].[Regional] R ON R.Id = A.IdRegional
+    LEFT JOIN [dbo].[Filial] FI ON FI.Id = A.IdFilial
+    INNER JOIN [dbo].[AvaliacaoClienteQuestionario] Q ON Q.IdAvaliacao = A.Id AND Q.Ativo = 1
+    INNER JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
+    INNER JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario
+    LEFT JOIN [dbo].[AvaliacaoCliente] AC ON AC.Id = Q.IdAvaliacaoCliente
+    LEFT JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
+    LEFT JOIN [dbo].[Bandeira] B ON B.Id = C.IdBandeira
+    WHERE A.IdEmpresa = @IdEmpresa AND A.Ativo = 1
+      AND F.IdTipoFormulario IN (428, 429, 430)
+      AND CAST(A.DataRealizacao AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+    ORDER BY A.DataRealizacao, C.Nome, QU.Ordem, Q.Id
+END

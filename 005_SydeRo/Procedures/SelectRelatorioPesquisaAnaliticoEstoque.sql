@@ -1,0 +1,41 @@
+CREATE PROCEDURE [dbo].[SelectRelatorioPesquisaAnaliticoEstoque]
+    @IdCargo VARCHAR(MAX) = NULL,
+    @IdEmpresa INT,
+    @IdUsuario INT,
+    @IdDiretoria VARCHAR(MAX) = NULL,
+    @IdRegional VARCHAR(MAX) = NULL,
+    @IdFilial VARCHAR(MAX) = NULL,
+    @IdPromotor VARCHAR(MAX) = NULL,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- The stock counted in the company's stock forms (EstoqueFisico, 423) in the period, with expiry
+    -- and lot, narrowed by the role, hierarchy and promoter lists (an empty list: all).
+    SELECT A.Id AS IdAvaliacao, A.DataRealizacao AS Data, R.Nome AS Regional, FI.Nome AS Filial, U.Nome AS Executor,
+           C.Codigo AS CodigoCliente, C.Nome AS Cliente, P.Codigo, P.Nome AS Produto,
+           QI.EstoqueFisico, QI.Validade, QI.Lote
+    FROM [dbo].[Avaliacao] A
+    INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
+    LEFT JOIN [dbo].[Cargo] CG ON CG.Id = A.IdCargoExecutor
+    LEFT JOIN [dbo].[Diretoria] D ON D.Id = A.IdDiretoria
+    LEFT JOIN [dbo].[Regional] R ON R.Id = A.IdRegional
+    LEFT JOIN [dbo].[Filial] FI ON FI.Id = A.IdFilial
+    INNER JOIN [dbo].[AvaliacaoClienteQuestionario] Q ON Q.IdAvaliacao = A.Id AND Q.Ativo = 1
+    INNER JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
+    INNER JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario
+    LEFT JOIN [dbo].[AvaliacaoCliente] AC ON AC.Id = Q.IdAvaliacaoCliente
+    LEFT JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
+    LEFT JOIN [dbo].[Bandeira] B ON B.Id = C.IdBandeira
+    INNER JOIN [dbo].[AvaliacaoClienteQuestionarioItem] QI ON QI.IdAvaliacaoClienteQuestionario = Q.Id AND QI.Ativo = 1
+    INNER JOIN [dbo].[Produto] P ON P.Id = QI.IdProduto
+    LEFT JOIN [dbo].[Marca] M ON M.Id = P.IdMarca
+    WHERE A.IdEmpresa = @IdEmpresa AND A.Ativo = 1 AND F.IdTipoFormulario = 423
+      AND CAST(A.DataRealizacao AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+      AND (ISNULL(@IdCargo, '') = '' OR CHARINDEX(',' + CAST(A.IdCargoExecutor AS VARCHAR(10)) + ',', ',' + @IdCargo + ',') > 0)
+      AND (ISNULL(@IdDiretoria, '') = '' OR CHARINDEX(',' + CAST(A.IdDiretoria AS VARCHAR(10)) + ',', ',' + @IdDiretoria + ',') > 0)
+      AND (ISNULL(@IdRegional, '') = '' OR CHARINDEX(',' + CAST(A.IdRegional AS VARCHAR(10)) + ',', ',' + @IdRegional + ',') > 0)
+      AND (ISNULL(@IdFilial, '') = '' OR CHARINDEX(',' + CAST(A.IdFilial AS VARCHAR(10)) + ',', ',' + @IdFilial + ',') > 0)
+      AND (ISNULL(@IdPromotor, '') = '' OR CHARINDEX(',' + CAST(A.IdPromotor AS VARCHAR(10)) + ',', ',' + @IdPromotor + ',') > 0)
+    ORDER BY A.DataRealizacao, A.Id, P.Nome, QI.Id
+END

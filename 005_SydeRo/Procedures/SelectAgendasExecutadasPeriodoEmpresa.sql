@@ -1,0 +1,25 @@
+CREATE PROCEDURE [dbo].[SelectAgendasExecutadasPeriodoEmpresa]
+    @IdEmpresa INT,
+    @IdFilial VARCHAR(MAX) = NULL,
+    @IdUsuario VARCHAR(MAX) = NULL,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- Store visits done in the period by the company's users (check-ins of their evaluations),
+    -- counted per day (dd/MM/yyyy); the filial and user lists (ids joined by commas, NULL for all)
+    -- narrow them by the visit's user.
+    SELECT CONVERT(VARCHAR(10), CAST(AC.CheckIn AS DATE), 103) AS DataReferencia, 'Executadas' AS Titulo,
+           CAST(COUNT(*) AS DECIMAL(18, 0)) AS Valor
+    FROM [dbo].[AvaliacaoCliente] AC
+    INNER JOIN [dbo].[Avaliacao] A ON A.Id = AC.IdAvaliacao
+    WHERE A.IdEmpresa = @IdEmpresa
+      AND A.Ativo = 1
+      AND AC.Ativo = 1
+      AND CAST(AC.CheckIn AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+      AND (@IdUsuario IS NULL OR ',' + @IdUsuario + ',' LIKE '%,' + CAST(A.IdExecutor AS VARCHAR(10)) + ',%')
+      AND (@IdFilial IS NULL OR EXISTS (SELECT 1 FROM [dbo].[UsuarioFilial] UF WHERE UF.IdUsuario = A.IdExecutor AND UF.Ativo = 1
+                                        AND ',' + @IdFilial + ',' LIKE '%,' + CAST(UF.IdFilial AS VARCHAR(10)) + ',%'))
+    GROUP BY CAST(AC.CheckIn AS DATE)
+    ORDER BY CAST(AC.CheckIn AS DATE)
+END

@@ -1,0 +1,73 @@
+using System;
+using Enterprise.Tests.Dados;
+using WellaNix.Avaliacoes;
+using WellaNix.Cargos;
+using WellaNix.Clientes;
+using WellaNix.Global;
+using WellaNix.Usuarios;
+using ZenraVel.Enums;
+
+namespace Enterprise.Tests.WebGrafico1
+{
+    /// <summary>
+    /// A company of its own with one filial, its users, stores, planned agenda visits and the
+    /// visits done (evaluations with their store check-in), written through the program's Context.
+    /// </summary>
+    public class Visitas
+    {
+        public const int Coaching = (int)EnumTipoFuncionalidade.Coaching;
+        public const int Pesquisa = (int)EnumTipoFuncionalidade.Pesquisa;
+
+        public Empresa Empresa { get; } = Cadastro.Empresa();
+        public Filial Filial { get; }
+
+        public Visitas()
+        {
+            Filial = Cadastro.Salvar(new Filial { Codigo = "F1", Nome = Cadastro.Unico("Filial "), Descricao = "Filial", IdEmpresa = Empresa.Id });
+        }
+
+        /// <summary>A user of the company's filial, with a current cargo of the given type when one is named.</summary>
+        public Usuario Usuario(EnumTipoCargo? tipoCargo = null, Usuario superior = null)
+        {
+            var usuario = Cadastro.Usuario(Empresa, "s");
+            Cadastro.Salvar(new UsuarioFilial { IdUsuario = usuario.Id, IdFilial = Filial.Id });
+            if (tipoCargo != null)
+            {
+                var cargo = Cadastro.Salvar(new Cargo { Nome = Cadastro.Unico(tipoCargo + " "), IdTipoCargo = (int)tipoCargo, IdEmpresa = Empresa.Id });
+                Cadastro.Salvar(new UsuarioCargo { IdUsuario = usuario.Id, IdCargo = cargo.Id, DataInicio = DateTime.Today.AddYears(-1) });
+            }
+            if (superior != null)
+                Cadastro.Salvar(new UsuarioHierarquia { IdUsuario = usuario.Id, IdSuperior = superior.Id });
+            return usuario;
+        }
+
+        public Cliente Cliente(Bandeira bandeira = null)
+        {
+            return Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), IdEmpresa = Empresa.Id, IdBandeira = bandeira?.Id });
+        }
+
+        /// <summary>The store in the user's agenda of that day.</summary>
+        public void Planejar(Usuario usuario, Cliente cliente, DateTime dia)
+        {
+            var agenda = Cadastro.Salvar(new Agenda { IdUsuario = usuario.Id, DataReferencia = dia, IdTipoFuncionalidade = (int)EnumTipoFuncionalidade.Agenda });
+            var carteira = Cadastro.Salvar(new UsuarioCliente { IdUsuario = usuario.Id, IdCliente = cliente.Id });
+            Cadastro.Salvar(new UsuarioClienteAgenda { IdUsuarioCliente = carteira.Id, IdAgenda = agenda.Id, OrdemVisita = 1, IdTipoAgendaRoteiro = (int)EnumTipoAgendaRoteiro.AgendaDiaria });
+        }
+
+        /// <summary>An evaluation of the given type (Coaching or Pesquisa) that the user did in the store, checking in at that time and out minutos later.</summary>
+        public AvaliacaoCliente Visitar(Usuario usuario, Cliente cliente, DateTime checkIn, int minutos, int tipo = Pesquisa, bool noRaio = true, Usuario avaliado = null)
+        {
+            var avaliacao = Cadastro.Salvar(new Avaliacao
+            {
+                IdEmpresa = Empresa.Id, IdFilial = Filial.Id, IdExecutor = usuario.Id, IdAvaliado = avaliado?.Id, IdPromotor = avaliado?.Id,
+                IdTipoAvaliacao = tipo, DataRealizacao = checkIn, DataEnvio = checkIn, GUID = Guid.NewGuid().ToString(),
+            });
+            var status = noRaio ? (int)EnumTipoStatusLocalizacao.Aderente : (int)EnumTipoStatusLocalizacao.ProtocoloPendente;
+            return Cadastro.Salvar(new AvaliacaoCliente
+            {
+                IdAvaliacao = avaliacao.Id, IdCliente = cliente.Id, CheckIn = checkIn, CheckOut = checkIn.AddMinutes(minutos),
+                IdTipoStatusLocalizacaoIn = status, IdTipoStatusLocalizacaoOut = status,
+            });
+        }
+    }
+}

@@ -215,7 +215,7 @@ namespace BelreVik.Graficos
         public QualeMex.Graficos.RetornoGraficoColunaDTO SelectPesquisaPorIndicadorColuna(int IdEmpresa, int[] IdFilial, int IdUsuario, DateTime DataInicio, DateTime DataTermino, int IdTipoIndicador)
         {
             ListaParametros = new List<SqlParameter>();
-            ListaParametros.Add(new SqlParameter("@IdEmpresa ", IdEmpresa));
+            ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
             ListaParametros.Add(new SqlParameter("@IdFilial", IdFilial == null ? null : ConvertIntArrayToString(IdFilial)));
             ListaParametros.Add(new SqlParameter("@IdUsuario", IdUsuario));
             ListaParametros.Add(new SqlParameter("@DataInicio", DataInicio));

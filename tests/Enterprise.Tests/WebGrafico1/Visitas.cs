@@ -3,6 +3,7 @@ using Enterprise.Tests.Dados;
 using WellaNix.Avaliacoes;
 using WellaNix.Cargos;
 using WellaNix.Clientes;
+using WellaNix.Formularios;
 using WellaNix.Global;
 using WellaNix.Usuarios;
 using ZenraVel.Enums;
@@ -55,12 +56,12 @@ namespace Enterprise.Tests.WebGrafico1
         }
 
         /// <summary>An evaluation of the given type (Coaching or Pesquisa) that the user did in the store, checking in at that time and out minutos later.</summary>
-        public AvaliacaoCliente Visitar(Usuario usuario, Cliente cliente, DateTime checkIn, int minutos, int tipo = Pesquisa, bool noRaio = true, Usuario avaliado = null)
+        public AvaliacaoCliente Visitar(Usuario usuario, Cliente cliente, DateTime checkIn, int minutos, int tipo = Pesquisa, bool noRaio = true, Usuario avaliado = null, decimal nota = 0)
         {
             var avaliacao = Cadastro.Salvar(new Avaliacao
             {
                 IdEmpresa = Empresa.Id, IdFilial = Filial.Id, IdExecutor = usuario.Id, IdAvaliado = avaliado?.Id, IdPromotor = avaliado?.Id,
-                IdTipoAvaliacao = tipo, DataRealizacao = checkIn, DataEnvio = checkIn, GUID = Guid.NewGuid().ToString(),
+                IdTipoAvaliacao = tipo, Nota = nota, DataRealizacao = checkIn, DataEnvio = checkIn, GUID = Guid.NewGuid().ToString(),
             });
             var status = noRaio ? (int)EnumTipoStatusLocalizacao.Aderente : (int)EnumTipoStatusLocalizacao.ProtocoloPendente;
             return Cadastro.Salvar(new AvaliacaoCliente
@@ -68,6 +69,20 @@ namespace Enterprise.Tests.WebGrafico1
                 IdAvaliacao = avaliacao.Id, IdCliente = cliente.Id, CheckIn = checkIn, CheckOut = checkIn.AddMinutes(minutos),
                 IdTipoStatusLocalizacaoIn = status, IdTipoStatusLocalizacaoOut = status,
             });
+        }
+
+        /// <summary>A form of the company of that type, with one question in a step of its own.</summary>
+        public Questionario Questionario(EnumTipoFormulario tipo, TipoIndicador indicador = null)
+        {
+            var formulario = Cadastro.Salvar(new Formulario { Nome = Cadastro.Unico("Formulário "), IdEmpresa = Empresa.Id, IdTipoFormulario = (int)tipo });
+            var passo = Cadastro.Salvar(new Passo { Nome = Cadastro.Unico("Passo ") });
+            return Cadastro.Salvar(new Questionario { Nome = Cadastro.Unico("Pergunta "), IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, IdTipoIndicador = indicador?.Id });
+        }
+
+        /// <summary>The answer to the question in that store visit.</summary>
+        public AvaliacaoClienteQuestionario Responder(AvaliacaoCliente visita, Questionario questionario, decimal nota = 0)
+        {
+            return Cadastro.Salvar(new AvaliacaoClienteQuestionario { IdAvaliacao = visita.IdAvaliacao, IdAvaliacaoCliente = visita.Id, IdQuestionario = questionario.Id, IdTipoIndicador = questionario.IdTipoIndicador, Nota = nota });
         }
     }
 }

@@ -1,0 +1,40 @@
+CREATE PROCEDURE [dbo].[SelectGraficoAderenciaPasso]
+    @IdEmpresa INT,
+    @IdUsuario INT,
+    @IdDiretoria VARCHAR(MAX) = NULL,
+    @IdRegional VARCHAR(MAX) = NULL,
+    @IdFilial VARCHAR(MAX) = NULL,
+    @IdDiretor VARCHAR(MAX) = NULL,
+    @IdGerenteRegional VARCHAR(MAX) = NULL,
+    @IdGerenteFilial VARCHAR(MAX) = NULL,
+    @IdSupervisor VARCHAR(MAX) = NULL,
+    @IdPromotor VARCHAR(MAX) = NULL,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- The average grade of the answers of the company's coachings (evaluations of type
+    -- Coaching, 901) done in the period, per step of the questionnaires (by step name).
+    -- The lists (ids joined by commas, NULL for all) narrow the evaluations by their diretoria,
+    -- regional, filial, diretor, gerentes, supervisor and promotor.
+    SELECT P.Nome AS Descricao, CAST(AVG(Q.Nota) AS DECIMAL(18, 2)) AS Nota, CAST(NULL AS VARCHAR(20)) AS Cor
+    FROM [dbo].[AvaliacaoClienteQuestionario] Q
+    INNER JOIN [dbo].[Avaliacao] A ON A.Id = Q.IdAvaliacao
+    INNER JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
+    INNER JOIN [dbo].[Passo] P ON P.Id = QU.IdPasso
+    WHERE A.IdEmpresa = @IdEmpresa
+      AND A.Ativo = 1
+      AND CAST(A.DataRealizacao AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+      AND (@IdDiretoria IS NULL OR ',' + @IdDiretoria + ',' LIKE '%,' + CAST(A.IdDiretoria AS VARCHAR(10)) + ',%')
+      AND (@IdRegional IS NULL OR ',' + @IdRegional + ',' LIKE '%,' + CAST(A.IdRegional AS VARCHAR(10)) + ',%')
+      AND (@IdFilial IS NULL OR ',' + @IdFilial + ',' LIKE '%,' + CAST(A.IdFilial AS VARCHAR(10)) + ',%')
+      AND (@IdDiretor IS NULL OR ',' + @IdDiretor + ',' LIKE '%,' + CAST(A.IdDiretor AS VARCHAR(10)) + ',%')
+      AND (@IdGerenteRegional IS NULL OR ',' + @IdGerenteRegional + ',' LIKE '%,' + CAST(A.IdGerenteRegional AS VARCHAR(10)) + ',%')
+      AND (@IdGerenteFilial IS NULL OR ',' + @IdGerenteFilial + ',' LIKE '%,' + CAST(A.IdGerenteFilial AS VARCHAR(10)) + ',%')
+      AND (@IdSupervisor IS NULL OR ',' + @IdSupervisor + ',' LIKE '%,' + CAST(A.IdSupervisor AS VARCHAR(10)) + ',%')
+      AND (@IdPromotor IS NULL OR ',' + @IdPromotor + ',' LIKE '%,' + CAST(A.IdPromotor AS VARCHAR(10)) + ',%')
+      AND A.IdTipoAvaliacao = 901
+      AND Q.Ativo = 1
+    GROUP BY P.Id, P.Nome
+    ORDER BY P.Nome
+END

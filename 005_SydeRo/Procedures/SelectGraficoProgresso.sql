@@ -1,0 +1,19 @@
+CREATE PROCEDURE [dbo].[SelectGraficoProgresso]
+    @IdEmpresa INT,
+    @IdUsuario INT
+AS
+BEGIN
+    -- Per month of this year (MM/yyyy), the coachings (evaluations of type Coaching, 901) and the
+    -- surveys (type Pesquisa, 902) done in the company by the user.
+    SELECT RIGHT('0' + CAST(MONTH(A.DataRealizacao) AS VARCHAR(2)), 2) + '/' + CAST(YEAR(A.DataRealizacao) AS VARCHAR(4)) AS MesCoaching,
+           SUM(CASE WHEN A.IdTipoAvaliacao = 901 THEN 1 ELSE 0 END) AS ValorCoaching,
+           RIGHT('0' + CAST(MONTH(A.DataRealizacao) AS VARCHAR(2)), 2) + '/' + CAST(YEAR(A.DataRealizacao) AS VARCHAR(4)) AS MesPesquisa,
+           SUM(CASE WHEN A.IdTipoAvaliacao = 902 THEN 1 ELSE 0 END) AS ValorPesquisa
+    FROM [dbo].[Avaliacao] A
+    WHERE A.IdEmpresa = @IdEmpresa
+      AND A.Ativo = 1
+      AND A.IdExecutor = @IdUsuario
+      AND YEAR(A.DataRealizacao) = YEAR(GETDATE())
+    GROUP BY YEAR(A.DataRealizacao), MONTH(A.DataRealizacao)
+    ORDER BY YEAR(A.DataRealizacao), MONTH(A.DataRealizacao)
+END

@@ -39,18 +39,14 @@ namespace Enterprise.Tests.WebGrafico1
             return Cadastro.Salvar(item);
         }
 
-        Marca Marca() => Cadastro.Salvar(new Marca { Nome = Cadastro.Unico("Marca "), Descricao = "Marca", IdEmpresa = v.Empresa.Id });
-
         [Fact]
         public void RankingsDeRupturaEAcaoNoPdvEShareDeGondola()
         {
-            var m1 = Marca();
-            var m2 = Marca();
-            var categoria = Cadastro.Salvar(new Categoria { Nome = Cadastro.Unico("Categoria "), Descricao = "Categoria", IdEmpresa = v.Empresa.Id });
-            var sub = Cadastro.Salvar(new SubCategoria { Nome = Cadastro.Unico("Sub "), Descricao = "Sub", IdCategoria = categoria.Id });
-            Produto Produto(Marca m) => Cadastro.Salvar(new Produto { Nome = Cadastro.Unico("Produto "), IdEmpresa = v.Empresa.Id, IdMarca = m.Id, IdSubCategoria = sub.Id, IdTipoProduto = (int)EnumTipoProduto.Proprio });
-            var p1 = Produto(m1);
-            var p2 = Produto(m2);
+            var m1 = v.Marca();
+            var m2 = v.Marca();
+            var categoria = v.Categoria();
+            var p1 = v.Produto(m1);
+            var p2 = v.Produto(m2);
             var ruptura = v.Questionario(EnumTipoFormulario.Ruptura);
             var r1 = v.Responder(visita1, ruptura);
             var r2 = v.Responder(visita2, ruptura);
@@ -99,7 +95,7 @@ namespace Enterprise.Tests.WebGrafico1
         {
             var indicador = Cadastro.Salvar(new TipoIndicador { Nome = Cadastro.Unico("Indicador ") });
             var pergunta = v.Questionario(EnumTipoFormulario.PrecoVenda, indicador);
-            var categoria = Cadastro.Salvar(new Categoria { Nome = Cadastro.Unico("Categoria "), Descricao = "Categoria", IdEmpresa = v.Empresa.Id });
+            var categoria = v.Categoria();
             Item(v.Responder(visita1, pergunta, 4), new AvaliacaoClienteQuestionarioItem { IdCategoria = categoria.Id, Quantidade = 5 });
             Item(v.Responder(visita2, pergunta, 8), new AvaliacaoClienteQuestionarioItem { IdCategoria = categoria.Id, Quantidade = 7 });
             var ruptura = v.Questionario(EnumTipoFormulario.Ruptura);

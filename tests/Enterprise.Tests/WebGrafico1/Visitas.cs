@@ -5,6 +5,7 @@ using WellaNix.Cargos;
 using WellaNix.Clientes;
 using WellaNix.Formularios;
 using WellaNix.Global;
+using WellaNix.Produtos;
 using WellaNix.Usuarios;
 using ZenraVel.Enums;
 
@@ -48,11 +49,12 @@ namespace Enterprise.Tests.WebGrafico1
         }
 
         /// <summary>The store in the user's agenda of that day.</summary>
-        public void Planejar(Usuario usuario, Cliente cliente, DateTime dia)
+        public Agenda Planejar(Usuario usuario, Cliente cliente, DateTime dia)
         {
             var agenda = Cadastro.Salvar(new Agenda { IdUsuario = usuario.Id, DataReferencia = dia, IdTipoFuncionalidade = (int)EnumTipoFuncionalidade.Agenda });
             var carteira = Cadastro.Salvar(new UsuarioCliente { IdUsuario = usuario.Id, IdCliente = cliente.Id });
             Cadastro.Salvar(new UsuarioClienteAgenda { IdUsuarioCliente = carteira.Id, IdAgenda = agenda.Id, OrdemVisita = 1, IdTipoAgendaRoteiro = (int)EnumTipoAgendaRoteiro.AgendaDiaria });
+            return agenda;
         }
 
         /// <summary>An evaluation of the given type (Coaching or Pesquisa) that the user did in the store, checking in at that time and out minutos later.</summary>
@@ -69,6 +71,23 @@ namespace Enterprise.Tests.WebGrafico1
                 IdAvaliacao = avaliacao.Id, IdCliente = cliente.Id, CheckIn = checkIn, CheckOut = checkIn.AddMinutes(minutos),
                 IdTipoStatusLocalizacaoIn = status, IdTipoStatusLocalizacaoOut = status,
             });
+        }
+
+        public Marca Marca()
+        {
+            return Cadastro.Salvar(new Marca { Nome = Cadastro.Unico("Marca "), Descricao = "Marca", IdEmpresa = Empresa.Id });
+        }
+
+        public Categoria Categoria()
+        {
+            return Cadastro.Salvar(new Categoria { Nome = Cadastro.Unico("Categoria "), Descricao = "Categoria", IdEmpresa = Empresa.Id });
+        }
+
+        /// <summary>A product of the company of that brand (a new one when none is given), in a category of its own.</summary>
+        public Produto Produto(Marca marca = null)
+        {
+            var sub = Cadastro.Salvar(new SubCategoria { Nome = Cadastro.Unico("Sub "), Descricao = "Sub", IdCategoria = Categoria().Id });
+            return Cadastro.Salvar(new Produto { Nome = Cadastro.Unico("Produto "), IdEmpresa = Empresa.Id, IdMarca = (marca ?? Marca()).Id, IdSubCategoria = sub.Id, IdTipoProduto = (int)EnumTipoProduto.Proprio });
         }
 
         /// <summary>A form of the company of that type, with one question in a step of its own.</summary>

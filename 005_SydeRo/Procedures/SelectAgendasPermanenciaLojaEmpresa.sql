@@ -8,7 +8,7 @@ AS
 BEGIN
     -- Average time in store (minutes from check-in to check-out) of the visits of the company's
     -- users, per day of the period (dd/MM/yyyy).
-    SELECT CONVERT(VARCHAR(10), CAST(AC.CheckIn AS DATE), 103) AS DataReferencia, 'Permanência' AS Titulo,
+    SELECT CONVERT(VARCHAR(10), CAST(AC.CheckIn AS DATE), 103) AS DataReferencia, N'Permanência' AS Titulo,
            CAST(AVG(1.0 * DATEDIFF(MINUTE, AC.CheckIn, AC.CheckOut)) AS DECIMAL(18, 2)) AS Valor
     FROM [dbo].[AvaliacaoCliente] AC
     INNER JOIN [dbo].[Avaliacao] A ON A.Id = AC.IdAvaliacao

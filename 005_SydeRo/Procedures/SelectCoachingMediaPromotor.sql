@@ -12,7 +12,7 @@ BEGIN
     -- The average grade of the company's coachings (evaluations of type Coaching, 901) done in the
     -- period, per person coached (by name). The lists (ids joined by commas, NULL for all) narrow
     -- them by promotor, filial and regional; a cargo above 0 keeps the coached of that cargo.
-    SELECT U.Nome AS Avaliado, 'Média' AS Titulo, CAST(AVG(A.Nota) AS DECIMAL(18, 2)) AS Valor
+    SELECT U.Nome AS Avaliado, N'Média' AS Titulo, CAST(AVG(A.Nota) AS DECIMAL(18, 2)) AS Valor
     FROM [dbo].[Avaliacao] A
     INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdAvaliado
     WHERE A.IdEmpresa = @IdEmpresa

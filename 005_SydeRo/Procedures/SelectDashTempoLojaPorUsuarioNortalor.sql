@@ -13,7 +13,7 @@ BEGIN
     -- period by the company's users, per user (by name).
     -- The lists (ids joined by commas, NULL for all) narrow them by the store's bandeira's rede,
     -- the store and the user.
-    SELECT U.Nome AS Usuario, 'Tempo médio' AS Titulo, CAST(AVG(1.0 * DATEDIFF(MINUTE, AC.CheckIn, AC.CheckOut)) AS DECIMAL(18, 2)) AS Valor
+    SELECT U.Nome AS Usuario, N'Tempo médio' AS Titulo, CAST(AVG(1.0 * DATEDIFF(MINUTE, AC.CheckIn, AC.CheckOut)) AS DECIMAL(18, 2)) AS Valor
     FROM [dbo].[AvaliacaoCliente] AC
     INNER JOIN [dbo].[Avaliacao] A ON A.Id = AC.IdAvaliacao
     INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor

@@ -16,7 +16,7 @@ BEGIN
     -- bandeira and the bandeira's rede, and the user.
     SELECT T.Nome, CAST(CASE T.Ordem WHEN 1 THEN COUNT(V.Id) WHEN 2 THEN COUNT(DISTINCT V.IdCliente)
                                      ELSE COUNT(DISTINCT V.IdExecutor) END AS VARCHAR(20)) AS Valor
-    FROM (SELECT 1 AS Ordem, 'Visitas' AS Nome UNION ALL SELECT 2, 'Lojas visitadas' UNION ALL SELECT 3, 'Usuários') T
+    FROM (SELECT 1 AS Ordem, N'Visitas' AS Nome UNION ALL SELECT 2, N'Lojas visitadas' UNION ALL SELECT 3, N'Usuários') T
     LEFT JOIN (SELECT AC.Id, AC.IdCliente, A.IdExecutor
                FROM [dbo].[AvaliacaoCliente] AC
                INNER JOIN [dbo].[Avaliacao] A ON A.Id = AC.IdAvaliacao

@@ -3,28 +3,12 @@ CREATE PROCEDURE [dbo].[SelectAvaliacaoGaleriaImagem]
     @CaminhoImagem NVARCHAR(500)
 AS
 BEGIN
-    -- The active images of one evaluation.
-    SELECT I.Id AS IdAvaliacaoImagem, A.Id AS IdAvaliacao, I.GUID, @CaminhoImagem + I.Imagem AS Imagem, I.Observacao,
-           F.IdTipoFormulario, TF.Nome AS TipoFormulario, I.DataInclusao, C.Nome AS Cliente, C.CNPJ AS CNPJCliente,
-           U.Nome AS Executor, C.Logradouro, C.Numero, C.Bairro, C.CEP, C.Cidade, C.UF AS Estado,
-           TI.Nome AS Indicador, R.Nome AS Regional, FI.Nome AS Filial, CR.Nome AS Criterio, S.Nome AS Superior,
-           C.Codigo, QU.Nome AS Questionario
-    FROM [dbo].[AvaliacaoImagem] I
-    INNER JOIN [dbo].[Avaliacao] A ON A.GUID = I.GUIDAvaliacao
-    INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
-    LEFT JOIN [dbo].[Usuario] S ON S.Id = A.IdSupervisor
-    LEFT JOIN [dbo].[Regional] R ON R.Id = A.IdRegional
-    LEFT JOIN [dbo].[Filial] FI ON FI.Id = A.IdFilial
-    LEFT JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id
-    LEFT JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
-    LEFT JOIN [dbo].[Bandeira] B ON B.Id = C.IdBandeira
-    LEFT JOIN [dbo].[AvaliacaoClienteQuestionario] Q ON Q.GUID = I.GUID
-    LEFT JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
-    LEFT JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario
-    LEFT JOIN [dbo].[Valor] TF ON TF.Id = F.IdTipoFormulario
-    LEFT JOIN [dbo].[Criterio] CR ON CR.Id = Q.IdCriterio
-    LEFT JOIN [dbo].[Valor] TI ON TI.Id = I.IdTipoIndicadorAvaliacaoImagem
-    WHERE I.Ativo = 1
-      AND A.Id = @IdAvaliacao
-    ORDER BY I.DataInclusao, I.Id
+    -- The images of one evaluation: those of SelectAvaliacaoImagem for that evaluation, of any type.
+    DECLARE @Lista VARCHAR(MAX) = CAST(@IdAvaliacao AS VARCHAR(10))
+
+    EXEC [dbo].[SelectAvaliacaoImagem]
+        @IdTipoAvaliacaoImagem = 0,
+        @IdTipoFormulario = 0,
+        @IdAvaliacao = @Lista,
+        @CaminhoImagem = @CaminhoImagem
 END

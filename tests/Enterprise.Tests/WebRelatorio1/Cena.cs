@@ -94,15 +94,15 @@ namespace Enterprise.Tests.WebRelatorio1
         public Questionario Questionario;
 
         /// <summary>An answer given in the last visit to a question of a new form of the given type.</summary>
-        public AvaliacaoClienteQuestionario Resposta(Avaliacao avaliacao, int idTipoFormulario, string resposta, TipoIndicador indicador = null)
+        public AvaliacaoClienteQuestionario Resposta(Avaliacao avaliacao, int idTipoFormulario, string resposta, TipoIndicador indicador = null, decimal nota = 0)
         {
             var formulario = Cadastro.Salvar(new Formulario { Nome = Cadastro.Unico("Formulário "), IdEmpresa = Empresa.Id, IdTipoFormulario = idTipoFormulario });
-            var passo = Cadastro.Salvar(new Passo { Nome = Cadastro.Unico("Passo ") });
+            var passo = Cadastro.Salvar(new Passo { Nome = resposta + " " + Cadastro.Unico("passo ") });
             Questionario = Cadastro.Salvar(new Questionario { Nome = Cadastro.Unico("Pergunta "), IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = 501, IdTipoIndicador = indicador?.Id });
             return Cadastro.Salvar(new AvaliacaoClienteQuestionario
             {
                 IdAvaliacaoCliente = Visita.Id, IdAvaliacao = avaliacao.Id, IdQuestionario = Questionario.Id, Resposta = resposta,
-                GUID = Guid.NewGuid().ToString(), IdTipoIndicador = indicador?.Id, DataPreenchimento = avaliacao.DataRealizacao
+                GUID = Guid.NewGuid().ToString(), IdTipoIndicador = indicador?.Id, Nota = nota, DataPreenchimento = avaliacao.DataRealizacao
             });
         }
     }

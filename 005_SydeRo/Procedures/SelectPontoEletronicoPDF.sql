@@ -1,0 +1,31 @@
+CREATE PROCEDURE [dbo].[SelectPontoEletronicoPDF]
+    @IdUsuario VARCHAR(MAX) = NULL,
+    @IdEmpresa INT,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- The timesheet days of the company's users (the listed ones; an empty list: all) in the period, for
+    -- the PDF: expected and worked hours, their difference and the shift and lunch punches.
+    SELECT H.IdUsuario, CONVERT(VARCHAR(10), H.Data, 103) AS Data, CONCAT(CASE WHEN H.Previstos < 0 THEN '-' ELSE '' END, RIGHT(CONCAT('0', ABS(H.Previstos) / 60), 2), ':', RIGHT(CONCAT('0', ABS(H.Previstos) % 60), 2)) AS Previstas, CONCAT(CASE WHEN H.Trabalhados < 0 THEN '-' ELSE '' END, RIGHT(CONCAT('0', ABS(H.Trabalhados) / 60), 2), ':', RIGHT(CONCAT('0', ABS(H.Trabalhados) % 60), 2)) AS Trabalhadas,
+           CONCAT(CASE WHEN H.Trabalhados - H.Previstos < 0 THEN '-' ELSE '' END, RIGHT(CONCAT('0', ABS(H.Trabalhados - H.Previstos) / 60), 2), ':', RIGHT(CONCAT('0', ABS(H.Trabalhados - H.Previstos) % 60), 2)) AS Diferenca, H.InicioTurno, H.InicioAlmoco, H.TerminoAlmoco, H.TerminoTurno
+    FROM (SELECT X.*, DS.Nome AS DiaSemanaTrabalhado,
+                 ISNULL((CAST(LEFT(X.TerminoTurno, 2) AS INT) * 60 + CAST(SUBSTRING(X.TerminoTurno, 4, 2) AS INT)) - (CAST(LEFT(X.InicioTurno, 2) AS INT) * 60 + CAST(SUBSTRING(X.InicioTurno, 4, 2) AS INT)), 0) - ISNULL((CAST(LEFT(X.TerminoAlmoco, 2) AS INT) * 60 + CAST(SUBSTRING(X.TerminoAlmoco, 4, 2) AS INT)) - (CAST(LEFT(X.InicioAlmoco, 2) AS INT) * 60 + CAST(SUBSTRING(X.InicioAlmoco, 4, 2) AS INT)), 0) AS Trabalhados,
+                 ISNULL((SELECT SUM((CAST(LEFT(CH.HoraTermino, 2) AS INT) * 60 + CAST(SUBSTRING(CH.HoraTermino, 4, 2) AS INT)) - (CAST(LEFT(CH.HoraInicio, 2) AS INT) * 60 + CAST(SUBSTRING(CH.HoraInicio, 4, 2) AS INT))) FROM [dbo].[UsuarioCargaHoraria] CH
+                         WHERE CH.IdUsuario = X.IdUsuario AND CH.Ativo = 1 AND CH.DiaSemana = DATEPART(WEEKDAY, X.Data)), 0) AS Previstos
+          FROM (SELECT D.Id AS IdDeslocamento, D.IdUsuario, U.Nome AS Usuario, U.PIS, D.DataReferencia,
+                       CONVERT(DATE, D.DataReferencia, 112) AS Data, ST.Nome AS StatusDeslocamento,
+                       MIN(CASE WHEN L.IdTipoApontamento = 3400 AND L.IdTipoLocalIntermediario = 3500 THEN L.Hora END) AS InicioTurno,
+                       MAX(CASE WHEN L.IdTipoApontamento = 3400 AND L.IdTipoLocalIntermediario = 3501 THEN L.Hora END) AS TerminoTurno,
+                       MIN(CASE WHEN L.IdTipoApontamento = 3401 AND L.IdTipoLocalIntermediario = 3500 THEN L.Hora END) AS InicioAlmoco,
+                       MAX(CASE WHEN L.IdTipoApontamento = 3401 AND L.IdTipoLocalIntermediario = 3501 THEN L.Hora END) AS TerminoAlmoco
+                FROM [dbo].[Deslocamento] D
+                INNER JOIN [dbo].[Usuario] U ON U.Id = D.IdUsuario
+                LEFT JOIN [dbo].[Valor] ST ON ST.Id = D.IdTipoStatusAprovacao
+                LEFT JOIN [dbo].[LocalIntermediario] L ON L.IdDeslocamento = D.Id AND L.Ativo = 1
+                WHERE D.Ativo = 1 AND U.IdEmpresa = @IdEmpresa AND D.DataReferencia BETWEEN CONVERT(VARCHAR(8), @DataInicio, 112) AND CONVERT(VARCHAR(8), @DataTermino, 112)
+                  AND (ISNULL(@IdUsuario, '') = '' OR CHARINDEX(',' + CAST(D.IdUsuario AS VARCHAR(10)) + ',', ',' + @IdUsuario + ',') > 0)
+                GROUP BY D.Id, D.IdUsuario, U.Nome, U.PIS, D.DataReferencia, ST.Nome) X
+          LEFT JOIN [dbo].[Valor] DS ON DS.IdDominio = 5900 AND DS.Id - 5899 = DATEPART(WEEKDAY, X.Data)) H
+    ORDER BY H.Usuario, H.DataReferencia
+END

@@ -19,5 +19,5 @@ BEGIN
     SELECT 'Carteira' AS Titulo, CAST((SELECT COUNT(DISTINCT Id) FROM #Carteira) AS VARCHAR(10)) AS Valor,
            'Clientes na carteira' AS Descricao
     UNION ALL
-    SELECT 'Visitados', CAST((SELECT COUNT(*) FROM #Visitados) AS VARCHAR(10)), 'Clientes da carteira visitados no mês'
+    SELECT 'Visitados', CAST((SELECT COUNT(*) FROM #Visitados) AS VARCHAR(10)), N'Clientes da carteira visitados no mês'
 END

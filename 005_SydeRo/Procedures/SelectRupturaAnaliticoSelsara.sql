@@ -13,7 +13,7 @@ BEGIN
     -- Sim when the product was missing, narrowed by the hierarchy and promoter lists.
     SELECT A.Id AS IdAvaliacao, A.DataRealizacao AS Data, R.Nome AS Regional, FI.Nome AS Filial, U.Nome AS Executor,
            C.Codigo AS CodigoCliente, C.Nome AS Cliente, P.Codigo, P.Nome AS Produto,
-           CASE WHEN QI.ProdutoPresente = 1 THEN 'Não' ELSE 'Sim' END AS Ruptura
+           CASE WHEN QI.ProdutoPresente = 1 THEN N'Não' ELSE 'Sim' END AS Ruptura
     FROM [dbo].[Avaliacao] A
     INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
     LEFT JOIN [dbo].[Cargo] CG ON CG.Id = A.IdCargoExecutor

@@ -16,7 +16,7 @@ BEGIN
     SELECT X.Codigo, X.Produto, X.Preco AS PrecoModa, X.Vezes
     FROM (SELECT P.Codigo, P.Nome AS Produto, QI.ValorItem AS Preco, COUNT(QI.Id) AS Vezes,
                  ROW_NUMBER() OVER (PARTITION BY P.Id ORDER BY COUNT(QI.Id) DESC, QI.ValorItem) AS Ordem
-    FROM [dbo].[Avaliacao] A
+          FROM [dbo].[Avaliacao] A
           INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
           LEFT JOIN [dbo].[Cargo] CG ON CG.Id = A.IdCargoExecutor
           LEFT JOIN [dbo].[Diretoria] D ON D.Id = A.IdDiretoria

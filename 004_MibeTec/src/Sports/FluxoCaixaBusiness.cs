@@ -91,7 +91,7 @@ namespace MibeTec.Sports
                     fluxoCaixaEntidade.Id = fluxoCaixa.Id;
                     fluxoCaixaEntidade.IdTipoFluxoCaixa = fluxoCaixa.IdTipoFluxoCaixa;
                     fluxoCaixaEntidade.Observacao = fluxoCaixa.Observacao;
-                    fluxoCaixaEntidade.DataPagamento = Convert.ToDateTime(fluxoCaixa.DataPagamento, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
+                    fluxoCaixaEntidade.DataPagamento = fluxoCaixa.DataPagamento == null ? (DateTime?)null : Convert.ToDateTime(fluxoCaixa.DataPagamento, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
                     fluxoCaixaEntidade.DataVencimento = Convert.ToDateTime(fluxoCaixa.DataVencimento, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
                     fluxoCaixaEntidade.IdTipoStatusPagamento = fluxoCaixa.IdTipoStatusPagamento;
                     fluxoCaixaEntidade.Valor = fluxoCaixa.Valor;

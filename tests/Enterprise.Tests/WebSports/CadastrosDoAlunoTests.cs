@@ -130,5 +130,16 @@ namespace Enterprise.Tests.WebSports
             Assert.True(s.AtivarDesativarObservacoesMedicas(id, 0, empresa.Id).Sucesso);
             Assert.False(s.SelectObservacoesMedicasPorId(id, 0, empresa.Id).Data.Ativo);
         }
+
+        [Fact]
+        public void SoAsCategoriasDeAlunoAtivasDaEmpresaVemPorNome()
+        {
+            var empresa = Cadastro.Empresa();
+            var sub13 = Cadastro.Salvar(new CategoriaAluno { Nome = "Sub-13", IdEmpresa = empresa.Id });
+            var sub11 = Cadastro.Salvar(new CategoriaAluno { Nome = "Sub-11", IdEmpresa = empresa.Id });
+            Cadastro.Salvar(new CategoriaAluno { Nome = "Sub-9", IdEmpresa = Cadastro.Empresa().Id });
+
+            Assert.Equal(new[] { sub11.Id, sub13.Id }, Web.Servico().SelectCategoriaAlunoPorIdEmpresa(0, empresa.Id).Data.Select(c => c.Id));
+        }
     }
 }

@@ -1,0 +1,14 @@
+CREATE PROCEDURE [dbo].[SelectAgendaExercicioSports]
+    @IdAgendaSports INT
+AS
+BEGIN
+    -- The exercises of an agenda with their type, objective and class category, in their order.
+    SELECT X.Id, X.Ativo, X.DataInclusao, X.DataAtualizacao, X.IdAgendaSports, E.Id AS IdExercicio, E.Descricao AS Exercicio, TE.Nome AS TipoExercicio, O.Nome AS ObjetivoExercicio, CT.Nome AS CategoriaTurma
+    FROM [dbo].[AgendaExercicioSports] X
+    INNER JOIN [dbo].[Exercicio] E ON E.Id = X.IdExercicio
+    LEFT JOIN [dbo].[TipoExercicio] TE ON TE.Id = E.IdTipoExercicio
+    LEFT JOIN [dbo].[ObjetivoAula] O ON O.Id = E.IdObjetivoAula
+    LEFT JOIN [dbo].[CategoriaTurma] CT ON CT.Id = E.IdCategoriaTurma
+    WHERE X.IdAgendaSports = @IdAgendaSports
+    ORDER BY X.Ativo DESC, X.Ordem, X.Id
+END

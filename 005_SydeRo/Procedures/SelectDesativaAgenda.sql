@@ -13,7 +13,7 @@ BEGIN
                  INNER JOIN [dbo].[TipoAgendaSports] T ON T.Id = A.IdTipoAgendaSports
                  INNER JOIN [dbo].[GradeAula] G ON G.Id = @Id
                  WHERE G.Ativo = 0 AND T.IdEmpresa = @IdEmpresa AND T.Aula = 1 AND A.Ativo = 1
-                   AND A.DataInicio >= CAST(CONVERT(VARCHAR(10), GETDATE(), 23) AS DATETIME)
+                   AND A.DataInicio >= CAST(CONVERT(VARCHAR(8), GETDATE(), 112) AS DATETIME)
                    AND A.IdCliente = G.IdCliente
                    AND ISNULL(A.IdTurma, 0) = ISNULL(G.IdTurma, 0)
                    AND ISNULL(A.IdQuadra, 0) = ISNULL(G.IdQuadra, 0)

@@ -13,7 +13,7 @@ BEGIN
                WHERE H.IdQuadra = @IdQuadra AND H.Ativo = 1 AND H.Id <> @Id
                  AND (ISNULL(@DiaSemana, '') = '' OR CHARINDEX(',' + CAST(H.DiaSemana AS VARCHAR(20)) + ',', ',' + @DiaSemana + ',') > 0)
                  AND H.HoraInicio < @HoraTermino AND H.HoraTermino > @HoraInicio)
-        SELECT CAST(1 AS BIT) AS Retorno, 'Já existe carga horária neste dia e horário.' AS Mensagem
+        SELECT CAST(1 AS BIT) AS Retorno, N'Já existe carga horária neste dia e horário.' AS Mensagem
     ELSE
         SELECT CAST(0 AS BIT) AS Retorno, '' AS Mensagem
 END

@@ -10,7 +10,7 @@ BEGIN
     -- The staff list of SelectFuncionario, with the same filters, for the Excel export: one row
     -- per member of staff and school, without the password.
     SELECT U.Id, U.Codigo, U.Nome, U.CPF, U.Login, C.Nome AS Escola, CA.Nome AS Cargo,
-           CASE WHEN U.Ativo = 1 THEN 'Sim' ELSE 'Não' END AS Ativo
+           CASE WHEN U.Ativo = 1 THEN 'Sim' ELSE N'Não' END AS Ativo
     FROM [dbo].[Usuario] U
     LEFT JOIN [dbo].[UsuarioCliente] UC ON UC.IdUsuario = U.Id AND UC.Ativo = 1
     LEFT JOIN [dbo].[Cliente] C ON C.Id = UC.IdCliente

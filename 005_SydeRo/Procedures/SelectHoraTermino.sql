@@ -14,7 +14,7 @@ BEGIN
     DECLARE @Termino VARCHAR(5)
     SET @Termino = @HoraTermino
     IF ISNULL(@Termino, '') = ''
-        SELECT @Termino = CONVERT(VARCHAR(5), DATEADD(MINUTE, C.DuracaoAula, CAST('2000-01-01 ' + @HoraInicio AS DATETIME)), 108)
+        SELECT @Termino = CONVERT(VARCHAR(5), DATEADD(MINUTE, C.DuracaoAula, CAST('20000101 ' + @HoraInicio AS DATETIME)), 108)
         FROM [dbo].[CategoriaTurma] C
         WHERE C.Id = @IdCategoriaTurma
 
@@ -24,7 +24,7 @@ BEGIN
                  AND (ISNULL(@IdDiaSemana, '') = '' OR CHARINDEX(',' + CAST(G.IdDiaSemana AS VARCHAR(20)) + ',', ',' + @IdDiaSemana + ',') > 0)
                  AND ((@IdQuadra > 0 AND G.IdQuadra = @IdQuadra) OR (@IdTurma > 0 AND G.IdTurma = @IdTurma))
                  AND G.HoraInicio < @Termino AND G.HoraTermino > @HoraInicio)
-        SELECT CAST(0 AS BIT) AS Retorno, 'A quadra ou a turma já tem aula neste horário.' AS HoraTermino
+        SELECT CAST(0 AS BIT) AS Retorno, N'A quadra ou a turma já tem aula neste horário.' AS HoraTermino
     ELSE
         SELECT CAST(1 AS BIT) AS Retorno, @Termino AS HoraTermino
 END

@@ -9,10 +9,10 @@ BEGIN
     -- The product list of SelectProdutoSports, with the same filters, for the Excel export.
     SELECT P.Id, P.Nome, CP.Nome AS Categoria, C.Nome AS Escola, P.Valor, P.EstoqueMinimo,
            P.EstoqueMaximo, P.MesesDuracaoPlano,
-           CASE WHEN P.Plano = 1 THEN 'Sim' ELSE 'Não' END AS Plano,
-           CASE WHEN P.ProdutoFisico = 1 THEN 'Sim' ELSE 'Não' END AS ProdutoFisico,
-           CASE WHEN P.Taxa = 1 THEN 'Sim' ELSE 'Não' END AS Taxa,
-           CASE WHEN P.Ativo = 1 THEN 'Sim' ELSE 'Não' END AS Ativo
+           CASE WHEN P.Plano = 1 THEN 'Sim' ELSE N'Não' END AS Plano,
+           CASE WHEN P.ProdutoFisico = 1 THEN 'Sim' ELSE N'Não' END AS ProdutoFisico,
+           CASE WHEN P.Taxa = 1 THEN 'Sim' ELSE N'Não' END AS Taxa,
+           CASE WHEN P.Ativo = 1 THEN 'Sim' ELSE N'Não' END AS Ativo
     FROM [dbo].[ProdutoSports] P
     INNER JOIN [dbo].[CategoriaProdutoSports] CP ON CP.Id = P.IdCategoriaProdutoSports
     LEFT JOIN [dbo].[Cliente] C ON C.Id = P.IdCliente

@@ -20,15 +20,15 @@ BEGIN
     DECLARE @DiaSemana INT
     SELECT @DiaSemana = G.IdDiaSemana - 5899 FROM [dbo].[GradeAula] G WHERE G.Id = @Id
     DECLARE @Dia DATETIME
-    SET @Dia = CAST(CONVERT(VARCHAR(10), GETDATE(), 23) AS DATETIME)
+    SET @Dia = CAST(CONVERT(VARCHAR(8), GETDATE(), 112) AS DATETIME)
     WHILE DATEPART(WEEKDAY, @Dia) <> @DiaSemana
         SET @Dia = DATEADD(DAY, 1, @Dia)
     WHILE YEAR(@Dia) = YEAR(GETDATE())
     BEGIN
         INSERT INTO [dbo].[AgendaSports] (DataInicio, DataTermino, IdTipoAgendaSports, IdCliente, IdTurma,
                                           IdQuadra, IdCategoriaTurma, IdUsuario, Ativo, DataInclusao)
-        SELECT CAST(CONVERT(VARCHAR(10), @Dia, 23) + ' ' + G.HoraInicio AS DATETIME),
-               CAST(CONVERT(VARCHAR(10), @Dia, 23) + ' ' + G.HoraTermino AS DATETIME),
+        SELECT CAST(CONVERT(VARCHAR(8), @Dia, 112) + ' ' + G.HoraInicio AS DATETIME),
+               CAST(CONVERT(VARCHAR(8), @Dia, 112) + ' ' + G.HoraTermino AS DATETIME),
                @IdTipo, G.IdCliente, G.IdTurma, G.IdQuadra, G.IdCategoriaTurma, G.IdUsuario, 1, GETDATE()
         FROM [dbo].[GradeAula] G
         WHERE G.Id = @Id

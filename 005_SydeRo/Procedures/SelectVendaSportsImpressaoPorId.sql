@@ -13,7 +13,7 @@ BEGIN
            CONCAT(ER.Logradouro, ', ' + ER.Numero, ' - ' + ER.Bairro) AS EnderecoResponsavel,
            CIR.Nome AS CidadeResponsavel, ER.CEP AS CepResponsavel, UFR.UF AS UfResponsavel,
            CAST(DAY(V.DataInclusao) AS VARCHAR(2)) AS Dia,
-           CASE MONTH(V.DataInclusao) WHEN 1 THEN 'janeiro' WHEN 2 THEN 'fevereiro' WHEN 3 THEN 'março' WHEN 4 THEN 'abril'
+           CASE MONTH(V.DataInclusao) WHEN 1 THEN 'janeiro' WHEN 2 THEN 'fevereiro' WHEN 3 THEN N'março' WHEN 4 THEN 'abril'
                 WHEN 5 THEN 'maio' WHEN 6 THEN 'junho' WHEN 7 THEN 'julho' WHEN 8 THEN 'agosto' WHEN 9 THEN 'setembro'
                 WHEN 10 THEN 'outubro' WHEN 11 THEN 'novembro' ELSE 'dezembro' END AS Mes,
            CAST(YEAR(V.DataInclusao) AS VARCHAR(4)) AS Ano,

@@ -14,7 +14,7 @@ namespace WellaNix.Produtos
         [MaxLength(100)]
         public string Nome { get; set; }
 
-        [Required]
+        [Required(AllowEmptyStrings = true)]
         [MaxLength(2000)]
         public string Descricao { get; set; }
 

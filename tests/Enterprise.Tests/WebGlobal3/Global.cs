@@ -33,6 +33,18 @@ namespace Enterprise.Tests.WebGlobal3
                 return contexto.Set<WellaNix.Global.Valor>().Min(v => v.Id);
         }
 
+        /// <summary>Writes the row inactive, as a toggle would leave it.</summary>
+        public static T Inativo<T>(T entidade) where T : WellaNix.Base.BaseEntidade
+        {
+            Enterprise.Tests.Dados.Cadastro.Salvar(entidade);
+            using (var contexto = new SydeRo.Context())
+            {
+                contexto.Set<T>().Find(entidade.Id).Ativo = false;
+                contexto.SaveChanges();
+            }
+            return entidade;
+        }
+
         public static T Ler<T>(int id) where T : class
         {
             using (var contexto = new SydeRo.Context())

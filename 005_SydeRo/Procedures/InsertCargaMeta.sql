@@ -2,13 +2,11 @@ CREATE PROCEDURE [dbo].[InsertCargaMeta]
     @IdEmpresa INT
 AS
 BEGIN
-    -- Turns the company's loaded goal rows (MetaCarga, written by the caller's bulk copy) into
-    -- goals of the active users whose code they name; returns how many goals were added.
+    -- The goals sheet just loaded into MetaCarga for the company: one active Meta per row whose Codigo
+    -- is the code of one of the company's active users.
     INSERT INTO [dbo].[Meta] (IdUsuario, ValorMeta, ValorMetaDecimal, DataReferencia, IdTipoMeta, IdFormulario, IdEmpresa, Ativo, DataInclusao)
-    SELECT U.Id, C.ValorMeta, C.ValorMeta, C.DataReferencia, C.IdTipoMeta, C.IdFormulario, C.IdEmpresa, 1, GETDATE()
-    FROM [dbo].[MetaCarga] C
-    INNER JOIN [dbo].[Usuario] U ON U.Codigo = C.Codigo AND U.IdEmpresa = C.IdEmpresa AND U.Ativo = 1
-    WHERE C.IdEmpresa = @IdEmpresa
-
-    SELECT @@ROWCOUNT
+    SELECT U.Id, CAST(MC.ValorMeta AS INT), MC.ValorMeta, MC.DataReferencia, MC.IdTipoMeta, MC.IdFormulario, MC.IdEmpresa, 1, GETDATE()
+    FROM [dbo].[MetaCarga] MC
+    INNER JOIN [dbo].[Usuario] U ON U.Codigo = MC.Codigo AND U.IdEmpresa = MC.IdEmpresa AND U.Ativo = 1
+    WHERE MC.IdEmpresa = @IdEmpresa
 END

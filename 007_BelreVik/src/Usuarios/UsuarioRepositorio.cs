@@ -186,7 +186,7 @@ namespace BelreVik.Usuarios
             ListaParametros = new List<SqlParameter>();
 
             ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
-            ListaParametros.Add(new SqlParameter("@IdCliente", IdCliente));
+            ListaParametros.Add(new SqlParameter("@IdCliente", IdCliente == null ? null : Geral.ConvertIntArrayToString(IdCliente)));
 
             var dtUsuarioEmpresa = ExecuteDataTable("SelectTodosUsuarioPorIdCliente", ListaParametros);
 

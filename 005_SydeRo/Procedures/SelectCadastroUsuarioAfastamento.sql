@@ -7,10 +7,10 @@ CREATE PROCEDURE [dbo].[SelectCadastroUsuarioAfastamento]
     @DataTermino DATETIME
 AS
 BEGIN
-    -- The leaves of the company's users that overlap @DataInicio to @DataTermino (whole days),
-    -- by start date and user name. @IdUsuario (user ids) and @Ativo (1 active, 0 inactive), ids joined by commas, filter
-    -- them (NULL or empty: all); @IdUsuarioLogado is the user asking.
-    SELECT A.Id, A.IdUsuario, U.Nome AS Usuario, A.IdTipoUsuarioAfastamento, T.Nome AS TipoUsuarioAfastamento,
+    -- The leaves of the company's users that overlap @DataInicio to @DataTermino (whole days), by
+    -- start date and user name. @IdUsuario (user ids) and @Ativo (1 active, 0 inactive), ids
+    -- joined by commas, filter them (NULL or empty: all); @IdUsuarioLogado is the user asking.
+    SELECT A.Id, A.IdUsuario, U.Nome AS Usuario, U.Codigo, U.CPF, A.IdTipoUsuarioAfastamento, T.Nome AS TipoUsuarioAfastamento,
            A.DataInicio, A.DataFim, A.HoraAfastamento, A.Observacao, A.Ativo, A.DataInclusao
     FROM [dbo].[UsuarioAfastamento] A
     INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdUsuario

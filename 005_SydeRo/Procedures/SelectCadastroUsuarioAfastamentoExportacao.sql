@@ -7,18 +7,6 @@ CREATE PROCEDURE [dbo].[SelectCadastroUsuarioAfastamentoExportacao]
     @DataTermino DATETIME
 AS
 BEGIN
-    -- The leaves of the company's users that overlap @DataInicio to @DataTermino (whole days),
-    -- for a spreadsheet: by start date and user name, with the user's code and CPF. @IdUsuario (user ids) and @Ativo (1 active, 0 inactive), ids joined by commas, filter
-    -- them (NULL or empty: all); @IdUsuarioLogado is the user asking.
-    SELECT A.Id, A.IdUsuario, U.Nome AS Usuario, U.Codigo, U.CPF, A.IdTipoUsuarioAfastamento, T.Nome AS TipoUsuarioAfastamento,
-           A.DataInicio, A.DataFim, A.HoraAfastamento, A.Observacao, A.Ativo, A.DataInclusao
-    FROM [dbo].[UsuarioAfastamento] A
-    INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdUsuario
-    LEFT JOIN [dbo].[TipoUsuarioAfastamento] T ON T.Id = A.IdTipoUsuarioAfastamento
-    WHERE U.IdEmpresa = @IdEmpresa
-      AND A.DataInicio < DATEADD(DAY, 1, CAST(@DataTermino AS DATE))
-      AND A.DataFim >= CAST(@DataInicio AS DATE)
-      AND (ISNULL(@IdUsuario, '') = '' OR ',' + @IdUsuario + ',' LIKE '%,' + CAST(A.IdUsuario AS VARCHAR(10)) + ',%')
-      AND (ISNULL(@Ativo, '') = '' OR ',' + @Ativo + ',' LIKE '%,' + CAST(A.Ativo AS VARCHAR(1)) + ',%')
-    ORDER BY A.DataInicio, U.Nome
+    -- The rows of the leaves list (SelectCadastroUsuarioAfastamento) for a spreadsheet.
+    EXEC [dbo].[SelectCadastroUsuarioAfastamento] @IdEmpresa, @IdUsuarioLogado, @IdUsuario, @Ativo, @DataInicio, @DataTermino
 END

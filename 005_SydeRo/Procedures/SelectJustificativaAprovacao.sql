@@ -10,10 +10,10 @@ CREATE PROCEDURE [dbo].[SelectJustificativaAprovacao]
     @DataTermino DATETIME
 AS
 BEGIN
-    -- The active justifications of missed client visits of the company's users, of the statuses
-    -- in @IdStatusJustificativa, whose agenda day falls between @DataInicio and @DataTermino (whole days), newest first, with
-    -- user, client, kind, status and approver. Each id list (ids joined by commas, NULL or empty:
-    -- all) filters the user, the client and the user's current region and branch; @IdUsuario is
+    -- The active justifications of missed client visits of the company's users whose agenda day
+    -- falls between @DataInicio and @DataTermino (whole days), newest first, with user, client,
+    -- kind, status and approver. Each id list (ids joined by commas, NULL or empty: all) filters
+    -- the user, the client, the user's current region and branch and the status; @IdUsuario is
     -- the user asking.
     SELECT J.Id, J.IdAgenda, A.DataReferencia, J.IdUsuario, U.Nome AS Usuario, J.IdCliente, C.Nome AS Cliente, J.Endereco,
            J.Justificativa, J.IdJsonRetorno, J.TipoJustificativa, J.IdTipoAgendaJustificativa, T.Nome AS TipoAgendaJustificativa,

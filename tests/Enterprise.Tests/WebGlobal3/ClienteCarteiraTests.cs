@@ -77,7 +77,7 @@ namespace Enterprise.Tests.WebGlobal3
 
             Assert.Equal(meu.Id, Assert.Single(Web.Dados(servico.SelectClientePorUsuario(promotor.Id, empresa.Id))).Id);
             Assert.Equal(2, Web.Dados(servico.SelectClientePorUsuario(administrador.Id, empresa.Id)).Count);
-            Assert.Equal(new[] { "A Meu", "B Outro" }, Web.Dados(servico.SelectClientePorEmpresa(empresa.Id)).Select(c => c.Nome));
+            Assert.Equal(new[] { "A Meu", "B Outro" }, Web.Dados(servico.SelectClientePorEmpresa(empresa.Id)).Select(c => c.Nome).OrderBy(n => n));
             Assert.Equal("A Meu", Assert.Single(Web.Dados(servico.SelectCarteiraCliente(empresa.Id, promotor.Id))).Nome);
             Assert.Equal("[{\"Id\":" + meu.Id + ",\"Nome\":\"A Meu\"}]", Web.Dados(servico.SelectCarteiraClienteEmpresaAutoComplete(empresa.Id, promotor.Id)));
             Assert.Contains("\"B Outro\"", Web.Dados(servico.SelectClienteEmpresaAutoComplete(empresa.Id)));

@@ -312,9 +312,65 @@ namespace SqlServer
             if (k0 == "create" && t.Skip(a).Take(b - a).TakeWhile(x => !x.S("(")).Any(x => x.E("index"))) return CriarIndice(t, a, b, tr);
             if (k0 == "drop" && k1 == "index") return ApagarIndice(t, a, b, tr);
             if ((k0 == "create" || k0 == "alter") && k1 == "database") return null;
+            if (k0 == "update" || k0 == "delete") { string comJuncao = ComJuncao(t, a, b, tr); if (comJuncao != null) return comJuncao; }
             Emitir(t, a, b, o, tr);
             if (k0 == "truncate") o.Append(" RESTART IDENTITY");
             return o.ToString();
+        }
+
+        /// <summary>UPDATE x SET … FROM t x JOIN … WHERE … and DELETE x FROM t x JOIN … WHERE …: x (an alias or a
+        /// table of the FROM clause) is the table changed; the FROM clause, joins and WHERE pick its rows (by
+        /// ctid) and, for UPDATE, the values. Null when the statement has no such FROM clause.</summary>
+        static string ComJuncao(List<Token> t, int a, int b, Traducao tr)
+        {
+            bool atualiza = t[a].E("update");
+            int set = -1, de = -1, onde = -1, d = 0;
+            for (int j = a + 1; j < b; j++)
+            {
+                if (t[j].S("(")) d++; else if (t[j].S(")")) d--;
+                else if (d == 0 && t[j].E("set") && set < 0 && atualiza) set = j;
+                else if (d == 0 && t[j].E("from") && de < 0 && (atualiza ? set > 0 : j > a + 1)) de = j;
+                else if (d == 0 && t[j].E("where") && de > 0 && onde < 0) onde = j;
+            }
+            int alvoIni = atualiza || !t[a + 1].E("from") ? a + 1 : a + 2, alvoFim = atualiza ? set : de;
+            if (de < 0 || alvoFim < 0) return null;
+            while (alvoFim > alvoIni && (t[alvoFim - 1].S(")") || Dicas.Contains(t[alvoFim - 1].Min) || t[alvoFim - 1].E("with"))) alvoFim = t[alvoFim - 1].S(")") ? AbreDe(t, alvoFim - 1) : alvoFim - 1;
+            if (alvoFim <= alvoIni || t[alvoFim - 1].Tipo == TipoToken.Simbolo || (!atualiza && t.Skip(alvoIni).Take(alvoFim - alvoIni).Any(x => x.E("where")))) return null;
+            var alvo = t[alvoFim - 1];
+            string tabela = tr.Escopo.TryGetValue(alvo.Texto, out var e) ? e : NomeReal(t, alvoFim - 1, tr) ?? alvo.Texto;
+            string referencia = Nome(t, alvoFim - 1, tr);
+            var sub = new StringBuilder("SELECT " + referencia + ".ctid AS t_linha");
+            var colunas = new List<string>();
+            if (atualiza)
+            {
+                var cols = Colunas?.Invoke(tabela);
+                foreach (var (s0, f0) in Partes(t, set + 1, de))
+                {
+                    int igual = s0; while (igual < f0 && !t[igual].S("=") && !t[igual].S("+=") && !t[igual].S("-=")) igual++;
+                    if (igual >= f0 || igual == s0) throw new TdsErro(102, "Incorrect syntax near SET.");
+                    var col = t[igual - 1];
+                    if (col.Tipo == TipoToken.Variavel) throw new TdsErro(50000, "SET @variable in UPDATE … FROM is not supported by the stand-in.");
+                    string nome = col.Tipo == TipoToken.Nome ? col.Texto : cols != null && (cols.TryGetValue(col.Texto, out var c) || cols.TryGetValue(col.Texto.ToLowerInvariant(), out c)) ? c : col.Texto;
+                    sub.Append(", (");
+                    if (!t[igual].S("=")) { Emitir(t, s0, igual, sub, tr); sub.Append(' ').Append(t[igual].Texto[0]).Append(" ("); }
+                    Emitir(t, igual + 1, f0, sub, tr);
+                    sub.Append(t[igual].S("=") ? ")" : "))").Append(" AS t_valor" + colunas.Count);
+                    colunas.Add(Aspas(nome) + " = t_origem.t_valor" + colunas.Count);
+                }
+            }
+            sub.Append(' ');
+            Emitir(t, de, b, sub, tr);
+            string alvoPg = Aspas(tabela);
+            return atualiza
+                ? "UPDATE " + alvoPg + " AS t_alvo SET " + string.Join(", ", colunas) + " FROM (" + sub + ") AS t_origem WHERE t_alvo.ctid = t_origem.t_linha"
+                : "DELETE FROM " + alvoPg + " AS t_alvo WHERE t_alvo.ctid IN (SELECT t_origem.t_linha FROM (" + sub + ") AS t_origem)";
+        }
+
+        static int AbreDe(List<Token> t, int fecha)
+        {
+            int d = 0;
+            for (int i = fecha; i >= 0; i--) { if (t[i].S(")")) d++; else if (t[i].S("(") && --d == 0) return i; }
+            return 0;
         }
 
         static string CriarTabela(List<Token> t, int a, int b, Traducao tr)
@@ -342,7 +398,7 @@ namespace SqlServer
         /// <summary>A column definition: name, type, then IDENTITY, NULL/NOT NULL, DEFAULT, constraints.</summary>
         static void Coluna(List<Token> t, int s, int e, StringBuilder o, Traducao tr, bool soTipo = false)
         {
-            o.Append(Nome(t, s, tr)).Append(' ');
+            o.Append(Aspas(t[s].Texto)).Append(' '); // a new column is named as written
             int i = s + 1;
             o.Append(Tipo(t, ref i, out _));
             int ini = i;

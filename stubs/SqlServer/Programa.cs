@@ -116,6 +116,9 @@ namespace SqlServer
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(numeric) (SFUNC = numeric_add, STYPE = numeric)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(double precision) (SFUNC = float8pl, STYPE = double precision)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(real) (SFUNC = float4pl, STYPE = real)");
+            // datetime: a timestamp from 1753-01-01 to 9999-12-31, as in SQL Server (out of it: error 242, SessaoTds.Mensagem)
+            Rodar("DO $$ BEGIN IF to_regtype('public.t_datetime') IS NULL THEN " +
+                  "CREATE DOMAIN public.t_datetime AS timestamp CHECK (VALUE >= '1753-01-01' AND VALUE < '10000-01-01'); END IF; END $$");
             // datetime + n and datetime - n count days, as in T-SQL
             Rodar("CREATE OR REPLACE FUNCTION public.t_mais_dias(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 + $2 * interval '1 day' $$");
             Rodar("CREATE OR REPLACE FUNCTION public.t_menos_dias(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$ SELECT $1 - $2 * interval '1 day' $$");

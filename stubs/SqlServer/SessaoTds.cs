@@ -17,7 +17,7 @@ namespace SqlServer
     public sealed class SessaoTds
     {
         static readonly byte[] Colacao = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
-        static readonly DateTime Base1900 = new DateTime(1900, 1, 1);
+        static readonly DateTime Base1900 = new DateTime(1900, 1, 1), Base1753 = new DateTime(1753, 1, 1);
         static int proximoSpid = 51;
 
         readonly Stream rede;
@@ -195,6 +195,8 @@ namespace SqlServer
             if (e is PostgresException == false && e.InnerException is PostgresException) e = e.InnerException;
             if (e is PostgresException p)
             {
+                if (p.SqlState == "23514" && p.DataTypeName == "t_datetime")
+                    return (242, "The conversion of a datetime2 data type to a datetime data type resulted in an out-of-range value.");
                 int n = p.SqlState switch { "42P01" => 208, "42703" => 207, "23505" => 2627, "23503" => 547, "23502" => 515, "42601" => 102, "22003" => 8115, "22012" => 8134, "42P07" => 2714, _ => 50000 };
                 return (n, p.MessageText + (p.Detail != null ? " (" + p.Detail + ")" : ""));
             }
@@ -294,7 +296,7 @@ namespace SqlServer
         }
 
         // ---------------------------------------------------------------- results
-        enum Tds { Bit, Int, BigInt, Decimal, Float, Real, DateTime, Date, Time, Guid, NVarChar, VarBinary }
+        enum Tds { Bit, Int, BigInt, Decimal, Float, Real, DateTime, DateTime2, Date, Time, Guid, NVarChar, VarBinary }
 
         static Tds TipoDe(Coluna c)
         {
@@ -330,6 +332,7 @@ namespace SqlServer
                     if (tipos[c] == Tds.NVarChar) { linha[c] = v = v is string ? v : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture); if (((string)v).Length > 4000) longo[c] = true; }
                     else if (tipos[c] == Tds.VarBinary && ((byte[])v).Length > 8000) longo[c] = true;
                     else if (tipos[c] == Tds.Decimal) escalas[c] = Math.Max(escalas[c], ((decimal)v).Scale);
+                    else if (tipos[c] == Tds.DateTime && (DateTime)v < Base1753) tipos[c] = Tds.DateTime2; // datetime2 (0001-01-01 …)
                 }
             }
             s.U8(0x81); s.U16(n);
@@ -345,6 +348,7 @@ namespace SqlServer
                     case Tds.Float: s.U8(0x6D); s.U8(8); break;
                     case Tds.Real: s.U8(0x6D); s.U8(4); break;
                     case Tds.DateTime: s.U8(0x6F); s.U8(8); break;
+                    case Tds.DateTime2: s.U8(0x2A); s.U8(7); break;
                     case Tds.Date: s.U8(0x28); break;
                     case Tds.Time: s.U8(0x29); s.U8(7); break;
                     case Tds.Guid: s.U8(0x24); s.U8(16); break;
@@ -430,6 +434,15 @@ namespace SqlServer
                             long t300 = (long)Math.Round(dt.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond);
                             if (t300 >= 300L * 86400) { dias++; t300 = 0; }
                             U8(8); I32(dias); I32((int)t300);
+                            break;
+                        }
+                    case Tds.DateTime2:
+                        {
+                            if (v == null) { U8(0); break; }
+                            var dt = (DateTime)v;
+                            int dias = (dt.Date - DateTime.MinValue).Days;
+                            U8(8); for (int i = 0; i < 5; i++) U8((int)(dt.TimeOfDay.Ticks >> (8 * i)));
+                            U8(dias); U8(dias >> 8); U8(dias >> 16);
                             break;
                         }
                     case Tds.Date:

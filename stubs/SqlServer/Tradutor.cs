@@ -276,7 +276,8 @@ namespace SqlServer
                     return a0 == null || a0 == "max" ? "text" : "varchar(" + a0 + ")";
                 case "nchar": case "char": return "char(" + (a0 ?? "1") + ")";
                 case "ntext": case "text": case "xml": case "sql_variant": return "text";
-                case "datetime": case "datetime2": case "smalldatetime": return "timestamp";
+                case "datetime": return "t_datetime"; // timestamp within datetime's range (Programa.Preparar)
+                case "datetime2": case "smalldatetime": return "timestamp";
                 case "date": return "date";
                 case "time": return "time";
                 case "datetimeoffset": return "timestamptz";
@@ -729,7 +730,7 @@ namespace SqlServer
                         string fmt = estilo switch { "103" => "DD/MM/YYYY", "104" => "DD.MM.YYYY", "101" => "MM/DD/YYYY", "102" => "YYYY.MM.DD", "112" => "YYYYMMDD", "108" => "HH24:MI:SS", "23" => "YYYY-MM-DD", "120" => "YYYY-MM-DD HH24:MI:SS", "121" => "YYYY-MM-DD HH24:MI:SS.MS", "126" => "YYYY-MM-DD\"T\"HH24:MI:SS.MS", _ => null };
                         bool texto = tipo == "text" || tipo.StartsWith("varchar") || tipo.StartsWith("char");
                         if (fmt != null && texto) r = "CAST(to_char(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
-                        else if (fmt != null && (tipo == "timestamp" || tipo == "date") && estilo != "121" && estilo != "120" && estilo != "23" && estilo != "126")
+                        else if (fmt != null && (tipo == "timestamp" || tipo == "t_datetime" || tipo == "date") && estilo != "121" && estilo != "120" && estilo != "23" && estilo != "126")
                             r = "CAST(to_timestamp(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
                         else r = "CAST(" + A(1) + " AS " + tipo + ")";
                         break;

@@ -233,7 +233,7 @@ namespace MibeTec.AvaliacaoImovels
 
                 Retorno<List<AvaliacaoImovelImagemDTO>> retornoFotos = new RelatorioBusiness().SelectFotosAvaliacaoImovel(idAvaliacaoImovel, caminhoSelectImagemFuncionalidadeIndicador);
 
-                var nomeArquivoPDF = GeraArquivoPDFAvaliacaoImovel(retornoDadosPDF.Data, retornoFotos.Data, @"D:\ImagemPlataforma\ArquivosAvaliacaoImovel\ModeloAvaliacaoImovel.docx", caminhoInsertArquivosAvaliacaoImovel);
+                var nomeArquivoPDF = GeraArquivoPDFAvaliacaoImovel(retornoDadosPDF.Data, retornoFotos.Data, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["ModeloAvaliacaoImovel"]), caminhoInsertArquivosAvaliacaoImovel);
 
                 var retornoStatus = UpdateAvaliacaoImovel(idAvaliacaoImovel, 10901, nomeArquivoPDF, null);
 
@@ -401,7 +401,7 @@ namespace MibeTec.AvaliacaoImovels
                 IWSection sectionTemplate = document1.Sections[1].Clone();
                 IWTable iWTableFotos = (IWTable)sectionTemplate.Tables[0];
 
-                iWTableFotos.ResetCells(quocienteCheckList, 2);
+                iWTableFotos.ResetCells(1, 2);
 
                 lin = 0;
                 col = 0;

@@ -122,7 +122,7 @@ namespace MibeTec.Global
                 var emails = new List<ZenraVel.Funcoes.Email.EmailDestinatario>();
                 // Maps the single recipient DTO onto a list type. The Count check below keeps the
                 // send from running when the map yields no entries.
-                emails = Mapper.DynamicMap<List<ZenraVel.Funcoes.Email.EmailDestinatario>>(destinatario.Data);
+                emails = Mapper.DynamicMap<List<ZenraVel.Funcoes.Email.EmailDestinatario>>(new[] { destinatario.Data });
                 if (configEmail != null && emails.Count > 0)
                 {
                     configEmail.SelectCorpoEmail(6, emails);

@@ -98,18 +98,18 @@ namespace ZenraVel.Funcoes
                     // button.
                     if (string.IsNullOrEmpty(Botao))
                     {
-                        EmailHTML = "D:\\ImagemPlataforma\\Email\\LayoutEmailSemBotao.html";
+                        EmailHTML = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["LayoutEmailSemBotao"]);
                     }
                     else
                     {
 
-                        EmailHTML = "D:\\ImagemPlataforma\\Email\\LayoutEmailBotao.html";
+                        EmailHTML = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["LayoutEmailBotao"]);
                     }
 
                     // A non-standard layout overrides both button layouts.
                     if (!layoutPadrao)
                     {
-                        EmailHTML = "D:\\ImagemPlataforma\\Email\\LayoutEmailIS.html";
+                        EmailHTML = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["LayoutEmailIS"]);
                     }
 
                     if (!String.IsNullOrEmpty(copia))

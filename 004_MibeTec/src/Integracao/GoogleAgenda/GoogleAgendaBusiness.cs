@@ -17,7 +17,7 @@ namespace MibeTec.Integracao.GoogleAgenda
     public class GoogleAgendaBusiness
     {
         protected CalendarService Service;
-        string jsonFile = @"D:\Projetos\lanrirel-api\MibeTec\Integracao\GoogleAgenda\chave_agenda_google_is.json";
+        string jsonFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["ChaveAgendaGoogle"]);
         public GoogleAgendaBusiness()
         { }
 

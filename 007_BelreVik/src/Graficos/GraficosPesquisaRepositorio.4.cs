@@ -1,4 +1,4 @@
-using QualeMex.Graficos;
+﻿using QualeMex.Graficos;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -159,15 +159,16 @@ namespace BelreVik.Graficos
             var tabela = ExecuteDataTable("SelectDashAppPorCargoSegundoNivel", ListaParametros);
             List<SeriesGraficoColunaNivelDTO> SelectSegundoNivel = tabela.ToList<SeriesGraficoColunaNivelDTO>();
             List<SeriesGraficoColunaNivelDTO> series = new List<SeriesGraficoColunaNivelDTO>();
-            // A single instance is created before the loop. Every row updates it and adds it to
-            // the list again.
-            var temp = new SeriesGraficoColunaNivelDTO();
+            // One series per drilldown id, holding the (Nome, Valor) pairs of its rows.
             foreach (var item in SelectSegundoNivel.ToList())
             {
-                temp.id = item.id;
-                temp.name = item.name;
+                var temp = series.FirstOrDefault(s => s.id == item.id);
+                if (temp == null)
+                {
+                    temp = new SeriesGraficoColunaNivelDTO { id = item.id, name = item.name };
+                    series.Add(temp);
+                }
                 temp.data.Add(new Tuple<string, string>(item.Nome.ToString(), item.Valor.ToString()));
-                series.Add(temp);
             }
             return series;
         }

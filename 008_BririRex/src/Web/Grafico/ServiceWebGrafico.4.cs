@@ -182,11 +182,10 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // The business call takes IdCargo before IdCliente, the reverse of this method's
-                // own parameter order, so both ints line up by position only. If either signature
-                // is reordered, swap the arguments here to match, or the filters will silently
-                // apply to the wrong ids.
-                var pesquisa = business.SelectIndicadorISTiposRelatorio(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino);
+                // The business call takes IdCliente before IdCargo, as this method does. Both are
+                // int arrays, so a swap would still compile and the filters would silently apply
+                // to the wrong ids.
+                var pesquisa = business.SelectIndicadorISTiposRelatorio(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino);
 
                 if (pesquisa.Sucesso)
                 {
@@ -219,9 +218,9 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // IdCargo is passed ahead of IdCliente, unlike the order declared above. Both are
-                // int arrays, so the compiler cannot catch a mismatch if either side changes.
-                var pesquisa = business.SelectIndicadorISPresencialRemoto(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino);
+                // IdCliente is passed ahead of IdCargo, the business order. Both are int arrays, so
+                // the compiler cannot catch a mismatch if either side changes.
+                var pesquisa = business.SelectIndicadorISPresencialRemoto(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino);
 
                 if (pesquisa.Sucesso)
                 {
@@ -254,10 +253,8 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // The argument order here, IdCargo then IdCliente, differs from this method's
-                // parameters. Keep it matched to the business signature, not to the order of this
-                // method's parameters.
-                var pesquisa = business.SelectIndicadorISStatusCheckIn(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino);
+                // The argument order here, IdCliente then IdCargo, is the business signature's.
+                var pesquisa = business.SelectIndicadorISStatusCheckIn(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino);
 
                 if (pesquisa.Sucesso)
                 {
@@ -289,9 +286,9 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // IdCargo goes before IdCliente here, against the order of this method's
-                // parameters. A swap would still compile, since both are int[].
-                var pesquisa = business.SelectIndicadorISAdvisorTempoLoja(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino);
+                // IdCliente goes before IdCargo here, as in the business signature. A swap would
+                // still compile, since both are int[].
+                var pesquisa = business.SelectIndicadorISAdvisorTempoLoja(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino);
 
                 if (pesquisa.Sucesso)
                 {
@@ -323,9 +320,8 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // IdCargo and IdCliente are swapped compared with this method's parameters. This
-                // must follow the business method's order.
-                var pesquisa = business.SelectIndicadorISEscolaTempoLoja(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino);
+                // IdCliente and IdCargo follow the business method's order.
+                var pesquisa = business.SelectIndicadorISEscolaTempoLoja(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino);
 
                 if (pesquisa.Sucesso)
                 {
@@ -791,9 +787,9 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // IdCargo is passed before IdCliente here, while IdPredio, IdAmbiente and
+                // IdCliente is passed before IdCargo here, and IdPredio, IdAmbiente and
                 // IdEmpresas keep their declared order.
-                var pesquisa = business.SelectTempoAtendimentoFacilites(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
+                var pesquisa = business.SelectTempoAtendimentoFacilites(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
 
                 if (pesquisa.Sucesso)
                 {
@@ -827,9 +823,9 @@ namespace BririRex.Web.Grafico
             {
                 var business = new MibeTec.Graficos.GraficosPadraoBusiness();
 
-                // This uses the same argument order as SelectTempoAtendimentoFacilites: IdCargo
-                // before IdCliente. Change both calls together if that signature changes.
-                var pesquisa = business.SelectTempoAtendimentoFacilitesJustificativa(IdEmpresa, IdUsuario, IdUsuarios, IdCargo, IdCliente, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
+                // This uses the same argument order as SelectTempoAtendimentoFacilites: IdCliente
+                // before IdCargo. Change both calls together if that signature changes.
+                var pesquisa = business.SelectTempoAtendimentoFacilitesJustificativa(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino, IdPredio, IdAmbiente, IdEmpresas);
 
                 if (pesquisa.Sucesso)
                 {

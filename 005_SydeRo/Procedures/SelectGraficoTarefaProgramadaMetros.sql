@@ -1,0 +1,45 @@
+CREATE PROCEDURE [dbo].[SelectGraficoTarefaProgramadaMetros]
+    @IdEmpresa INT,
+    @IdUsuario INT,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME,
+    @Predio VARCHAR(MAX) = NULL,
+    @QrCode VARCHAR(MAX) = NULL,
+    @IdCliente VARCHAR(MAX) = NULL,
+    @IdCargo VARCHAR(MAX) = NULL,
+    @IdUsuarios VARCHAR(MAX) = NULL,
+    @TipoCronograma INT
+AS
+BEGIN
+    -- Of the facilities tasks planned in the users' agendas for the period in the company's schedules:
+    -- the metres of those done (Labels 'Realizadas': answered for that agenda day) and not
+    -- ('Pendentes'), summed (Datas) with their share (Porcentagem, %). The lists (comma-joined, NULL
+    -- for all) narrow the tasks by building (Predio: the rooms' LocalizacaoFacilities), QR code, the
+    -- schedule's store (IdCliente), their agenda user's cargo and the user; @TipoCronograma (the
+    -- schedule type, EnumTipoCronograma, 0 for all) keeps the tasks of that Tipo.
+    SELECT L.Labels, CAST(ISNULL(SUM(CASE WHEN P.Realizada = L.Realizada THEN P.Metragem ELSE 0 END), 0) AS DECIMAL(18, 2)) AS Datas,
+           CAST(ISNULL(100.0 * SUM(CASE WHEN P.Realizada = L.Realizada THEN P.Metragem ELSE 0 END) / NULLIF(SUM(P.Metragem), 0), 0) AS DECIMAL(18, 2)) AS Porcentagem
+    FROM (SELECT 1 AS Realizada, 'Realizadas' AS Labels UNION ALL SELECT 0, 'Pendentes') L
+    LEFT JOIN (SELECT AG.IdUsuario, AG.DataReferencia, T.Tipo, T.IdAmbienteLocalizacaoFacilities, T.Metragem,
+                      CASE WHEN R.Id IS NULL THEN 0 ELSE 1 END AS Realizada, ISNULL(R.Metragem, 0) AS MetragemRealizada
+               FROM [dbo].[FacilitiesCronogramaTarefasAgenda] FTA
+               INNER JOIN [dbo].[Agenda] AG ON AG.Id = FTA.IdAgenda
+               INNER JOIN [dbo].[FacilitiesCronogramaTarefas] T ON T.Id = FTA.IdFacilitiesCronogramaTarefas
+               INNER JOIN [dbo].[FacilitiesCronograma] FC ON FC.Id = T.IdFacilitiesCronograma
+               LEFT JOIN [dbo].[AmbienteLocalizacaoFacilities] AM ON AM.Id = T.IdAmbienteLocalizacaoFacilities
+               OUTER APPLY (SELECT TOP 1 RF.Id, RF.Metragem FROM [dbo].[RespostaFacilitiesCronogramaTarefas] RF
+                            WHERE RF.IdFacilitiesCronogramaTarefaAgenda = FTA.Id AND RF.Ativo = 1 ORDER BY RF.Id) R
+               WHERE FTA.Ativo = 1
+                 AND AG.Ativo = 1
+                 AND CAST(AG.DataReferencia AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+                 AND FC.IdEmpresa = @IdEmpresa
+                 AND (@Predio IS NULL OR ',' + @Predio + ',' LIKE '%,' + CAST(AM.IdLocalizacaoFacilities AS VARCHAR(10)) + ',%')
+                 AND (@QrCode IS NULL OR ',' + @QrCode + ',' LIKE '%,' + T.QRCode + ',%')
+                 AND (@IdCliente IS NULL OR ',' + @IdCliente + ',' LIKE '%,' + CAST(FC.IdCliente AS VARCHAR(10)) + ',%')
+                 AND (@IdCargo IS NULL OR EXISTS (SELECT 1 FROM [dbo].[UsuarioCargo] X WHERE X.IdUsuario = AG.IdUsuario AND X.Ativo = 1
+                                    AND ',' + @IdCargo + ',' LIKE '%,' + CAST(X.IdCargo AS VARCHAR(10)) + ',%'))
+                 AND (@IdUsuarios IS NULL OR ',' + @IdUsuarios + ',' LIKE '%,' + CAST(AG.IdUsuario AS VARCHAR(10)) + ',%')
+                 AND (@TipoCronograma = 0 OR T.Tipo = CAST(@TipoCronograma AS VARCHAR(10)))) P ON 1 = 1
+    GROUP BY L.Realizada, L.Labels
+    ORDER BY L.Realizada DESC
+END

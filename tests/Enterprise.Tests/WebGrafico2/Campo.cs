@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.WebGrafico1;
 using WellaNix.Avaliacoes;
@@ -75,6 +76,21 @@ namespace Enterprise.Tests.WebGrafico2
         {
             using (var contexto = new SydeRo.Context())
                 return contexto.Set<T>().Find(id);
+        }
+
+        /// <summary>The datasets of a Chart.js chart, as label=values.</summary>
+        public static string[] Datasets(global::ZenraVel.Retornos.Retorno<QualeMex.Graficos.GraficosChartsJSColunaDTO> r)
+        {
+            Xunit.Assert.True(r.Sucesso, r.Mensagem);
+            return r.Data.data.Select(d => d.label + "=" + string.Join(",", d.data.Select(x => x.ToString("0.##")))).ToArray();
+        }
+
+        /// <summary>The rows of a chart as Labels=Datas, then Previsto/Realizado and Porcentagem where the chart fills them.</summary>
+        public static string[] Linhas(global::ZenraVel.Retornos.Retorno<System.Collections.Generic.List<QualeMex.Graficos.GraficosChatsJsDTO>> r)
+        {
+            Xunit.Assert.True(r.Sucesso, r.Mensagem);
+            return r.Data.Select(g => g.Labels + "=" + g.Datas.ToString("0.##") + (g.Previsto == null ? "" : " " + g.Previsto + "/" + g.Realizado)
+                + (g.Porcentagem == 0 ? "" : " " + g.Porcentagem.ToString("0.##") + "%")).ToArray();
         }
 
         public static string Nome<T>(int id) where T : WellaNix.Base.BaseEntidade

@@ -21,11 +21,6 @@ namespace Enterprise.Tests.WebGrafico2
         {
         }
 
-        static string[] Datasets(GraficosChartsJSColunaDTO g)
-        {
-            return g.data.Select(d => d.label + "=" + string.Join(",", d.data.Select(x => x.ToString("0.##")))).ToArray();
-        }
-
         [Fact]
         public void RelatoriosVisitasPresenciaisNaRotaETempoEmLoja()
         {
@@ -46,7 +41,7 @@ namespace Enterprise.Tests.WebGrafico2
             var tipos = canal.SelectIndicadorISTiposRelatorio(e, 0, null, null, null, hoje, hoje);
             Assert.True(tipos.Sucesso, tipos.Mensagem);
             Assert.Equal(new[] { escola1.Nome, escola2.Nome }.OrderBy(n => n), tipos.Data.labels);
-            Assert.Equal(new[] { nome + "=1,1" }, Datasets(tipos.Data));
+            Assert.Equal(new[] { nome + "=1,1" }, Campo.Datasets(tipos));
             Assert.Equal(new[] { escola2.Nome }, canal.SelectIndicadorISTiposRelatorio(e, 0, null, new[] { escola2.Id }, null, hoje, hoje).Data.labels);
 
             var presencial = canal.SelectIndicadorISPresencialRemoto(e, 0, null, null, null, hoje, hoje);
@@ -66,7 +61,7 @@ namespace Enterprise.Tests.WebGrafico2
             var escolas = canal.SelectIndicadorISEscolaTempoLoja(e, 0, null, new[] { escola2.Id }, null, hoje, hoje);
             Assert.True(escolas.Sucesso, escolas.Mensagem);
             Assert.Equal(new[] { escola2.Nome }, escolas.Data.labels);
-            Assert.Equal(new[] { hoje.ToString("dd/MM/yyyy") + "=45" }, Datasets(escolas.Data));
+            Assert.Equal(new[] { hoje.ToString("dd/MM/yyyy") + "=45" }, Campo.Datasets(escolas));
         }
     }
 }

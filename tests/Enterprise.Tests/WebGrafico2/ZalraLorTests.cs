@@ -21,12 +21,6 @@ namespace Enterprise.Tests.WebGrafico2
         {
         }
 
-        static string[] Datasets(global::ZenraVel.Retornos.Retorno<GraficosChartsJSColunaDTO> r)
-        {
-            Assert.True(r.Sucesso, r.Mensagem);
-            return r.Data.data.Select(d => d.label + "=" + string.Join(",", d.data.Select(x => x.ToString("0.##")))).ToArray();
-        }
-
         [Fact]
         public void VisitasQuantidadesChecklistsAusenciasEExposicao()
         {
@@ -54,22 +48,22 @@ namespace Enterprise.Tests.WebGrafico2
             var dia = new[] { hoje.ToString("dd/MM/yyyy") };
 
             var produtividade = canal.SelectGraficoProdutividadeZalraLor(1, e, 0, null, null, null, null, hoje, hoje);
-            Assert.Equal(new[] { "Visitas=3", "Lojas=2" }, Datasets(produtividade));
+            Assert.Equal(new[] { "Visitas=3", "Lojas=2" }, Campo.Datasets(produtividade));
             Assert.Equal(dia, produtividade.Data.labels);
             Assert.Equal(new[] { "bar", "line" }, produtividade.Data.data.Select(d => d.type));
-            Assert.Empty(Datasets(canal.SelectGraficoProdutividadeZalraLor(1, e, 0, null, new[] { 0 }, null, null, hoje, hoje)));
-            Assert.Equal(new[] { p1.Nome + "=8", p2.Nome + "=2" }.OrderBy(n => n), Datasets(canal.SelectGraficoQuantitativoBotijaoZalraLor(1, e, 0, null, null, null, null, hoje, hoje)));
-            var checklists = Datasets(canal.SelectGraficoQuantitativoCaminhaoZalraLor(3, e, 0, null, null, null, new[] { c.Promotor.Id }, hoje, hoje));
+            Assert.Empty(Campo.Datasets(canal.SelectGraficoProdutividadeZalraLor(1, e, 0, null, new[] { 0 }, null, null, hoje, hoje)));
+            Assert.Equal(new[] { p1.Nome + "=8", p2.Nome + "=2" }.OrderBy(n => n), Campo.Datasets(canal.SelectGraficoQuantitativoBotijaoZalraLor(1, e, 0, null, null, null, null, hoje, hoje)));
+            var checklists = Campo.Datasets(canal.SelectGraficoQuantitativoCaminhaoZalraLor(3, e, 0, null, null, null, new[] { c.Promotor.Id }, hoje, hoje));
             Assert.Equal(2, checklists.Length);
             Assert.Contains(Campo.Nome<Formulario>(checklist.IdFormulario) + "=2", checklists);
-            Assert.Equal(new[] { "Presenças=1", "Ausências=1" }, Datasets(canal.SelectGraficoAbsenteismoZalraLor(2, e, 0, null, null, null, null, hoje, hoje)));
-            Assert.Equal(new[] { "Presenças=0", "Ausências=1" }, Datasets(canal.SelectGraficoAbsenteismoZalraLor(2, e, 0, null, null, null, new[] { faltou.Id }, hoje, hoje)));
+            Assert.Equal(new[] { "Presenças=1", "Ausências=1" }, Campo.Datasets(canal.SelectGraficoAbsenteismoZalraLor(2, e, 0, null, null, null, null, hoje, hoje)));
+            Assert.Equal(new[] { "Presenças=0", "Ausências=1" }, Campo.Datasets(canal.SelectGraficoAbsenteismoZalraLor(2, e, 0, null, null, null, new[] { faltou.Id }, hoje, hoje)));
 
             var exposicao = canal.SelectGraficoExposicaoZalraLor();
             Assert.True(exposicao.Sucesso, exposicao.Mensagem);
             Assert.Equal(30m, exposicao.Data.data.Single(d => d.label == "Exposição").data[System.Array.IndexOf(exposicao.Data.labels, marca.Nome)]);
             var curva = canal.SelectGraficoCurvaExposicaoZalraLor(3, e, 0, null, null, null, null, hoje, hoje);
-            Assert.Equal(new[] { marca.Nome + "=30" }, Datasets(curva));
+            Assert.Equal(new[] { marca.Nome + "=30" }, Campo.Datasets(curva));
             Assert.Equal(new[] { hoje.ToString("MM/yyyy") }, curva.Data.labels);
         }
     }

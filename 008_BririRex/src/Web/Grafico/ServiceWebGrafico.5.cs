@@ -774,10 +774,10 @@ namespace BririRex.Web.Grafico
             try
             {
 
-                // The arguments here do not follow the order of this method's own parameter list,
-                // so check the business method's signature before reordering either one.
+                // The arguments follow this method's own parameter list, which is also the business
+                // method's order; check its signature before reordering either one.
                 Retorno<List<GraficosChartsJSColunaFilialDTO>> retornoBusiness = new GraficosPadraoBusiness()
-                    .SelectIndicadorAvaliacaoPesquisaGarsator(IdEmpresa, IdUsuario, IdUsuarios, IdCargo , IdCliente, DataInicio, DataTermino);
+                    .SelectIndicadorAvaliacaoPesquisaGarsator(IdEmpresa, IdUsuario, IdUsuarios, IdCliente, IdCargo, DataInicio, DataTermino);
 
                 if (retornoBusiness.Sucesso)
                 {

@@ -8,7 +8,7 @@ BEGIN
     -- (Realizada) where the user checked in at that store that day. Per cargo (id and name: the
     -- cargo's name, the first level's drilldown key) and user of that cargo (Nome): the share (%) of
     -- the user's planned visits done, as text; by cargo and user name.
-    SELECT CG.Nome AS Id, CG.Nome AS name, US.Nome, CAST(CAST(100.0 * SUM(P.Realizada) / COUNT(*) AS DECIMAL(18, 2)) AS VARCHAR(20)) AS Valor
+    SELECT CG.Nome AS id, CG.Nome AS name, US.Nome, CAST(CAST(100.0 * SUM(P.Realizada) / COUNT(*) AS DECIMAL(18, 2)) AS VARCHAR(20)) AS Valor
     FROM (SELECT AG.IdUsuario,
                  CASE WHEN EXISTS (SELECT 1 FROM [dbo].[AvaliacaoCliente] AC INNER JOIN [dbo].[Avaliacao] A ON A.Id = AC.IdAvaliacao
                                      WHERE A.IdExecutor = AG.IdUsuario AND AC.IdCliente = UC.IdCliente AND AC.Ativo = 1 AND A.Ativo = 1

@@ -54,7 +54,7 @@ namespace Enterprise.Tests.WebRelatorio1
         {
             var cena = new Cena();
             Cadastro.Salvar(new UsuarioFilial { IdUsuario = cena.Executor.Id, IdFilial = cena.Filial.Id });
-            Cadastro.Salvar(new UsuarioCargo { IdUsuario = cena.Executor.Id, IdCargo = cena.Cargo.Id });
+            Cadastro.Salvar(new UsuarioCargo { IdUsuario = cena.Executor.Id, IdCargo = cena.Cargo.Id, DataInicio = DateTime.Today });
             var json = Cadastro.Salvar(new WellaNix.Avaliacoes.JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1203 });
             var tipo = Cadastro.Salvar(new TipoDeslocamentoAprovacao { Nome = "Visita técnica", IdEmpresa = cena.Empresa.Id });
             var hoje = DateTime.Today.ToString("yyyyMMdd");

@@ -496,7 +496,7 @@ namespace MibeTec.Relatorios
             Retorno<List<EspelhoPontoEletronicoDTO>> retorno = new Retorno<List<EspelhoPontoEletronicoDTO>>();
             try
             {
-                retorno.Data = _relatorioRepositorio.SelectEspelhoPontoEletronico(IdUsuario, IdEmpresa, IdDiretoria, IdRegional, IdFilial, IdPromotor, IdUsuarios, IdCargo, IdCliente, DataReferencia);
+                retorno.Data = _relatorioRepositorio.SelectEspelhoPontoEletronico(IdUsuario, IdEmpresa, IdDiretoria, IdRegional, IdFilial, IdPromotor, IdCargo, IdUsuarios, IdCliente, DataReferencia);
             }
             catch (Exception ex)
             {

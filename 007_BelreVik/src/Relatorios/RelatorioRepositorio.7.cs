@@ -329,7 +329,7 @@ namespace BelreVik.Relatorios
         {
             ListaParametros = new List<System.Data.SqlClient.SqlParameter>();
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdEmpresa", IdEmpresa));
-            ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdFilial ", IdFilial == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdFilial)));
+            ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdFilial", IdFilial == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdFilial)));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdPromotor", IdPromotor == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdPromotor)));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdCliente", IdCliente == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdCliente)));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@DataInicio", DataInicio));
@@ -344,7 +344,7 @@ namespace BelreVik.Relatorios
         {
             ListaParametros = new List<System.Data.SqlClient.SqlParameter>();
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdEmpresa", IdEmpresa));
-            ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdFilial ", IdFilial == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdFilial)));
+            ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdFilial", IdFilial == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdFilial)));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdPromotor", IdPromotor == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdPromotor)));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdCliente", IdCliente == null ? null : Funcoes.Geral.ConvertIntArrayToString(IdCliente)));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@DataInicio", DataInicio));

@@ -1,0 +1,31 @@
+CREATE PROCEDURE [dbo].[SelectUsuarioCronogramaJustificativa]
+    @IdEmpresa INT,
+    @IdUsuario INT,
+    @IdPromotor VARCHAR(MAX) = NULL,
+    @IdLocais VARCHAR(MAX) = NULL,
+    @IdRegional VARCHAR(MAX) = NULL,
+    @IdFilial VARCHAR(MAX) = NULL,
+    @DataInicio DATETIME,
+    @DataTermino DATETIME
+AS
+BEGIN
+    -- Per user of the company and justification type, how many schedule tasks of the user's agenda
+    -- days in the period were justified, narrowed by the promoter list, the places (the schedules'
+    -- clients) and the user's current regional and branch (an empty list: all); by user and type.
+    SELECT U.Id, U.Nome AS Usuario, COUNT(*) AS QtdeAgenda, T.Nome AS TipoJustificativa
+    FROM [dbo].[AgendaFacilitiesCronogramaTarefasJustificativa] J
+    INNER JOIN [dbo].[Agenda] AG ON AG.Id = J.IdAgenda
+    INNER JOIN [dbo].[Usuario] U ON U.Id = J.IdUsuario
+    INNER JOIN [dbo].[FacilitiesCronogramaTarefas] FT ON FT.Id = J.IdFacilitiesCronogramaTarefas
+    INNER JOIN [dbo].[FacilitiesCronograma] FC ON FC.Id = FT.IdFacilitiesCronograma
+    LEFT JOIN [dbo].[TipoAgendaJustificativa] T ON T.Id = J.IdTipoAgendaJustificativa
+    WHERE U.IdEmpresa = @IdEmpresa AND J.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) BETWEEN CAST(@DataInicio AS DATE) AND CAST(@DataTermino AS DATE)
+      AND (ISNULL(@IdPromotor, '') = '' OR CHARINDEX(',' + CAST(J.IdUsuario AS VARCHAR(10)) + ',', ',' + @IdPromotor + ',') > 0)
+      AND (ISNULL(@IdLocais, '') = '' OR CHARINDEX(',' + CAST(FC.IdCliente AS VARCHAR(10)) + ',', ',' + @IdLocais + ',') > 0)
+      AND (ISNULL(@IdRegional, '') = '' OR EXISTS (SELECT 1 FROM [dbo].[UsuarioRegional] L WHERE L.IdUsuario = J.IdUsuario AND L.Ativo = 1 AND L.DataFim IS NULL
+          AND CHARINDEX(',' + CAST(L.IdRegional AS VARCHAR(10)) + ',', ',' + @IdRegional + ',') > 0))
+      AND (ISNULL(@IdFilial, '') = '' OR EXISTS (SELECT 1 FROM [dbo].[UsuarioFilial] L WHERE L.IdUsuario = J.IdUsuario AND L.Ativo = 1 AND L.DataFim IS NULL
+          AND CHARINDEX(',' + CAST(L.IdFilial AS VARCHAR(10)) + ',', ',' + @IdFilial + ',') > 0))
+    GROUP BY U.Id, U.Nome, T.Nome
+    ORDER BY U.Nome, T.Nome
+END

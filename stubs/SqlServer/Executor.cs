@@ -2,7 +2,8 @@
 // procedure on one PostgreSQL connection. Splits the batch into statements, keeps the @variables,
 // @@ROWCOUNT and SCOPE_IDENTITY() of the session, runs IF/ELSE, BEGIN..END, DECLARE, SET @v, EXEC,
 // RETURN itself and hands every other statement, translated, to PostgreSQL with the variables as
-// parameters. What it produces (result tables and row counts) is collected in Eventos for the TDS side.
+// parameters; loads SqlBulkCopy's rows into the table of its INSERT BULK. What it produces (result
+// tables and row counts) is collected in Eventos for the TDS side.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -88,12 +89,17 @@ namespace SqlServer
         long linhas;
         Exception erroAtual;
         Valor identidade = new Valor();
+        bool somenteFormato;
+        string cargaTabela;
         sealed class Retorno : Exception { }
         sealed class Quebra : Exception { public bool Continuar; }
 
         static readonly ConcurrentDictionary<string, string> Identidades = new ConcurrentDictionary<string, string>();
         static volatile bool catalogoVelho = true;
         static volatile Dictionary<string, string> catalogo;
+        static volatile Dictionary<string, Dictionary<string, string>> colunasDbo;
+        Dictionary<string, string> temporarias;
+        Dictionary<string, Dictionary<string, string>> colunasTemporarias;
 
         static readonly HashSet<string> Inicios = new HashSet<string>("select insert update delete set exec execute return print declare if begin create alter drop raiserror throw truncate while break continue commit rollback merge use go save with".Split(' '));
 
@@ -104,13 +110,22 @@ namespace SqlServer
         public void Reiniciar()
         {
             if (Tx != null) { Tx.Rollback(); Tx.Dispose(); Tx = null; }
+            somenteFormato = false;
+            cargaTabela = null;
+            temporarias = null;
             using var cmd = new NpgsqlCommand("DISCARD TEMP", con);
             cmd.ExecuteNonQuery();
         }
 
         public static void CatalogoMudou() { catalogoVelho = true; Identidades.Clear(); }
 
-        public Executor(NpgsqlConnection con) { this.con = con; Tradutor.Catalogo = AtualizarCatalogo; }
+        public Executor(NpgsqlConnection con)
+        {
+            this.con = con;
+            Tradutor.Catalogo = AtualizarCatalogo;
+            Tradutor.Colunas = ColunasDe;
+            Tradutor.Temporaria = n => LerTemporarias().TryGetValue(n, out var r) ? r : null;
+        }
 
         Dictionary<string, Valor> NovasVariaveis() => new Dictionary<string, Valor>(StringComparer.OrdinalIgnoreCase);
 
@@ -140,6 +155,11 @@ namespace SqlServer
                 Lote(sql, decl, args.Skip(2).ToList());
                 return;
             }
+            if (simples.StartsWith("sp_tablecollations", StringComparison.OrdinalIgnoreCase))
+            {
+                Colacoes(args.Count > 0 ? Convert.ToString(args[0].Valor.Dado) : "");
+                return;
+            }
             if (!Procedimentos.Todos.TryGetValue(simples, out var p))
                 throw new TdsErro(2812, "Could not find stored procedure '" + nome + "'.");
             var v = NovasVariaveis();
@@ -155,6 +175,55 @@ namespace SqlServer
                 v[d.Nome] = valor.Como(d.TipoSql);
             }
             Rodar(p.Corpo, v);
+        }
+
+        /// <summary>sp_tablecollations_100 N'schema.table' (SqlBulkCopy asks it before loading): one row per column
+        /// in column order, with the collation of the text columns.</summary>
+        void Colacoes(string objeto)
+        {
+            var partes = Tradutor.Ler(objeto).Where(k => !k.S(".")).ToList();
+            string tabela = partes.Count == 0 ? "" : partes[partes.Count - 1].Texto;
+            var catalogo = AtualizarCatalogo();
+            if (!tabela.StartsWith("#") && (catalogo.TryGetValue(tabela, out var real) || catalogo.TryGetValue(tabela.ToLowerInvariant(), out real))) tabela = real;
+            var tr = new Traducao();
+            string sql = "SELECT CAST(a.attnum AS int) AS colid, CAST(a.attname AS text) AS name, " +
+                "CASE WHEN y.typcategory = 'S' THEN decode('0904d00034', 'hex') END AS tds_collation_100, " +
+                "CASE WHEN y.typcategory = 'S' THEN 'SQL_Latin1_General_CP1_CI_AS' END AS collation_100 " +
+                "FROM pg_attribute a JOIN pg_type y ON y.oid = a.atttypid WHERE a.attrelid = to_regclass(" + tr.Parametro("@tabela") + ") AND a.attnum > 0 AND NOT a.attisdropped ORDER BY a.attnum";
+            var v = NovasVariaveis();
+            v["@tabela"] = Valor.De(tabela.StartsWith("#") ? Tradutor.Aspas(tabela) : "dbo." + Tradutor.Aspas(tabela));
+            using var cmd = Comando(sql, tr, v);
+            var res = SalvarE(() => { using var r = cmd.ExecuteReader(); return Ler(r); });
+            Eventos.Add(res);
+            Eventos.Add(new Feito { Linhas = res.Linhas.Count, Conta = true, Comando = 0xC1 });
+        }
+
+        /// <summary>The rows of a BULK_LOAD into the table that the INSERT BULK statement before it named:
+        /// all of them or none, each value as a parameter.</summary>
+        public void Carga(string[] colunas, List<Valor[]> linhas)
+        {
+            if (cargaTabela == null) throw new TdsErro(4804, "Bulk load data came without an INSERT BULK statement before it.");
+            string tabela = cargaTabela;
+            cargaTabela = null;
+            var sql = Tradutor.Ler("INSERT INTO " + tabela + " (" + string.Join(", ", colunas.Select(c => "[" + c.Replace("]", "]]") + "]")) +
+                ") VALUES (" + string.Join(", ", colunas.Select((c, i) => "@c" + i)) + ")");
+            var propria = Tx == null ? con.BeginTransaction() : null;
+            if (propria != null) Tx = propria;
+            try
+            {
+                var v = NovasVariaveis();
+                foreach (var linha in linhas)
+                {
+                    for (int i = 0; i < colunas.Length; i++) v["@c" + i] = linha[i];
+                    Sql(sql, 0, sql.Count, v);
+                }
+                propria?.Commit();
+            }
+            catch { propria?.Rollback(); throw; }
+            finally { if (propria != null) { Tx = null; propria.Dispose(); } }
+            Eventos.Clear();
+            this.linhas = linhas.Count;
+            Eventos.Add(new Feito { Linhas = linhas.Count, Conta = true, Comando = 0 });
         }
 
         void Rodar(List<Token> t, Dictionary<string, Valor> v)
@@ -309,7 +378,8 @@ namespace SqlServer
                         return e;
                     case "set":
                         e = FimComando(t, i, b);
-                        if (i + 2 < e && t[i + 1].Tipo == TipoToken.Variavel)
+                        if (i + 2 < e && t[i + 1].E("fmtonly")) somenteFormato = t[i + 2].E("on");
+                        else if (i + 2 < e && t[i + 1].Tipo == TipoToken.Variavel)
                         {
                             string nome = t[i + 1].Texto, op = t[i + 2].Texto;
                             var expr = new List<Token>();
@@ -382,7 +452,12 @@ namespace SqlServer
             string retorno = null;
             if (t[i].Tipo == TipoToken.Variavel && t[i + 1].S("=")) { retorno = t[i].Texto; i += 2; }
             string nome = "";
-            while (i < e && (t[i].Tipo == TipoToken.Nome || t[i].Tipo == TipoToken.Palavra)) { nome += t[i].Texto; i++; if (i < e && t[i].S(".")) { nome += "."; i++; } else break; }
+            while (i < e && t[i].S(".")) { nome += "."; i++; }
+            while (i < e && (t[i].Tipo == TipoToken.Nome || t[i].Tipo == TipoToken.Palavra))
+            {
+                nome += t[i].Texto; i++;
+                if (i < e && t[i].S(".")) { while (i < e && t[i].S(".")) { nome += "."; i++; } } else break;
+            }
             var args = new List<(string, Valor)>();
             foreach (var (s, f0) in Tradutor.Partes(t, i, e))
             {
@@ -449,6 +524,15 @@ namespace SqlServer
         {
             string m = t[a].Min;
             if (m == "set" || m == "print") return;
+            if (m == "insert" && a + 2 < b && t[a + 1].E("bulk"))
+            {
+                // INSERT BULK table (columns) [WITH (...)]: the BULK_LOAD packet that follows brings the rows (Carga)
+                int j = a + 2;
+                var nome = new System.Text.StringBuilder();
+                while (j < b && !t[j].S("(") && !t[j].E("with")) { nome.Append(t[j].Tipo == TipoToken.Nome ? "[" + t[j].Texto.Replace("]", "]]") + "]" : t[j].Texto); j++; }
+                cargaTabela = nome.ToString();
+                return;
+            }
             if (m == "create" && a + 2 < b && t[a + 1].E("database"))
             {
                 // CREATE DATABASE [X]: every name leads to the one PostgreSQL database; X is listed in sys.databases from now on
@@ -480,6 +564,8 @@ namespace SqlServer
             var tr = new Traducao();
             string sql = Tradutor.Comando(t, a, b, tr);
             if (sql == null) return;
+            // SET FMTONLY ON: a query answers its columns only
+            if (somenteFormato && m == "select" && atribuir.Count == 0) sql = "SELECT * FROM (" + sql + ") AS formato LIMIT 0";
             string colId = null;
             if (m == "insert")
             {
@@ -532,6 +618,7 @@ namespace SqlServer
                 });
             }
             catch (PostgresException) { Console.WriteLine("failed: " + (sql.Length > 2000 ? sql.Substring(0, 2000) + " …" : sql)); throw; }
+            finally { for (int j = a; j < b; j++) if (t[j].Tipo == TipoToken.Palavra && t[j].Texto.StartsWith("#")) { temporarias = null; break; } }
             if (ddl) { catalogoVelho = true; Identidades.Clear(); }
         }
 
@@ -569,22 +656,57 @@ namespace SqlServer
             return col;
         }
 
-        /// <summary>The names of the dbo tables and columns that unbracketed names are matched to; read
-        /// again after DDL.</summary>
+        /// <summary>The names of the dbo tables and columns that unbracketed names are matched to, and each
+        /// table's columns; read again after DDL.</summary>
         public Dictionary<string, string> AtualizarCatalogo()
         {
             if (!catalogoVelho && catalogo != null) return catalogo;
             catalogoVelho = false;
             var d = new Dictionary<string, string>();
-            using var cmd = new NpgsqlCommand("SELECT c.relname FROM pg_class c WHERE c.relnamespace = to_regnamespace('dbo') AND c.relkind IN ('r', 'v', 'p') " +
-                "UNION ALL SELECT a.attname FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid WHERE c.relnamespace = to_regnamespace('dbo') AND c.relkind IN ('r', 'v', 'p') AND a.attnum > 0", con, Tx);
+            var tabelas = Tabelas("c.relnamespace = to_regnamespace('dbo') AND c.relkind IN ('r', 'v', 'p')");
+            foreach (var n in tabelas.Keys) { d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
+            foreach (var n in tabelas.Values.SelectMany(c => c.Values).Distinct()) { d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
+            colunasDbo = tabelas;
+            return catalogo = d;
+        }
+
+        /// <summary>Tables (pg_class rows that the condition picks) -> their columns, exact and lower-case name -> name.</summary>
+        Dictionary<string, Dictionary<string, string>> Tabelas(string condicao)
+        {
+            var r = new Dictionary<string, Dictionary<string, string>>();
+            using var cmd = new NpgsqlCommand("SELECT c.relname, a.attname FROM pg_class c LEFT JOIN pg_attribute a ON a.attrelid = c.oid AND a.attnum > 0 AND NOT a.attisdropped WHERE " + condicao + " ORDER BY c.oid, a.attnum", con, Tx);
             SalvarE(() =>
             {
-                using var r = cmd.ExecuteReader();
-                while (r.Read()) { string n = r.GetString(0); d.TryAdd(n.ToLowerInvariant(), n); d.TryAdd(n, n); }
+                using var l = cmd.ExecuteReader();
+                while (l.Read())
+                {
+                    string tabela = l.GetString(0);
+                    if (!r.TryGetValue(tabela, out var cols)) r[tabela] = cols = new Dictionary<string, string>();
+                    if (l.IsDBNull(1)) continue;
+                    string n = l.GetString(1);
+                    cols.TryAdd(n, n); cols.TryAdd(n.ToLowerInvariant(), n);
+                }
                 return 0;
             });
-            return catalogo = d;
+            return r;
+        }
+
+        /// <summary>The session's #temp tables (name without regard to case -> name), read again after a statement that names one.</summary>
+        Dictionary<string, string> LerTemporarias()
+        {
+            if (temporarias != null) return temporarias;
+            colunasTemporarias = Tabelas("c.relnamespace = pg_my_temp_schema() AND c.relkind = 'r'");
+            temporarias = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (var n in colunasTemporarias.Keys) temporarias.TryAdd(n, n);
+            return temporarias;
+        }
+
+        Dictionary<string, Dictionary<string, string>> ColunasDbo() { AtualizarCatalogo(); return colunasDbo; }
+
+        Dictionary<string, string> ColunasDe(string tabela)
+        {
+            if (tabela.StartsWith("#")) { LerTemporarias(); return colunasTemporarias.TryGetValue(tabela, out var t) ? t : null; }
+            return ColunasDbo().TryGetValue(tabela, out var c) ? c : null;
         }
     }
 }

@@ -48,11 +48,6 @@ namespace Enterprise.Tests.WebRelatorio2
             Cadastro.Salvar(new AgendaFacilitiesCronogramaTarefasJustificativa { IdAgenda = agenda.Id, IdUsuario = cena.Executor.Id, IdFacilitiesCronogramaTarefas = regar.Id, Justificativa = "Sem água", IdStatus = 6400 });
         }
 
-        static string[] Linhas(DataSet ds, params string[] colunas)
-        {
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join(" ", colunas.Select(c => Convert.ToString(r[c])))).ToArray();
-        }
-
         [Fact]
         public void ResumoEExtracaoDoCronograma()
         {
@@ -61,15 +56,15 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var resumo = s.SelectRelatorioCronogramaSintetico(e, u, null, null, new[] { cena.Cliente.Id }, hoje, hoje, null);
             Assert.True(resumo.Sucesso, resumo.Mensagem);
-            Assert.Equal(new[] { cronograma.Nome + " 2 1 50" }, Linhas(resumo.Data, "Cronograma", "Planejadas", "Realizadas", "Percentual"));
-            Assert.Empty(Linhas(s.SelectRelatorioCronogramaSintetico(e, u, null, null, null, hoje, hoje, new[] { e + 1 }).Data, "Cronograma"));
+            Assert.Equal(new[] { cronograma.Nome + " 2 1 50" }, Tabela.Linhas(resumo.Data, "Cronograma", "Planejadas", "Realizadas", "Percentual"));
+            Assert.Empty(Tabela.Linhas(s.SelectRelatorioCronogramaSintetico(e, u, null, null, null, hoje, hoje, new[] { e + 1 }).Data, "Cronograma"));
             var extracao = s.SelectRelatorioCronogramaSinteticoExtracao(e, u, null, new[] { cena.Executor.Id }, null, hoje, hoje, new[] { e });
             Assert.True(extracao.Sucesso, extracao.Mensagem);
-            Assert.Equal(new[] { "Limpar hall Sim", "Regar plantas Não" }, Linhas(extracao.Data, "Tarefa", "Realizada"));
-            Assert.EndsWith("hall.jpg", Linhas(extracao.Data, "Imagem")[0]);
+            Assert.Equal(new[] { "Limpar hall Sim", "Regar plantas Não" }, Tabela.Linhas(extracao.Data, "Tarefa", "Realizada"));
+            Assert.EndsWith("hall.jpg", Tabela.Linhas(extracao.Data, "Imagem")[0]);
             var externo = s.SelectRelatorioCronogramaExterno(e, u, null, null, null, hoje, hoje);
             Assert.True(externo.Sucesso, externo.Mensagem);
-            Assert.Equal(new[] { "Limpar hall " + cena.Executor.Nome }, Linhas(externo.Data, "Tarefa", "Usuario"));
+            Assert.Equal(new[] { "Limpar hall " + cena.Executor.Nome }, Tabela.Linhas(externo.Data, "Tarefa", "Usuario"));
         }
 
         [Fact]
@@ -80,8 +75,8 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var facilities = s.SelectRelatorioFacilitieCronograma(e, u, null, null, null, null, null, null, null, hoje, hoje, null);
             Assert.True(facilities.Sucesso, facilities.Mensagem);
-            Assert.Equal(new[] { "Limpar hall Hall Realizado", "Regar plantas  Pendente" }, Linhas(facilities.Data, "Tarefa", "Ambiente", "Status"));
-            Assert.Equal(new[] { "Limpar hall" }, Linhas(s.SelectRelatorioFacilitieCronograma(e, u, null, null, null, null, null, new[] { hall.Id }, null, hoje, hoje, null).Data, "Tarefa"));
+            Assert.Equal(new[] { "Limpar hall Hall Realizado", "Regar plantas  Pendente" }, Tabela.Linhas(facilities.Data, "Tarefa", "Ambiente", "Status"));
+            Assert.Equal(new[] { "Limpar hall" }, Tabela.Linhas(s.SelectRelatorioFacilitieCronograma(e, u, null, null, null, null, null, new[] { hall.Id }, null, hoje, hoje, null).Data, "Tarefa"));
 
             var contadores = s.SelectContadoresTarefasFacilities(e, u, null, null, hoje, hoje, null, null, null, null, null, null, null);
             Assert.True(contadores.Sucesso, contadores.Mensagem);
@@ -107,10 +102,10 @@ namespace Enterprise.Tests.WebRelatorio2
             Assert.Equal(new[] { 50m, 42.5m }, new[] { Cena.Numeros(metragem.Data, "MetragemPrevista")[0], Cena.Numeros(metragem.Data, "MetragemRealizada")[0] });
             var selrozo = s.SelectRelatorioMetragemSelrozo(e, u, null, null, null, new[] { u }, hoje, hoje);
             Assert.True(selrozo.Sucesso, selrozo.Mensagem);
-            Assert.Empty(Linhas(selrozo.Data, "Tarefa"));
+            Assert.Empty(Tabela.Linhas(selrozo.Data, "Tarefa"));
             var agenda = s.SelectRelatorioAnaliticoAgendaTarefas(e, hoje, hoje, new[] { cena.Executor.Id });
             Assert.True(agenda.Sucesso, agenda.Mensagem);
-            Assert.Equal(new[] { "Limpar hall Realizada ", "Regar plantas Justificada Sem água" }, Linhas(agenda.Data, "Tarefa", "Situacao", "Justificativa"));
+            Assert.Equal(new[] { "Limpar hall Realizada ", "Regar plantas Justificada Sem água" }, Tabela.Linhas(agenda.Data, "Tarefa", "Situacao", "Justificativa"));
         }
     }
 }

@@ -27,11 +27,6 @@ namespace Enterprise.Tests.WebRelatorio2
         {
         }
 
-        static string[] Linhas(DataTable tabela, params string[] colunas)
-        {
-            return tabela.Rows.Cast<DataRow>().Select(r => string.Join(" ", colunas.Select(c => Convert.ToString(r[c])))).ToArray();
-        }
-
         [Fact]
         public void PesquisasNortalorPorFormularioEIndicador()
         {
@@ -51,18 +46,18 @@ namespace Enterprise.Tests.WebRelatorio2
             Assert.True(nortalor.Sucesso, nortalor.Mensagem);
             Assert.Equal(2, nortalor.Data.Count);
             var questionario = nortalor.Data.Single(d => d.Tables[0].Columns.Contains("Resposta") && !d.Tables[0].Columns.Contains("Produto")).Tables[0];
-            Assert.Equal(new[] { "Ótimo" }, Linhas(questionario, "Resposta"));
+            Assert.Equal(new[] { "Ótimo" }, Tabela.Linhas(questionario, "Resposta"));
             var produtos = nortalor.Data.Single(d => d.Tables[0].Columns.Contains("Produto")).Tables[0];
-            Assert.Equal(new[] { arroz.Nome + " True 6" }, Linhas(produtos, "Produto", "ProdutoPresente", "Quantidade"));
+            Assert.Equal(new[] { arroz.Nome + " True 6" }, Tabela.Linhas(produtos, "Produto", "ProdutoPresente", "Quantidade"));
 
             var porFormulario = s.SelectRelatorioAnalitivoPorFormularioNortalor(e, u, formularioAvaliativo, null, null, null, null, null, null, null, new[] { cena.Cliente.Id }, hoje, hoje);
             Assert.True(porFormulario.Sucesso, porFormulario.Mensagem);
-            Assert.Equal(new[] { "Ótimo" }, Linhas(porFormulario.Data.Tables[0], "Resposta"));
-            Assert.EndsWith("exposicao.jpg", Linhas(porFormulario.Data.Tables[0], "Imagem")[0]);
+            Assert.Equal(new[] { "Ótimo" }, Tabela.Linhas(porFormulario.Data.Tables[0], "Resposta"));
+            Assert.EndsWith("exposicao.jpg", Tabela.Linhas(porFormulario.Data.Tables[0], "Imagem")[0]);
             var porIndicador = s.SelectRelatorioAnalitivoPorIndicadorGarsator(e, u, indicador.Id, null, null, null, null, null, null, null, null, hoje, hoje);
             Assert.True(porIndicador.Sucesso, porIndicador.Mensagem);
-            Assert.Equal(new[] { indicador.Nome + " Ótimo 9" }, Linhas(porIndicador.Data.Tables[0], "Indicador", "Resposta", "Nota").Select(l => l.Split(',', '.')[0]));
-            Assert.Empty(Linhas(s.SelectRelatorioAnalitivoPorIndicadorGarsator(e, u, indicador.Id, null, null, null, null, new[] { u }, null, null, null, hoje, hoje).Data.Tables[0], "Resposta"));
+            Assert.Equal(new[] { indicador.Nome + " Ótimo 9" }, Tabela.Linhas(porIndicador.Data.Tables[0], "Indicador", "Resposta", "Nota").Select(l => l.Split(',', '.')[0]));
+            Assert.Empty(Tabela.Linhas(s.SelectRelatorioAnalitivoPorIndicadorGarsator(e, u, indicador.Id, null, null, null, null, new[] { u }, null, null, null, hoje, hoje).Data.Tables[0], "Resposta"));
         }
 
         [Fact]
@@ -75,8 +70,8 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var respostas = s.SelectRelatorioAnaliticoFendaren(cena.Empresa.Id, new[] { cena.Executor.Id }, hoje, hoje, null, new[] { cena.Filial.Id });
             Assert.True(respostas.Sucesso, respostas.Mensagem);
-            Assert.Equal(new[] { cena.Executor.Nome + " 12,90" }, Linhas(respostas.Data.Tables[0], "Executor", "Resposta"));
-            Assert.Empty(Linhas(s.SelectRelatorioAnaliticoFendaren(cena.Empresa.Id, new[] { cena.Supervisor.Id }, hoje, hoje, null, null).Data.Tables[0], "Resposta"));
+            Assert.Equal(new[] { cena.Executor.Nome + " 12,90" }, Tabela.Linhas(respostas.Data.Tables[0], "Executor", "Resposta"));
+            Assert.Empty(Tabela.Linhas(s.SelectRelatorioAnaliticoFendaren(cena.Empresa.Id, new[] { cena.Supervisor.Id }, hoje, hoje, null, null).Data.Tables[0], "Resposta"));
         }
 
         [Fact]
@@ -92,7 +87,7 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var lojas = s.SelectRelatorioAnaliticoHunter(cena.Empresa.Id, cena.Supervisor.Id, null, null, null, null, null, null, null, null, hoje, hoje);
             Assert.True(lojas.Sucesso, lojas.Mensagem);
-            Assert.Equal(new[] { hunter.Nome + " " + cena.Executor.Nome }, Linhas(lojas.Data.Tables[0], "Cliente", "Hunter"));
+            Assert.Equal(new[] { hunter.Nome + " " + cena.Executor.Nome }, Tabela.Linhas(lojas.Data.Tables[0], "Cliente", "Hunter"));
             var licencas = s.SelectLicencaPorEmpresa(cena.Empresa.Id, hoje.Month, hoje.Year);
             Assert.True(licencas.Sucesso, licencas.Mensagem);
             Assert.Equal(new[] { cena.Empresa.Id, cena.Empresa.Id }, licencas.Data.Select(l => l.IdEmpresa));
@@ -115,8 +110,8 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var cursos = s.SelectRelatorioCurso(cena.Empresa.Id, new[] { cena.Executor.Id }, null);
             Assert.True(cursos.Sucesso, cursos.Mensagem);
-            Assert.Equal(new[] { "Etapa 1 True", "Etapa 2 False" }, Linhas(cursos.Data.Tables[0], "Etapa", "Concluido"));
-            Assert.Empty(Linhas(s.SelectRelatorioCurso(cena.Empresa.Id, null, new[] { cena.Cargo.Id }).Data.Tables[0], "Etapa"));
+            Assert.Equal(new[] { "Etapa 1 True", "Etapa 2 False" }, Tabela.Linhas(cursos.Data.Tables[0], "Etapa", "Concluido"));
+            Assert.Empty(Tabela.Linhas(s.SelectRelatorioCurso(cena.Empresa.Id, null, new[] { cena.Cargo.Id }).Data.Tables[0], "Etapa"));
         }
     }
 }

@@ -29,11 +29,6 @@ namespace Enterprise.Tests.WebRelatorio2
         {
         }
 
-        static string[] Linhas(DataSet ds, params string[] colunas)
-        {
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join(" ", colunas.Select(c => Convert.ToString(r[c])))).ToArray();
-        }
-
         /// <summary>Today's agenda of the executor with the scene's store (visited with a survey) and another (not visited, justified).</summary>
         WellaNix.Clientes.Cliente Agenda()
         {
@@ -63,8 +58,8 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var visitas = s.SelectRelatorioVisitas(e, null, null, new[] { cena.Cargo.Id }, hoje, hoje);
             Assert.True(visitas.Sucesso, visitas.Mensagem);
-            Assert.Equal(new[] { "Pesquisa 30", "Coaching 30" }, Linhas(visitas.Data, "TipoAvaliacao", "Minutos"));
-            Assert.Empty(Linhas(s.SelectRelatorioVisitas(e, null, new[] { cena.Supervisor.Id }, null, hoje, hoje).Data, "Cliente"));
+            Assert.Equal(new[] { "Pesquisa 30", "Coaching 30" }, Tabela.Linhas(visitas.Data, "TipoAvaliacao", "Minutos"));
+            Assert.Empty(Tabela.Linhas(s.SelectRelatorioVisitas(e, null, new[] { cena.Supervisor.Id }, null, hoje, hoje).Data, "Cliente"));
             var saidas = s.SelectRelatorioFarraialCheckOuts(e, u, null, null, new[] { cena.Filial.Id }, null, null, null, null, null, null, hoje.AddDays(-2), hoje);
             Assert.True(saidas.Sucesso, saidas.Mensagem);
             Assert.Equal(3, saidas.Data.Tables[0].Rows.Count);
@@ -81,12 +76,12 @@ namespace Enterprise.Tests.WebRelatorio2
             var geral = s.SelectAgendaGeral(e, u, null, null, null, null, null, null, new[] { cena.Supervisor.Id }, null, null, null, null, null, hoje, hoje);
             Assert.True(geral.Sucesso, geral.Mensagem);
             Assert.Equal("Analitico", geral.Data.Tables[0].TableName);
-            Assert.Equal(new[] { cena.Cliente.Nome + " Sim ", outra.Nome + " Não Chuva" }.OrderBy(l => l), Linhas(geral.Data, "Cliente", "Realizada", "Justificativa").OrderBy(l => l));
-            Assert.Equal(new[] { outra.Nome }, Linhas(s.SelectAgendaGeral(e, u, null, null, null, null, null, null, null, null, null, null, null, new[] { outra.Id }, hoje, hoje).Data, "Cliente"));
-            Assert.Empty(Linhas(s.SelectAgendaGeral(e, u, null, null, null, null, null, null, new[] { cena.Executor.Id }, null, null, null, null, null, hoje, hoje).Data, "Cliente"));
+            Assert.Equal(new[] { cena.Cliente.Nome + " Sim ", outra.Nome + " Não Chuva" }.OrderBy(l => l), Tabela.Linhas(geral.Data, "Cliente", "Realizada", "Justificativa").OrderBy(l => l));
+            Assert.Equal(new[] { outra.Nome }, Tabela.Linhas(s.SelectAgendaGeral(e, u, null, null, null, null, null, null, null, null, null, null, null, new[] { outra.Id }, hoje, hoje).Data, "Cliente"));
+            Assert.Empty(Tabela.Linhas(s.SelectAgendaGeral(e, u, null, null, null, null, null, null, new[] { cena.Executor.Id }, null, null, null, null, null, hoje, hoje).Data, "Cliente"));
             var consolidado = s.SelectAgendaGeralConsolidado(e, u, null, null, new[] { cena.Filial.Id }, null, null, null, null, null, null, null, null, hoje, hoje);
             Assert.True(consolidado.Sucesso, consolidado.Mensagem);
-            Assert.Equal(new[] { cena.Executor.Nome + " 2 1 1 50" }, Linhas(consolidado.Data, "Usuario", "Agendados", "Realizados", "Justificados", "Efetividade"));
+            Assert.Equal(new[] { cena.Executor.Nome + " 2 1 1 50" }, Tabela.Linhas(consolidado.Data, "Usuario", "Agendados", "Realizados", "Justificados", "Efetividade"));
         }
 
         [Fact]
@@ -106,7 +101,7 @@ namespace Enterprise.Tests.WebRelatorio2
             Assert.Empty(vazio.Data);
             var extracao = s.ExtrairAderenciaPesquisasReal(e, u, null, hoje, hoje);
             Assert.True(extracao.Sucesso, extracao.Mensagem);
-            Assert.Equal(new[] { "2 1 Não" }, Linhas(extracao.Data, "Planejado", "Realizado", "Aderente"));
+            Assert.Equal(new[] { "2 1 Não" }, Tabela.Linhas(extracao.Data, "Planejado", "Realizado", "Aderente"));
         }
 
         [Fact]
@@ -119,10 +114,10 @@ namespace Enterprise.Tests.WebRelatorio2
             var pesquisa = s.SelectRelatorioConsolidadoEfetividade(e, u, null, null, null, new[] { cena.Executor.Id }, hoje, hoje);
             Assert.True(pesquisa.Sucesso, pesquisa.Mensagem);
             Assert.Equal("Efetividade Pesquisa", pesquisa.Data.Tables[0].TableName);
-            Assert.Equal(new[] { cena.Executor.Nome + " 2 1 50" }, Linhas(pesquisa.Data, "Promotor", "Agendados", "Pesquisas", "Efetividade"));
+            Assert.Equal(new[] { cena.Executor.Nome + " 2 1 50" }, Tabela.Linhas(pesquisa.Data, "Promotor", "Agendados", "Pesquisas", "Efetividade"));
             var checkin = s.SelectRelatorioConsolidadoEfetividadeCheckIn(e, u, null, null, new[] { cena.Filial.Id }, null, hoje, hoje);
             Assert.True(checkin.Sucesso, checkin.Mensagem);
-            Assert.Equal(new[] { "2 1 50" }, Linhas(checkin.Data, "Agendados", "Realizados", "Efetividade"));
+            Assert.Equal(new[] { "2 1 50" }, Tabela.Linhas(checkin.Data, "Agendados", "Realizados", "Efetividade"));
         }
 
         [Fact]
@@ -139,8 +134,8 @@ namespace Enterprise.Tests.WebRelatorio2
             Assert.Equal(new[] { 8.5m, 8.5m }, Cena.Numeros(notas.Data, "Nota"));
             var consolidado = s.SelectPDVIdealClienteNotaConsolidado(e, u, new[] { cena.Cargo.Id }, null, null, null, null, null, null, null, hoje, hoje);
             Assert.True(consolidado.Sucesso, consolidado.Mensagem);
-            Assert.Equal(new[] { cena.Cliente.Nome + " 2 8.50" }, Linhas(consolidado.Data, "Cliente", "Avaliacoes", "NotaMedia").Select(l => l.Replace(',', '.')));
-            Assert.Empty(Linhas(s.SelectPDVIdealClienteNota(e, u, null, null, null, new[] { cena.Executor.Id }, null, null, null, null, hoje, hoje).Data, "Nota"));
+            Assert.Equal(new[] { cena.Cliente.Nome + " 2 8.50" }, Tabela.Linhas(consolidado.Data, "Cliente", "Avaliacoes", "NotaMedia").Select(l => l.Replace(',', '.')));
+            Assert.Empty(Tabela.Linhas(s.SelectPDVIdealClienteNota(e, u, null, null, null, new[] { cena.Executor.Id }, null, null, null, null, hoje, hoje).Data, "Nota"));
         }
 
         [Fact]
@@ -158,7 +153,7 @@ namespace Enterprise.Tests.WebRelatorio2
             Assert.Empty(s.SelectRetornoAvaliacao(e, cena.Supervisor.Id, hoje, hoje).Data);
             var checklist = s.RelatorioAnaliticoCheckListDeVisita(e, cena.Supervisor.Id, null, null, null, null, hoje, hoje);
             Assert.True(checklist.Sucesso, checklist.Mensagem);
-            Assert.Equal(new[] { cena.Questionario.Nome + " Sim" }, Linhas(checklist.Data, "Questionario", "Resposta"));
+            Assert.Equal(new[] { cena.Questionario.Nome + " Sim" }, Tabela.Linhas(checklist.Data, "Questionario", "Resposta"));
         }
 
         [Fact]
@@ -171,10 +166,10 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var album = s.SelectRelatorioAnaliticoAlbumFotos(e, u, null, null, null, null, null, null, null, new[] { cena.Executor.Id }, hoje, hoje);
             Assert.True(album.Sucesso, album.Mensagem);
-            Assert.Equal(new[] { "gondola.jpg " + cena.Cliente.Nome }, Linhas(album.Data, "Imagem", "Cliente"));
+            Assert.Equal(new[] { "gondola.jpg " + cena.Cliente.Nome }, Tabela.Linhas(album.Data, "Imagem", "Cliente"));
             var inventario = s.SelectRelatorioAnaliticoInventarioAlbumFotosSelsara(e, u, null, null, null, null, null, null, null, null, new[] { cena.Cargo.Id + 1 }, hoje, hoje);
             Assert.True(inventario.Sucesso, inventario.Mensagem);
-            Assert.Empty(Linhas(inventario.Data, "Imagem"));
+            Assert.Empty(Tabela.Linhas(inventario.Data, "Imagem"));
         }
 
         [Fact]
@@ -189,7 +184,7 @@ namespace Enterprise.Tests.WebRelatorio2
 
             var sincronismos = s.SelectRelatorioSincronismo(u, e, null, null, null, new[] { cena.Executor.Id }, hoje, hoje);
             Assert.True(sincronismos.Sucesso, sincronismos.Mensagem);
-            Assert.Equal(new[] { "2.8 Moto", "2.12 Moto" }, Linhas(sincronismos.Data, "VersaoApp", "NomeAparelho"));
+            Assert.Equal(new[] { "2.8 Moto", "2.12 Moto" }, Tabela.Linhas(sincronismos.Data, "VersaoApp", "NomeAparelho"));
             var uso = s.SelectRelatorioUsabilidade(u, e, null, null, null, null, hoje, hoje);
             Assert.True(uso.Sucesso, uso.Mensagem);
             var linhas = uso.Data.Tables[0].Rows.Cast<DataRow>().ToDictionary(r => (string)r["Usuario"], r => r["Sincronismos"] + " " + r["VersaoApp"] + " " + r["Avaliacoes"] + " " + r["Visitas"]);

@@ -15,7 +15,7 @@ BEGIN
     SELECT Y.Filial, Y.Usuario, CAST(Y.Visitas - Y.Lojas AS VARCHAR(10)) AS Revisita, CAST(Y.Justificativas AS VARCHAR(10)) AS Justificado,
            Y.Planejado, Y.Realizado, Y.Planejado AS SharePlanejado, Y.ShareRealizado, Y.Planejado AS PrecoPlanejado, Y.PrecoRealizado,
            Y.Planejado AS EstoquePlanejado, Y.EstoqueRealizado, CONVERT(VARCHAR(10), Y.Dia, 103) AS DataReferencia,
-           CASE WHEN Y.Realizado >= Y.Planejado THEN 'Sim' ELSE 'Não' END AS Aderente
+           CASE WHEN Y.Realizado >= Y.Planejado THEN 'Sim' ELSE N'Não' END AS Aderente
     FROM (SELECT X.*, (SELECT COUNT(DISTINCT AC.IdCliente) FROM [dbo].[Avaliacao] A INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
                   WHERE A.IdExecutor = X.IdUsuario AND A.Ativo = 1 AND CAST(A.DataRealizacao AS DATE) = X.Dia
                     AND AC.IdCliente IN (SELECT UCL.IdCliente FROM [dbo].[UsuarioClienteAgenda] UCA INNER JOIN [dbo].[UsuarioCliente] UCL ON UCL.Id = UCA.IdUsuarioCliente

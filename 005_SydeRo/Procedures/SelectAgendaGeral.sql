@@ -24,7 +24,7 @@ BEGIN
     -- supervisor), the user (promoter), and the store, its banner and chain.
     -- One row per scheduled visit, by day, user and store.
     SELECT CONVERT(VARCHAR(10), X.DataReferencia, 103) AS Data, X.Usuario, FI.Nome AS Filial, X.CodigoCliente, X.Cliente,
-           CASE WHEN X.CheckIn IS NOT NULL THEN 'Sim' ELSE 'Não' END AS Realizada, X.CheckIn, X.Justificativa
+           CASE WHEN X.CheckIn IS NOT NULL THEN 'Sim' ELSE N'Não' END AS Realizada, X.CheckIn, X.Justificativa
     FROM (SELECT AG.DataReferencia, U.Id AS IdUsuario, U.Nome AS Usuario, C.Id AS IdCliente, C.Codigo AS CodigoCliente, C.Nome AS Cliente,
                  (SELECT MIN(AC.CheckIn) FROM [dbo].[Avaliacao] A INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
                   WHERE A.IdExecutor = U.Id AND A.Ativo = 1 AND AC.IdCliente = C.Id AND CAST(A.DataRealizacao AS DATE) = CAST(AG.DataReferencia AS DATE)) AS CheckIn,

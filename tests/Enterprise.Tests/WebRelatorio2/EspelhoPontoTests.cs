@@ -44,7 +44,7 @@ namespace Enterprise.Tests.WebRelatorio2
                 contexto.SaveChanges();
             }
             Cadastro.Salvar(new UsuarioCargaHoraria { IdUsuario = cena.Executor.Id, DiaSemana = (int)hoje.DayOfWeek + 1, HoraInicio = "08:00", HoraTermino = "17:00" });
-            Cadastro.Salvar(new UsuarioCargo { IdUsuario = cena.Executor.Id, IdCargo = cena.Cargo.Id });
+            Cadastro.Salvar(new UsuarioCargo { IdUsuario = cena.Executor.Id, IdCargo = cena.Cargo.Id, DataInicio = DateTime.Today });
             Cadastro.Salvar(new UsuarioFilial { IdUsuario = cena.Executor.Id, IdFilial = cena.Filial.Id });
             Batidas(cena.Executor, hoje, ("08:10", 9300), ("12:00", 9302), ("13:00", 9303), ("17:30", 9301));
             Batidas(cena.Supervisor, hoje, ("09:00", 9300), ("12:00", 9301));
@@ -103,7 +103,7 @@ namespace Enterprise.Tests.WebRelatorio2
         Deslocamento Viagem()
         {
             Cadastro.Salvar(new UsuarioFilial { IdUsuario = cena.Executor.Id, IdFilial = cena.Filial.Id });
-            Cadastro.Salvar(new UsuarioCargo { IdUsuario = cena.Executor.Id, IdCargo = cena.Cargo.Id });
+            Cadastro.Salvar(new UsuarioCargo { IdUsuario = cena.Executor.Id, IdCargo = cena.Cargo.Id, DataInicio = DateTime.Today });
             var json = Cadastro.Salvar(new JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1203 });
             var viagem = Cadastro.Salvar(new Deslocamento { IdUsuario = cena.Executor.Id, DataReferencia = hoje.ToString("yyyyMMdd"), GUID = Guid.NewGuid().ToString(), IdJsonRetorno = json.Id, IdTipoStatusAprovacao = 6402 });
             foreach (var (hora, apontamento, local, status) in new[] { ("08:00", 3400, 3500, 3600), ("12:00", 3401, 3500, 3600), ("13:00", 3401, 3501, 3601), ("17:00", 3400, 3501, 3600) })

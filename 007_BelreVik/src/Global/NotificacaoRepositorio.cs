@@ -59,8 +59,8 @@ namespace BelreVik.Global
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // The path embeds both ids, with a space after "Empresa". For example, company 3 and
-            // user 17 give "/contato/Empresa 3/_id_17.json".
-            HttpResponseMessage response = await client.GetAsync("/contato/Empresa "+IdEmpresa.ToString()+ "/_id_" + IdUsuario.ToString()+".json");
+            // user 17 give "contato/Empresa 3/_id_17.json" under the base address.
+            HttpResponseMessage response = await client.GetAsync("contato/Empresa "+IdEmpresa.ToString()+ "/_id_" + IdUsuario.ToString()+".json");
             string result = await response.Content.ReadAsStringAsync();
             return result;
         }

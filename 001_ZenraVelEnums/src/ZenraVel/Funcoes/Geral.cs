@@ -247,7 +247,7 @@ namespace ZenraVel.Funcoes
         /// </summary>
         public static string GetAdressByLatLong(double latitude, double longitude)
         {
-            string apiUrl = "https://maps.googleapis.com/maps/api/geocode/json?latlng={0},{1}&key=YOUR_GOOGLE_MAPS_API_KEY";
+            string apiUrl = (System.Configuration.ConfigurationManager.AppSettings["URLBaseGoogleGeocode"] ?? "https://maps.googleapis.com/maps/api/geocode/json") + "?latlng={0},{1}&key=YOUR_GOOGLE_MAPS_API_KEY";
             try
             {
                 string uri = string.Format(CultureInfo.InvariantCulture, apiUrl, latitude, longitude);

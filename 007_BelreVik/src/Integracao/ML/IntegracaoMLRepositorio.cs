@@ -88,7 +88,7 @@ namespace BelreVik.Integracao.ML
             {
                 httpClient.DefaultRequestHeaders.Accept.Clear();
                 httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                using (var httpResponse = await httpClient.GetAsync($"/items/{codigoImovel}"))
+                using (var httpResponse = await httpClient.GetAsync($"items/{codigoImovel}"))
                 {
                     strretorno = await httpResponse.Content.ReadAsStringAsync();
                 }

@@ -46,7 +46,7 @@ namespace WebApis
             {
                 p.Consulta.TryGetValue("customer", out var cliente);
                 int limite = p.Consulta.TryGetValue("limit", out var l) && int.TryParse(l, out var n) ? n : 10;
-                return Lista(cobrancas.Where(c => (cliente == null || Texto(c, "customer") == cliente) && Texto(c, "deleted") != "true").Take(limite).Select(Atual));
+                return Lista(cobrancas.Where(c => (string.IsNullOrEmpty(cliente) || Texto(c, "customer") == cliente) && Texto(c, "deleted") != "true").Take(limite).Select(Atual));
             }
             if (id == null && p.Metodo == "POST")
             {
@@ -149,7 +149,7 @@ namespace WebApis
             if (p.Metodo == "POST" && (p.Caminho == "" || p.Caminho == "auth/oauth/v2/token"))
             {
                 var form = p.Formulario();
-                if (!form.TryGetValue("grant_type", out var tipo) || tipo != "password" || p.Cabecalho("Authorization")?.StartsWith("Basic ") != true)
+                if (!form.TryGetValue("grant_type", out var tipo) || tipo != "password" || p.Cabecalho("Authorization")?.StartsWith("Basic", StringComparison.OrdinalIgnoreCase) != true)
                     return Resposta.Json(new JsonObject { ["error"] = "invalid_request", ["error_description"] = "grant_type=password e Authorization Basic são obrigatórios" }, 400);
                 var token = new JsonObject
                 {

@@ -154,7 +154,8 @@ namespace WebApis
     {
         public Dados Dados;
         protected readonly Dictionary<string, List<JsonObject>> Colecoes = new Dictionary<string, List<JsonObject>>(StringComparer.OrdinalIgnoreCase);
-        int sequencia;
+        // Ids go on from the seconds since 2020, so a restarted stand-in hands out none it gave before.
+        int sequencia = (int)(DateTime.UtcNow - new DateTime(2020, 1, 1)).TotalSeconds;
 
         protected List<JsonObject> Colecao(string nome)
         {

@@ -204,7 +204,12 @@ namespace BelreVik.Base
                     }
                 }
                 else
+                {
+                    // A new row without an inclusion date gets now (SQL Server's datetime holds no year 1).
+                    if (entity is BaseEntidade nova && nova.DataInclusao == default(System.DateTime))
+                        nova.DataInclusao = System.DateTime.Now;
                     context.Set<T>().Add(entity);
+                }
             }
 
             context.SaveChanges();

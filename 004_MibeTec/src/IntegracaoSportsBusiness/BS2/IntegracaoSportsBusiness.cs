@@ -211,9 +211,9 @@ namespace MibeTec.IntegracaoSportsBusiness.BS2
 
             using (SydeRo.Context context = new SydeRo.Context())
             {
-                // boleto.id must hold a sale id, matching seuNumero set in PreencherBoleto. A null
-                // venda makes the assignments below throw.
-                var venda = context.VendaSports.Where(f => f.Id == Convert.ToInt32(boleto.id)).FirstOrDefault();
+                // The sale is the one whose Boleto holds the slip's id (AtualizaBoleto stores it). A
+                // null venda makes the assignments below throw.
+                var venda = context.VendaSports.Where(f => f.Boleto == boleto.id).FirstOrDefault();
                 // Only statuses 1, 2 and 3 are mapped explicitly. Any other value, including 0,
                 // falls to default and is treated using the payment date.
                 switch (boleto.status)

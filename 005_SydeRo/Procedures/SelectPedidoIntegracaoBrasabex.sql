@@ -1,9 +1,10 @@
 CREATE PROCEDURE [dbo].[SelectPedidoIntegracaoBrasabex]
 AS
 BEGIN
-    -- The orders waiting to be sent to the ERP (integration status Pendente), one row per active
-    -- item with the order's header repeated: branch, order number, client GUID, payment condition,
-    -- representative and the item's product, price table, price, discount and quantity.
+    -- The Brasabex company's (5) orders waiting to be sent to the ERP (integration Pendente), one
+    -- row per active item with the order's header repeated: branch, order number, client GUID,
+    -- payment condition, representative and the item's product, price table, price, discount and
+    -- quantity.
     SELECT F.Codigo AS FilCod, P.NumeroPedido AS PedGuid, C.GUID AS EntGuid, CP.Codigo AS CpgCod,
            P.DataInclusao AS PedDatEmi, P.DataInclusao AS PedDatEnt, P.Observacao AS PedObs,
            U.Codigo AS PedRepCod, U.Login AS PedUsrIns, PP.CodigoTabelaPreco AS TprCod,
@@ -20,6 +21,7 @@ BEGIN
     INNER JOIN [dbo].[CondicaoPagamento] CP ON CP.Id = P.IdCondicaoPagamento
     LEFT JOIN [dbo].[Filial] F ON F.Id = P.IdFilial
     LEFT JOIN [dbo].[ProdutoPreco] PP ON PP.Id = I.IdProdutoPreco
-    WHERE P.IdTipoStatusIntegracao = 5200
+    WHERE P.IdEmpresa = 5
+      AND P.IdTipoStatusIntegracao = 5200
     ORDER BY P.Id, I.Id
 END

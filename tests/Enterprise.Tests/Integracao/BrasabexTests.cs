@@ -47,7 +47,7 @@ namespace Enterprise.Tests.Integracao
     
         static WellaNix.Pedidos.Pedido Pedido(bool comFilial)
         {
-            var empresa = Cadastro.Empresa();
+            var empresa = Registros.EmpresaDeId(5);
             var usuario = Cadastro.Usuario(empresa, "senha");
             var cliente = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), GUID = Guid.NewGuid().ToString(), IdEmpresa = empresa.Id });
             var filial = Cadastro.Salvar(new Filial { Codigo = "01", Nome = "Matriz", Descricao = "Matriz", IdEmpresa = empresa.Id });

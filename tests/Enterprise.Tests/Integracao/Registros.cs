@@ -27,7 +27,7 @@ namespace Enterprise.Tests.Integracao
         public static CondicaoPagamento Condicao(Empresa empresa)
         {
             var forma = Cadastro.Salvar(new FormaPagamento { Descricao = "Boleto", Codigo = "BOL", IdEmpresa = empresa.Id });
-            return Cadastro.Salvar(new CondicaoPagamento { Codigo = Cadastro.Unico("CP"), IdFormaPagamento = forma.Id, IdTipoPagamento = 4502, IdEmpresa = empresa.Id });
+            return Cadastro.Salvar(new CondicaoPagamento { Codigo = new Random().Next(100, 999).ToString(), IdFormaPagamento = forma.Id, IdTipoPagamento = 4502, IdEmpresa = empresa.Id });
         }
 
         public static VendaSports Venda(Empresa empresa, decimal valor, DateTime vencimento, int status = 100002)

@@ -99,9 +99,10 @@ namespace MibeTec.Integracao.Brasabex
                     // Stock is accepted only when saldo is strictly greater than Quantidade, so a
                     // saldo equal to the request counts as short: saldo 5 with Quantidade 5 gives
                     // Sucesso false. Unlike the id-based check, saldo is read as decimal here and
-                    // no name is added to produtosSemEstoque.
+                    // the product's code is what goes into produtosSemEstoque.
                     if (Convert.ToDecimal(produtoCyviliaEstoque[0]["saldo"].Value) <= Quantidade)
                     {
+                        produtosSemEstoque.Add(codigoProduto);
                         retorno.Sucesso = false;
                     }
                 }

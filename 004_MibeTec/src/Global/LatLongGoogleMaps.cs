@@ -88,8 +88,8 @@ namespace MibeTec.Global
                     string googleLng = (string)googleMapResult["geometry"]["location"]["lng"];
                     retorno.Data = new LatLongGoogleMapsDTO
                     {
-                        Latitude = Convert.ToDouble(googleLat.ToString().Replace('.', ',')),
-                        Longitude = Convert.ToDouble(googleLng.ToString().Replace('.', ','))
+                        Latitude = Convert.ToDouble(googleLat, System.Globalization.CultureInfo.InvariantCulture),
+                        Longitude = Convert.ToDouble(googleLng, System.Globalization.CultureInfo.InvariantCulture)
                     };
                 }
                 catch (Exception)

@@ -155,7 +155,7 @@ namespace MibeTec.Sports
             dynamic json = JObject.Parse(_integracaoTacticUp.RequestNovoTeste(teste).Result);
             // The "response" property holds the payload as a JSON string, so it is deserialized a
             // second time into the DTO.
-            var objtesteTacticUpDTO = JsonConvert.DeserializeObject<RetornoTesteTacticUpDTO>(json.response);
+            var objtesteTacticUpDTO = JsonConvert.DeserializeObject<RetornoTesteTacticUpDTO>((string)json.response);
         }
 
 
@@ -172,7 +172,7 @@ namespace MibeTec.Sports
                 if (stringRetorno != "")
                 {
                     dynamic json = JObject.Parse(stringRetorno);
-                    var objtesteTacticUpDTO = JsonConvert.DeserializeObject<RetornoTesteTacticUpDTO>(json.response);
+                    var objtesteTacticUpDTO = JsonConvert.DeserializeObject<RetornoTesteTacticUpDTO>((string)json.response);
                     // Only "concluded" moves a test to 9101; any other reported status leaves it
                     // pending, to be queried again on the next listing.
                     if (objtesteTacticUpDTO.test_status == "concluded")

@@ -4,7 +4,7 @@ AS
 BEGIN
     -- One agenda entry as a calendar event: its id, the visit (client's name) as description,
     -- the user's e-mail as the calendar and the agenda's day.
-    SELECT CAST(UA.Id AS VARCHAR(20)) AS IdUsuarioClienteAgenda, 'Visita: ' + C.Nome AS Descricao,
+    SELECT CAST(UA.Id AS VARCHAR(20)) AS IdUsuarioClienteAgenda, C.Nome AS Descricao,
            U.Email, A.DataReferencia AS Data
     FROM [dbo].[UsuarioClienteAgenda] UA
     INNER JOIN [dbo].[Agenda] A ON A.Id = UA.IdAgenda

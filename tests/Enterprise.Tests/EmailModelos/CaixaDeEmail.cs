@@ -17,9 +17,6 @@ namespace Enterprise.Tests.EmailModelos
         public const string Pasta = "/tmp/smtp-stand-in";
         public const string Remetente = "plataforma@empresa.example";
 
-        /// <summary>Why the e-mail tests wait: the company's SMTP settings are read through this procedure.</summary>
-        public const string FaltaSelectEmpresa = "Waits for SelectEmpresa.sql (group 27's procedure), which reads the company's SMTP settings";
-
         public static Empresa EmpresaComSmtp()
         {
             var companhia = Cadastro.Salvar(new Companhia { Nome = Cadastro.Unico("Companhia ") });

@@ -20,7 +20,7 @@ namespace Enterprise.Tests.EmailModelos
         {
         }
 
-        [Fact(Skip = CaixaDeEmail.FaltaSelectEmpresa)]
+        [Fact]
         public void OEmailDeTesteChegaNoLayoutSemBotao()
         {
             var empresa = CaixaDeEmail.EmpresaComSmtp();
@@ -37,7 +37,7 @@ namespace Enterprise.Tests.EmailModelos
             Assert.DoesNotContain("<a ", corpo);
         }
 
-        [Fact(Skip = CaixaDeEmail.FaltaSelectEmpresa)]
+        [Fact]
         public void ARecuperacaoDeSenhaLevaOBotaoAoUsuarioDoEmail()
         {
             var empresa = CaixaDeEmail.EmpresaComSmtp();
@@ -54,7 +54,7 @@ namespace Enterprise.Tests.EmailModelos
             Assert.Contains(">Alterar Senha</a>", corpo);
         }
 
-        [Fact(Skip = CaixaDeEmail.FaltaSelectEmpresa)]
+        [Fact]
         public void ORelatorioAutomaticoLevaOAnexoEAsCopiasOcultas()
         {
             var empresa = CaixaDeEmail.EmpresaComSmtp();

@@ -34,7 +34,7 @@ namespace Enterprise.Tests.EmailModelos
             return ((Dictionary<string, Event>)agendas[agenda])[id];
         }
 
-        [Fact(Skip = "Waits for SelectAgendaIntegracaoGoogle.sql (group 27's procedure)")]
+        [Fact]
         public void AVisitaDaAgendaVaiParaOCalendarioDoUsuario()
         {
             var empresa = Cadastro.Empresa();

@@ -100,6 +100,7 @@ namespace SqlServer
         static volatile Dictionary<string, Dictionary<string, string>> colunasDbo;
         Dictionary<string, string> temporarias;
         Dictionary<string, Dictionary<string, string>> colunasTemporarias;
+        int mudancasTemporarias;
 
         static readonly HashSet<string> Inicios = new HashSet<string>("select insert update delete set exec execute return print declare if begin create alter drop raiserror throw truncate while break continue commit rollback merge use go save with".Split(' '));
 
@@ -152,7 +153,7 @@ namespace SqlServer
             {
                 string sql = args.Count > 0 ? Convert.ToString(args[0].Valor.Dado) : "";
                 string decl = args.Count > 1 && args[1].Valor.Dado is string s ? s : null;
-                Lote(sql, decl, args.Skip(2).ToList());
+                NoEscopo(() => Lote(sql, decl, args.Skip(2).ToList()));
                 return;
             }
             if (simples.StartsWith("sp_tablecollations", StringComparison.OrdinalIgnoreCase))
@@ -174,7 +175,31 @@ namespace SqlServer
                 else throw new TdsErro(201, "Procedure or function '" + p.Nome + "' expects parameter '" + d.Nome + "', which was not supplied.");
                 v[d.Nome] = valor.Como(d.TipoSql);
             }
-            Rodar(p.Corpo, v);
+            NoEscopo(() => Rodar(p.Corpo, v));
+        }
+
+        /// <summary>A procedure's or sp_executesql's run: the #temp tables it creates are dropped when it ends, as in
+        /// SQL Server (those that were there before it stay).</summary>
+        void NoEscopo(Action corpo)
+        {
+            var antes = new HashSet<string>(LerTemporarias().Values);
+            int versao = mudancasTemporarias;
+            try { corpo(); }
+            catch { try { Soltar(antes, versao); } catch (Exception) { } throw; }
+            Soltar(antes, versao);
+        }
+
+        void Soltar(HashSet<string> antes, int versao)
+        {
+            if (versao == mudancasTemporarias) return;
+            temporarias = null;
+            var novas = LerTemporarias().Values.Where(n => !antes.Contains(n)).ToList();
+            foreach (var n in novas)
+            {
+                using var cmd = new NpgsqlCommand("DROP TABLE IF EXISTS " + Tradutor.Aspas(n), con, Tx);
+                SalvarE(() => cmd.ExecuteNonQuery());
+            }
+            if (novas.Count > 0) { temporarias = null; mudancasTemporarias++; }
         }
 
         /// <summary>sp_tablecollations_100 N'schema.table' (SqlBulkCopy asks it before loading): one row per column
@@ -446,7 +471,7 @@ namespace SqlServer
             if (t[i].S("("))
             {
                 int f = Tradutor.Fecha(t, i);
-                Rodar(Tradutor.Ler(Convert.ToString(Avaliar(t, i + 1, f, v).Dado)), NovasVariaveis());
+                NoEscopo(() => Rodar(Tradutor.Ler(Convert.ToString(Avaliar(t, i + 1, f, v).Dado)), NovasVariaveis()));
                 return;
             }
             string retorno = null;
@@ -618,7 +643,7 @@ namespace SqlServer
                 });
             }
             catch (PostgresException) { Console.WriteLine("failed: " + (sql.Length > 2000 ? sql.Substring(0, 2000) + " …" : sql)); throw; }
-            finally { for (int j = a; j < b; j++) if (t[j].Tipo == TipoToken.Palavra && t[j].Texto.StartsWith("#")) { temporarias = null; break; } }
+            finally { for (int j = a; j < b; j++) if (t[j].Tipo == TipoToken.Palavra && t[j].Texto.StartsWith("#")) { temporarias = null; mudancasTemporarias++; break; } }
             if (ddl) { catalogoVelho = true; Identidades.Clear(); }
         }
 

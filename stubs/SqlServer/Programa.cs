@@ -29,6 +29,7 @@ namespace SqlServer
             var csb = new NpgsqlConnectionStringBuilder(cfg.GetValueOrDefault("Postgres", "Host=127.0.0.1;Port=5432;Database=enterprise;Username=enterprise;Password=enterprise"))
             {
                 SearchPath = "dbo,public",
+                Options = "-c jit=off", // SQL Server compiles no plan to machine code: PostgreSQL's JIT costs seconds on big statements
             };
             string conexao = csb.ConnectionString;
             string pasta = cfg.GetValueOrDefault("Procedimentos", "005_SydeRo/Procedures");

@@ -13,15 +13,20 @@ namespace Enterprise.Tests.Integracao
     /// <summary>Rows the integration jobs read: sales, orders and what they hang on.</summary>
     public static class Registros
     {
-        /// <summary>The company of a fixed id that a job names (companies are made up to it).</summary>
-        public static Empresa EmpresaDeId(int id)
+        /// <summary>The row of a fixed id that a job names (rows are made up to it).</summary>
+        public static T DeId<T>(int id, Func<T> novo) where T : WellaNix.Base.BaseEntidade
         {
             using (var contexto = new SydeRo.Context())
             {
-                while (!contexto.Empresas.Any(e => e.Id >= id))
-                    Cadastro.Empresa();
-                return contexto.Empresas.Single(e => e.Id == id);
+                while (!contexto.Set<T>().Any(e => e.Id >= id))
+                    novo();
+                return contexto.Set<T>().Single(e => e.Id == id);
             }
+        }
+
+        public static Empresa EmpresaDeId(int id)
+        {
+            return DeId(id, Cadastro.Empresa);
         }
 
         public static CondicaoPagamento Condicao(Empresa empresa)

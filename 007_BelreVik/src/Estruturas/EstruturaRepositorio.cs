@@ -203,7 +203,7 @@ namespace BelreVik.Estruturas
         {
             this.ListaParametros = new List<SqlParameter>();
             this.ListaParametros.Add(new SqlParameter("@IdEmpresa", idEmpresa));
-            return this.ExecuteDataTable("SelectProdutoPeriodoCategoria", this.ListaParametros).ToList<PosicaoDivulgacaoProdutoDTO>();
+            return this.ExecuteDataTable("SelectPosicaoDivulgacaoProduto", this.ListaParametros).ToList<PosicaoDivulgacaoProdutoDTO>();
         }
 
         public List<MetaDTO> SelectMeta(int idUsuario)

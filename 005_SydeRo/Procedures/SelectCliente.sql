@@ -1,0 +1,25 @@
+CREATE PROCEDURE [dbo].[SelectCliente]
+    @IdUsuario INT,
+    @CaminhoImagem NVARCHAR(500),
+    @Data NVARCHAR(30) = NULL
+AS
+BEGIN
+    -- The active clients of the user's wallet, by name, with the logo's address, typology and
+    -- banner names; a @Data keeps those whose client or wallet link was included or changed on
+    -- or after it (the app's last synchronisation), NULL keeps all.
+    SELECT C.Id, C.Ativo, C.Nome, C.RazaoSocial, C.CNPJ, C.Latitude, C.Longitude, C.GUID, C.Codigo,
+           @CaminhoImagem + C.Logo AS Logo, C.Logradouro, C.Numero, C.Complemento, C.Bairro, C.CEP, C.Cidade, C.UF,
+           C.CorFarol, C.IdTipologia, C.IdTipoCliente, T.Nome AS Tipologia, C.Reponsavel, B.Nome AS Bandeira, C.Rede,
+           C.IdBandeira, C.IdEmpresa
+    FROM [dbo].[UsuarioCliente] UC
+    INNER JOIN [dbo].[Cliente] C ON C.Id = UC.IdCliente
+    LEFT JOIN [dbo].[Tipologia] T ON T.Id = C.IdTipologia
+    LEFT JOIN [dbo].[Bandeira] B ON B.Id = C.IdBandeira
+    WHERE UC.IdUsuario = @IdUsuario
+      AND UC.Ativo = 1
+      AND C.Ativo = 1
+      AND (@Data IS NULL
+           OR ISNULL(C.DataAtualizacao, C.DataInclusao) >= CAST(@Data AS DATETIME)
+           OR ISNULL(UC.DataAtualizacao, UC.DataInclusao) >= CAST(@Data AS DATETIME))
+    ORDER BY C.Nome
+END

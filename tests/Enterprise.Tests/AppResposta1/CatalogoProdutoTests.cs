@@ -1,0 +1,77 @@
+using System.Linq;
+using Enterprise.Tests.Dados;
+using Enterprise.Tests.Host;
+using WellaNix.Global;
+using WellaNix.Produtos;
+using WellaNix.Usuarios;
+using Xunit;
+
+namespace Enterprise.Tests.AppResposta1
+{
+    /// <summary>
+    /// The app's product catalogue: products with the prices of the user's branch, categories and
+    /// subcategories, subcategories by brand, promotions, their types and display positions
+    /// (EstruturaBusiness, EstruturaRepositorio and their procedures). Inactive rows and another
+    /// branch's prices are left out.
+    /// </summary>
+    [Collection("Servidor")]
+    public class CatalogoProdutoTests
+    {
+        public CatalogoProdutoTests(ServidorFixture servidor)
+        {
+        }
+
+        [Fact]
+        public void TrazOCatalogoDaEmpresaComOsPrecosDaFilialDoUsuario()
+        {
+            var usuario = App.UsuarioComCargo(out var cargo);
+            var empresa = cargo.IdEmpresa;
+            var filial = Cadastro.Salvar(new Filial { Nome = "Centro", Codigo = "C", Descricao = "Centro", IdEmpresa = empresa });
+            var outra = Cadastro.Salvar(new Filial { Nome = "Norte", Codigo = "N", Descricao = "Norte", IdEmpresa = empresa });
+            Cadastro.Salvar(new UsuarioFilial { IdUsuario = usuario.Id, IdFilial = filial.Id });
+            var familia = Cadastro.Salvar(new Familia { Nome = "Bebidas", IdEmpresa = empresa });
+            var categoria = Cadastro.Salvar(new Categoria { Nome = "Sucos", Descricao = "Sucos", IdFamilia = familia.Id, IdEmpresa = empresa });
+            var sub = Cadastro.Salvar(new SubCategoria { Nome = "Néctar", IdCategoria = categoria.Id, Generica = true });
+            var marca = Cadastro.Salvar(new Marca { Nome = "Fruta Boa", Descricao = "Sucos", IdEmpresa = empresa });
+            var produto = Cadastro.Salvar(new Produto { Nome = "Néctar de uva", Codigo = "NU1", Peso = 1.5m, IdEmpresa = empresa, IdTipoProduto = 700, IdTipoUnidade = 4801, IdSubCategoria = sub.Id, IdMarca = marca.Id, IdFamilia = familia.Id, Imagem = "uva.png" });
+            var inativo = Cadastro.Salvar(new Produto { Nome = "Antigo", IdEmpresa = empresa, IdTipoProduto = 700, IdSubCategoria = sub.Id, IdMarca = marca.Id });
+            Cadastro.Salvar(new ProdutoPreco { IdProduto = produto.Id, ValorMinimo = 4, ValorMaximo = 6, IdFilial = filial.Id, IdTipoProdutoPreco = 4901 });
+            Cadastro.Salvar(new ProdutoPreco { IdProduto = produto.Id, ValorMinimo = 1, ValorMaximo = 9, IdFilial = outra.Id, IdTipoProdutoPreco = 4901 });
+            var divulgacao = Cadastro.Salvar(new DivulgacaoProduto { Nome = "Ponta de gôndola", IdEmpresa = empresa });
+            var tipo = Cadastro.Salvar(new DivulgacaoProdutoTipoDivulgacao { IdDivulgacaoProduto = divulgacao.Id, IdTipoDivulgacao = 3001 });
+            var posicao = Cadastro.Salvar(new PosicaoDivulgacaoProduto { Nome = "Altura dos olhos", IdEmpresa = empresa });
+            using (var contexto = new SydeRo.Context())
+            {
+                contexto.Set<Produto>().Find(inativo.Id).Ativo = false;
+                contexto.SaveChanges();
+            }
+            var id = "?IdEmpresa=" + empresa;
+
+            var lido = Assert.Single(App.Lista("SelectProduto" + id + "&IdUsuario=" + usuario.Id));
+            Assert.Equal(produto.Id, (int)lido["IdProduto"]);
+            Assert.Equal("Néctar de uva", (string)lido["Produto"]);
+            Assert.Equal("Proprio", (string)lido["TipoProduto"]);
+            Assert.Equal("CX", (string)lido["TipoUnidade"]);
+            Assert.Equal(new[] { 4m, 6m }, new[] { (decimal)lido["ValorMinimo"], (decimal)lido["ValorMaximo"] });
+            Assert.EndsWith("uva.png", (string)lido["Imagem"]);
+            Assert.Equal(new[] { "Fruta Boa", "Bebidas", "Néctar", "Sucos" }, new[] { "Marca", "Familia", "SubCategoria", "Categoria" }.Select(c => (string)lido[c]));
+
+            lido = Assert.Single(App.Lista("SelectCategoriaSubCategoria" + id));
+            Assert.Equal(sub.Id, (int)lido["IdSubCategoria"]);
+            Assert.Equal("Bebidas", (string)lido["Familia"]);
+            Assert.True((bool)lido["SubCategoriaGenerica"]);
+
+            lido = Assert.Single(App.Lista("SelectSubCategoriaMarca" + id));
+            Assert.Equal(new[] { sub.Id, marca.Id }, new[] { (int)lido["IdSubCategoria"], (int)lido["IdMarca"] });
+
+            lido = Assert.Single(App.Lista("SelectDivulgacaoProduto" + id));
+            Assert.Equal("Ponta de gôndola", (string)lido["Nome"]);
+
+            lido = Assert.Single(App.Lista("SelectDivulgacaoProdutoTipoDivulgacao" + id));
+            Assert.Equal(tipo.Id, (int)lido["IdDivulgacaoProdutoTipoDivulgacao"]);
+            Assert.Equal("Vertical", (string)lido["TipoDivulgacao"]);
+
+            Assert.Equal(posicao.Id, (int)Assert.Single(App.Lista("SelectPosicaoDivulgacaoProduto" + id))["Id"]);
+        }
+    }
+}

@@ -1,4 +1,5 @@
 using QualeMex.Base;
+using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
@@ -7,7 +8,9 @@ namespace QualeMex.Global
     /// </summary>
     public class PosicaoDivulgacaoProdutoDTO : BaseDTO
     {
+        [CampoApp]
         public int IdEmpresa { get; set; }
+        [CampoApp]
         public string Nome { get; set; }
     }
 }

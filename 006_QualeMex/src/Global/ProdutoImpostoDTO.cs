@@ -1,4 +1,5 @@
 using QualeMex.Base;
+using ZenraVel.Atributos;
 
 namespace QualeMex.Global
 {
@@ -7,10 +8,15 @@ namespace QualeMex.Global
     /// </summary>
     public class ProdutoImpostoDTO : BaseDTO
     {
+        [CampoApp]
         public int IdImposto { get; set; }
+        [CampoApp]
         public int IdProduto { get; set; }
+        [CampoApp]
         public int? IdTabelaPreco { get; set; }
+        [CampoApp]
         public decimal Porcentagem { get; set; }
+        [CampoApp]
         public string UF { get; set; }
     }
 }

@@ -69,9 +69,9 @@ namespace Enterprise.Tests.AppResposta1
         }
 
         /// <summary>The user's answer to a questionnaire for a client on a date, as the app sends it.</summary>
-        public static AvaliacaoClienteQuestionario Resposta(Usuario usuario, Questionario questionario, Cliente cliente, int? idCriterio, DateTime data)
+        public static AvaliacaoClienteQuestionario Resposta(Usuario usuario, Questionario questionario, Cliente cliente, int? idCriterio, DateTime data, int idTipoAvaliacao = 902)
         {
-            var avaliacao = Cadastro.Salvar(new Avaliacao { IdExecutor = usuario.Id, IdEmpresa = usuario.IdEmpresa.Value, IdTipoAvaliacao = 401, DataRealizacao = data, DataEnvio = data, GUID = Guid.NewGuid().ToString() });
+            var avaliacao = Cadastro.Salvar(new Avaliacao { IdExecutor = usuario.Id, IdEmpresa = usuario.IdEmpresa.Value, IdTipoAvaliacao = idTipoAvaliacao, DataRealizacao = data, DataEnvio = data, GUID = Guid.NewGuid().ToString() });
             var visita = Cadastro.Salvar(new AvaliacaoCliente { IdAvaliacao = avaliacao.Id, IdCliente = cliente.Id, CheckIn = data, CheckOut = data });
             return Cadastro.Salvar(new AvaliacaoClienteQuestionario { IdAvaliacao = avaliacao.Id, IdAvaliacaoCliente = visita.Id, IdQuestionario = questionario.Id, IdCriterio = idCriterio, Resposta = "Sim", DataPreenchimento = data });
         }

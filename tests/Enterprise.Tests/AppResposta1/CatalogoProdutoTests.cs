@@ -2,6 +2,7 @@ using System.Linq;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using WellaNix.Global;
+using WellaNix.Pedidos;
 using WellaNix.Produtos;
 using WellaNix.Usuarios;
 using Xunit;
@@ -9,10 +10,10 @@ using Xunit;
 namespace Enterprise.Tests.AppResposta1
 {
     /// <summary>
-    /// The app's product catalogue: products with the prices of the user's branch, categories and
-    /// subcategories, subcategories by brand, promotions, their types and display positions
-    /// (EstruturaBusiness, EstruturaRepositorio and their procedures). Inactive rows and another
-    /// branch's prices are left out.
+    /// The app's product catalogue: products with the prices of the user's branch, the prices and
+    /// taxes themselves, categories and subcategories, subcategories by brand, promotions, their
+    /// types and display positions (EstruturaBusiness, ProdutoBusiness, their repositories and
+    /// procedures). Inactive rows and another branch's prices are left out.
     /// </summary>
     [Collection("Servidor")]
     public class CatalogoProdutoTests
@@ -35,7 +36,9 @@ namespace Enterprise.Tests.AppResposta1
             var marca = Cadastro.Salvar(new Marca { Nome = "Fruta Boa", Descricao = "Sucos", IdEmpresa = empresa });
             var produto = Cadastro.Salvar(new Produto { Nome = "Néctar de uva", Codigo = "NU1", Peso = 1.5m, IdEmpresa = empresa, IdTipoProduto = 700, IdTipoUnidade = 4801, IdSubCategoria = sub.Id, IdMarca = marca.Id, IdFamilia = familia.Id, Imagem = "uva.png" });
             var inativo = Cadastro.Salvar(new Produto { Nome = "Antigo", IdEmpresa = empresa, IdTipoProduto = 700, IdSubCategoria = sub.Id, IdMarca = marca.Id });
-            Cadastro.Salvar(new ProdutoPreco { IdProduto = produto.Id, ValorMinimo = 4, ValorMaximo = 6, IdFilial = filial.Id, IdTipoProdutoPreco = 4901 });
+            var preco = Cadastro.Salvar(new ProdutoPreco { IdProduto = produto.Id, ValorMinimo = 4, ValorMaximo = 6, ValorIdeal = 5, CodigoTabelaPreco = "T1", IdFilial = filial.Id, IdTipoProdutoPreco = 4901 });
+            var imposto = Cadastro.Salvar(new Imposto { Nome = "ICMS", IdEmpresa = empresa });
+            Cadastro.Salvar(new ProdutoImposto { IdProduto = produto.Id, IdImposto = imposto.Id, Porcentagem = 18, UF = "SP" });
             Cadastro.Salvar(new ProdutoPreco { IdProduto = produto.Id, ValorMinimo = 1, ValorMaximo = 9, IdFilial = outra.Id, IdTipoProdutoPreco = 4901 });
             var divulgacao = Cadastro.Salvar(new DivulgacaoProduto { Nome = "Ponta de gôndola", IdEmpresa = empresa });
             var tipo = Cadastro.Salvar(new DivulgacaoProdutoTipoDivulgacao { IdDivulgacaoProduto = divulgacao.Id, IdTipoDivulgacao = 3001 });
@@ -71,7 +74,20 @@ namespace Enterprise.Tests.AppResposta1
             Assert.Equal(tipo.Id, (int)lido["IdDivulgacaoProdutoTipoDivulgacao"]);
             Assert.Equal("Vertical", (string)lido["TipoDivulgacao"]);
 
-            Assert.Equal(posicao.Id, (int)Assert.Single(App.Lista("SelectPosicaoDivulgacaoProduto" + id))["Id"]);
+            lido = Assert.Single(App.Lista("SelectPosicaoDivulgacaoProduto" + id));
+            Assert.Equal(posicao.Id, (int)lido["Id"]);
+            Assert.Equal("Altura dos olhos", (string)lido["Nome"]);
+
+            lido = Assert.Single(App.Lista("SelectProdutoPreco" + id + "&IdUsuario=" + usuario.Id));
+            Assert.Equal(preco.Id, (int)lido["Id"]);
+            Assert.Equal(produto.Id, (int)lido["IdProduto"]);
+            Assert.Equal(5m, (decimal)lido["ValorIdeal"]);
+            Assert.Equal("T1", (string)lido["CodigoTabelaPreco"]);
+
+            lido = Assert.Single(App.Lista("SelectProdutoImposto" + id + "&IdUsuario=" + usuario.Id));
+            Assert.Equal(imposto.Id, (int)lido["IdImposto"]);
+            Assert.Equal(18m, (decimal)lido["Porcentagem"]);
+            Assert.Equal("SP", (string)lido["UF"]);
         }
     }
 }

@@ -1,3 +1,5 @@
+using ZenraVel.Atributos;
+
 namespace QualeMex.Global
 {
     /// <summary>
@@ -5,7 +7,9 @@ namespace QualeMex.Global
     /// </summary>
     public class DuvidasFrequentesDTO
     {
+        [CampoApp]
         public string Descricao { get; set; }
+        [CampoApp]
         public string Titulo { get; set; }
     }
 }

@@ -75,5 +75,18 @@ namespace Enterprise.Tests.AppResposta1
             var visita = Cadastro.Salvar(new AvaliacaoCliente { IdAvaliacao = avaliacao.Id, IdCliente = cliente.Id, CheckIn = data, CheckOut = data });
             return Cadastro.Salvar(new AvaliacaoClienteQuestionario { IdAvaliacao = avaliacao.Id, IdAvaliacaoCliente = visita.Id, IdQuestionario = questionario.Id, IdCriterio = idCriterio, Resposta = "Sim", DataPreenchimento = data });
         }
+    
+        /// <summary>A new user of the manager's company placed under the manager.</summary>
+        public static Usuario Subordinado(Usuario gestor, string nome)
+        {
+            var usuario = Cadastro.Salvar(new Usuario { Nome = nome + Cadastro.Unico(" "), Login = Cadastro.Unico("login"), Senha = "s", IdEmpresa = gestor.IdEmpresa, IdCompanhia = gestor.IdCompanhia });
+            Cadastro.Salvar(new UsuarioHierarquia { IdUsuario = usuario.Id, IdSuperior = gestor.Id });
+            return usuario;
+        }
+
+        public static JsonRetorno Json()
+        {
+            return Cadastro.Salvar(new JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1200 });
+        }
     }
 }

@@ -2,6 +2,7 @@ using System.Linq;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using WellaNix.Global;
+using WellaNix.Clientes;
 using WellaNix.Pedidos;
 using WellaNix.Produtos;
 using WellaNix.Usuarios;
@@ -12,8 +13,8 @@ namespace Enterprise.Tests.AppResposta1
     /// <summary>
     /// The app's product catalogue: products with the prices of the user's branch, the prices and
     /// taxes themselves, categories and subcategories, subcategories by brand, promotions, their
-    /// types and display positions (EstruturaBusiness, ProdutoBusiness, their repositories and
-    /// procedures). Inactive rows and another branch's prices are left out.
+    /// types and display positions, the product groups of the clients (EstruturaBusiness,
+    /// ProdutoBusiness, GrupoProdutoBusiness, their repositories and procedures). Inactive rows and another branch's prices are left out.
     /// </summary>
     [Collection("Servidor")]
     public class CatalogoProdutoTests
@@ -42,6 +43,10 @@ namespace Enterprise.Tests.AppResposta1
             Cadastro.Salvar(new ProdutoPreco { IdProduto = produto.Id, ValorMinimo = 1, ValorMaximo = 9, IdFilial = outra.Id, IdTipoProdutoPreco = 4901 });
             var divulgacao = Cadastro.Salvar(new DivulgacaoProduto { Nome = "Ponta de gôndola", IdEmpresa = empresa });
             var tipo = Cadastro.Salvar(new DivulgacaoProdutoTipoDivulgacao { IdDivulgacaoProduto = divulgacao.Id, IdTipoDivulgacao = 3001 });
+            var grupo = Cadastro.Salvar(new GrupoProduto { Nome = "Linha verão", IdEmpresa = empresa, IdBandeira = Cadastro.Salvar(new Bandeira { Nome = "Rede X", IdEmpresa = empresa }).Id });
+            var cliente = App.ClienteDaCarteira(usuario, "Mercado");
+            Cadastro.Salvar(new ClienteGrupoProduto { IdCliente = cliente.Id, IdGrupoProduto = grupo.Id });
+            Cadastro.Salvar(new ProdutoGrupoProduto { IdProduto = produto.Id, IdGrupoProduto = grupo.Id });
             var posicao = Cadastro.Salvar(new PosicaoDivulgacaoProduto { Nome = "Altura dos olhos", IdEmpresa = empresa });
             using (var contexto = new SydeRo.Context())
             {
@@ -88,6 +93,10 @@ namespace Enterprise.Tests.AppResposta1
             Assert.Equal(imposto.Id, (int)lido["IdImposto"]);
             Assert.Equal(18m, (decimal)lido["Porcentagem"]);
             Assert.Equal("SP", (string)lido["UF"]);
+
+            lido = Assert.Single(App.Lista("SelectGrupoProdutoCompleto" + id));
+            Assert.Equal("Linha verão", (string)lido["Nome"]);
+            Assert.Equal(new[] { cliente.Id, produto.Id }, new[] { (int)lido["IdCliente"], (int)lido["IdProduto"] });
         }
     }
 }

@@ -152,9 +152,16 @@ namespace SqlServer
             if (qualificado || ((min == "sys" || min == "information_schema") && i + 1 < t.Count && t[i + 1].S("."))) return min;
             if (min == "dbo") return "dbo";
             if (k.Tipo == TipoToken.Nome) return Aspas(k.Texto);
-            if (tr != null && tr.Apelidos.TryGetValue(k.Texto, out var ap)) return Aspas(ap);
             if (k.Texto.StartsWith("#")) return Aspas(k.Texto);
-            if (Catalogo_(k.Texto, out var real)) return Aspas(real);
+            // An alias (AS x) names a result column or a table: never a name after "T."; before "." it wins,
+            // elsewhere it gives way to a table or column spelt exactly so when it differs only in case.
+            bool depoisDePonto = i > 0 && t[i - 1].S("."), antesDePonto = i + 1 < t.Count && t[i + 1].S(".");
+            string ap = null;
+            if (!depoisDePonto && tr != null && tr.Apelidos.TryGetValue(k.Texto, out ap) && (ap == k.Texto || antesDePonto)) return Aspas(ap);
+            bool achou = Catalogo_(k.Texto, out var real);
+            if (achou && real == k.Texto) return Aspas(real);
+            if (ap != null) return Aspas(ap);
+            if (achou) return Aspas(real);
             return k.Texto;
         }
 
@@ -503,7 +510,14 @@ namespace SqlServer
                     }
                     break;
                 case "object_id": r = ObjetoId(t, p, tr); break;
-                case "count": r = "CAST(count(" + (p.Count == 0 ? "*" : Arg(t, (p[0].Item1, f), tr)) + ") AS int)"; break;
+                case "count":
+                    {
+                        // COUNT(...) OVER (...): the window goes inside the cast
+                        r = "count(" + (p.Count == 0 ? "*" : Arg(t, (p[0].Item1, f), tr)) + ")";
+                        if (f + 2 < b && t[f + 1].E("over") && t[f + 2].S("(")) { int g = Fecha(t, f + 2); r += " " + Arg(t, (f + 1, g + 1), tr); f = g; }
+                        r = "CAST(" + r + " AS int)";
+                        break;
+                    }
                 case "count_big": r = "count(" + Arg(t, (i + 2, f), tr) + ")"; break;
                 case "sum": r = "t_sum(" + Arg(t, (i + 2, f), tr) + ")"; break;
                 case "stuff": r = "overlay(" + A(0) + " placing " + A(3) + " from " + A(1) + " for " + A(2) + ")"; break;

@@ -9,10 +9,10 @@ using Xunit;
 namespace Enterprise.Tests.AppResposta1
 {
     /// <summary>
-    /// The user's place in the company: current links to directorates, regions, branches and
-    /// channels, the branches of the user's subordinates, and the users to choose from in a
-    /// question (EstruturaBusiness, EstruturaRepositorio and their procedures). Ended links and
-    /// the user asking are left out.
+    /// The company's structure and the user's place in it: the directorates, regions and branches,
+    /// the user's current links to them and to channels, the branches of the user's subordinates,
+    /// and the users to choose from in a question (EstruturaBusiness, EstruturaRepositorio and
+    /// their procedures). Ended links and the user asking are left out.
     /// </summary>
     [Collection("Servidor")]
     public class EstruturaUsuarioTests
@@ -41,6 +41,13 @@ namespace Enterprise.Tests.AppResposta1
             Cadastro.Salvar(new UsuarioHierarquia { IdUsuario = subordinado.Id, IdSuperior = usuario.Id });
             Cadastro.Salvar(new UsuarioFilial { IdUsuario = subordinado.Id, IdFilial = daEquipe.Id });
             var id = "?IdUsuario=" + usuario.Id;
+            var daEmpresa = "?IdEmpresa=" + empresa;
+
+            Assert.Equal(diretoria.Id, (int)Assert.Single(App.Lista("SelectDiretoria" + daEmpresa))["Id"]);
+            var regiao = Assert.Single(App.Lista("SelectRegional" + daEmpresa));
+            Assert.Equal("RS", (string)regiao["Nome"]);
+            Assert.Equal(canal.Id, (int)regiao["IdCanal"]);
+            Assert.Equal(new[] { "Canoas", "Pelotas", "Porto Alegre" }, App.Lista("SelectFilial" + daEmpresa).Select(f => (string)f["Nome"]));
 
             Assert.Equal(diretoria.Id, (int)Assert.Single(App.Lista("SelectUsuarioDiretoria" + id))["IdDiretoria"]);
             Assert.Equal(regional.Id, (int)Assert.Single(App.Lista("SelectUsuarioRegional" + id))["IdRegional"]);

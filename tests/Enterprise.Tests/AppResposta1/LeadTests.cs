@@ -9,8 +9,8 @@ using Xunit;
 namespace Enterprise.Tests.AppResposta1
 {
     /// <summary>
-    /// Leads in the app: the user's leads with phase, origin and activity, their files, the lead
-    /// products searched by text and their files (LeadBusiness, LeadRepositorio and their
+    /// Leads in the app: the user's leads with phase, origin and activity, their files and products
+    /// of interest, the lead products searched by text and their files (LeadBusiness, LeadRepositorio and their
     /// procedures). Another user's lead doesn't show.
     /// </summary>
     [Collection("Servidor")]
@@ -36,6 +36,7 @@ namespace Enterprise.Tests.AppResposta1
             var cidade = Cadastro.Salvar(new Cidade { Nome = "Santos", IdEstado = Cadastro.Salvar(new Estado { Nome = "São Paulo", UF = "SP" }).Id });
             var apartamento = Cadastro.Salvar(new ProdutoLead { Descricao = "Apartamento 2 quartos", Codigo = "AP2", Preco = 350000, IdEmpresa = empresa, IdCidade = cidade.Id, Bairro = "Gonzaga", MostraEndereco = true });
             Cadastro.Salvar(new ProdutoLead { Descricao = "Casa térrea", Codigo = "CT1", Preco = 500000, IdEmpresa = empresa, IdCidade = cidade.Id });
+            Cadastro.Salvar(new LeadProdutoInteresse { IdLead = lead.Id, IdProdutoLead = apartamento.Id });
             var planta = Cadastro.Salvar(new ProdutoLeadArquivo { IdProdutoLead = apartamento.Id, IdUsuario = usuario.Id, Arquivo = "planta.jpg", Observacao = "Planta" });
             var id = "?IdEmpresa=" + empresa + "&IdUsuario=" + usuario.Id;
 
@@ -54,6 +55,10 @@ namespace Enterprise.Tests.AppResposta1
             Assert.EndsWith("proposta.pdf", (string)lido["Arquivo"]);
             Assert.Equal("pdf", (string)lido["Extensao"]);
             Assert.Equal(usuario.Nome, (string)lido["Usuario"]);
+
+            lido = Assert.Single(App.Lista("SelectLeadProdutoInteresse?IdLead=" + lead.Id + "&IdUsuario=" + usuario.Id));
+            Assert.Equal(apartamento.Id, (int)lido["IdProdutoLead"]);
+            Assert.Equal("Gonzaga", (string)lido["Bairro"]);
 
             lido = Assert.Single(App.Lista("SelectProdutoLead" + id + "&Busca=AP2"));
             Assert.Equal(apartamento.Id, (int)lido["Id"]);

@@ -44,9 +44,9 @@ namespace BririRex
                 // Only the direct base type is checked. A class that derives from BaseDto through
                 // another class falls through to the plain-value branch.
                 Type valueType = value.GetType().BaseType;
-                // The check uses the declared property type, so a collection property whose value
-                // is null reaches the cast holding the string "null".
-                if (prop.PropertyType.Namespace == "System.Collections.Generic")
+                // A collection property whose value is null holds the string "null" here and
+                // goes to the plain-value branch, which gives null.
+                if (prop.PropertyType.Namespace == "System.Collections.Generic" && !(value is string))
                 {
                     System.Collections.IEnumerable list = (System.Collections.IEnumerable)value;
 

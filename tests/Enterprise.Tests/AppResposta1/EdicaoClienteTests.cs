@@ -10,7 +10,8 @@ namespace Enterprise.Tests.AppResposta1
     /// <summary>
     /// The app's client edit screen: ServiceAppResposta.SelectClienteAppEdicao over JSON,
     /// ClienteBusiness, ClienteRepositorio and the SelectEnderecoAppEdicao and
-    /// SelectContatoAppEdicao procedures; a client with no contact gets an empty list.
+    /// SelectContatoAppEdicao procedures; a client with neither gets an empty contact list and no
+    /// address list.
     /// </summary>
     [Collection("Servidor")]
     public class EdicaoClienteTests
@@ -45,9 +46,9 @@ namespace Enterprise.Tests.AppResposta1
             Assert.Equal("34 99999-0000", (string)lido["Descricao"]);
             Assert.Equal("Celular", (string)lido["TipoContato"]);
 
-            var semContato = App.ClienteDaCarteira(usuario, "Sem contato");
-            Cadastro.Salvar(new ClienteEndereco { IdCliente = semContato.Id, IdEndereco = endereco.Id });
-            Assert.Empty((JArray)App.Dados("SelectClienteAppEdicao?IdCliente=" + semContato.Id)["ListaContato"]);
+            var novo = App.Dados("SelectClienteAppEdicao?IdCliente=" + App.ClienteDaCarteira(usuario, "Sem dados").Id);
+            Assert.Empty((JArray)novo["ListaContato"]);
+            Assert.Equal(JTokenType.Null, novo["ListaEndereco"].Type);
         }
     }
 }

@@ -9,9 +9,10 @@ using Xunit;
 namespace Enterprise.Tests.AppResposta1
 {
     /// <summary>
-    /// The app's game: the user's profile with campaign position and achievements, the points in
-    /// detail or by indicator, and the company's levels (PontuacaoBusiness, PontuacaoRepositorio
-    /// and their procedures). A user without points gets no detail.
+    /// The app's game: the company's ranking with its tabs, the user's profile with campaign
+    /// position and achievements, the points in detail or by indicator, and the company's levels
+    /// (PontuacaoBusiness, PontuacaoRepositorio and their procedures). A user without points gets
+    /// no detail.
     /// </summary>
     [Collection("Servidor")]
     public class GameTests
@@ -38,6 +39,13 @@ namespace Enterprise.Tests.AppResposta1
             var conquista = Cadastro.Salvar(new ConquistaGame { IdEmpresa = empresa, IdTipoConquista = 7202, Numero = 1 });
             Cadastro.Salvar(new ConquistaGameUsuario { IdConquistaGame = conquista.Id, IdUsuario = usuario.Id, IdEmpresa = empresa });
             var id = "?IdEmpresa=" + empresa + "&IdUsuario=" + usuario.Id;
+
+            var ranking = App.Dados("SelectRanking" + id + "&IdTipoRanking=6700");
+            Assert.Equal(2, (int)ranking["Posicao"]);
+            Assert.Equal(140m, (decimal)ranking["Pontos"]);
+            Assert.Equal(7101, (int)ranking["IdTipoNivel"]);
+            Assert.Equal(new[] { rival.Id, usuario.Id }, ((JArray)ranking["ListaRanking"]).Select(r => (int)r["IdUsuario"]));
+            Assert.Equal(new[] { "Geral", "Cargo", "Filial" }, ((JArray)ranking["ListaTab"]).Select(t => (string)t["Nome"]));
 
             var perfil = App.Dados("SelectPerfilRanking" + id);
             Assert.Equal(usuario.Nome, (string)perfil["Usuario"]);

@@ -278,7 +278,7 @@ namespace BelreVik.Pedidos
                                           DescontoPedidoItem = s.DescontoPedidoItem,
                                           FlagDesconto = s.FlagDesconto,
                                           TotalPesoProdutoItem = s.TotalPesoProdutoItem
-                                      }).GroupBy(g => g.IdPedidoItem).Select(s => s.First()).ToList();
+                                      }).GroupBy(g => g.Id).Select(s => s.First()).ToList();
             }
 
             // Null when the procedure returns no rows, unlike SelectPedidoPorIdRetorno, which

@@ -9,7 +9,7 @@ using Xunit;
 namespace Enterprise.Tests.AppResposta1
 {
     /// <summary>
-    /// The app downloads the structure of the forms linked to the user's roles: questionnaires,
+    /// The app downloads the forms linked to the user's roles and their structure: questionnaires,
     /// criteria, items, form items, flow, parent/child links, hierarchy and categories
     /// (FormularioBusiness, FormularioRepositorio and their procedures). A form of another role
     /// brings nothing.
@@ -44,6 +44,12 @@ namespace Enterprise.Tests.AppResposta1
             Cadastro.Salvar(new FormularioPaiFilho { IdFormularioPai = formulario.Id, IdFormularioFilho = filho.Id });
             Cadastro.Salvar(new QuestionarioHierarquia { IdQuestionarioPrincipal = questionario.Id, IdTipoCriterio = 3100, IdQuestionario = detalhe.Id, IdCriterio = criterio.Id });
             var id = "?IdUsuario=" + usuario.Id;
+
+            var formularios = App.Lista("SelectFormulario" + id);
+            Assert.Equal(new[] { formulario.Id, filho.Id }, formularios.Select(f => (int)f["Id"]));
+            Assert.Equal("Pesquisa de preço", (string)formularios[0]["Nome"]);
+            Assert.Equal(401, (int)formularios[0]["IdTipoFormulario"]);
+            Assert.Equal(cargo.Id, (int)formularios[0]["IdCargo"]);
 
             var questionarios = App.Lista("SelectQuestionario" + id);
             Assert.Equal(new[] { questionario.Id, detalhe.Id }, questionarios.Select(q => (int)q["Id"]));

@@ -94,6 +94,7 @@ namespace MibeTec.Global
                 produtoPlanilha.Peso = Produto.Peso;
 
                 produtoPlanilha.IdEmpresa = Produto.IdEmpresa;
+                produtoPlanilha.IdTipoProduto = (int)ZenraVel.Enums.EnumTipoProduto.Proprio;
 
                 WellaNix.Produtos.Marca Marca = context.Marcas.Where(s => s.IdEmpresa == Produto.IdEmpresa && s.Codigo == Produto.Codigo_Marca).FirstOrDefault();
 

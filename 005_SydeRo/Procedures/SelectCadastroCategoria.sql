@@ -1,0 +1,16 @@
+CREATE PROCEDURE [dbo].[SelectCadastroCategoria]
+    @IdEmpresa INT,
+    @Status BIT,
+    @CampoBusca NVARCHAR(200)
+AS
+BEGIN
+    -- The company's categories (with their family) that are active or inactive as @Status says,
+    -- whose name holds @CampoBusca (NULL or empty: all), by name.
+    SELECT X.Id, X.Nome, X.Descricao, X.Codigo, X.IdFamilia, F.Nome AS Familia, X.IdEmpresa, X.Ativo, X.DataInclusao, X.DataAtualizacao
+    FROM [dbo].[Categoria] X
+    LEFT JOIN [dbo].[Familia] F ON F.Id = X.IdFamilia
+    WHERE X.IdEmpresa = @IdEmpresa
+      AND X.Ativo = @Status
+      AND (ISNULL(@CampoBusca, '') = '' OR X.Nome LIKE '%' + @CampoBusca + '%')
+    ORDER BY X.Nome
+END

@@ -65,7 +65,8 @@ namespace BelreVik.Global
 
             using (var contexto = new Context())
             {
-                lista.AddRange(contexto.Dicionario.Where(w => w.IdIdioma == Convert.ToInt32(ConfigurationManager.AppSettings["IdiomaPadrao"])).ToList());
+                var idiomaPadrao = Convert.ToInt32(ConfigurationManager.AppSettings["IdiomaPadrao"]);
+                lista.AddRange(contexto.Dicionario.Where(w => w.IdIdioma == idiomaPadrao).ToList());
 
                 return lista;
             }

@@ -55,6 +55,7 @@ namespace BririRex.Web.Global
             this.caminhoIcones = ConfigurationManager.AppSettings["UrlSelectIcones"];
             this.caminhoArquivosFeed = ConfigurationManager.AppSettings["UrlSelectArquivosFeed"];
             this.caminhoImagemAluno = ConfigurationManager.AppSettings["UrlSelectImagemAluno"];
+            this.caminhoImagemMetodologia = ConfigurationManager.AppSettings["UrlSelectImagemMetodologia"];
             this.caminhoImagemMaterial = ConfigurationManager.AppSettings["UrlSelectImagemMaterial"];
             this.caminhoDocumentoAssinatura = ConfigurationManager.AppSettings["UrlSelectDocumentoAssinatura"];
         }

@@ -1,0 +1,18 @@
+CREATE PROCEDURE [dbo].[SelectFacilitiesCronogramaPorId]
+    @Id INT
+AS
+BEGIN
+    -- One facility schedule, one row a task (active or not; none: one row with no task), as the
+    -- repository groups them back.
+    SELECT F.Id, T.IdFacilitiesCronograma, F.Nome, F.IdCliente, C.Nome AS Cliente, F.IdUsuario, U.Nome AS Usuario, F.Imagem, F.IdEmpresa,
+           F.Ativo, F.DataInclusao, F.DataAtualizacao,
+           T.Id AS IdFacilitiesCronogramaTarefa, T.QRCode, T.Descricao, T.Periodo, T.Imagem AS Arquivo, T.Metragem, T.TempoMedio, T.Tipo,
+           T.Horario, T.HorarioTermino, T.IdTipoDiaSemana, DS.Nome AS DiaSemana, T.Ativo AS AtivoTarefa, T.DataAtualizacao AS DataAtualizacaoTarefa
+    FROM [dbo].[FacilitiesCronograma] F
+    LEFT JOIN [dbo].[Cliente] C ON C.Id = F.IdCliente
+    LEFT JOIN [dbo].[Usuario] U ON U.Id = F.IdUsuario
+    LEFT JOIN [dbo].[FacilitiesCronogramaTarefas] T ON T.IdFacilitiesCronograma = F.Id
+    LEFT JOIN [dbo].[Valor] DS ON DS.Id = T.IdTipoDiaSemana
+    WHERE F.Id = @Id
+    ORDER BY T.Id
+END

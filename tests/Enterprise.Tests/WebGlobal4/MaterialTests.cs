@@ -1,0 +1,82 @@
+using System.Linq;
+using Enterprise.Tests.Dados;
+using Enterprise.Tests.Host;
+using QualeMex.SolicitacaoMaterials;
+using WellaNix.SolicitacaoMaterials;
+using Xunit;
+
+namespace Enterprise.Tests.WebGlobal4
+{
+    using Web = Enterprise.Tests.WebGlobal3.Web;
+
+    /// <summary>
+    /// The EPI (material) cadastro of ServiceWebGlobal over SOAP: InsertUpdateMaterial (ProcessoCadastroMaterial: the
+    /// material, its form linked to the user's role, its file and prices; an edit), SelectMaterial, SelectMaterialPorId,
+    /// SelectMaterialPorIdEmpresa (with stock), SelectCategoriaMaterial, the toggles of material, picture and file;
+    /// AprovarReprovarSolicitacaoMaterial.
+    /// </summary>
+    [Collection("Servidor")]
+    public class MaterialTests
+    {
+        public MaterialTests(ServidorFixture servidor)
+        {
+        }
+
+        [Fact]
+        public void OEPIIncluidoComFormularioArquivoEPrecosVoltaNasListasEDesativadoSai()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            var cargo = Cadastro.Salvar(new WellaNix.Cargos.Cargo { Nome = "Promotor", IdTipoCargo = 301, IdEmpresa = empresa.Id });
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCargo { IdUsuario = usuario.Id, IdCargo = cargo.Id, DataInicio = System.DateTime.Today });
+            var categoria = Cadastro.Salvar(new CategoriaMaterial { Nome = "Mãos", Descricao = "M", Codigo = "M", IdEmpresa = empresa.Id });
+            var formulario = Cadastro.Salvar(new WellaNix.Formularios.Formulario { Nome = "Entrega", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            var servico = Web.Servico;
+            var epi = new CadastroMaterialDTO { Nome = "Luva", Descricao = "Nitrílica", Codigo = "L1", CA = "123", Imagem = "luva.png", IdEmpresa = empresa.Id, IdCategoriaMaterial = categoria.Id, IdFormulario = formulario.Id, IdUsuario = usuario.Id, ValorMinimo = 1, ValorMaximo = 3, ValorIdeal = 2, NomeArquivo = "ficha.pdf", Extensao = "pdf", Tamanho = "10", IdTipoArquivo = 2800, GUID = "g1" };
+
+            Assert.Equal("EPI salvo com sucesso", servico.InsertUpdateMaterial(epi).Mensagem);
+            var linha = Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, "luv", true)));
+            Assert.Equal(new object[] { "Mãos", "Entrega", 2m }, new object[] { linha.CategoriaMaterial, linha.Formulario, linha.ValorIdeal });
+            Assert.Equal(categoria.Id, Assert.Single(Web.Dados(servico.SelectCategoriaMaterial(empresa.Id))).Id);
+            using (var contexto = new SydeRo.Context())
+                Assert.True(contexto.Set<WellaNix.Formularios.FormularioCargo>().Any(f => f.IdFormulario == formulario.Id && f.IdCargo == cargo.Id && f.Ativo));
+
+            epi.Id = linha.Id;
+            epi.Nome = "Luva G";
+            epi.NomeArquivo = null;
+            Assert.True(servico.InsertUpdateMaterial(epi).Sucesso);
+            var lido = Web.Dados(servico.SelectMaterialPorId(linha.Id, usuario.Id));
+            Assert.Equal(new object[] { "Luva G", "http://127.0.0.1:8080/arquivos/luva.png", "http://127.0.0.1:8080/arquivos/ficha.pdf" }, new object[] { lido.Nome, lido.Imagem, lido.NomeArquivo });
+            Cadastro.Salvar(new WellaNix.EPIs.EstoqueEPI { IdMaterial = linha.Id, Qtde = 4, IdEmpresa = empresa.Id, IdUsuario = usuario.Id });
+            var disponivel = Assert.Single(Web.Dados(servico.SelectMaterialPorIdEmpresa(empresa.Id)));
+            Assert.Equal(new object[] { 4, 2m }, new object[] { disponivel.QtdeDisponivel, disponivel.ValorIdeal });
+
+            Assert.True(servico.AtivarDesativarMaterialArquivo(lido.IdMidia.Value).Sucesso);
+            Assert.True(servico.AtivarDesativarMaterialImagem(linha.Id).Sucesso);
+            lido = Web.Dados(servico.SelectMaterialPorId(linha.Id, usuario.Id));
+            Assert.Equal("http://127.0.0.1:8080/arquivos/", lido.Imagem);
+            Assert.Null(lido.IdMidia);
+            Assert.True(servico.AtivarDesativarMaterial(linha.Id).Sucesso);
+            Assert.Empty(Web.Dados(servico.SelectMaterialPorIdEmpresa(empresa.Id)));
+            Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, null, false)));
+        }
+
+        [Fact]
+        public void ASolicitacaoDeMaterialAprovadaOuReprovadaGuardaOMotivo()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            var cliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Loja", IdEmpresa = empresa.Id }).Id;
+            var json = Cadastro.Salvar(new WellaNix.Avaliacoes.JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1203 }).Id;
+            var aprovar = Cadastro.Salvar(new SolicitacaoMaterial { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, IdCliente = cliente, IdJsonRetorno = json, IdStatusSolicitacaoMaterial = 9500 });
+            var reprovar = Cadastro.Salvar(new SolicitacaoMaterial { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, IdCliente = cliente, IdJsonRetorno = json, IdStatusSolicitacaoMaterial = 9500 });
+            var servico = Web.Servico;
+
+            Assert.Equal("Solicitação de Material Aprovada com sucesso!", servico.AprovarReprovarSolicitacaoMaterial(aprovar.Id, true, null).Mensagem);
+            Assert.Equal("Solicitação de Material Reprovada com sucesso!", servico.AprovarReprovarSolicitacaoMaterial(reprovar.Id, false, "Sem estoque").Mensagem);
+            Assert.Equal(9501, Web.Ler<SolicitacaoMaterial>(aprovar.Id).IdStatusSolicitacaoMaterial);
+            Assert.Equal("Sem estoque", Web.Ler<SolicitacaoMaterial>(reprovar.Id).Observacao);
+            Assert.False(servico.AprovarReprovarSolicitacaoMaterial(0, true, null).Sucesso);
+        }
+    }
+}

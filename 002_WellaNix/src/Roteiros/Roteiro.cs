@@ -20,12 +20,9 @@ namespace WellaNix.Roteiros
         [ForeignKey("IdDiaSemana")]
         public virtual Valor DiaSemana { get; set; }
 
-        /// <summary>
-        /// Points to UsuarioClienteAgenda, not directly to a user-client link table.
-        /// </summary>
         public int IdUsuarioCliente { get; set; }
         [ForeignKey("IdUsuarioCliente")]
-        public virtual UsuarioClienteAgenda UsuarioCliente { get; set; }
+        public virtual UsuarioCliente UsuarioCliente { get; set; }
 
         public int IdEmpresa { get; set; }
         [ForeignKey("IdEmpresa")]

@@ -84,6 +84,7 @@ namespace MibeTec.FormularioEditavel
             // id.
             foreach (var item in FormularioEditavel.ListaQuestionarioEditavel)
             {
+                item.IdFormularioEditavel = IdFormularioEditavel;
                 var retornoQuestionarioEditavel = new QuestionarioEditavelBusiness().InsertQuestionarioEditavel(context, item);
 
                 if (!retornoQuestionarioEditavel.Sucesso)

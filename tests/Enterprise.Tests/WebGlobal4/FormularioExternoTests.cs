@@ -1,0 +1,60 @@
+using Enterprise.Tests.Dados;
+using Enterprise.Tests.Host;
+using QualeMex.EPIs;
+using WellaNix.Formularios;
+using WellaNix.ServicosFacilities;
+using Xunit;
+
+namespace Enterprise.Tests.WebGlobal4
+{
+    using Web = Enterprise.Tests.WebGlobal3.Web;
+
+    /// <summary>
+    /// The public forms of ServiceWebGlobal over SOAP: SelectFormularioExterno (the form the company sets for the
+    /// schedule type, for the task whose QR code is read, with its questions and criteria) and
+    /// InsertImagemFuncionalidadeIndicador.
+    /// </summary>
+    [Collection("Servidor")]
+    public class FormularioExternoTests
+    {
+        public FormularioExternoTests(ServidorFixture servidor)
+        {
+        }
+
+        [Fact]
+        public void OFormularioExternoDaTarefaTrazSuasPerguntasECriterios()
+        {
+            var empresa = Cadastro.Empresa();
+            var cronograma = Cadastro.Salvar(new FacilitiesCronograma { Nome = "Térreo", IdCliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Torre", IdEmpresa = empresa.Id }).Id, IdEmpresa = empresa.Id });
+            var tarefa = Cadastro.Salvar(new FacilitiesCronogramaTarefas { IdFacilitiesCronograma = cronograma.Id, QRCode = "BANHEIRO-1", Descricao = "Banheiro" });
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Avalie o banheiro", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            Cadastro.Salvar(new GraficoCronogramaFormulario { Descricao = "Banheiros", IdFormulario = formulario.Id, IdEmpresa = empresa.Id, TipoCronograma = 1 });
+            var passo = Cadastro.Salvar(new Passo { Nome = "P" });
+            var nota = Cadastro.Salvar(new Questionario { Nome = "Nota", IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = 502, Ordem = 1 });
+            Cadastro.Salvar(new Questionario { Nome = "Comentário", IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = 501, Ordem = 2 });
+            var limpo = Cadastro.Salvar(new Criterio { Nome = "Limpo", IdEmpresa = empresa.Id });
+            var sujo = Cadastro.Salvar(new Criterio { Nome = "Sujo", IdEmpresa = empresa.Id });
+            Cadastro.Salvar(new QuestionarioCriterio { IdQuestionario = nota.Id, IdCriterio = limpo.Id, Pontuacao = 10, Correta = true, IdTipoCriterio = Web.Valor() });
+            Cadastro.Salvar(new QuestionarioCriterio { IdQuestionario = nota.Id, IdCriterio = sujo.Id, Pontuacao = 0, IdTipoCriterio = Web.Valor() });
+
+            var externo = Web.Dados(Web.Servico.SelectFormularioExterno(empresa.Id, "BANHEIRO-1", 1));
+
+            Assert.Equal(new object[] { "Avalie o banheiro", tarefa.Id, cronograma.Id }, new object[] { externo.Formulario, externo.IdFacilitiesCronogramaTarefa, externo.IdFacilitiesCronograma });
+            Assert.Equal(new[] { "Nota", "Comentário" }, System.Linq.Enumerable.Select(externo.ListaQuestionario, q => q.Nome));
+            Assert.Equal(new[] { "Limpo", "Sujo" }, System.Linq.Enumerable.Select(externo.ListaQuestionario[0].ListaQuestionarioCriterio, c => c.Criterio));
+            Assert.Null(externo.ListaQuestionario[1].ListaQuestionarioCriterio);
+            Assert.Null(Web.Dados(Web.Servico.SelectFormularioExterno(empresa.Id, "BANHEIRO-1", 2)).Formulario);
+        }
+
+        [Fact]
+        public void AImagemDoIndicadorEGravada()
+        {
+            var guid = Cadastro.Unico("g");
+
+            Assert.True(Web.Servico.InsertImagemFuncionalidadeIndicador(new ImagemFuncionalidadeIndicadorDTO { TabelaPrimeiroNivelGUID = guid, ObjetoGUID = "o", Imagem = "foto.jpg", IdArea = 1, IdFuncionalidade = 2 }).Sucesso);
+
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal("foto.jpg", System.Linq.Enumerable.Single(contexto.Set<WellaNix.EPIs.ImagemFuncionalidadeIndicador>(), i => i.TabelaPrimeiroNivelGUID == guid).Imagem);
+        }
+    }
+}

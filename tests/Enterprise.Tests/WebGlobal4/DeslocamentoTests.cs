@@ -36,7 +36,7 @@ namespace Enterprise.Tests.WebGlobal4
             }
             var servico = Web.Servico;
 
-            var deslocamento = servico.InsertDeslocamentoPlataforma(new DeslocamentoDTO { IdUsuario = usuario.Id, DataReferencia = "07/06/2021", GUID = "g", IdTipoDeslocamentoAprovacao = aprovacao.Id, ObservacaoAprovacao = "Esqueceu" });
+            var deslocamento = servico.InsertDeslocamentoPlataforma(new DeslocamentoDTO { IdUsuario = usuario.Id, DataReferencia = "20210607", GUID = "g", IdTipoDeslocamentoAprovacao = aprovacao.Id, ObservacaoAprovacao = "Esqueceu" });
 
             Assert.Equal("Apontamento incluído com sucesso!", deslocamento.Mensagem);
             var idDeslocamento = System.Convert.ToInt32(deslocamento.Data);

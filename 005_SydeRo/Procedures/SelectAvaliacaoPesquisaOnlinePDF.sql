@@ -1,0 +1,7 @@
+CREATE PROCEDURE [dbo].[SelectAvaliacaoPesquisaOnlinePDF]
+    @IdAvaliacao INT
+AS
+BEGIN
+    -- The evaluation (online survey) for its PDF: the answer rows of SelectAvaliacaoPesquisaOnline.
+    EXEC [dbo].[SelectAvaliacaoPesquisaOnline] @IdAvaliacao = @IdAvaliacao
+END

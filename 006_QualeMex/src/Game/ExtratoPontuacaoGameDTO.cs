@@ -7,8 +7,10 @@ namespace QualeMex.Game
     /// </summary>
     public class ExtratoPontuacaoGameDTO
     {
+        [ZenraVel.Atributos.CampoApp]
         public string Nome { get; set; }
 
+        [ZenraVel.Atributos.CampoApp]
         public decimal Acumulado { get; set; }
     }
 }

@@ -7,12 +7,16 @@ namespace QualeMex.Game
     /// </summary>
     public class RankGameDTO
     {
+        [ZenraVel.Atributos.CampoApp]
         public List<SelectRankGameDTO> ListaRankDiretoria { get; set; }
 
+        [ZenraVel.Atributos.CampoApp]
         public List<SelectRankGameDTO> ListaRankRegional { get; set; }
 
+        [ZenraVel.Atributos.CampoApp]
         public List<SelectRankGameDTO> ListaRankFilial { get; set; }
 
+        [ZenraVel.Atributos.CampoApp]
         public List<SelectRankGameDTO> ListaRankCargo { get; set; }
     }
 }

@@ -5,9 +5,13 @@ namespace QualeMex.Game
     /// </summary>
     public class SelectRankGameDTO
     {
+        [ZenraVel.Atributos.CampoApp]
         public string TipoRank { get; set; }
+        [ZenraVel.Atributos.CampoApp]
         public string Nome { get; set; }
+        [ZenraVel.Atributos.CampoApp]
         public decimal MesAtual { get; set; }
+        [ZenraVel.Atributos.CampoApp]
         public decimal Acumulado { get; set; }
     }
 }

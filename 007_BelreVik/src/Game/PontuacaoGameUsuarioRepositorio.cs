@@ -45,11 +45,11 @@ namespace BelreVik.Game
 
             listaRetorno.ListaRankDiretoria = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Diretoria").ToList<SelectRankGameDTO>();
 
-            listaRetorno.ListaRankDiretoria = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Regional").ToList<SelectRankGameDTO>();
+            listaRetorno.ListaRankRegional = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Regional").ToList<SelectRankGameDTO>();
 
-            listaRetorno.ListaRankDiretoria = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Filial").ToList<SelectRankGameDTO>();
+            listaRetorno.ListaRankFilial = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Filial").ToList<SelectRankGameDTO>();
 
-            listaRetorno.ListaRankDiretoria = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Cargo").ToList<SelectRankGameDTO>();
+            listaRetorno.ListaRankCargo = Geral.ToList<SelectRankGameDTO>(dt).Where(w => w.TipoRank == "Cargo").ToList<SelectRankGameDTO>();
 
 
             return listaRetorno;

@@ -1,0 +1,66 @@
+using System;
+using System.Configuration;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using WellaNix.Base;
+using Xunit;
+
+namespace Enterprise.Tests.AppEnvioSportsUsuario
+{
+    /// <summary>The app's JSON calls to ServiceAppEnvio, ServiceAppSports and ServiceAppUsuario, and the readers of their answers.</summary>
+    static class App
+    {
+        static string Endereco(string caminho)
+        {
+            return ConfigurationManager.AppSettings["JsonBaseAddress"] + caminho;
+        }
+
+        /// <summary>A WebGet operation, e.g. "ServiceAppUsuario.svc/SelectRankGame?IdUsuario=1".</summary>
+        public static JObject Get(string caminho)
+        {
+            return JObject.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(Endereco(caminho)));
+        }
+
+        /// <summary>A WebInvoke POST with the object as its JSON body.</summary>
+        public static JObject Post(string caminho, object corpo)
+        {
+            var http = new WebClient { Encoding = Encoding.UTF8 };
+            http.Headers[HttpRequestHeader.ContentType] = "application/json";
+            return JObject.Parse(http.UploadString(Endereco(caminho), JsonConvert.SerializeObject(corpo)));
+        }
+
+        /// <summary>Asserts a successful answer and gives its Data.</summary>
+        public static JToken Dados(JObject resposta)
+        {
+            Assert.True((bool)resposta["Sucesso"], (string)resposta["Mensagem"]);
+            return resposta["Data"];
+        }
+
+        /// <summary>Asserts a refused answer with that message.</summary>
+        public static void Recusa(JObject resposta, string mensagem)
+        {
+            Assert.False((bool)resposta["Sucesso"]);
+            Assert.Equal(mensagem, (string)resposta["Mensagem"]);
+        }
+
+        public static T Ler<T>(int id) where T : class
+        {
+            using (var contexto = new SydeRo.Context())
+                return contexto.Set<T>().Find(id);
+        }
+
+        /// <summary>Changes a saved row through the Context (a date, a flag) and gives it back.</summary>
+        public static T Mudar<T>(T entidade, Action<T> mudanca) where T : BaseEntidade
+        {
+            using (var contexto = new SydeRo.Context())
+            {
+                mudanca(contexto.Set<T>().Find(entidade.Id));
+                contexto.SaveChanges();
+            }
+            mudanca(entidade);
+            return entidade;
+        }
+    }
+}

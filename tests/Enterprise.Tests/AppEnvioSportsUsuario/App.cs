@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
@@ -29,6 +30,20 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var http = new WebClient { Encoding = Encoding.UTF8 };
             http.Headers[HttpRequestHeader.ContentType] = "application/json";
             return JObject.Parse(http.UploadString(Endereco(caminho), JsonConvert.SerializeObject(corpo)));
+        }
+
+        /// <summary>
+        /// The SOAP client of an app service: Mono's JSON endpoint can't read a wrapped POST body
+        /// of several parameters, so those operations are called as SOAP, the answer read with Json.
+        /// </summary>
+        public static T Soap<T>(string servico)
+        {
+            return Enterprise.Tests.Global.Soap.Canal<T>(servico);
+        }
+
+        public static JObject Json(Stream resposta)
+        {
+            return JObject.Parse(new StreamReader(resposta).ReadToEnd());
         }
 
         /// <summary>Asserts a successful answer and gives its Data.</summary>

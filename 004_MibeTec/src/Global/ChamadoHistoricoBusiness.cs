@@ -76,6 +76,7 @@ namespace MibeTec.Global
                 IdChamado = chamadoHistorico.IdChamado,
                 IdUsuario = chamadoHistorico.IdUsuario,
                 Descricao = chamadoHistorico.Descricao,
+                DataReferencia = DateTime.Now,
                 Ativo = true,
                 DataInclusao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat),
             };

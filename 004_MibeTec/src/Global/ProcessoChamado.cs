@@ -5,6 +5,7 @@ using ZenraVel.Retornos;
 using BelreVik.Global;
 using System;
 using System.Data.Entity;
+using System.Linq;
 using System.Security.Cryptography;
 
 namespace MibeTec.Global
@@ -55,7 +56,7 @@ namespace MibeTec.Global
                     else
                     {
                         var chamadoHistorico = new ChamadoHistoricoDTO();
-                        chamadoHistorico.IdChamado = retornoAnexo.Data;
+                        chamadoHistorico.IdChamado = context.Chamado.Where(w => w.GUID == chamadoAnexo.GUIDChamado).Select(s => s.Id).FirstOrDefault();
                         chamadoHistorico.IdUsuario = chamadoAnexo.IdUsuario;
                         chamadoHistorico.Descricao = "Novo anexo - " + chamadoAnexo.NomeArquivo;
                         new ChamadoHistoricoBusiness().InsertChamadoHistorico(context, chamadoHistorico);

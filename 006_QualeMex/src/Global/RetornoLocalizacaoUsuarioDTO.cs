@@ -8,7 +8,7 @@ namespace QualeMex.Global
     public class RetornoLocalizacaoUsuarioDTO
     {
         [CampoApp]
-        public int IdAvaliacao { get; set; }
+        public int? IdAvaliacao { get; set; }
         [CampoApp]
         public int? IdCliente { get; set; }
         [CampoApp]

@@ -1,8 +1,10 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
+using Enterprise.Tests.Dados;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using WellaNix.Base;
@@ -58,6 +60,30 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         {
             Assert.False((bool)resposta["Sucesso"]);
             Assert.Equal(mensagem, (string)resposta["Mensagem"]);
+        }
+
+        /// <summary>
+        /// The JSON record 2369 that the app's positions, syncs and time-clock moves point at
+        /// (LocalizacaoUsuarioBusiness, SincronismoBusiness, DeslocamentoBusiness): the records are
+        /// added until that id is taken.
+        /// </summary>
+        public static void JsonRetorno2369()
+        {
+            using (var contexto = new SydeRo.Context())
+                if (!contexto.JsonRetorno.Any(j => j.Id == 2369))
+                    contexto.Database.ExecuteSqlCommand("WHILE ISNULL((SELECT MAX(Id) FROM [dbo].[JsonRetorno]), 0) < 2369 INSERT INTO [dbo].[JsonRetorno] (Json, IdTipoJsonRetorno, Ativo, DataInclusao) VALUES ('', 1200, 1, GETDATE())");
+        }
+
+        /// <summary>A 1×1 PNG, as the app sends its photos (base64).</summary>
+        public const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
+
+        /// <summary>A product of the company, in a brand and category of its own.</summary>
+        public static WellaNix.Produtos.Produto Produto(WellaNix.Global.Empresa empresa, string nome = null)
+        {
+            var marca = Cadastro.Salvar(new WellaNix.Produtos.Marca { Nome = Cadastro.Unico("Marca "), Descricao = "Marca", IdEmpresa = empresa.Id });
+            var categoria = Cadastro.Salvar(new WellaNix.Produtos.Categoria { Nome = Cadastro.Unico("Categoria "), Descricao = "Categoria", IdEmpresa = empresa.Id });
+            var sub = Cadastro.Salvar(new WellaNix.Produtos.SubCategoria { Nome = Cadastro.Unico("Sub "), Descricao = "Sub", IdCategoria = categoria.Id });
+            return Cadastro.Salvar(new WellaNix.Produtos.Produto { Nome = nome ?? Cadastro.Unico("Produto "), IdEmpresa = empresa.Id, IdMarca = marca.Id, IdSubCategoria = sub.Id, IdTipoProduto = (int)global::ZenraVel.Enums.EnumTipoProduto.Proprio });
         }
 
         public static T Ler<T>(int id) where T : class

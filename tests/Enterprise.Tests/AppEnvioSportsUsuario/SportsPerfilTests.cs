@@ -155,10 +155,9 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var empresa = Cadastro.Empresa();
             var aluno = Aluno(empresa, "Hugo");
             var responsavel = Responsavel(empresa, aluno);
-            const string png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
 
-            var foto = App.Dados(App.Json(Sports.UpdateImagemPerfilAluno(aluno.Id, png)));
-            var fotoResponsavel = App.Dados(App.Json(Sports.UpdateImagemPerfilResponsavel(responsavel.Id, png)));
+            var foto = App.Dados(App.Json(Sports.UpdateImagemPerfilAluno(aluno.Id, App.Png)));
+            var fotoResponsavel = App.Dados(App.Json(Sports.UpdateImagemPerfilResponsavel(responsavel.Id, App.Png)));
 
             var arquivo = App.Ler<Aluno>(aluno.Id).Foto;
             Assert.Equal(ConfigurationManager.AppSettings["UrlSelectImagemAluno"] + arquivo, (string)foto);

@@ -419,10 +419,9 @@ namespace MibeTec.GestaoPontos
                 foreach (var apontamentos in gestaoPonto.ListaGestaoPontoApontamentos)
                 {
                     apontamentos.IdGestaoPonto = id;
-                    // A punch is skipped when one already exists for this user, inclusion
-                    // timestamp and punch type. The timestamp is passed as a string, so its format
-                    // follows the current culture, and the check must use that same culture.
-                    if (!new GuidRepositorio().ExisteGestaoPontoApontamento(gestaoPonto.IdUsuario, apontamentos.DataInclusao.ToString(), apontamentos.IdTipoBatidaPonto))
+                    // A punch is skipped when one already exists for this user, day and punch
+                    // type, so a resent day adds no punch twice.
+                    if (!new GuidRepositorio().ExisteGestaoPontoApontamento(gestaoPonto.IdUsuario, gestaoPonto.Data, apontamentos.IdTipoBatidaPonto))
                         _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamentoApp(apontamentos));
                 }               
             }

@@ -419,6 +419,7 @@ namespace MibeTec.Leads
                 IdTipoFaseLead = lead.IdTipoFaseLead,
                 IdTipoOrigemLead = lead.IdTipoOrigemLead,
                 IdJsonRetorno = lead.IdJsonRetorno,
+                GUID = lead.GUID,
                 Bateria = lead.Bateria,
                 Rede = lead.Rede,
                 ImeiPrimario = lead.ImeiPrimario,

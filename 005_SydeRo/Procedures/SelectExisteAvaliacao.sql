@@ -1,0 +1,8 @@
+CREATE PROCEDURE [dbo].[SelectExisteAvaliacao]
+    @guid NVARCHAR(100),
+    @IdTipo INT
+AS
+BEGIN
+    -- Whether an evaluation of this type with this GUID was already received (the app may send it twice).
+    SELECT CAST(CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Avaliacao] A WHERE A.GUID = @guid AND A.IdTipoAvaliacao = @IdTipo) THEN 1 ELSE 0 END AS BIT)
+END

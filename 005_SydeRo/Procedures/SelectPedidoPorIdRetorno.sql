@@ -1,10 +1,12 @@
 CREATE PROCEDURE [dbo].[SelectPedidoPorIdRetorno]
-    @Id INT
+    @Id INT,
+    @IdUsuario INT = NULL
 AS
 BEGIN
-    -- One order as the app shows it: one row per active item and active approval, with the
-    -- client, payment condition (form, type, billing, family), statuses, item values and the
-    -- order's totals.
+    -- One order (@Id; NULL: the active orders the user @IdUsuario placed or has an active
+    -- approval of, newest first) as the app shows it: one row per active item and active
+    -- approval, with the client, payment condition (form, type, billing, family), statuses, item
+    -- values and the order's totals.
     SELECT P.Id AS IdPedido, P.IdEmpresa, P.NumeroPedido, P.IdCliente, C.Codigo AS CodigoCliente, C.Nome AS Cliente,
            CP.IdFaturamento, CAST(FT.QuantidadeVezes AS VARCHAR(10)) + 'x' AS Faturamento, CP.IdFormaPagamento, FP.Descricao AS FormaPagamento,
            P.DataInclusao AS DataPedido, CP.IdTipoPagamento, TP.Nome AS TipoPagamento, P.IdTipoStatusPedido, SP.Nome AS TipoStatusPedido,
@@ -36,6 +38,9 @@ BEGIN
     LEFT JOIN [dbo].[Valor] SA ON SA.Id = PA.IdTipoStatusPedido
     OUTER APPLY (SELECT ISNULL(SUM(X.Valor * X.Quantidade), 0) AS ValorTotalPedido, ISNULL(SUM(X.ValorComDesconto * X.Quantidade), 0) AS ValorTotalComDescontoPedido
                  FROM [dbo].[PedidoItem] X WHERE X.IdPedido = P.Id AND X.Ativo = 1) T
-    WHERE P.Id = @Id
-    ORDER BY I.Id, PA.Id
+    WHERE (P.Id = @Id
+           OR (@Id IS NULL AND P.Ativo = 1
+               AND (P.IdUsuario = @IdUsuario
+                    OR EXISTS (SELECT 1 FROM [dbo].[PedidoAprovacao] X WHERE X.IdPedido = P.Id AND X.IdUsuario = @IdUsuario AND X.Ativo = 1))))
+    ORDER BY P.DataInclusao DESC, P.Id DESC, I.Id, PA.Id
 END

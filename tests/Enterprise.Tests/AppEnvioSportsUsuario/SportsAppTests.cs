@@ -253,5 +253,23 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.Equal("Grêmio", (string)clube["Nome"]);
             Assert.Equal(liga.Id, (int)clube["IdLiga"]);
         }
+
+        [Fact]
+        public void AcademiaComSuaEquipeEBiblioteca()
+        {
+            var empresa = App.Mudar(Cadastro.Empresa(), e => e.Descricao = "Escola de futebol");
+            var professor = App.Mudar(Cadastro.Usuario(empresa, "x"), u => { u.Nome = "A professor"; u.Descricao = "Técnico"; u.Imagem = "p.png"; });
+            App.Mudar(Cadastro.Usuario(empresa, "x"), u => { u.Nome = "B inativo"; u.Ativo = false; });
+            Cadastro.Salvar(new EmpresaBiblioteca { IdEmpresa = empresa.Id, Nome = "Regulamento", Arquivo = "r.pdf" });
+
+            var academia = App.Dados(App.Get("ServiceAppSports.svc/SelectEmpresaApp?IdUsuario=" + professor.Id + "&IdEmpresa=" + empresa.Id));
+
+            Assert.Equal(empresa.Nome, (string)academia["Nome"]);
+            Assert.Equal("Escola de futebol", (string)academia["Descricao"]);
+            var equipe = Assert.Single(academia["ListaFuncionarios"]);
+            Assert.Equal("Técnico", (string)equipe["Descricao"]);
+            Assert.Equal(ConfigurationManager.AppSettings["UrlSelectImagemPerfil"] + "p.png", (string)equipe["Imagem"]);
+            Assert.Equal(ConfigurationManager.AppSettings["UrlSelectEmpresaBiblioteca"] + "r.pdf", (string)Assert.Single(academia["ListaMidias"])["Arquivo"]);
+        }
     }
 }

@@ -1,0 +1,39 @@
+using System.Configuration;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Enterprise.Tests.AppResposta2
+{
+    /// <summary>ServiceAppResposta as the app calls it: a GET at its UriTemplate, answered in JSON.</summary>
+    public static class App
+    {
+        public static JObject Ler(string caminho)
+        {
+            return JObject.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(
+                ConfigurationManager.AppSettings["JsonBaseAddress"] + "ServiceAppResposta.svc/" + caminho));
+        }
+
+        /// <summary>The answer's Data, after asserting it succeeded.</summary>
+        public static JToken Dados(string caminho)
+        {
+            var resposta = Ler(caminho);
+            Assert.True((bool)resposta["Sucesso"], (string)resposta["Mensagem"]);
+            return resposta["Data"];
+        }
+
+        /// <summary>The items of a list answer (Data.Lista).</summary>
+        public static JToken[] Lista(string caminho)
+        {
+            return ((JArray)Dados(caminho)["Lista"]).ToArray();
+        }
+
+        /// <summary>One field of each item, as text.</summary>
+        public static string[] Campo(JToken[] lista, string campo)
+        {
+            return lista.Select(i => (string)i[campo]).ToArray();
+        }
+    }
+}

@@ -30,6 +30,12 @@ namespace Enterprise.Tests.AppResposta2
             return ((JArray)Dados(caminho)["Lista"]).ToArray();
         }
 
+        /// <summary>A media file of the company sent by the user (a PDF document).</summary>
+        public static WellaNix.Treinamento.Midia Midia(int idEmpresa, int idUsuario, string descricao)
+        {
+            return Enterprise.Tests.Dados.Cadastro.Salvar(new WellaNix.Treinamento.Midia { Descricao = descricao, NomeArquivo = descricao + ".pdf", Extensao = "pdf", Tamanho = "10", IdTipoMidia = 2704, IdTipoArquivo = 2804, IdEmpresa = idEmpresa, IdUsuario = idUsuario, Guid = System.Guid.NewGuid().ToString() });
+        }
+
         /// <summary>One field of each item, as text.</summary>
         public static string[] Campo(JToken[] lista, string campo)
         {

@@ -458,7 +458,7 @@ namespace BelreVik.Relatorios
                 dto.ListaRelatorioCalculoMetaDetalhe = lista2.ToList();
                 // This runs once per indicator group, so a report with N types makes N extra
                 // procedure calls for the same user.
-                SelectCalculoMetaSintetico(IdUsuario);
+                dto.ListaCalculoMetaSintetico = SelectCalculoMetaSintetico(IdUsuario);
                 lista.Add(dto);
             }
 

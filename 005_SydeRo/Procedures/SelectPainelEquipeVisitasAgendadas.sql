@@ -1,0 +1,44 @@
+CREATE PROCEDURE [dbo].[SelectPainelEquipeVisitasAgendadas]
+    @IdUsuario INT,
+    @IdEmpresa INT,
+    @IdTipoCargo INT,
+    @IdDiretoria VARCHAR(MAX) = NULL,
+    @IdRegional VARCHAR(MAX) = NULL,
+    @IdFilial VARCHAR(MAX) = NULL,
+    @IdUsuarioRel VARCHAR(MAX) = NULL,
+    @IdCargo VARCHAR(MAX) = NULL,
+    @Data DATETIME
+AS
+BEGIN
+    -- The store visits planned in the team's agenda of the day of @Data (active stores), by user and
+    -- visit order, with the store and whether it was visited that day (a check-in there).
+    -- The team is the company's active users narrowed by the type of their current cargo
+    -- (@IdTipoCargo, 0: all), by their current diretoria, regional, filial and cargo and by id
+    -- (lists of ids joined by commas, NULL or empty: all); @IdUsuario is the user asking.
+    DECLARE @Dia DATE
+    SET @Dia = CAST(@Data AS DATE)
+
+    SELECT U.Id AS IdUsuario, U.Nome AS Usuario, U.Codigo, U.Imagem, CG.Nome AS Cargo, FI.Nome AS Filial, U.Celular,
+           C.Id AS IdCliente, C.Codigo AS CodigoCliente, C.Nome AS Cliente, UCA.OrdemVisita,
+           CAST(CASE WHEN EXISTS (SELECT 1 FROM [dbo].[Avaliacao] A INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
+                                  WHERE A.IdExecutor = U.Id AND A.Ativo = 1 AND AC.IdCliente = C.Id AND CAST(AC.CheckIn AS DATE) = @Dia) THEN 1 ELSE 0 END AS BIT) AS Realizada
+    FROM [dbo].[Usuario] U
+    LEFT JOIN [dbo].[UsuarioCargo] UC ON UC.IdUsuario = U.Id AND UC.Ativo = 1 AND UC.DataFim IS NULL
+    LEFT JOIN [dbo].[Cargo] CG ON CG.Id = UC.IdCargo
+    LEFT JOIN [dbo].[UsuarioFilial] UF ON UF.IdUsuario = U.Id AND UF.Ativo = 1 AND UF.DataFim IS NULL
+    LEFT JOIN [dbo].[Filial] FI ON FI.Id = UF.IdFilial
+    INNER JOIN [dbo].[Agenda] AG ON AG.IdUsuario = U.Id AND AG.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) = @Dia
+    INNER JOIN [dbo].[UsuarioClienteAgenda] UCA ON UCA.IdAgenda = AG.Id AND UCA.Ativo = 1
+    INNER JOIN [dbo].[UsuarioCliente] UCL ON UCL.Id = UCA.IdUsuarioCliente
+    INNER JOIN [dbo].[Cliente] C ON C.Id = UCL.IdCliente
+    WHERE U.IdEmpresa = @IdEmpresa AND U.Ativo = 1
+      AND (ISNULL(@IdTipoCargo, 0) = 0 OR CG.IdTipoCargo = @IdTipoCargo)
+      AND (ISNULL(@IdDiretoria, '') = '' OR EXISTS (SELECT 1 FROM [dbo].[UsuarioDiretoria] X WHERE X.IdUsuario = U.Id AND X.Ativo = 1 AND X.DataFim IS NULL
+           AND CHARINDEX(',' + CAST(X.IdDiretoria AS VARCHAR(10)) + ',', ',' + @IdDiretoria + ',') > 0))
+      AND (ISNULL(@IdRegional, '') = '' OR EXISTS (SELECT 1 FROM [dbo].[UsuarioRegional] X WHERE X.IdUsuario = U.Id AND X.Ativo = 1 AND X.DataFim IS NULL
+           AND CHARINDEX(',' + CAST(X.IdRegional AS VARCHAR(10)) + ',', ',' + @IdRegional + ',') > 0))
+      AND (ISNULL(@IdFilial, '') = '' OR CHARINDEX(',' + CAST(UF.IdFilial AS VARCHAR(10)) + ',', ',' + @IdFilial + ',') > 0)
+      AND (ISNULL(@IdCargo, '') = '' OR CHARINDEX(',' + CAST(UC.IdCargo AS VARCHAR(10)) + ',', ',' + @IdCargo + ',') > 0)
+      AND (ISNULL(@IdUsuarioRel, '') = '' OR CHARINDEX(',' + CAST(U.Id AS VARCHAR(10)) + ',', ',' + @IdUsuarioRel + ',') > 0)
+    ORDER BY U.Nome, U.Id, UCA.OrdemVisita, UCA.Id
+END

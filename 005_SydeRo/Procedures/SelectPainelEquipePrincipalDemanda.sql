@@ -18,7 +18,7 @@ BEGIN
     -- client), last synchronism, first clock-in (turno start) and first check-in (hh:mi, or --:--),
     -- the absence covering the day, whether it is the user's rotation weekday, and the day's
     -- counts: visits done (check-ins), planned (the agenda's active stores), justified, cancelled
-    -- (stores taken out of the agenda), orders and check-ins at stores out of the agenda.
+    -- (check-ins that answered a visit cancelling form, 435), orders and check-ins at stores out of the agenda.
     -- @IdUsuario is the user asking.
     DECLARE @Dia DATE
     SET @Dia = CAST(@Data AS DATE)
@@ -56,9 +56,12 @@ BEGIN
                  (SELECT COUNT(*) FROM [dbo].[AgendaJustificativa] J
                   INNER JOIN [dbo].[Agenda] AG ON AG.Id = J.IdAgenda
                   WHERE J.IdUsuario = U.Id AND J.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) = @Dia) AS VisitasJustificadas,
-                 (SELECT COUNT(*) FROM [dbo].[Agenda] AG
-                  INNER JOIN [dbo].[UsuarioClienteAgenda] UCA ON UCA.IdAgenda = AG.Id AND UCA.Ativo = 0
-                  WHERE AG.IdUsuario = U.Id AND AG.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) = @Dia) AS VisitasCanceladas,
+                 (SELECT COUNT(*) FROM [dbo].[Avaliacao] A
+                  INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
+                  WHERE A.IdExecutor = U.Id AND A.Ativo = 1 AND CAST(AC.CheckIn AS DATE) = @Dia
+                    AND EXISTS (SELECT 1 FROM [dbo].[AvaliacaoClienteQuestionario] Q INNER JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
+                              INNER JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario
+                              WHERE Q.IdAvaliacao = A.Id AND Q.Ativo = 1 AND F.IdTipoFormulario = 435)) AS VisitasCanceladas,
                  (SELECT COUNT(*) FROM [dbo].[Pedido] PE
                   WHERE PE.IdUsuario = U.Id AND PE.IdEmpresa = @IdEmpresa AND PE.Ativo = 1 AND CAST(PE.DataInclusao AS DATE) = @Dia) AS Pedidos,
                  (SELECT COUNT(*) FROM [dbo].[Avaliacao] A

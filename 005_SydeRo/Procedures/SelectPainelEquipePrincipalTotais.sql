@@ -12,8 +12,8 @@ BEGIN
     -- The totals of the team panel of the day of @Data (Titulo, Valor) over the company's active
     -- users narrowed by their current diretoria, regional, filial and cargo and by id (lists of
     -- ids joined by commas, NULL or empty: all): users, those absent, those with a check-in, the
-    -- visits planned (the agenda's active stores), done (check-ins), justified, cancelled (stores
-    -- taken out of the agenda), the check-ins out of the agenda and the share of planned stores
+    -- visits planned (the agenda's active stores), done (check-ins), justified, cancelled (check-ins
+    -- that answered a visit cancelling form, 435), the check-ins out of the agenda and the share of planned stores
     -- visited (%). @IdUsuario is the user asking.
     DECLARE @Dia DATE
     SET @Dia = CAST(@Data AS DATE)
@@ -32,8 +32,11 @@ BEGIN
                           WHERE A.IdExecutor = U.Id AND A.Ativo = 1 AND AC.IdCliente = UCL.IdCliente AND CAST(AC.CheckIn AS DATE) = @Dia)) AS AgendadasRealizadas,
            (SELECT COUNT(*) FROM [dbo].[AgendaJustificativa] J INNER JOIN [dbo].[Agenda] AG ON AG.Id = J.IdAgenda
             WHERE J.IdUsuario = U.Id AND J.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) = @Dia) AS Justificadas,
-           (SELECT COUNT(*) FROM [dbo].[Agenda] AG INNER JOIN [dbo].[UsuarioClienteAgenda] UCA ON UCA.IdAgenda = AG.Id AND UCA.Ativo = 0
-            WHERE AG.IdUsuario = U.Id AND AG.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) = @Dia) AS Canceladas,
+           (SELECT COUNT(*) FROM [dbo].[Avaliacao] A INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
+            WHERE A.IdExecutor = U.Id AND A.Ativo = 1 AND CAST(AC.CheckIn AS DATE) = @Dia
+              AND EXISTS (SELECT 1 FROM [dbo].[AvaliacaoClienteQuestionario] Q INNER JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
+                              INNER JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario
+                              WHERE Q.IdAvaliacao = A.Id AND Q.Ativo = 1 AND F.IdTipoFormulario = 435)) AS Canceladas,
            (SELECT COUNT(*) FROM [dbo].[Avaliacao] A INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
             WHERE A.IdExecutor = U.Id AND A.Ativo = 1 AND CAST(AC.CheckIn AS DATE) = @Dia
               AND NOT EXISTS (SELECT 1 FROM [dbo].[Agenda] AG INNER JOIN [dbo].[UsuarioClienteAgenda] UCA ON UCA.IdAgenda = AG.Id AND UCA.Ativo = 1

@@ -10,8 +10,8 @@ CREATE PROCEDURE [dbo].[SelectPainelEquipeVisitasCanceladas]
     @Data DATETIME
 AS
 BEGIN
-    -- The store visits cancelled in the team's agenda of the day of @Data (stores taken out of the
-    -- agenda: inactive), by user and visit order, with the store.
+    -- The store visits the team cancelled on the day of @Data (check-ins whose evaluation answered a
+    -- visit cancelling form, 435), by user and check-in, with the store, check-in and the answer.
     -- The team is the company's active users narrowed by the type of their current cargo
     -- (@IdTipoCargo, 0: all), by their current diretoria, regional, filial and cargo and by id
     -- (lists of ids joined by commas, NULL or empty: all); @IdUsuario is the user asking.
@@ -19,16 +19,18 @@ BEGIN
     SET @Dia = CAST(@Data AS DATE)
 
     SELECT U.Id AS IdUsuario, U.Nome AS Usuario, U.Codigo, U.Imagem, CG.Nome AS Cargo, FI.Nome AS Filial, U.Celular,
-           C.Id AS IdCliente, C.Codigo AS CodigoCliente, C.Nome AS Cliente, UCA.OrdemVisita, UCA.DataAtualizacao
+           C.Id AS IdCliente, C.Codigo AS CodigoCliente, C.Nome AS Cliente, AC.CheckIn, Q.Resposta AS Motivo
     FROM [dbo].[Usuario] U
     LEFT JOIN [dbo].[UsuarioCargo] UC ON UC.IdUsuario = U.Id AND UC.Ativo = 1 AND UC.DataFim IS NULL
     LEFT JOIN [dbo].[Cargo] CG ON CG.Id = UC.IdCargo
     LEFT JOIN [dbo].[UsuarioFilial] UF ON UF.IdUsuario = U.Id AND UF.Ativo = 1 AND UF.DataFim IS NULL
     LEFT JOIN [dbo].[Filial] FI ON FI.Id = UF.IdFilial
-    INNER JOIN [dbo].[Agenda] AG ON AG.IdUsuario = U.Id AND AG.Ativo = 1 AND CAST(AG.DataReferencia AS DATE) = @Dia
-    INNER JOIN [dbo].[UsuarioClienteAgenda] UCA ON UCA.IdAgenda = AG.Id AND UCA.Ativo = 0
-    INNER JOIN [dbo].[UsuarioCliente] UCL ON UCL.Id = UCA.IdUsuarioCliente
-    INNER JOIN [dbo].[Cliente] C ON C.Id = UCL.IdCliente
+    INNER JOIN [dbo].[Avaliacao] A ON A.IdExecutor = U.Id AND A.Ativo = 1
+    INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1 AND CAST(AC.CheckIn AS DATE) = @Dia
+    INNER JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
+    INNER JOIN [dbo].[AvaliacaoClienteQuestionario] Q ON Q.IdAvaliacao = A.Id AND Q.Ativo = 1
+    INNER JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario
+    INNER JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario AND F.IdTipoFormulario = 435
     WHERE U.IdEmpresa = @IdEmpresa AND U.Ativo = 1
       AND (ISNULL(@IdTipoCargo, 0) = 0 OR CG.IdTipoCargo = @IdTipoCargo)
       AND (ISNULL(@IdDiretoria, '') = '' OR EXISTS (SELECT 1 FROM [dbo].[UsuarioDiretoria] X WHERE X.IdUsuario = U.Id AND X.Ativo = 1 AND X.DataFim IS NULL
@@ -38,5 +40,5 @@ BEGIN
       AND (ISNULL(@IdFilial, '') = '' OR CHARINDEX(',' + CAST(UF.IdFilial AS VARCHAR(10)) + ',', ',' + @IdFilial + ',') > 0)
       AND (ISNULL(@IdCargo, '') = '' OR CHARINDEX(',' + CAST(UC.IdCargo AS VARCHAR(10)) + ',', ',' + @IdCargo + ',') > 0)
       AND (ISNULL(@IdUsuarioRel, '') = '' OR CHARINDEX(',' + CAST(U.Id AS VARCHAR(10)) + ',', ',' + @IdUsuarioRel + ',') > 0)
-    ORDER BY U.Nome, U.Id, UCA.OrdemVisita, UCA.Id
+    ORDER BY U.Nome, U.Id, AC.CheckIn, Q.Id
 END

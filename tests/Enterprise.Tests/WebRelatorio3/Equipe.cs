@@ -5,6 +5,7 @@ using Enterprise.Tests.Dados;
 using WellaNix.Avaliacoes;
 using WellaNix.Cargos;
 using WellaNix.Clientes;
+using WellaNix.Formularios;
 using WellaNix.Global;
 using WellaNix.PontoEletronico;
 using WellaNix.Usuarios;
@@ -56,18 +57,11 @@ namespace Enterprise.Tests.WebRelatorio3
             return Cadastro.Salvar(new Agenda { IdUsuario = usuario.Id, DataReferencia = dia, IdTipoFuncionalidade = (int)EnumTipoFuncionalidade.Agenda });
         }
 
-        /// <summary>The store in the agenda day, in that visit order; a cancelled one is taken out of the agenda (inactive).</summary>
-        public UsuarioClienteAgenda Planejar(Agenda agenda, Cliente loja, int ordem, bool cancelada = false)
+        /// <summary>The store in the agenda day, in that visit order.</summary>
+        public UsuarioClienteAgenda Planejar(Agenda agenda, Cliente loja, int ordem)
         {
             var carteira = Cadastro.Salvar(new UsuarioCliente { IdUsuario = agenda.IdUsuario, IdCliente = loja.Id });
-            var item = Cadastro.Salvar(new UsuarioClienteAgenda { IdUsuarioCliente = carteira.Id, IdAgenda = agenda.Id, OrdemVisita = ordem, IdTipoAgendaRoteiro = (int)EnumTipoAgendaRoteiro.AgendaDiaria });
-            if (cancelada)
-                using (var contexto = new SydeRo.Context())
-                {
-                    contexto.Set<UsuarioClienteAgenda>().Find(item.Id).Ativo = false;
-                    contexto.SaveChanges();
-                }
-            return item;
+            return Cadastro.Salvar(new UsuarioClienteAgenda { IdUsuarioCliente = carteira.Id, IdAgenda = agenda.Id, OrdemVisita = ordem, IdTipoAgendaRoteiro = (int)EnumTipoAgendaRoteiro.AgendaDiaria });
         }
 
         /// <summary>A survey the user did in the store, checking in at that time and out minutos later.</summary>
@@ -79,6 +73,15 @@ namespace Enterprise.Tests.WebRelatorio3
                 DataRealizacao = checkIn, DataEnvio = checkIn, GUID = Guid.NewGuid().ToString(),
             });
             return Cadastro.Salvar(new AvaliacaoCliente { IdAvaliacao = avaliacao.Id, IdCliente = loja.Id, CheckIn = checkIn, CheckOut = checkIn.AddMinutes(minutos) });
+        }
+
+        /// <summary>The answer given in the visit to the one question of a new form of that type.</summary>
+        public AvaliacaoClienteQuestionario Responder(AvaliacaoCliente visita, EnumTipoFormulario tipo, string resposta, decimal nota = 0)
+        {
+            var formulario = Cadastro.Salvar(new Formulario { Nome = Cadastro.Unico("Formulário "), IdEmpresa = E, IdTipoFormulario = (int)tipo });
+            var passo = Cadastro.Salvar(new Passo { Nome = Cadastro.Unico("Passo ") });
+            var pergunta = Cadastro.Salvar(new Questionario { Nome = Cadastro.Unico("Pergunta "), IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao });
+            return Cadastro.Salvar(new AvaliacaoClienteQuestionario { IdAvaliacao = visita.IdAvaliacao, IdAvaliacaoCliente = visita.Id, IdQuestionario = pergunta.Id, Resposta = resposta, Nota = nota, GUID = Guid.NewGuid().ToString() });
         }
 
         public UsuarioAfastamento Afastar(Usuario usuario, DateTime dia, TipoUsuarioAfastamento tipo)
@@ -110,6 +113,12 @@ namespace Enterprise.Tests.WebRelatorio3
         public static string[] Coluna(DataSet ds, string coluna)
         {
             return ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[coluna])).ToArray();
+        }
+
+        /// <summary>The given columns of each row of a report's first table, joined by spaces (numbers as invariant text).</summary>
+        public static string[] Linhas(DataSet ds, params string[] colunas)
+        {
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => string.Join(" ", colunas.Select(c => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}", r[c])))).ToArray();
         }
     }
 }

@@ -37,13 +37,14 @@ namespace Enterprise.Tests.WebRelatorio3
             var l1 = q.Loja("L1"); var l2 = q.Loja("L2"); var l3 = q.Loja("L3"); var l4 = q.Loja("L4");
             var agenda = q.Agenda(ana, dia);
             q.Planejar(agenda, l1, 1);
-            q.Planejar(agenda, l2, 2, cancelada: true);
+            q.Planejar(agenda, l2, 2);
             q.Planejar(agenda, l3, 3);
             q.Planejar(q.Agenda(caio, dia), l1, 1);
             var tipo = Cadastro.Salvar(new TipoAgendaJustificativa { Nome = "PDV fechado", IdEmpresa = q.E });
             Cadastro.Salvar(new AgendaJustificativa { IdAgenda = agenda.Id, IdUsuario = ana.Id, IdCliente = l3.Id, IdJsonRetorno = 0, IdTipoAgendaJustificativa = tipo.Id, Justificativa = "Loja fechada" });
             q.Visitar(ana, l1, dia.AddHours(8));
             q.Visitar(ana, l4, dia.AddHours(10));
+            q.Responder(q.Visitar(ana, l2, dia.AddHours(12)), EnumTipoFormulario.CancelarVisita, "Loja em reforma");
             q.Ponto(ana, dia, "07:55", "17:00");
             q.Localizar(ana, dia.AddHours(10.5), EnumTipoLocalizacao.CheckIn, l4);
             q.Afastar(bia, dia, Cadastro.Salvar(new TipoUsuarioAfastamento { Nome = "Férias", IdEmpresa = q.E }));
@@ -56,7 +57,7 @@ namespace Enterprise.Tests.WebRelatorio3
             Assert.Equal(new[] { ana.Nome, bia.Nome, caio.Nome }, painel.Data.Select(p => p.Nome).ToArray());
             var a = painel.Data[0];
             Assert.Equal(new[] { "08:00", "07:55", "10:30", q.Prefixo + "L4", "#93BE52" }, new[] { a.CheckIn, a.Ponto, a.Horas, a.Cliente, a.Cor });
-            Assert.Equal(new[] { 2, 2, 1, 1, 0, 1 }, new[] { a.VisitasRealizadas, a.VisitasAgendadas, a.VisitasJustificadas, a.VisitasCanceladas, a.Pedidos, a.ForadeRota });
+            Assert.Equal(new[] { 3, 3, 1, 1, 0, 1 }, new[] { a.VisitasRealizadas, a.VisitasAgendadas, a.VisitasJustificadas, a.VisitasCanceladas, a.Pedidos, a.ForadeRota });
             Assert.True(a.CheckInRealizado);
             Assert.Equal(new[] { "Férias", "#999999", "--:--" }, new[] { painel.Data[1].TipoAfastamento, painel.Data[1].Cor, painel.Data[1].CheckIn });
             var pagina = s.SelectPainelEquipeDemanda(ana.Id, e, null, null, filial, null, null, dia, 2, 3);
@@ -65,7 +66,7 @@ namespace Enterprise.Tests.WebRelatorio3
 
             var totais = s.SelectPainelEquipeTotais(ana.Id, e, null, null, filial, null, new[] { q.Cargo.Id }, dia);
             Assert.True(totais.Sucesso, totais.Mensagem);
-            Assert.Equal(new[] { 3m, 1m, 1m, 3m, 2m, 1m, 1m, 1m, 33.33m }, totais.Data.Select(t => t.Valor).ToArray());
+            Assert.Equal(new[] { 3m, 1m, 1m, 4m, 3m, 1m, 1m, 1m, 50m }, totais.Data.Select(t => t.Valor).ToArray());
             Assert.Equal("% Realizado", totais.Data.Last().Titulo);
 
             string[] Usuarios(Retorno<System.Data.DataSet> r) { Assert.True(r.Sucesso, r.Mensagem); return Equipe.Coluna(r.Data, "Usuario"); }
@@ -77,10 +78,13 @@ namespace Enterprise.Tests.WebRelatorio3
             Assert.Equal(new[] { ana.Nome, caio.Nome }, Usuarios(s.SelectPainelEquipeUsuariosEmRota(ana.Id, e, 0, null, null, filial, null, null, dia)));
             Assert.Equal(new[] { caio.Nome }, Usuarios(s.SelectPainelEquipeCheckInPendente(ana.Id, e, 0, null, null, filial, null, null, dia)));
             var feitos = s.SelectPainelEquipeCheckInRealizado(ana.Id, e, 0, null, null, filial, null, null, dia);
-            Assert.Equal(new[] { ana.Nome + " 08:00" }, Usuarios(feitos).Zip(Equipe.Coluna(feitos.Data, "CheckIn"), (u, c) => u + " " + c));
-            Assert.Equal(new[] { "L1", "L4" }, Lojas(s.SelectPainelEquipeVisitasRealizadas(ana.Id, e, 0, null, null, filial, null, null, dia)));
-            Assert.Equal(new[] { "L1", "L3", "L1" }, Lojas(s.SelectPainelEquipeVisitasAgendadas(ana.Id, e, 0, null, null, filial, null, null, dia)));
-            Assert.Equal(new[] { "L2" }, Lojas(s.SelectPainelEquipeVisitasCanceladas(ana.Id, e, 0, null, null, filial, null, null, dia)));
+            Assert.True(feitos.Sucesso, feitos.Mensagem);
+            Assert.Equal(new[] { ana.Nome + " 08:00" }, Equipe.Linhas(feitos.Data, "Usuario", "CheckIn"));
+            Assert.Equal(new[] { "L1", "L4", "L2" }, Lojas(s.SelectPainelEquipeVisitasRealizadas(ana.Id, e, 0, null, null, filial, null, null, dia)));
+            Assert.Equal(new[] { "L1", "L2", "L3", "L1" }, Lojas(s.SelectPainelEquipeVisitasAgendadas(ana.Id, e, 0, null, null, filial, null, null, dia)));
+            var canceladas = s.SelectPainelEquipeVisitasCanceladas(ana.Id, e, 0, null, null, filial, null, null, dia);
+            Assert.Equal(new[] { "L2" }, Lojas(canceladas));
+            Assert.Equal(new[] { "Loja em reforma" }, Equipe.Coluna(canceladas.Data, "Motivo"));
             Assert.Equal(new[] { "L3" }, Lojas(s.SelectPainelEquipeVisitasJustificadas(ana.Id, e, 0, null, null, filial, null, null, dia)));
             Assert.Equal(new[] { "L4" }, Lojas(s.SelectPainelEquipeForaRota(ana.Id, e, 0, null, null, filial, null, null, dia)));
 

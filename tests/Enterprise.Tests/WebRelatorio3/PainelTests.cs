@@ -41,7 +41,7 @@ namespace Enterprise.Tests.WebRelatorio3
 
             var efetividade = s.SelectPainelEfetividade(ana.Id, e, null, null, new[] { v.Filial.Id }, null, null, dia, dia);
             Assert.True(efetividade.Sucesso, efetividade.Mensagem);
-            Assert.Equal(new[] { ana.Nome + " 2 1 50.00", bia.Nome + " 0 0 0.00" }.OrderBy(l => l), Linhas(efetividade.Data, "Usuario", "VisitasAgendadas", "VisitasRealizadas", "Efetividade").OrderBy(l => l));
+            Assert.Equal(new[] { ana.Nome + " 2 1 50.00", bia.Nome + " 0 0 0.00" }.OrderBy(l => l), Equipe.Linhas(efetividade.Data, "Usuario", "VisitasAgendadas", "VisitasRealizadas", "Efetividade").OrderBy(l => l));
             var linha = s.SelectLinhaTempoUsuario(bia.Id, e, ana.Id, dia, dia);
             Assert.True(linha.Sucesso, linha.Mensagem);
             Assert.Equal(new[] { "Check-In " + l1.Nome, "Check-Out " + l1.Nome }, linha.Data.Select(l => l.Evento).ToArray());
@@ -49,16 +49,11 @@ namespace Enterprise.Tests.WebRelatorio3
 
             var pedidos = s.SelectPainelEfetividadePedido(ana.Id, e, null, null, null, new[] { ana.Id }, null, dia, dia);
             Assert.True(pedidos.Sucesso, pedidos.Mensagem);
-            Assert.Equal(new[] { ana.Nome + " 1 1 1 100.00" }, Linhas(pedidos.Data, "Usuario", "Visitas", "VisitasComPedido", "Pedidos", "Efetividade"));
+            Assert.Equal(new[] { ana.Nome + " 1 1 1 100.00" }, Equipe.Linhas(pedidos.Data, "Usuario", "Visitas", "VisitasComPedido", "Pedidos", "Efetividade"));
             var comPedido = s.SelectLinhaTempoUsuarioPedido(bia.Id, e, ana.Id, dia, dia);
             Assert.True(comPedido.Sucesso, comPedido.Mensagem);
             Assert.Equal(new[] { "Check-In", "Check-Out", "Pedido" }, comPedido.Data.Select(l => l.Evento.Split(' ')[0]).ToArray());
             Assert.Equal("Pedido " + pedido.NumeroPedido + " " + l1.Nome, comPedido.Data[2].Evento);
-        }
-
-        static string[] Linhas(System.Data.DataSet ds, params string[] colunas)
-        {
-            return ds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", colunas.Select(c => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}", r[c])))).ToArray();
         }
 
         [Fact]

@@ -27,7 +27,7 @@ BEGIN
     INNER JOIN [dbo].[Formulario] F ON F.Id = QU.IdFormulario
     LEFT JOIN [dbo].[AvaliacaoCliente] AC ON AC.Id = Q.IdAvaliacaoCliente
     LEFT JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
-    INNER JOIN [dbo].[AvaliacaoClienteQuestionarioItem] QI ON QI.IdAvaliacaoClienteQuestionario = Q.Id AND QI.Ativo = 1 AND QI.Quantidade IS NOT NULL
+    INNER JOIN [dbo].[AvaliacaoClienteQuestionarioItem] QI ON QI.IdAvaliacaoClienteQuestionario = Q.Id AND QI.Ativo = 1 AND QI.Quantidade > 0
     LEFT JOIN [dbo].[Produto] P ON P.Id = QI.IdProduto
     LEFT JOIN [dbo].[Item] IT ON IT.Id = QI.IdItem
     WHERE A.IdEmpresa = @IdEmpresa AND A.Ativo = 1

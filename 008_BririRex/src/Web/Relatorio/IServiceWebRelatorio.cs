@@ -1224,6 +1224,11 @@ namespace BririRex.Web.Relatorio
                                         int[] IdFilial, int[] IdUsuarios, int[] IdCargo,
                                         DateTime DataInicio, DateTime DataTermino);
 
+        [OperationContract]
+        Retorno<DataSet> SelectRelatorioAnaliticoCheckListCylalio(int IdEmpresa, int IdUsuario, int[] IdDiretoria, int[] IdRegional,
+                                        int[] IdFilial, int[] IdUsuarios, int[] IdCargo,
+                                        DateTime DataInicio, DateTime DataTermino);
+
         // PROCESSO
         [OperationContract]
         Retorno<ProcessoContadoresDTO> SelectProcessoContadores(int IdEmpresa, int IdUsuarioLogado, int[] IdRegional, int[] IdFilial,

@@ -20,7 +20,7 @@ namespace Enterprise.Tests.WebRelatorio3
     /// <summary>
     /// ServiceWebRelatorio's reports of its fifth piece over SOAP: the campaign stock, check-outs and
     /// photo album, editable forms' e-mails, material requests, moods, the Sydezo campaign accesses
-    /// and results, basket counts and the Nortalor store services.
+    /// and results, basket counts, the Nortalor store services and the advisor's agenda.
     /// </summary>
     [Collection("Servidor")]
     public class Relatorios5Tests
@@ -192,6 +192,25 @@ namespace Enterprise.Tests.WebRelatorio3
             Assert.True(atendimentos.Sucesso, atendimentos.Mensagem);
             Assert.Equal("Atendimento", atendimentos.Data.Tables[0].TableName);
             Assert.Equal(new[] { loja.Nome + " 50" }, Equipe.Linhas(atendimentos.Data, "Cliente", "TempoLoja"));
+        }
+
+        [Fact]
+        public void AgendaDoAdvisorComVisitasEJustificativas()
+        {
+            var q = new Equipe();
+            DateTime dia = DateTime.Today;
+            var ana = q.Usuario("A");
+            var l1 = q.Loja("L1"); var l2 = q.Loja("L2");
+            var agenda = q.Agenda(ana, dia);
+            q.Planejar(agenda, l1, 1);
+            q.Planejar(agenda, l2, 2);
+            q.Visitar(ana, l1, dia.AddHours(9));
+            var tipo = Cadastro.Salvar(new TipoAgendaJustificativa { Nome = "Escola fechada", IdEmpresa = q.E });
+            Cadastro.Salvar(new AgendaJustificativa { IdAgenda = agenda.Id, IdUsuario = ana.Id, IdCliente = l2.Id, IdTipoAgendaJustificativa = tipo.Id, Justificativa = "Feriado local" });
+
+            var advisor = Servico.SelectRelatorioAgendaAdvisor(q.E, ana.Id, null, null, new[] { q.Filial.Id }, null, null, null, null, null, dia, dia);
+            Assert.True(advisor.Sucesso, advisor.Mensagem);
+            Assert.Equal(new[] { l1.Nome + " Sim ", l2.Nome + " Não Feriado local" }, Equipe.Linhas(advisor.Data, "Nome da Escola", "Realizado", "Justificativa"));
         }
     }
 }

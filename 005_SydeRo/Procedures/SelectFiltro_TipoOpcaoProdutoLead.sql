@@ -1,0 +1,12 @@
+CREATE PROCEDURE [dbo].[SelectFiltro_TipoOpcaoProdutoLead]
+    @IdEmpresa INT,
+    @IdUsuario INT,
+    @IdTipoCargo INT
+AS
+BEGIN
+    -- Lead product option type filter options: the active types (they belong to no company and carry no name, so the id names each), in id order.
+    SELECT T.Id, CAST(T.Id AS VARCHAR(10)) AS Nome
+    FROM [dbo].[TipoOpcaoProdutoLead] T
+    WHERE T.Ativo = 1
+    ORDER BY T.Id
+END

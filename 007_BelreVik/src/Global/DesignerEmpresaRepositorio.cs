@@ -40,7 +40,7 @@ namespace BelreVik.Global
             designer.PrimaryText = designerEmpresa.PrimaryText;
             designer.DataAtualizacao = Convert.ToDateTime(DateTime.Now, System.Globalization.CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
 
-            Save(designer);
+            Save(contexto, designer);
 
         }
 

@@ -239,7 +239,7 @@ namespace BelreVik.Roteirizacao
                 int duracaoValor = row.duration.value;
 
                 ListaParametros = new List<SqlParameter>();
-                ListaParametros.Add(new SqlParameter("@IdCliente", null));
+                ListaParametros.Add(new SqlParameter("@IdCliente", idCliente));
                 ListaParametros.Add(new SqlParameter("@Origem", origin_addresses));
                 ListaParametros.Add(new SqlParameter("@Destino", destination_addresses));
                 ListaParametros.Add(new SqlParameter("@Distancia", distanciaTexto));

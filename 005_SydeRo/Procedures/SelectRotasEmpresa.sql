@@ -1,0 +1,17 @@
+CREATE PROCEDURE [dbo].[SelectRotasEmpresa]
+    @IdEmpresa INT
+AS
+BEGIN
+    -- The company's active routes on the map, with their kind and status names, by name, one row
+    -- per active client of each in visiting order; routes, statuses and kinds carry no colour (NULL).
+    SELECT R.Id, R.Nome AS Rota, CAST(NULL AS VARCHAR(20)) AS CorRota, SR.Nome AS StatusRota, CAST(NULL AS VARCHAR(20)) AS StatusCor,
+           CAST(NULL AS VARCHAR(20)) AS TipoRotaCor, TR.Nome AS TipoRota,
+           C.Id AS IdCliente, C.Nome AS NomeCliente, C.Latitude, C.Longitude, RC.Ordem, C.Logradouro, C.Numero, C.Bairro, C.Cidade, C.UF
+    FROM [dbo].[Rota] R
+    INNER JOIN [dbo].[RotaCliente] RC ON RC.IdRota = R.Id AND RC.Ativo = 1
+    INNER JOIN [dbo].[Cliente] C ON C.Id = RC.IdCliente
+    LEFT JOIN [dbo].[Valor] TR ON TR.Id = R.IdTipoRota
+    LEFT JOIN [dbo].[Valor] SR ON SR.Id = R.IdStatusRota
+    WHERE R.IdEmpresa = @IdEmpresa AND R.Ativo = 1
+    ORDER BY R.Nome, R.Id, RC.Ordem
+END

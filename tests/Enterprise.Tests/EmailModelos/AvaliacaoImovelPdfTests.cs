@@ -66,7 +66,7 @@ namespace Enterprise.Tests.EmailModelos
             }) { IsBackground = true }.Start();
         }
 
-        [Theory(Skip = "Waits for group 25's SelectAvaliacaoImovel, SelectAvaliacaoImovelPDF, SelectAvaliacaoImovelPDFCheckList and SelectFotosAvaliacaoImovel; the rows below may need to follow what those procedures read")]
+        [Theory]
         [InlineData(1)]
         [InlineData(3)]
         public void OPdfTrazAAvaliacaoESuasFotos(int quantasFotos)

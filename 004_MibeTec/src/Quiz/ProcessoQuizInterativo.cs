@@ -98,6 +98,7 @@ namespace MibeTec.Quiz
             }
 
             IdQuizInterativo = ret.Data;
+            retorno.Data = IdQuizInterativo; // the service reads the statement of this quiz
 
             
         }

@@ -208,7 +208,8 @@ namespace BelreVik.Base
                     // A new row without an inclusion date gets now (SQL Server's datetime holds no year 1).
                     if (entity is BaseEntidade nova && nova.DataInclusao == default(System.DateTime))
                         nova.DataInclusao = System.DateTime.Now;
-                    context.Set<T>().Add(entity);
+                    // The entity's own set: a repository over BaseEntidade saves its concrete entity.
+                    context.Set(entity.GetType()).Add(entity);
                 }
             }
 

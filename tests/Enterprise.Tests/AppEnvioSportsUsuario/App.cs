@@ -26,12 +26,16 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             return JObject.Parse(new WebClient { Encoding = Encoding.UTF8 }.DownloadString(Endereco(caminho)));
         }
 
-        /// <summary>A WebInvoke POST with the object as its JSON body.</summary>
+        /// <summary>
+        /// A WebInvoke POST with the object as its JSON body; a DateTime goes as WCF writes it,
+        /// "\/Date(ms)\/".
+        /// </summary>
         public static JObject Post(string caminho, object corpo)
         {
             var http = new WebClient { Encoding = Encoding.UTF8 };
             http.Headers[HttpRequestHeader.ContentType] = "application/json";
-            return JObject.Parse(http.UploadString(Endereco(caminho), JsonConvert.SerializeObject(corpo)));
+            var json = JsonConvert.SerializeObject(corpo, new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.MicrosoftDateFormat });
+            return JObject.Parse(http.UploadString(Endereco(caminho), json));
         }
 
         /// <summary>

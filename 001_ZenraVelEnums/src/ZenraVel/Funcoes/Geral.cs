@@ -35,6 +35,14 @@ namespace ZenraVel.Funcoes
                 return lista;
             }
 
+            // A plain value (bool, int, string …) is read from each row's first column.
+            if (typeof(T).IsPrimitive || typeof(T) == typeof(string) || typeof(T) == typeof(decimal))
+            {
+                foreach (DataRow linha in tabela.Rows)
+                    lista.Add(linha[0] == DBNull.Value ? default(T) : (T)ConverterValor(linha[0], typeof(T)));
+                return lista;
+            }
+
             var propriedades = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.CanWrite && p.GetIndexParameters().Length == 0)
                 .ToList();

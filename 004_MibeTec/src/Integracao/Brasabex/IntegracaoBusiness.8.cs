@@ -81,8 +81,8 @@ namespace MibeTec.Integracao.Brasabex
                         var idCondPagamento = result[0].idcondicao.ToString();
                         var data = new
                         {
-                            IdCliente = DtoCliente.Codigo,
-                            IdTipoPagamento = idCondPagamento
+                            CodigoCliente = DtoCliente.Codigo,
+                            CodigoTipoPagamento = idCondPagamento
                         };
                         new CargaTipoPagamentoClienteBusiness().Update(data);
                         ret.Mensagem = "O Cliente tem essa(s) condições de pagamento aprovadas: " + result[0].descricao.ToString();

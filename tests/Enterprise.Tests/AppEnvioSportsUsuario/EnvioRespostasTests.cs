@@ -3,15 +3,21 @@ using System.Linq;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using Newtonsoft.Json.Linq;
+using WellaNix.AvaliacaoImovels;
 using WellaNix.Clientes;
+using WellaNix.Formularios;
+using WellaNix.ServicosFacilities;
 using WellaNix.Usuarios;
 using Xunit;
+using ZenraVel.Enums;
 
 namespace Enterprise.Tests.AppEnvioSportsUsuario
 {
     /// <summary>
     /// Answers the app sends through ServiceAppEnvio and keeps once per GUID: a material request
-    /// (for the user's client), an answer to a PPE media and a route's answer; and the client's
+    /// (for the user's client), an answer to a PPE media, a route's answer and a facilities
+    /// schedule task's answer with its questionnaire answers, a property evaluation and its signed
+    /// PDF; and the client's
     /// payment condition the ERP approved (UpdateTipoPagamento).
     /// </summary>
     [Collection("Servidor")]
@@ -83,6 +89,58 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.Equal("O Cliente tem essa(s) condições de pagamento aprovadas: 30 dias", (string)resposta["Mensagem"]);
             using (var contexto = new SydeRo.Context())
                 Assert.Equal("30", contexto.CargaTipoPagamentoClienteCyvilia.Single(c => c.CodigoCliente == codigo).CodigoTipoPagamento);
+        }
+
+        [Fact]
+        public void RespostaDeTarefaDoCronogramaGravadaUmaVezPorGuidComSuasRespostas()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var cliente = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Sede "), IdEmpresa = empresa.Id });
+            var cronograma = Cadastro.Salvar(new FacilitiesCronograma { Nome = Cadastro.Unico("Cronograma "), IdCliente = cliente.Id, IdEmpresa = empresa.Id });
+            var tarefa = Cadastro.Salvar(new FacilitiesCronogramaTarefas { IdFacilitiesCronograma = cronograma.Id, Descricao = "Limpar hall", Periodo = "Manhã", QRCode = "TAG-1", Metragem = 20 });
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Checklist", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var passo = Cadastro.Salvar(new Passo { Nome = "Hall" });
+            var pergunta = Cadastro.Salvar(new Questionario { Nome = "Piso limpo?", IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, Ordem = 1 });
+            var guid = Guid.NewGuid().ToString();
+            var resposta = new { IdFacilitiesCronograma = cronograma.Id, IdFacilitiesCronogramaTarefas = tarefa.Id, IdUsuario = usuario.Id, IdCliente = cliente.Id, IdEmpresa = empresa.Id, QRCode = "TAG-1", GUID = guid, IdTipoRealizacao = 9401, DataInicio = "10/03/2026 08:00:00", DataTermino = "10/03/2026 08:30:00",
+                ListaRespostaFacilitiesCronogramaTarefasQuestionario = new[] { new { IdQuestionario = pergunta.Id, Resposta = "Sim", GUID = Guid.NewGuid().ToString() } } };
+
+            App.Dados(App.Post("ServiceAppEnvio.svc/InsertRespostaFacilitiesCronogramaTarefas", resposta));
+            App.Dados(App.Post("ServiceAppEnvio.svc/InsertRespostaFacilitiesCronogramaTarefas", resposta));
+            using (var contexto = new SydeRo.Context())
+            {
+                var gravada = contexto.Set<RespostaFacilitiesCronogramaTarefas>().Single(r => r.GUID == guid);
+                Assert.Equal(tarefa.Id, gravada.IdFacilitiesCronogramaTarefas);
+                Assert.Equal("Sim", contexto.Set<RespostaFacilitiesCronogramaTarefasQuestionario>().Single(q => q.IdRespostaFacilitiesCronogramaTarefas == gravada.Id).Resposta);
+            }
+        }
+
+        [Fact]
+        public void AvaliacaoDeImovelGravadaComRespostasEAssinada()
+        {
+            var empresa = Cadastro.Empresa();
+            var executor = Cadastro.Usuario(empresa, "x");
+            var imovel = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Imóvel "), IdEmpresa = empresa.Id });
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Vistoria", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var pergunta = Cadastro.Salvar(new Questionario { Nome = "Telhado bom?", IdFormulario = formulario.Id, IdPasso = Cadastro.Salvar(new Passo { Nome = "Externo" }).Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, Ordem = 1 });
+            var guid = Guid.NewGuid().ToString();
+
+            App.Dados(App.Post("ServiceAppEnvio.svc/InsertAvaliacaoImovel", new { IdExecutor = executor.Id, IdEmpresa = empresa.Id, IdTipoAvaliacaoImovel = 902, GUID = guid, DataEnvio = "10/03/2026 10:00:00", DataRealizacao = "10/03/2026 09:00:00",
+                ListaAvaliacaoImovelCliente = new[] { new { IdCliente = imovel.Id, CheckIn = "10/03/2026 09:00:00", CheckOut = "10/03/2026 09:40:00",
+                    ListaAvaliacaoImovelClienteQuestionario = new[] { new { IdQuestionario = pergunta.Id, Resposta = "Sim", GUID = Guid.NewGuid().ToString() } } } } }));
+            AvaliacaoImovel avaliacao;
+            using (var contexto = new SydeRo.Context())
+            {
+                avaliacao = contexto.AvaliacaoImovels.Single(a => a.GUID == guid);
+                Assert.Equal(imovel.Id, contexto.Set<AvaliacaoImovelCliente>().Single(c => c.IdAvaliacaoImovel == avaliacao.Id).IdCliente);
+                Assert.Equal("Sim", contexto.Set<AvaliacaoImovelClienteQuestionario>().Single(q => q.IdAvaliacaoImovel == avaliacao.Id).Resposta);
+            }
+
+            var assinada = App.Dados(App.Post("ServiceAppEnvio.svc/InsertAssinaturaAvaliacaoImovel", new { IdAvaliacaoImovel = avaliacao.Id, IdEmpresa = empresa.Id, IdUsuario = executor.Id, PDFAvaliacaoAssinado = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 assinado")) }));
+            var link = (string)assinada["PDFAvaliacaoAssinado"];
+            Assert.Equal("%PDF-1.4 assinado", System.IO.File.ReadAllText(System.Configuration.ConfigurationManager.AppSettings["URLInsertArquivosAvaliacaoImovel"] + link.Substring(link.LastIndexOf('/') + 1)));
+            Assert.Equal(10902, App.Ler<AvaliacaoImovel>(avaliacao.Id).IdStatusAvaliacaoImovel);
         }
     }
 }

@@ -17,7 +17,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// Answers the app sends through ServiceAppEnvio and keeps once per GUID: a material request
     /// (for the user's client), an answer to a PPE media, a route's answer and a facilities
     /// schedule task's answer with its questionnaire answers, a property evaluation and its signed
-    /// PDF; and the client's
+    /// PDF, a logistics visit, a request for a user on a process and a prospected client (one a
+    /// company's CNPJ); and the client's
     /// payment condition the ERP approved (UpdateTipoPagamento).
     /// </summary>
     [Collection("Servidor")]
@@ -141,6 +142,35 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var link = (string)assinada["PDFAvaliacaoAssinado"];
             Assert.Equal("%PDF-1.4 assinado", System.IO.File.ReadAllText(System.Configuration.ConfigurationManager.AppSettings["URLInsertArquivosAvaliacaoImovel"] + link.Substring(link.LastIndexOf('/') + 1)));
             Assert.Equal(10902, App.Ler<AvaliacaoImovel>(avaliacao.Id).IdStatusAvaliacaoImovel);
+        }
+
+        [Fact]
+        public void LogisticaSolicitacaoDeUsuarioEClienteProspectadoGravadosUmaVez()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var loja = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), IdEmpresa = empresa.Id });
+            string guidLogistica = Guid.NewGuid().ToString(), guidSolicitacao = Guid.NewGuid().ToString(), guidVisita = Guid.NewGuid().ToString(), cnpj = Cadastro.Unico("");
+            var logistica = new { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, IdCliente = loja.Id, GUID = guidLogistica, DataEnvio = "10/03/2026 10:00:00", DataRealizacao = "10/03/2026 09:00:00", CheckIn = "10/03/2026 09:00:00", CheckOut = "10/03/2026 09:30:00", Observacao = "Entrega", ListaLogisticaItem = new object[0] };
+            var solicitacao = new { IdUsuario = usuario.Id, IdUsuarioSolicitou = usuario.Id, GUID = guidSolicitacao };
+            Func<string, object> prospeccao = guid => new { Nome = "Mercado Novo", RazaoSocial = "Mercado Novo Ltda", CNPJ = cnpj, IdEmpresa = empresa.Id, IdHunter = usuario.Id,
+                ClienteProspeccao = new { GUID = guid, IdUsuario = usuario.Id, CheckIn = "10/03/2026 09:00:00", CheckOut = "10/03/2026 09:20:00", ListaClienteProspeccaoQuestionario = new object[0] } };
+
+            foreach (var vez in new[] { 1, 2 })
+            {
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertLogistica", logistica));
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertSolicitaUsuarioProcesso", solicitacao));
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertClienteProspeccao", prospeccao(guidVisita)));
+            }
+            Assert.Equal("Cliente já cadastrado!", (string)App.Post("ServiceAppEnvio.svc/InsertClienteProspeccao", prospeccao(Guid.NewGuid().ToString()))["Mensagem"]);
+            using (var contexto = new SydeRo.Context())
+            {
+                Assert.Equal("Entrega", contexto.Set<WellaNix.Estoques.Logistica>().Single(l => l.GUID == guidLogistica).Observacao);
+                Assert.Equal(usuario.Id, contexto.Set<WellaNix.Atividades.SolicitaUsuarioProcesso>().Single(l => l.GUID == guidSolicitacao).IdUsuario);
+                var cliente = contexto.Cliente.Single(c => c.CNPJ == cnpj && c.IdEmpresa == empresa.Id);
+                Assert.Equal("Mercado Novo", cliente.Nome);
+                Assert.Equal(cliente.Id, contexto.Set<ClienteProspeccao>().Single(c => c.GUID == guidVisita).IdCliente);
+            }
         }
     }
 }

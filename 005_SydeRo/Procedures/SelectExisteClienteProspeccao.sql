@@ -1,0 +1,8 @@
+CREATE PROCEDURE [dbo].[SelectExisteClienteProspeccao]
+    @guid NVARCHAR(100)
+AS
+BEGIN
+    -- Whether a client prospecting visit with this GUID was already received (the app may send it
+    -- twice).
+    SELECT CAST(CASE WHEN EXISTS (SELECT 1 FROM [dbo].[ClienteProspeccao] R WHERE R.GUID = @guid) THEN 1 ELSE 0 END AS BIT)
+END

@@ -80,6 +80,7 @@ namespace MibeTec.Facilities
             var entidade = new AvaliacaoFacilitiesQuestionarioImagem
             {
                 IdAvaliacaoFacilitiesQuestionario = AvaliacaoFacilitiesQuestionarioImagem.IdAvaliacaoFacilitiesQuestionario,
+                GUIDAvaliacaoFacilitiesQuestionario = AvaliacaoFacilitiesQuestionarioImagem.GUIDAvaliacaoFacilitiesQuestionario,
                 GUID = AvaliacaoFacilitiesQuestionarioImagem.GUID,
                 Imagem = AvaliacaoFacilitiesQuestionarioImagem.Imagem,
                 Observacao = AvaliacaoFacilitiesQuestionarioImagem.Observacao

@@ -18,7 +18,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// (for the user's client), an answer to a PPE media, a route's answer and a facilities
     /// schedule task's answer with its questionnaire answers, a property evaluation and its signed
     /// PDF, a logistics visit, a request for a user on a process and a prospected client (one a
-    /// company's CNPJ); and the client's
+    /// company's CNPJ), a facilities evaluation with its answers, and the photos of an answer, an
+    /// activity and a route; and the client's
     /// payment condition the ERP approved (UpdateTipoPagamento).
     /// </summary>
     [Collection("Servidor")]
@@ -170,6 +171,36 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 var cliente = contexto.Cliente.Single(c => c.CNPJ == cnpj && c.IdEmpresa == empresa.Id);
                 Assert.Equal("Mercado Novo", cliente.Nome);
                 Assert.Equal(cliente.Id, contexto.Set<ClienteProspeccao>().Single(c => c.GUID == guidVisita).IdCliente);
+            }
+        }
+
+        [Fact]
+        public void AvaliacaoDeFacilitiesEFotosDeRespostaAtividadeERotaGravadasUmaVezPorGuid()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Limpeza", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var pergunta = Cadastro.Salvar(new Questionario { Nome = "Banheiro limpo?", IdFormulario = formulario.Id, IdPasso = Cadastro.Salvar(new Passo { Nome = "Banheiro" }).Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, Ordem = 1 });
+            string guid = Guid.NewGuid().ToString(), guidResposta = Guid.NewGuid().ToString(), guidFoto = Guid.NewGuid().ToString(), guidPai = Guid.NewGuid().ToString();
+            var avaliacao = new { IdUsuario = usuario.Id, IdTipoFuncionalidade = (int)EnumTipoFuncionalidade.Chamados, GUID = guid, DataEnvio = "10/03/2026 10:00:00", DataRealizacao = "10/03/2026 09:00:00",
+                ListaAvaliacaoFacilitiesQuestionario = new[] { new { IdQuestionario = pergunta.Id, Resposta = "Sim", GUID = guidResposta, DataPreenchimento = "10/03/2026 09:10:00" } } };
+
+            foreach (var vez in new[] { 1, 2 })
+            {
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertAvaliacaoFacilities", avaliacao));
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertAvaliacaoFacilitiesQuestionarioImagem", new { GUID = guidFoto, GUIDAvaliacaoFacilitiesQuestionario = guidResposta, Imagem = App.Png, Observacao = "Pia" }));
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertAtividadeImagem", new { GUID = guidFoto, GUIDAtividade = guidPai, Imagem = App.Png, Observacao = "Parede" }));
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertRotaImagemResposta", new { GUID = guidFoto, GUIDRota = guidPai, Imagem = App.Png, Observacao = "Fachada" }));
+            }
+            using (var contexto = new SydeRo.Context())
+            {
+                var resposta = contexto.Set<WellaNix.Facilities.AvaliacaoFacilitiesQuestionario>().Single(q => q.GUID == guidResposta);
+                Assert.Equal(contexto.Set<WellaNix.Facilities.AvaliacaoFacilities>().Single(a => a.GUID == guid).Id, resposta.IdAvaliacaoFacilities);
+                Assert.Equal(resposta.Id, contexto.Set<WellaNix.Facilities.AvaliacaoFacilitiesQuestionarioImagem>().Single(i => i.GUID == guidFoto).IdAvaliacaoFacilitiesQuestionario);
+                var foto = contexto.Set<WellaNix.Atividades.AtividadeImagem>().Single(i => i.GUID == guidFoto);
+                Assert.Equal("Parede", foto.Observacao);
+                Assert.True(System.IO.File.Exists(System.Configuration.ConfigurationManager.AppSettings["UrlInsertImagem"] + foto.Imagem));
+                Assert.Equal("Fachada", contexto.Set<WellaNix.Roteirizacao.RotaImagemResposta>().Single(i => i.GUID == guidFoto).Observacao);
             }
         }
     }

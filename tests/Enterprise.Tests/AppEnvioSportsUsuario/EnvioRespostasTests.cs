@@ -19,7 +19,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// schedule task's answer with its questionnaire answers, a property evaluation and its signed
     /// PDF, a logistics visit, a request for a user on a process and a prospected client (one a
     /// company's CNPJ), a facilities evaluation with its answers, and the photos of an answer, an
-    /// activity and a route; and the client's
+    /// activity and a route, and an attendance (its customer registered once by name and
+    /// document); and the client's
     /// payment condition the ERP approved (UpdateTipoPagamento).
     /// </summary>
     [Collection("Servidor")]
@@ -201,6 +202,37 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 Assert.Equal("Parede", foto.Observacao);
                 Assert.True(System.IO.File.Exists(System.Configuration.ConfigurationManager.AppSettings["UrlInsertImagem"] + foto.Imagem));
                 Assert.Equal("Fachada", contexto.Set<WellaNix.Roteirizacao.RotaImagemResposta>().Single(i => i.GUID == guidFoto).Observacao);
+            }
+        }
+
+        [Fact]
+        public void AtendimentoGravadoUmaVezPorGuidNoCadastroDoClientePorNomeEDocumento()
+        {
+            // ProcessoAtendimento reads the name and the document from the answers to indicators 34 and 64.
+            using (var contexto = new SydeRo.Context())
+                contexto.Database.ExecuteSqlCommand("WHILE ISNULL((SELECT MAX(Id) FROM [dbo].[TipoIndicador]), 0) < 64 INSERT INTO [dbo].[TipoIndicador] (Nome, Ativo, DataInclusao) VALUES ('Indicador', 1, GETDATE())");
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Atendimento", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var passo = Cadastro.Salvar(new Passo { Nome = "Cliente" });
+            Func<int, Questionario> pergunta = indicador => Cadastro.Salvar(new Questionario { Nome = "Dado " + indicador, IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, IdTipoIndicador = indicador, Ordem = 1 });
+            int nome = pergunta(34).Id, documento = pergunta(64).Id;
+            string guid = Guid.NewGuid().ToString(), outra = Guid.NewGuid().ToString();
+            Func<string, object> atendimento = g => new { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, GUID = g, DataEnvio = "10/03/2026 10:00:00", DataRealizacao = "10/03/2026 09:00:00",
+                ListaAtendimentoDetalhe = new[] { new { IdQuestionario = nome, Resposta = "Maria" }, new { IdQuestionario = documento, Resposta = "12345678900" } } };
+
+            foreach (var g in new[] { guid, guid, outra })
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertAtendimento", atendimento(g)));
+            using (var contexto = new SydeRo.Context())
+            {
+                var cadastro = contexto.AtendimentoCadastros.Single(c => c.IdEmpresa == empresa.Id);
+                Assert.Equal("Maria", cadastro.Nome);
+                Assert.Equal("12345678900", cadastro.Documento);
+                var atendimentos = contexto.Atendimentos.Where(a => a.IdEmpresa == empresa.Id).ToList();
+                Assert.Equal(new[] { guid, outra }, atendimentos.OrderBy(a => a.Id).Select(a => a.GUID));
+                Assert.All(atendimentos, a => Assert.Equal(cadastro.Id, a.IdAtendimentoCadastro));
+                var primeiro = atendimentos.Single(a => a.GUID == guid).Id;
+                Assert.Equal(2, contexto.AtendimentoDetalhes.Count(d => d.IdAtendimento == primeiro));
             }
         }
     }

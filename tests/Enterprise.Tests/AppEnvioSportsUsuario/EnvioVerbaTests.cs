@@ -12,7 +12,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// <summary>
     /// Budgets (verbas) through ServiceAppEnvio: a manager shares the month's budget with a
     /// subordinate as monthly or daily budget while it lasts (SelectVerbaDisponivel), and a budget
-    /// or a daily budget is changed.
+    /// or a daily budget is changed; an order's bonus boxes or discount checked against the
+    /// budget, the stock and the company's bonus rule (VerificaProdutoBonificacao).
     /// </summary>
     [Collection("Servidor")]
     public class EnvioVerbaTests
@@ -76,6 +77,25 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.True((bool)diariaAlterada["Sucesso"], (string)diariaAlterada["Mensagem"]);
             Assert.StartsWith("Verba insuficiente! Sua verba disponível é: R$ 700", (string)diariaAlta["Mensagem"]);
             Assert.Equal(150m, App.Ler<VerbaDiaria>(idDiaria).Valor);
+        }
+
+        [Fact]
+        public void BonificacaoCabeNaVerbaNaRegraENoEstoque()
+        {
+            TiposDeVerba();
+            var empresa = Cadastro.Empresa();
+            var vendedor = Cadastro.Usuario(empresa, "x");
+            var produto = App.Mudar(App.Produto(empresa), p => p.Codigo = Cadastro.Unico("P"));
+            Integracao.ApisExternas.Teste("URLBaseIntegracaoCyvilia", "estoque/" + produto.Codigo, new[] { new { saldo = 100 } });
+            Cadastro.Salvar(new Verba { IdUsuario = vendedor.Id, IdEmpresa = empresa.Id, Mes = DateTime.Today.Month, Ano = DateTime.Today.Year, IdTipoVerba = Geral, Valor = 50 });
+            Cadastro.Salvar(new Regra { IdEmpresa = empresa.Id, IdTipoRegra = 2261, IdTipoProporcao = 2100, Maximo = 10, Descricao = "Uma caixa a cada 10" });
+            Func<int, decimal, Newtonsoft.Json.Linq.JObject> verificar = (bonificadas, sugerido) => App.Post("ServiceAppEnvio.svc/VerificaProdutoBonificacao", new { IdEmpresa = empresa.Id, IdUsuario = vendedor.Id,
+                listaVerificaProdutoBonificacao = new[] { new { IdProduto = produto.Id, Quantidade = 10, QuantidadeBonificacao = bonificadas, PrecoProduto = 30m, PrecoSugerido = sugerido } } });
+
+            App.Dados(verificar(1, 0));
+            App.Recusa(verificar(1, 25), "Somente é permitido bonificar ou dar desconto em nota no mesmo pedido");
+            Assert.StartsWith("Verba insuficiente! Sua verba disponível é: R$ 50", (string)verificar(2, 0)["Mensagem"]);
+            Assert.True((bool)App.Post("ServiceAppEnvio.svc/VerificaProdutoBonificacao", new { IdEmpresa = empresa.Id, IdUsuario = vendedor.Id, listaVerificaProdutoBonificacao = new object[0] })["Sucesso"]);
         }
     }
 }

@@ -20,7 +20,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// PDF, a logistics visit, a request for a user on a process and a prospected client (one a
     /// company's CNPJ), a facilities evaluation with its answers, and the photos of an answer, an
     /// activity and a route, and an attendance (its customer registered once by name and
-    /// document); and the client's
+    /// document), and a process whose activities come one by one until its flow is done; and the
+    /// client's
     /// payment condition the ERP approved (UpdateTipoPagamento).
     /// </summary>
     [Collection("Servidor")]
@@ -233,6 +234,31 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 Assert.All(atendimentos, a => Assert.Equal(cadastro.Id, a.IdAtendimentoCadastro));
                 var primeiro = atendimentos.Single(a => a.GUID == guid).Id;
                 Assert.Equal(2, contexto.AtendimentoDetalhes.Count(d => d.IdAtendimento == primeiro));
+            }
+        }
+
+        [Fact]
+        public void ProcessoRecebeAtividadesUmaVezPorGuidEFinalizaQuandoOFluxoTermina()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var fluxo = Cadastro.Salvar(new WellaNix.Atividades.Processo { Nome = "Mudança", IdEmpresa = empresa.Id, IdStatusProcesso = 6300, GUID = Guid.NewGuid().ToString() });
+            Func<int, int> atividade = ordem => Cadastro.Salvar(new WellaNix.Atividades.Atividade { Nome = "Etapa " + ordem, IdEmpresa = empresa.Id, Ordem = ordem, IdProcesso = fluxo.Id }).Id;
+            int embalar = atividade(1), levar = atividade(2);
+            var guid = Guid.NewGuid().ToString();
+            Func<int, string, JObject> enviar = (idAtividade, guidAtividade) => App.Post("ServiceAppEnvio.svc/InsertProcesso", new { GUID = guid, Nome = "Mudança da loja", IdEmpresa = empresa.Id, IdStatusProcesso = 6300, IdUsuario = usuario.Id, IdProcesso = fluxo.Id, DataInicio = "10/03/2026", HoraInicio = "08:00",
+                ListaProcessoAtividade = new[] { new { IdAtividade = idAtividade, IdUsuario = usuario.Id, GUID = guidAtividade, ListaProcessoAtividadeQuestionario = new object[0] } } });
+            var guidEmbalar = Guid.NewGuid().ToString();
+
+            Assert.Equal("Atividade concluída com sucesso!", (string)enviar(embalar, guidEmbalar)["Mensagem"]);
+            Assert.Equal("Atividade concluída com sucesso!", (string)enviar(embalar, guidEmbalar)["Mensagem"]);
+            Assert.Equal("Processo finalizado!", (string)enviar(levar, Guid.NewGuid().ToString())["Mensagem"]);
+            App.Dados(enviar(levar, Guid.NewGuid().ToString()));
+            using (var contexto = new SydeRo.Context())
+            {
+                var processo = contexto.Processos.Single(p => p.GUID == guid);
+                Assert.Equal(6301, processo.IdStatusProcesso);
+                Assert.Equal(new[] { embalar, levar }, contexto.Set<WellaNix.Atividades.ProcessoAtividade>().Where(a => a.IdProcesso == processo.Id).OrderBy(a => a.Id).Select(a => a.IdAtividade));
             }
         }
     }

@@ -575,6 +575,7 @@ namespace MibeTec.Clientes
                         Endereco.Numero = item.Numero;
                         Endereco.Complemento = item.Complemento;
                         Endereco.Cidade = item.Cidade;
+                        Endereco.UF = item.UF; // the city is looked up by its name and UF
                         Endereco.IdTipoEndereco = item.IdTipoEndereco;
 
                         enderecoBusiness.AlterarEndereco(Endereco);

@@ -20,8 +20,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// PDF, a logistics visit, a request for a user on a process and a prospected client (one a
     /// company's CNPJ), a facilities evaluation with its answers, and the photos of an answer, an
     /// activity and a route, and an attendance (its customer registered once by name and
-    /// document), and a process whose activities come one by one until its flow is done; and the
-    /// client's
+    /// document), a process whose activities come one by one until its flow is done, and a
+    /// client's data the promoter corrects, kept in its audit; and the client's
     /// payment condition the ERP approved (UpdateTipoPagamento).
     /// </summary>
     [Collection("Servidor")]
@@ -259,6 +259,33 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 var processo = contexto.Processos.Single(p => p.GUID == guid);
                 Assert.Equal(6301, processo.IdStatusProcesso);
                 Assert.Equal(new[] { embalar, levar }, contexto.Set<WellaNix.Atividades.ProcessoAtividade>().Where(a => a.IdProcesso == processo.Id).OrderBy(a => a.Id).Select(a => a.IdAtividade));
+            }
+        }
+
+        [Fact]
+        public void ClienteAlteradoPeloAppComEnderecoContatoEAuditoria()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var estado = Cadastro.Salvar(new WellaNix.Global.Estado { Nome = "Parana", UF = "PR" });
+            var cidade = Cadastro.Salvar(new WellaNix.Global.Cidade { Nome = Cadastro.Unico("Cidade "), IdEstado = estado.Id });
+            var cliente = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), IdEmpresa = empresa.Id });
+            var endereco = Cadastro.Salvar(new WellaNix.Global.Endereco { Logradouro = "Rua A", Numero = "1", CEP = "80000000", IdCidade = cidade.Id, IdEmpresa = empresa.Id });
+            var contato = Cadastro.Salvar(new WellaNix.Global.Contato { Descricao = "41 1111-1111", IdTipoContato = 1 });
+
+            var resposta = App.Post("ServiceAppEnvio.svc/AlterarClienteApp", new { IdUsuario = usuario.Id, IdCliente = cliente.Id, Responsavel = "Joana",
+                ListaEndereco = new[] { new { Id = endereco.Id, Logradouro = "Rua B", Numero = "20", CEP = "80000-100", Cidade = cidade.Nome, UF = "PR", IdEmpresa = empresa.Id } },
+                ListaContato = new[] { new { Id = contato.Id, Descricao = "41 2222-2222", IdTipoContato = 1 } } });
+
+            App.Dados(resposta);
+            Assert.Equal("Cliente alterado com sucesso", (string)resposta["Mensagem"]);
+            Assert.Equal("Joana", App.Ler<Cliente>(cliente.Id).Reponsavel);
+            Assert.Equal("80000100", App.Ler<WellaNix.Global.Endereco>(endereco.Id).CEP);
+            Assert.Equal("41 2222-2222", App.Ler<WellaNix.Global.Contato>(contato.Id).Descricao);
+            using (var contexto = new SydeRo.Context())
+            {
+                var auditoria = contexto.Set<ClienteAuditoria>().Single(a => a.IdCliente == cliente.Id);
+                Assert.Equal(new[] { "Joana", "Rua B", "41 2222-2222" }, new[] { auditoria.Responsavel, auditoria.Logradouro, auditoria.Contato });
             }
         }
     }

@@ -145,6 +145,7 @@ namespace MibeTec.Atividades
                 IdAtividade = controleHoraUsuarioAtividade.IdAtividade,
                 IdUsuario = controleHoraUsuarioAtividade.IdUsuario,
                 DataReferencia = controleHoraUsuarioAtividade.DataReferencia,
+                DataSolicitacao = controleHoraUsuarioAtividade.DataSolicitacao,
                 GUID = controleHoraUsuarioAtividade.GUID,
                 IdJsonRetorno = controleHoraUsuarioAtividade.IdJsonRetorno,
                 IdTipoStatusHorasUsuario = controleHoraUsuarioAtividade.IdTipoStatusHorasUsuario

@@ -17,7 +17,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// Answers the app sends through ServiceAppEnvio and keeps once per GUID: a material request
     /// (for the user's client), an answer to a PPE media, a route's answer and a facilities
     /// schedule task's answer with its questionnaire answers, a property evaluation and its signed
-    /// PDF, a logistics visit, a request for a user on a process and a prospected client (one a
+    /// PDF, a logistics visit, a request for a user on a process, an activity's hours record and a
+    /// prospected client (one a
     /// company's CNPJ), a facilities evaluation with its answers, and the photos of an answer, an
     /// activity and a route, and an attendance (its customer registered once by name and
     /// document), a process whose activities come one by one until its flow is done, and a
@@ -148,7 +149,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         }
 
         [Fact]
-        public void LogisticaSolicitacaoDeUsuarioEClienteProspectadoGravadosUmaVez()
+        public void LogisticaSolicitacaoDeUsuarioHorasEClienteProspectadoGravadosUmaVez()
         {
             var empresa = Cadastro.Empresa();
             var usuario = Cadastro.Usuario(empresa, "x");
@@ -156,6 +157,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             string guidLogistica = Guid.NewGuid().ToString(), guidSolicitacao = Guid.NewGuid().ToString(), guidVisita = Guid.NewGuid().ToString(), cnpj = Cadastro.Unico("");
             var logistica = new { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, IdCliente = loja.Id, GUID = guidLogistica, DataEnvio = "10/03/2026 10:00:00", DataRealizacao = "10/03/2026 09:00:00", CheckIn = "10/03/2026 09:00:00", CheckOut = "10/03/2026 09:30:00", Observacao = "Entrega", ListaLogisticaItem = new object[0] };
             var solicitacao = new { IdUsuario = usuario.Id, IdUsuarioSolicitou = usuario.Id, GUID = guidSolicitacao };
+            var horas = new { IdProcesso = 1, IdAtividade = 1, IdUsuario = usuario.Id, DataReferencia = "10/03/2026 08:00", DataSolicitacao = new DateTime(2026, 3, 10, 8, 0, 0), IdTipoStatusHorasUsuario = 1, GUID = guidSolicitacao };
             Func<string, object> prospeccao = guid => new { Nome = "Mercado Novo", RazaoSocial = "Mercado Novo Ltda", CNPJ = cnpj, IdEmpresa = empresa.Id, IdHunter = usuario.Id,
                 ClienteProspeccao = new { GUID = guid, IdUsuario = usuario.Id, CheckIn = "10/03/2026 09:00:00", CheckOut = "10/03/2026 09:20:00", ListaClienteProspeccaoQuestionario = new object[0] } };
 
@@ -163,6 +165,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             {
                 App.Dados(App.Post("ServiceAppEnvio.svc/InsertLogistica", logistica));
                 App.Dados(App.Post("ServiceAppEnvio.svc/InsertSolicitaUsuarioProcesso", solicitacao));
+                App.Dados(App.Post("ServiceAppEnvio.svc/InsertControleHoraUsuarioAtividade", horas));
                 App.Dados(App.Post("ServiceAppEnvio.svc/InsertClienteProspeccao", prospeccao(guidVisita)));
             }
             Assert.Equal("Cliente já cadastrado!", (string)App.Post("ServiceAppEnvio.svc/InsertClienteProspeccao", prospeccao(Guid.NewGuid().ToString()))["Mensagem"]);
@@ -170,6 +173,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             {
                 Assert.Equal("Entrega", contexto.Set<WellaNix.Estoques.Logistica>().Single(l => l.GUID == guidLogistica).Observacao);
                 Assert.Equal(usuario.Id, contexto.Set<WellaNix.Atividades.SolicitaUsuarioProcesso>().Single(l => l.GUID == guidSolicitacao).IdUsuario);
+                Assert.Equal("10/03/2026 08:00", contexto.ControleHoraUsuarioAtividades.Single(h => h.GUID == guidSolicitacao).DataReferencia);
                 var cliente = contexto.Cliente.Single(c => c.CNPJ == cnpj && c.IdEmpresa == empresa.Id);
                 Assert.Equal("Mercado Novo", cliente.Nome);
                 Assert.Equal(cliente.Id, contexto.Set<ClienteProspeccao>().Single(c => c.GUID == guidVisita).IdCliente);

@@ -1,0 +1,7 @@
+CREATE PROCEDURE [dbo].[SelectExisteControleHoraUsuarioAtividade]
+    @guid NVARCHAR(100)
+AS
+BEGIN
+    -- Whether an activity's hours record with this GUID was already received (the app may send it twice).
+    SELECT CAST(CASE WHEN EXISTS (SELECT 1 FROM [dbo].[ControleHoraUsuarioAtividade] R WHERE R.GUID = @guid) THEN 1 ELSE 0 END AS BIT)
+END

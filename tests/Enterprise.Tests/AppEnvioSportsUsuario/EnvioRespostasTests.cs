@@ -64,7 +64,12 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var guidEpi = Guid.NewGuid().ToString();
             var guidRota = Guid.NewGuid().ToString();
             var epi = new { GUID = guidEpi, IdUsuario = usuario.Id, IdEmpresa = empresa.Id, ListaRespostaMidiaEPIQuestionarioResposta = new object[0] };
-            var resposta = new { GUID = guidRota, IdUsuario = usuario.Id, IdRota = rota.Id, IdEmpresa = empresa.Id, IdTipoRota = 3700, VersaoApp = "3.1", DataEnvio = "10/03/2026 08:00:00", DataRealizacao = "10/03/2026 07:00:00", ListaRotaClienteResposta = new object[0] };
+            var loja = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), IdEmpresa = empresa.Id });
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Rota", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var pergunta = Cadastro.Salvar(new Questionario { Nome = "Entregue?", IdFormulario = formulario.Id, IdPasso = Cadastro.Salvar(new Passo { Nome = "Entrega" }).Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, Ordem = 1 });
+            var resposta = new { GUID = guidRota, IdUsuario = usuario.Id, IdRota = rota.Id, IdEmpresa = empresa.Id, IdTipoRota = 3700, VersaoApp = "3.1", DataEnvio = "10/03/2026 08:00:00", DataRealizacao = "10/03/2026 07:00:00",
+                ListaRotaClienteResposta = new[] { new { IdCliente = loja.Id, IdStatusOrdemServico = 3900, CheckIn = "10/03/2026 07:10:00", CheckOut = "10/03/2026 07:30:00",
+                    ListaRotaClienteQuestionarioResposta = new[] { new { IdQuestionario = pergunta.Id, Resposta = "Sim", GUID = Guid.NewGuid().ToString() } } } } };
 
             foreach (var vez in new[] { 1, 2 })
             {
@@ -74,7 +79,9 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             using (var contexto = new SydeRo.Context())
             {
                 Assert.Equal(usuario.Id, contexto.RespostaMidiaEPIs.Single(r => r.GUID == guidEpi).IdUsuario);
-                Assert.Equal(rota.Id, contexto.RotaRespostas.Single(r => r.GUID == guidRota).IdRota);
+                var rotaResposta = contexto.RotaRespostas.Single(r => r.GUID == guidRota);
+                Assert.Equal(rota.Id, rotaResposta.IdRota);
+                Assert.Equal("Sim", contexto.Set<WellaNix.Roteirizacao.RotaClienteQuestionarioResposta>().Single(q => q.IdRotaResposta == rotaResposta.Id).Resposta);
             }
         }
 

@@ -257,8 +257,11 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Func<int, int> atividade = ordem => Cadastro.Salvar(new WellaNix.Atividades.Atividade { Nome = "Etapa " + ordem, IdEmpresa = empresa.Id, Ordem = ordem, IdProcesso = fluxo.Id }).Id;
             int embalar = atividade(1), levar = atividade(2);
             var guid = Guid.NewGuid().ToString();
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Etapa", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var pergunta = Cadastro.Salvar(new Questionario { Nome = "Caixas?", IdFormulario = formulario.Id, IdPasso = Cadastro.Salvar(new Passo { Nome = "Etapa" }).Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, Ordem = 1 });
             Func<int, string, JObject> enviar = (idAtividade, guidAtividade) => App.Post("ServiceAppEnvio.svc/InsertProcesso", new { GUID = guid, Nome = "Mudança da loja", IdEmpresa = empresa.Id, IdStatusProcesso = 6300, IdUsuario = usuario.Id, IdProcesso = fluxo.Id, DataInicio = "10/03/2026", HoraInicio = "08:00",
-                ListaProcessoAtividade = new[] { new { IdAtividade = idAtividade, IdUsuario = usuario.Id, GUID = guidAtividade, ListaProcessoAtividadeQuestionario = new object[0] } } });
+                ListaProcessoAtividade = new[] { new { IdAtividade = idAtividade, IdUsuario = usuario.Id, GUID = guidAtividade,
+                    ListaProcessoAtividadeQuestionario = new[] { new { IdQuestionario = pergunta.Id, Resposta = "12", GUID = Guid.NewGuid().ToString() } } } } });
             var guidEmbalar = Guid.NewGuid().ToString();
 
             Assert.Equal("Atividade concluída com sucesso!", (string)enviar(embalar, guidEmbalar)["Mensagem"]);
@@ -270,6 +273,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 var processo = contexto.Processos.Single(p => p.GUID == guid);
                 Assert.Equal(6301, processo.IdStatusProcesso);
                 Assert.Equal(new[] { embalar, levar }, contexto.Set<WellaNix.Atividades.ProcessoAtividade>().Where(a => a.IdProcesso == processo.Id).OrderBy(a => a.Id).Select(a => a.IdAtividade));
+                Assert.Equal(new[] { "12", "12" }, contexto.ProcessoAtividadeQuestionarios.Where(q => q.IdProcesso == processo.Id).Select(q => q.Resposta));
             }
         }
 

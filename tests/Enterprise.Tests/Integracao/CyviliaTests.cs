@@ -24,6 +24,12 @@ namespace Enterprise.Tests.Integracao
 
         static string Numero() => new Random().Next(10000000, 99999999).ToString();
 
+        static bool Pendente(int idPedido)
+        {
+            using (var contexto = new SydeRo.Context())
+                return contexto.Pedidos.Find(idPedido).IdTipoStatusIntegracao == 5200;
+        }
+
         [Fact]
         public void AsCargasTrazemOsClientesEEncerramAsCarteirasQueOErpNaoTemMais()
         {
@@ -61,7 +67,11 @@ namespace Enterprise.Tests.Integracao
             ApisExternas.Teste("URLBaseIntegracaoCyvilia", "estoque/" + semEstoque, new { saldo = 1 });
             var servico = new ServiceIntegracao();
 
+            // A pending order short of stock stops the run where it is reached (and leaves the
+            // pending list), so orders other tests left pending before these may take more runs.
             var envio = servico.InsertPedidoCyvilia();
+            for (int i = 0; i < 10 && Pendente(comEstoque.Id); i++)
+                envio = servico.InsertPedidoCyvilia();
 
             Assert.True(envio.Sucesso, envio.Mensagem);
             string orcamento;

@@ -13,8 +13,8 @@ namespace Enterprise.Tests.Integracao
     /// <summary>
     /// Client addresses from the outside look-ups: the app's BuscaCEP (ViaCEP) and
     /// SelectConsultaReceita (the CNPJ registry) on ServiceAppResposta over JSON, and the web front
-    /// end's InsertCliente (ServiceWebGlobal over SOAP), which asks for the coordinates of an address
-    /// that comes without them (geocoding).
+    /// end's InsertCliente and AlterarCliente (ServiceWebGlobal over SOAP), which ask for the
+    /// coordinates of an address that comes without them (geocoding).
     /// </summary>
     [Collection("Servidor")]
     public class EnderecoTests
@@ -69,7 +69,8 @@ namespace Enterprise.Tests.Integracao
                 Endereco = new EnderecoDTO { Logradouro = "Rua XV de Novembro", Numero = "700", Bairro = "Centro", CEP = "80010-000", Cidade = "Curitiba", UF = "PR", IdEmpresa = empresa.Id }
             };
 
-            var retorno = Soap.Canal<IServiceWebGlobal>("ServiceWebGlobal.svc").InsertCliente(cliente);
+            var servico = Soap.Canal<IServiceWebGlobal>("ServiceWebGlobal.svc");
+            var retorno = servico.InsertCliente(cliente);
 
             Assert.True(retorno.Sucesso, retorno.Mensagem);
             using (var contexto = new SydeRo.Context())
@@ -79,6 +80,21 @@ namespace Enterprise.Tests.Integracao
                 Assert.Equal(-49.2713, gravado.Longitude, 4);
                 var endereco = contexto.ClienteEnderecos.Where(ce => ce.IdCliente == gravado.Id).Select(ce => ce.Endereco).Single();
                 Assert.Equal(-25.4296, endereco.Latitude, 4);
+                cliente.Id = gravado.Id;
+            }
+
+            // An edit that moves the client to an address without coordinates geocodes it again.
+            var rio = Cadastro.Salvar(new WellaNix.Global.Estado { Nome = "Rio de Janeiro", UF = "RJ" });
+            Cadastro.Salvar(new WellaNix.Global.Cidade { Nome = "Rio de Janeiro", IdEstado = rio.Id });
+            cliente.Endereco = new EnderecoDTO { Logradouro = "Avenida Atlântica", Numero = "1702", Bairro = "Copacabana", CEP = "22021-001", Cidade = "Rio de Janeiro", UF = "RJ", IdEmpresa = empresa.Id };
+            retorno = servico.AlterarCliente(cliente);
+
+            Assert.True(retorno.Sucesso, retorno.Mensagem);
+            using (var contexto = new SydeRo.Context())
+            {
+                var alterado = contexto.Cliente.Find(cliente.Id);
+                Assert.Equal(-22.968, alterado.Latitude, 4);
+                Assert.Equal(-43.182, alterado.Longitude, 4);
             }
         }
     }

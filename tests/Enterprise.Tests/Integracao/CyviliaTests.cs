@@ -70,7 +70,7 @@ namespace Enterprise.Tests.Integracao
             // A pending order short of stock stops the run where it is reached (and leaves the
             // pending list), so orders other tests left pending before these may take more runs.
             var envio = servico.InsertPedidoCyvilia();
-            for (int i = 0; i < 10 && Pendente(comEstoque.Id); i++)
+            for (int i = 0; i < 30 && Pendente(comEstoque.Id); i++)
                 envio = servico.InsertPedidoCyvilia();
 
             Assert.True(envio.Sucesso, envio.Mensagem);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using BririRex.Web.Global;
 using Enterprise.Tests.Dados;
@@ -14,7 +15,8 @@ namespace Enterprise.Tests.Integracao
     /// Client addresses from the outside look-ups: the app's BuscaCEP (ViaCEP) and
     /// SelectConsultaReceita (the CNPJ registry) on ServiceAppResposta over JSON, and the web front
     /// end's InsertCliente and AlterarCliente (ServiceWebGlobal over SOAP), which ask for the
-    /// coordinates of an address that comes without them (geocoding).
+    /// coordinates of an address that comes without them (geocoding), as a school's InsertEscola
+    /// (ServiceWebSports over SOAP) does.
     /// </summary>
     [Collection("Servidor")]
     public class EnderecoTests
@@ -95,6 +97,29 @@ namespace Enterprise.Tests.Integracao
                 var alterado = contexto.Cliente.Find(cliente.Id);
                 Assert.Equal(-22.968, alterado.Latitude, 4);
                 Assert.Equal(-43.182, alterado.Longitude, 4);
+            }
+        }
+
+        [Fact]
+        public void AEscolaSemCoordenadasGanhaAsDoEndereco()
+        {
+            var empresa = Cadastro.Empresa();
+            var estado = Cadastro.Salvar(new WellaNix.Global.Estado { Nome = "Rio de Janeiro", UF = "RJ" });
+            Cadastro.Salvar(new WellaNix.Global.Cidade { Nome = "Rio de Janeiro", IdEstado = estado.Id });
+            var escola = new QualeMex.Sports.EscolaDTO
+            {
+                Nome = Cadastro.Unico("Escola "), RazaoSocial = "Escola Ltda", CNPJ = "11.222.333/0001-81", IdEmpresa = empresa.Id,
+                ListaClienteEndereco = new List<ClienteEnderecoDTO> { new ClienteEnderecoDTO { Endereco = new EnderecoDTO { Logradouro = "Avenida Atlântica", Numero = "1702", Bairro = "Copacabana", CEP = "22021-001", Cidade = "Rio de Janeiro", UF = "RJ" } } },
+            };
+
+            var retorno = Soap.Canal<BririRex.Web.Sports.IServiceWebSports>("ServiceWebSports.svc").InsertEscola(escola);
+
+            Assert.True(retorno.Sucesso, retorno.Mensagem);
+            using (var contexto = new SydeRo.Context())
+            {
+                var gravada = contexto.Cliente.Single(c => c.Nome == escola.Nome);
+                Assert.Equal(-22.968, gravada.Latitude, 4);
+                Assert.Equal(-43.182, gravada.Longitude, 4);
             }
         }
     }

@@ -14,6 +14,7 @@ namespace Enterprise.Tests.WebRelatorio2
     /// <summary>
     /// The survey reports of ServiceWebRelatorio (.2.svc.cs) over SOAP: one DataSet per form of the
     /// company's Nortalor forms, the answers of one form and of one indicator with their photos, the
+    /// answers of the chosen forms with their first photo (SelectRelatorioAnaliticoISPorFormulario), the
     /// surveys' answers per executor, the hunters' stores, the licences used in a month and the
     /// courses' progress.
     /// </summary>
@@ -58,6 +59,26 @@ namespace Enterprise.Tests.WebRelatorio2
             Assert.True(porIndicador.Sucesso, porIndicador.Mensagem);
             Assert.Equal(new[] { indicador.Nome + " Ótimo 9" }, Tabela.Linhas(porIndicador.Data.Tables[0], "Indicador", "Resposta", "Nota").Select(l => l.Split(',', '.')[0]));
             Assert.Empty(Tabela.Linhas(s.SelectRelatorioAnalitivoPorIndicadorGarsator(e, u, indicador.Id, null, null, null, null, new[] { u }, null, null, null, hoje, hoje).Data.Tables[0], "Resposta"));
+        }
+
+        [Fact]
+        public void RespostasDosFormulariosEscolhidosComSuasFotos()
+        {
+            var avaliacao = cena.Avaliacao(902, hoje.AddHours(9));
+            var escolhida = cena.Resposta(avaliacao, 448, "Sim");
+            var pergunta = cena.Questionario;
+            Cadastro.Salvar(new AvaliacaoImagem { GUID = escolhida.GUID, Imagem = "escola.jpg" });
+            cena.Resposta(avaliacao, 448, "outro formulário");
+
+            var relatorio = Cena.Servico.SelectRelatorioAnaliticoISPorFormulario(cena.Empresa.Id, cena.Supervisor.Id, null, new[] { cena.Cargo.Id }, null, hoje, hoje, new[] { pergunta.IdFormulario });
+            Assert.True(relatorio.Sucesso, relatorio.Mensagem);
+            var linha = relatorio.Data.Tables["Relatório"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { avaliacao.Id, cena.Executor.Nome, cena.Cliente.Codigo, cena.Cliente.Nome, hoje.AddHours(9), pergunta.Nome, "Sim" },
+                new[] { linha["Id"], linha["Usuario"], linha["Código da Escola"], linha["Cliente"], linha["CheckIn"], linha["Questionario"], linha["Resposta"] });
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal(contexto.Set<WellaNix.Formularios.Formulario>().Find(pergunta.IdFormulario).Nome, linha["Formulário"]);
+            Assert.EndsWith("/escola.jpg", (string)linha["Imagem"]);
+            Assert.Empty(Cena.Servico.SelectRelatorioAnaliticoISPorFormulario(cena.Empresa.Id, cena.Supervisor.Id, new[] { cena.Supervisor.Id }, null, null, hoje, hoje, new[] { pergunta.IdFormulario }).Data.Tables[0].Rows);
         }
 
         [Fact]

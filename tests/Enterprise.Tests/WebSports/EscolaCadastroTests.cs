@@ -6,6 +6,7 @@ using QualeMex.Clientes;
 using QualeMex.Escolas;
 using QualeMex.Global;
 using QualeMex.Sports;
+using WellaNix.Clientes;
 using WellaNix.Global;
 using WellaNix.Sports;
 using Xunit;
@@ -16,7 +17,8 @@ namespace Enterprise.Tests.WebSports
     /// A school (a client) over SOAP: InsertEscola (ProcessoInsertUpdateEscola) saves it with its
     /// address and BS2 account key; the picture list shows its courts and its app status, which
     /// InsertUpdateEscolaStatusApp turns off; its weekly hours refuse an overlap; its documents and
-    /// the school itself are toggled.
+    /// the school itself are toggled. SelectEscola lists the company's active schools by name with
+    /// their account key, narrowed by a search text or ids.
     /// </summary>
     [Collection("Servidor")]
     public class EscolaCadastroTests
@@ -59,6 +61,29 @@ namespace Enterprise.Tests.WebSports
             Assert.True(s.AtivarDesativarEscola(id, 0, empresa.Id).Sucesso);
             Assert.Null(s.SelectEscolaPorId(id, 0, empresa.Id).Data);
             Assert.Equal("Inativo", Assert.Single(s.SelectEscolaImagens(0, empresa.Id, null, nome).Data).Status);
+        }
+
+        [Fact]
+        public void AListaDeEscolasTrazAsAtivasPorNomeComAChaveDaConta()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var marca = Cadastro.Unico("Rede");
+            var beta = Cadastro.Salvar(new Cliente { Nome = marca + " Beta", RazaoSocial = "Beta Ltda", IdEmpresa = empresa.Id });
+            var alfa = Cadastro.Salvar(new Cliente { Nome = marca + " Alfa", RazaoSocial = "Alfa Ltda", IdEmpresa = empresa.Id });
+            var fechada = Cadastro.Salvar(new Cliente { Nome = marca + " Fechada", IdEmpresa = empresa.Id });
+            using (var contexto = new SydeRo.Context())
+            {
+                contexto.Cliente.Find(fechada.Id).Ativo = false;
+                contexto.SaveChanges();
+            }
+            Cadastro.Salvar(new ClienteContaBS2 { IdCliente = beta.Id, Chave = "chave-beta" });
+
+            var todas = s.SelectEscola(0, empresa.Id, null, null);
+            Assert.True(todas.Sucesso, todas.Mensagem);
+            Assert.Equal(new[] { alfa.Nome + " ", beta.Nome + " chave-beta" }, todas.Data.Select(e => e.Nome + " " + e.ChaveConta));
+            Assert.Equal(new[] { beta.Id }, s.SelectEscola(0, empresa.Id, null, "Beta Ltda").Data.Select(e => e.Id));
+            Assert.Equal(new[] { alfa.Id }, s.SelectEscola(0, empresa.Id, new[] { alfa.Id }, "").Data.Select(e => e.Id));
         }
 
         [Fact]

@@ -117,6 +117,7 @@ namespace MibeTec.Usuarios
                 if (retornoLogin.Data == null)
                 {
                     retorno.Sucesso = false;
+                    return retorno;
                 }
 
                 retorno = retornoLogin;

@@ -231,6 +231,8 @@ namespace BelreVik.Roteirizacao
                 // Only the first element of the first row is read; any further origins or
                 // destinations are dropped.
                 QualeMex.Roteirizacao.elements row = roteiroGeralDistanciaGoogle.rows.FirstOrDefault().elements.FirstOrDefault();
+                // A pair the maps service can't place (element NOT_FOUND or ZERO_RESULTS) has no distance to keep.
+                if (row.distance == null) return;
                 string distanciaTexto = row.distance.text;
                 // Each value is stored alongside its display text: the text goes to @Distancia and
                 // the number to @DistanciaValor, and the same holds for duration.

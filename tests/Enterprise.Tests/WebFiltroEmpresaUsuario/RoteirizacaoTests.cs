@@ -17,7 +17,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
     /// active ones on the map by SelectRotasEmpresa) and users (SelectVincularRotaUsuario); the team's
     /// positions today (SelectMonitoramento, with the address the maps stand-in gives, and one user's
     /// path, SelectMonitoramentoRotas); and the best-route job (SelectMelhorRota), which keeps the
-    /// maps stand-in's distance from each user who sent a position today to each client.
+    /// maps stand-in's distance from each user who sent a position today to each client it can place.
     /// </summary>
     [Collection("Servidor")]
     public class RoteirizacaoTests
@@ -126,6 +126,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
             var endereco = Cadastro.Salvar(new Endereco { Logradouro = "Avenida Paulista", Numero = "1578", Bairro = "Bela Vista", CEP = "01310200", IdCidade = cidade.Id });
             Cadastro.Salvar(new UsuarioEndereco { IdUsuario = usuario.Id, IdEndereco = endereco.Id });
             Posicao(usuario, DateTime.Now, -23.5614, -46.6559);
+            var semLugar = Loja(empresa, "Rua Que Não Existe", "1", "Centro", -23.9, -46.3);
             var augusta = Loja(empresa, "Rua Augusta", "1500", "Consolação", -23.558, -46.66);
 
             var retorno = Servico.SelectMelhorRota();
@@ -140,6 +141,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
                 Assert.StartsWith("Rua Augusta, 1500", distancia.Destino);
                 Assert.InRange(distancia.DistanciaValor, 550, 649);
                 Assert.Equal("0.6 km", distancia.Distancia);
+                Assert.False(contexto.Set<RespostaRotaGoogle>().Any(r => r.IdCliente == semLugar.Id));
             }
         }
     }

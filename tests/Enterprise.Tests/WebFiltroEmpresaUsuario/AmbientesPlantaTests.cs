@@ -11,7 +11,8 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
     /// <summary>
     /// ServiceWebPlanta.SelectAmbientesPlanta over SOAP: the rooms placed on the company's floor plans
     /// (AmbientesPlantaBusiness and the SelectAmbientesPlanta procedure), those of one location when
-    /// its description is given, with the status of the room's latest facilities task.
+    /// its description is given, with the status of the room's latest facilities task; and the
+    /// company's floor plans (SelectPlantas), active ones first.
     /// </summary>
     [Collection("Servidor")]
     public class AmbientesPlantaTests
@@ -46,6 +47,25 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
             Assert.Equal(new[] { 10, hall.Id, terreo.Id }, new[] { noHall.Top, noHall.Left, noHall.IdLocalizacaoFacilities });
             Assert.Equal(Utilidades.Ler<WellaNix.Global.Valor>(10100).Nome, noHall.Status);
             Assert.Null(doTerreo.Data[0].Status);
+        }
+
+        [Fact]
+        public void AsPlantasDaEmpresaVemAsAtivasPrimeiro()
+        {
+            var empresa = Cadastro.Empresa();
+            var antiga = Cadastro.Salvar(new PlantaEmpresa { PathPlanta = "antiga.png", Descricao = "Antiga", IdEmpresa = empresa.Id });
+            using (var contexto = new SydeRo.Context())
+            {
+                contexto.PlantaEmpresas.Find(antiga.Id).Ativo = false;
+                contexto.SaveChanges();
+            }
+            var terreo = Cadastro.Salvar(new PlantaEmpresa { PathPlanta = "terreo.png", Descricao = "Térreo", IdEmpresa = empresa.Id });
+
+            var plantas = Soap.Canal<IServiceWebPlanta>("ServiceWebPlanta.svc").SelectPlantas(empresa.Id, 0);
+
+            Assert.True(plantas.Sucesso, plantas.Mensagem);
+            Assert.Equal(new[] { "Térreo terreo.png True", "Antiga antiga.png False" }, plantas.Data.Select(p => p.Descricao + " " + p.PathPlanta + " " + p.Ativo));
+            Assert.Equal(terreo.Id, plantas.Data[0].Id);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
     /// <summary>
     /// ServiceWebEmpresa over SOAP: the company cadastro (InsertEmpresa through ProcessoCadastroEmpresa
     /// with its designer, role, channel, directorate, regional, branch, admin user and role features;
-    /// SelectEmpresa, SelectEmpresaPorId, UpdateEmpresa through ProcessoUpdateEmpresa, the designer's
+    /// SelectEmpresa, SelectEmpresaPorId, AtivarDesativar, UpdateEmpresa through ProcessoUpdateEmpresa, the designer's
     /// read and toggle) and the company's library (SelectEmpresaBiblioteca, its insert and removal).
     /// </summary>
     [Collection("Servidor")]
@@ -51,6 +51,8 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
             var nova = lista.Data.Single(e => e.Nome == "Nova");
             Assert.Equal("12345678000199", nova.CNPJ);
             Assert.Equal(new[] { "Nova Ltda" }, s.SelectEmpresa(companhia.Id, 0, "Ltda").Data.Select(e => e.Descricao));
+            Assert.True(s.AtivarDesativar(antiga.Id).Sucesso);
+            Assert.False(s.SelectEmpresaPorId(antiga.Id, 0).Data.Ativo);
             using (var contexto = new SydeRo.Context())
             {
                 var admin = contexto.Usuarios.Single(u => u.Login == login);

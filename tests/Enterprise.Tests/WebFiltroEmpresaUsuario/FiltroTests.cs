@@ -108,6 +108,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
             Assert.Equal(new[] { Opcao(categoria.Id, categoria.Nome) }, Opcoes(f.SelectFiltroCategoria(e, u, 0)));
             Assert.Equal(new[] { Opcao(sub.Id, sub.Nome) }, Opcoes(f.SelectFiltroSubCategoria(e, u, 0)));
             Assert.Equal(new[] { Opcao(familia.Id, familia.Nome) }, Opcoes(f.SelectFiltroFamilia(e, u, 0)));
+            Assert.Equal(new[] { Opcao(marca.Id, marca.Nome) }, Opcoes(f.SelectFiltroMarca(e, u, 0)));
             Assert.Equal(new[] { Opcao(produto.Id, produto.Nome) }, Opcoes(f.SelectFiltroProduto(e, u, 0)));
             Assert.Equal(new[] { Opcao(limpeza.Id, limpeza.Nome), Opcao(pesquisa.Id, pesquisa.Nome) }, Opcoes(f.SelectFiltroFormulario(e, u, 0)));
             Assert.Equal(new[] { Opcao(limpeza.Id, limpeza.Nome) }, Opcoes(f.SelectFiltroFormularioFacilities(e, u, 0)));

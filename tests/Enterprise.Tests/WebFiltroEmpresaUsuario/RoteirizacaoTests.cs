@@ -14,7 +14,8 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
 {
     /// <summary>
     /// ServiceWebRoteirizacao over SOAP: the company's routes with their clients (SelectRotas, the
-    /// active ones on the map by SelectRotasEmpresa) and users (SelectVincularRotaUsuario); the team's
+    /// active ones on the map by SelectRotasEmpresa) and users (InsertRotaUsuario, DesativarRotaUsuario,
+    /// SelectVincularRotaUsuario); the team's
     /// positions today (SelectMonitoramento, with the address the maps stand-in gives, and one user's
     /// path, SelectMonitoramentoRotas); and the best-route job (SelectMelhorRota), which keeps the
     /// maps stand-in's distance from each user who sent a position today to each client it can place.
@@ -64,7 +65,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
             Cadastro.Salvar(new RotaCliente { IdRota = inativa.Id, IdCliente = augusta.Id, Ordem = 1 });
             var ana = Cadastro.Usuario(empresa, "s");
             var saiu = Cadastro.Usuario(empresa, "s");
-            Cadastro.Salvar(new RotaUsuario { IdRota = ativa.Id, IdUsuario = ana.Id });
+            Assert.True(Servico.InsertRotaUsuario(ana.Id, ativa.Id).Sucesso);
             Servico.DesativarRotaUsuario(Cadastro.Salvar(new RotaUsuario { IdRota = ativa.Id, IdUsuario = saiu.Id }).Id, true);
             var s = Servico;
 

@@ -12,7 +12,7 @@ using Xunit;
 namespace Enterprise.Tests.AppResposta1
 {
     /// <summary>
-    /// Property evaluations in the app: the result of one evaluation by step and questionnaire
+    /// Property evaluations in the app: the user's evaluations (SelectAvaliacaoImovel, g25's procedure), the result of one evaluation by step and questionnaire
     /// (AvaliacaoImovelBusiness, AvaliacaoImovelRetornoRepositorio and their procedures) and the
     /// property's documents (ClienteBusiness, SelectClienteDocumento); another company's
     /// evaluation is no success.
@@ -41,12 +41,17 @@ namespace Enterprise.Tests.AppResposta1
             }
             var criterio = Cadastro.Salvar(new Criterio { Nome = "Boa", IdEmpresa = empresa });
             Cadastro.Salvar(new QuestionarioCriterio { IdQuestionario = fachada.Id, IdCriterio = criterio.Id, Pontuacao = 7, IdTipoCriterio = 3100 });
-            var avaliacao = Cadastro.Salvar(new AvaliacaoImovel { IdExecutor = usuario.Id, IdEmpresa = empresa, IdTipoAvaliacaoImovel = 1, IdStatusAvaliacaoImovel = 10900, Observacao = "Imóvel conservado", DataEnvio = DateTime.Now, DataRealizacao = DateTime.Now });
+            var avaliacao = Cadastro.Salvar(new AvaliacaoImovel { IdExecutor = usuario.Id, IdEmpresa = empresa, IdTipoAvaliacaoImovel = 1, IdStatusAvaliacaoImovel = 10900, Observacao = "Imóvel conservado", PDFAvaliacao = "vistoria.pdf", DataEnvio = DateTime.Now, DataRealizacao = DateTime.Now });
             Cadastro.Salvar(new AvaliacaoImovelClienteQuestionario { IdAvaliacaoImovel = avaliacao.Id, IdQuestionario = fachada.Id, IdCriterio = criterio.Id });
             Cadastro.Salvar(new AvaliacaoImovelClienteQuestionario { IdAvaliacaoImovel = avaliacao.Id, IdQuestionario = obs.Id, Resposta = "Portão novo" });
             var imovel = App.ClienteDaCarteira(usuario, "Casa 12");
+            Cadastro.Salvar(new AvaliacaoImovelCliente { IdAvaliacaoImovel = avaliacao.Id, IdCliente = imovel.Id, CheckIn = DateTime.Now, CheckOut = DateTime.Now });
             var documento = Cadastro.Salvar(new Documento { Arquivo = "matricula.pdf", IdTipoDocumento = 7902, GUID = Guid.NewGuid().ToString() });
             Cadastro.Salvar(new ClienteDocumento { IdCliente = imovel.Id, IdDocumento = documento.Id });
+
+            var realizada = Assert.Single(App.Lista("SelectAvaliacaoImovel?IdEmpresa=" + empresa + "&IdUsuario=" + usuario.Id));
+            Assert.Equal(new[] { avaliacao.Id, imovel.Id, 10900 }, new[] { "IdAvaliacaoImovel", "IdCliente", "IdStatusAvaliacaoImovel" }.Select(c => (int)realizada[c]));
+            Assert.Equal("vistoria.pdf", (string)realizada["PDFAvaliacao"]);
 
             var retorno = App.Dados("SelectAvaliacaoImovelRetorno?IdAvaliacaoImovel=" + avaliacao.Id + "&IdEmpresa=" + empresa);
             Assert.Equal(avaliacao.Id, (int)retorno["IdAvaliacaoImovel"]);

@@ -87,6 +87,7 @@ namespace Enterprise.Tests.WebRelatorio3
             Avaliar(EnumStatusAvaliacaoImovel.Agendada);
             Avaliar(EnumStatusAvaliacaoImovel.Finalizada);
             Cadastro.Salvar(new AvaliacaoImovelCliente { IdAvaliacaoImovel = imovel.Id, IdCliente = loja.Id, CheckIn = dia, CheckOut = dia });
+            Cadastro.Salvar(new ImagemFuncionalidadeIndicador { TabelaPrimeiroNivelGUID = imovel.GUID, ObjetoGUID = "foto-2", Imagem = "sala.jpg", Observacao = "Sala" });
             var s = Relatorios5Tests.Servico;
             int[] usuario = { ana.Id };
 
@@ -108,6 +109,10 @@ namespace Enterprise.Tests.WebRelatorio3
             Assert.True(imoveis.Sucesso, imoveis.Mensagem);
             Assert.Equal(new[] { loja.Nome + " Agendada", " Agendada" }, imoveis.Data.Select(i => i.Imovel + " " + i.StatusAvaliacaoImovel));
             Assert.EndsWith("laudo.pdf", imoveis.Data[0].PDFAvaliacao);
+            var fotosImovel = s.SelectFotosAvaliacaoImovel(imovel.Id);
+            Assert.True(fotosImovel.Sucesso, fotosImovel.Mensagem);
+            Assert.Equal(new[] { "foto-2 Sala " + loja.Nome + " " + ana.Nome }, fotosImovel.Data.Select(f => f.GUID + " " + f.Observacao + " " + f.Imovel + " " + f.Executor));
+            Assert.EndsWith("sala.jpg", fotosImovel.Data[0].Imagem);
         }
 
         [Fact]

@@ -27,8 +27,8 @@ namespace Enterprise.Tests.WebGlobal4
             var bia = Cadastro.Usuario(empresa, "s");
             var cid = Cadastro.Usuario(empresa, "s");
             var cargo = Cadastro.Salvar(new WellaNix.Cargos.Cargo { Nome = "Promotor", IdTipoCargo = 301, IdEmpresa = empresa.Id });
-            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCargo { IdUsuario = ana.Id, IdCargo = cargo.Id });
-            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCargo { IdUsuario = cid.Id, IdCargo = cargo.Id });
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCargo { IdUsuario = ana.Id, IdCargo = cargo.Id, DataInicio = System.DateTime.Today });
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCargo { IdUsuario = cid.Id, IdCargo = cargo.Id, DataInicio = System.DateTime.Today });
             var indicador = Cadastro.Salvar(new TipoIndicadorGamefication { Nome = "Visita" }).Id;
             foreach (var (usuario, pontos) in new[] { (ana, 10m), (bia, 30m), (cid, 20m), (cid, 5m) })
                 Cadastro.Salvar(new Pontuacao { IdUsuario = usuario.Id, Pontos = pontos, IdTipoIndicadorGamefication = indicador, IdEmpresa = empresa.Id });

@@ -274,12 +274,12 @@ namespace MibeTec.SolicitacaoMaterials
                 // same-name row remains after the filters.
                 if (material.Codigo != "")
                 {
-                    materialCadastrado = materialCadastrado.Where(w => w.Codigo != material.Codigo).ToList();
+                    materialCadastrado = materialCadastrado.Where(w => w.Codigo == material.Codigo).ToList();
                 }
 
                 if (material.CA != "")
                 {
-                    materialCadastrado = materialCadastrado.Where(w => w.CA != material.CA).ToList();
+                    materialCadastrado = materialCadastrado.Where(w => w.CA == material.CA).ToList();
                 }
 
                 if (materialCadastrado.Count() > 0)

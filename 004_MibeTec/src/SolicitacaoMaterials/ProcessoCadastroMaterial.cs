@@ -163,7 +163,10 @@ namespace MibeTec.SolicitacaoMaterials
         private void InsertFormularioCargo(Context context, CadastroMaterialDTO MaterialDTO, Retorno retorno)
         {            
             // The form is granted to the requesting user's role; if the user lookup fails this
-            // step is skipped without marking retorno as failed.
+            // step is skipped without marking retorno as failed. A sheet load
+            // (ProcessoCargaMaterial) carries no user, so it grants the form to no role.
+            if (MaterialDTO.IdUsuario == null)
+                return;
             var usuario = new UsuarioBusiness().SelectUsuario(MaterialDTO.IdUsuario.Value, "");
             if (usuario.Sucesso)
             {

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
+using QualeMex.Global;
 using QualeMex.SolicitacaoMaterials;
 using WellaNix.SolicitacaoMaterials;
 using Xunit;
@@ -13,7 +15,7 @@ namespace Enterprise.Tests.WebGlobal4
     /// The EPI (material) cadastro of ServiceWebGlobal over SOAP: InsertUpdateMaterial (ProcessoCadastroMaterial: the
     /// material, its form linked to the user's role, its file and prices; an edit), SelectMaterial, SelectMaterialPorId,
     /// SelectMaterialPorIdEmpresa (with stock), SelectCategoriaMaterial, the toggles of material, picture and file;
-    /// AprovarReprovarSolicitacaoMaterial.
+    /// AprovarReprovarSolicitacaoMaterial; ImportarCargaMaterial (category and form found by name; an unknown one undoes the load).
     /// </summary>
     [Collection("Servidor")]
     public class MaterialTests
@@ -59,6 +61,28 @@ namespace Enterprise.Tests.WebGlobal4
             Assert.True(servico.AtivarDesativarMaterial(linha.Id).Sucesso);
             Assert.Empty(Web.Dados(servico.SelectMaterialPorIdEmpresa(empresa.Id)));
             Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, null, false)));
+        }
+
+        [Fact]
+        public void ACargaDeEPIsAchaCategoriaEFormularioPeloNomeEUmNomeDesconhecidoDesfazACarga()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            Cadastro.Salvar(new CategoriaMaterial { Nome = "Mãos", Descricao = "M", Codigo = "M", IdEmpresa = empresa.Id });
+            Cadastro.Salvar(new WellaNix.Formularios.Formulario { Nome = "Entrega", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            var nome = Cadastro.Unico("Luva");
+            var linha = new CargaMaterialDTO { IdEmpresa = empresa.Id, Nome = nome, Codigo = "L1", CA = "123", Descricao = "d", Categoria = "Mãos", Formulario = "Entrega", ValorMinimo = "1", ValorMaximo = "3", ValorIdeal = "2" };
+            var servico = Web.Servico;
+
+            Assert.Equal("Carga realizada com sucesso", servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha }).Mensagem);
+            Assert.True(servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha }).Sucesso);
+            var lido = Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, nome, true)));
+            Assert.Equal(new object[] { "L1", "Mãos", "Entrega", 1m, 3m, 2m }, new object[] { lido.Codigo, lido.CategoriaMaterial, lido.Formulario, lido.ValorMinimo, lido.ValorMaximo, lido.ValorIdeal });
+
+            linha.Nome = Cadastro.Unico("Bota");
+            linha.Categoria = "Pés";
+            Assert.False(servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha }).Sucesso);
+            Assert.Empty(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, linha.Nome, true)));
         }
 
         [Fact]

@@ -24,18 +24,24 @@ namespace Enterprise.Tests.WebGlobal4
         {
         }
 
+        /// <summary>The company's schedule with its task of QR code BANHEIRO-1, and the form "Avalie o banheiro" with its
+        /// question "Nota" and the company's criterion "Limpo".</summary>
+        static (FacilitiesCronograma, FacilitiesCronogramaTarefas, Questionario, Criterio) Banheiro(WellaNix.Global.Empresa empresa)
+        {
+            var cronograma = Cadastro.Salvar(new FacilitiesCronograma { Nome = "Térreo", IdCliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Torre", IdEmpresa = empresa.Id }).Id, IdEmpresa = empresa.Id });
+            var tarefa = Cadastro.Salvar(new FacilitiesCronogramaTarefas { IdFacilitiesCronograma = cronograma.Id, QRCode = "BANHEIRO-1", Descricao = "Banheiro" });
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "Avalie o banheiro", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            var nota = Cadastro.Salvar(new Questionario { Nome = "Nota", IdFormulario = formulario.Id, IdPasso = Cadastro.Salvar(new Passo { Nome = "P" }).Id, IdTipoQuestionario = 502, Ordem = 1 });
+            return (cronograma, tarefa, nota, Cadastro.Salvar(new Criterio { Nome = "Limpo", IdEmpresa = empresa.Id }));
+        }
+
         [Fact]
         public void OFormularioExternoDaTarefaTrazSuasPerguntasECriterios()
         {
             var empresa = Cadastro.Empresa();
-            var cronograma = Cadastro.Salvar(new FacilitiesCronograma { Nome = "Térreo", IdCliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Torre", IdEmpresa = empresa.Id }).Id, IdEmpresa = empresa.Id });
-            var tarefa = Cadastro.Salvar(new FacilitiesCronogramaTarefas { IdFacilitiesCronograma = cronograma.Id, QRCode = "BANHEIRO-1", Descricao = "Banheiro" });
-            var formulario = Cadastro.Salvar(new Formulario { Nome = "Avalie o banheiro", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
-            Cadastro.Salvar(new GraficoCronogramaFormulario { Descricao = "Banheiros", IdFormulario = formulario.Id, IdEmpresa = empresa.Id, TipoCronograma = 1 });
-            var passo = Cadastro.Salvar(new Passo { Nome = "P" });
-            var nota = Cadastro.Salvar(new Questionario { Nome = "Nota", IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = 502, Ordem = 1 });
-            Cadastro.Salvar(new Questionario { Nome = "Comentário", IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = 501, Ordem = 2 });
-            var limpo = Cadastro.Salvar(new Criterio { Nome = "Limpo", IdEmpresa = empresa.Id });
+            var (cronograma, tarefa, nota, limpo) = Banheiro(empresa);
+            Cadastro.Salvar(new GraficoCronogramaFormulario { Descricao = "Banheiros", IdFormulario = nota.IdFormulario, IdEmpresa = empresa.Id, TipoCronograma = 1 });
+            Cadastro.Salvar(new Questionario { Nome = "Comentário", IdFormulario = nota.IdFormulario, IdPasso = nota.IdPasso, IdTipoQuestionario = 501, Ordem = 2 });
             var sujo = Cadastro.Salvar(new Criterio { Nome = "Sujo", IdEmpresa = empresa.Id });
             Cadastro.Salvar(new QuestionarioCriterio { IdQuestionario = nota.Id, IdCriterio = limpo.Id, Pontuacao = 10, Correta = true, IdTipoCriterio = Web.Valor() });
             Cadastro.Salvar(new QuestionarioCriterio { IdQuestionario = nota.Id, IdCriterio = sujo.Id, Pontuacao = 0, IdTipoCriterio = Web.Valor() });
@@ -53,11 +59,7 @@ namespace Enterprise.Tests.WebGlobal4
         public void ARespostaDoFormularioExternoEGravadaUmaVezPorGUIDComPerguntasEItens()
         {
             var empresa = Cadastro.Empresa();
-            var cronograma = Cadastro.Salvar(new FacilitiesCronograma { Nome = "Térreo", IdCliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Torre", IdEmpresa = empresa.Id }).Id, IdEmpresa = empresa.Id });
-            var tarefa = Cadastro.Salvar(new FacilitiesCronogramaTarefas { IdFacilitiesCronograma = cronograma.Id, QRCode = "BANHEIRO-1", Descricao = "Banheiro" });
-            var formulario = Cadastro.Salvar(new Formulario { Nome = "Avalie o banheiro", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
-            var nota = Cadastro.Salvar(new Questionario { Nome = "Nota", IdFormulario = formulario.Id, IdPasso = Cadastro.Salvar(new Passo { Nome = "P" }).Id, IdTipoQuestionario = 502, Ordem = 1 });
-            var limpo = Cadastro.Salvar(new Criterio { Nome = "Limpo", IdEmpresa = empresa.Id });
+            var (cronograma, tarefa, nota, limpo) = Banheiro(empresa);
             var guid = Cadastro.Unico("resposta");
             var pergunta = new RespostaFacilitiesCronogramaTarefasQuestionarioDTO { IdQuestionario = nota.Id, IdCriterio = limpo.Id, Nota = 10, Correta = true, GUID = guid + "q",
                 ListaRespostaFacilitiesCronogramaTarefasQuestionarioItem = new List<RespostaFacilitiesCronogramaTarefasQuestionarioItemDTO> { new RespostaFacilitiesCronogramaTarefasQuestionarioItemDTO { Resposta = "Pia", GUID = guid + "i" } } };

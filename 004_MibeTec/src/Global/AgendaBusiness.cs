@@ -225,9 +225,7 @@ namespace MibeTec.Global
                     }
                     else
                     {
-                        // Here the returned Retorno is ignored. The caller still gets the
-                        // UsuarioCliente id even if saving the Agenda or the link fails.
-                        InsertAgendaUsuario(context, idUsuarioCliente, IdUsuario, DataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
+                        retorno = InsertAgendaUsuario(context, idUsuarioCliente, IdUsuario, DataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
                     }
                 }
                 else
@@ -249,7 +247,7 @@ namespace MibeTec.Global
                         }
                         else
                         {
-                            InsertAgendaUsuario(context, IdCliente, IdUsuario, DataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
+                            retorno = InsertAgendaUsuario(context, IdCliente, IdUsuario, DataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
                         }
                     }
                     else

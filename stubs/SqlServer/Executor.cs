@@ -528,7 +528,7 @@ namespace SqlServer
                 case "@@identity": return identidade;
                 case "@@trancount": return Valor.De(Tx == null ? 0 : 1);
                 case "@@error_message": return Valor.De(erroAtual is PostgresException pe ? pe.MessageText : erroAtual?.Message);
-                case "@@error_number": return Valor.De(erroAtual == null ? (object)null : erroAtual is TdsErro te ? te.Numero : 50000);
+                case "@@error_number": return Valor.De(erroAtual == null ? (object)null : SessaoTds.Mensagem(erroAtual).Item1);
             }
             if (v.TryGetValue(nome, out var r)) return r;
             throw new TdsErro(137, "Must declare the scalar variable \"" + nome + "\".");

@@ -117,6 +117,10 @@ namespace SqlServer
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(numeric) (SFUNC = numeric_add, STYPE = numeric)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(double precision) (SFUNC = float8pl, STYPE = double precision)");
             Rodar("CREATE OR REPLACE AGGREGATE public.t_sum(real) (SFUNC = float4pl, STYPE = real)");
+            // TRY_CAST/TRY_CONVERT: the value converted as an assignment does, NULL where that fails (text has its own, for literals)
+            foreach (var de in new[] { "anyelement", "text" })
+                Rodar("CREATE OR REPLACE FUNCTION public.t_try_cast(v " + de + ", INOUT r anycompatible) LANGUAGE plpgsql IMMUTABLE AS " +
+                      "$$ BEGIN r := v; EXCEPTION WHEN others THEN r := NULL; END $$");
             // datetime: a timestamp from 1753-01-01 to 9999-12-31, as in SQL Server (out of it: error 242, SessaoTds.Mensagem)
             Rodar("DO $$ BEGIN IF to_regtype('public.t_datetime') IS NULL THEN " +
                   "CREATE DOMAIN public.t_datetime AS timestamp CHECK (VALUE >= '1753-01-01' AND VALUE < '10000-01-01'); END IF; END $$");

@@ -189,7 +189,7 @@ namespace SqlServer
             Enviar(s);
         }
 
-        static (int, string) Mensagem(Exception e)
+        internal static (int, string) Mensagem(Exception e)
         {
             if (e is TdsErro t) return (t.Numero, t.Message);
             if (e is PostgresException == false && e.InnerException is PostgresException) e = e.InnerException;
@@ -197,7 +197,7 @@ namespace SqlServer
             {
                 if (p.SqlState == "23514" && p.DataTypeName == "t_datetime")
                     return (242, "The conversion of a datetime2 data type to a datetime data type resulted in an out-of-range value.");
-                int n = p.SqlState switch { "42P01" => 208, "42703" => 207, "23505" => 2627, "23503" => 547, "23502" => 515, "42601" => 102, "22003" => 8115, "22012" => 8134, "42P07" => 2714, _ => 50000 };
+                int n = p.SqlState switch { "42P01" => 208, "42703" => 207, "23505" => 2627, "23503" => 547, "23502" => 515, "42601" => 102, "22003" => 8115, "22012" => 8134, "42P07" => 2714, "22P02" => 245, "22007" or "22008" => 241, _ => 50000 };
                 return (n, p.MessageText + (p.Detail != null ? " (" + p.Detail + ")" : ""));
             }
             return (50000, e is NpgsqlException || e is FormatException || e is InvalidCastException || e is OverflowException ? e.Message : "stand-in: " + e);

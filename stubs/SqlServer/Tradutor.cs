@@ -719,7 +719,7 @@ namespace SqlServer
                         for (int j = i + 2; j < f; j++) { if (t[j].S("(")) d++; else if (t[j].S(")")) d--; else if (d == 0 && t[j].E("as")) asI = j; }
                         int k = asI + 1;
                         string tipo = Tipo(t, ref k, out _);
-                        r = "CAST(" + Arg(t, (i + 2, asI), tr) + " AS " + tipo + ")";
+                        r = Converte(m == "try_cast", Arg(t, (i + 2, asI), tr), tipo);
                         break;
                     }
                 case "convert": case "try_convert":
@@ -732,7 +732,7 @@ namespace SqlServer
                         if (fmt != null && texto) r = "CAST(to_char(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
                         else if (fmt != null && (tipo == "timestamp" || tipo == "t_datetime" || tipo == "date") && estilo != "121" && estilo != "120" && estilo != "23" && estilo != "126")
                             r = "CAST(to_timestamp(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
-                        else r = "CAST(" + A(1) + " AS " + tipo + ")";
+                        else r = Converte(m == "try_convert", A(1), tipo);
                         break;
                     }
                 default: return false;
@@ -741,6 +741,10 @@ namespace SqlServer
             i = f;
             return true;
         }
+
+        /// <summary>CAST(x AS tipo); TRY_CAST/TRY_CONVERT: NULL where the conversion fails (public.t_try_cast, Programa.Preparar).</summary>
+        static string Converte(bool tenta, string x, string tipo) =>
+            tenta ? "CAST(public.t_try_cast(" + x + ", CAST(NULL AS " + tipo + ")) AS " + tipo + ")" : "CAST(" + x + " AS " + tipo + ")";
 
         /// <summary>OBJECT_ID(N'[dbo].[X]' [, N'type']): the relation's oid, or a constraint's oid for F/PK/D/UQ/C.</summary>
         static string ObjetoId(List<Token> t, List<(int, int)> p, Traducao tr)

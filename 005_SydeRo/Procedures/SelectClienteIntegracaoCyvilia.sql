@@ -2,12 +2,9 @@ CREATE PROCEDURE [dbo].[SelectClienteIntegracaoCyvilia]
 AS
 BEGIN
     -- The active clients of the Cyvilia company (66) that Cyvilia has not given a code yet, with
-    -- their address and the code of their salesperson (their first active link; a code that is
-    -- not up to 9 digits comes as NULL).
+    -- their address and the code of their salesperson (their first active link).
     SELECT C.Id AS idCliente,
-           ISNULL((SELECT TOP 1 CASE WHEN TRANSLATE(U.Codigo, '0123456789', '0000000000') = REPLICATE('0', LEN(U.Codigo)) AND LEN(U.Codigo) BETWEEN 1 AND 9
-                                THEN CAST(U.Codigo AS INT) END
-                   FROM [dbo].[UsuarioCliente] L
+           ISNULL((SELECT TOP 1 TRY_CAST(NULLIF(U.Codigo, '') AS INT) FROM [dbo].[UsuarioCliente] L
                    INNER JOIN [dbo].[Usuario] U ON U.Id = L.IdUsuario
                    WHERE L.[IdCliente] = C.Id AND L.Ativo = 1 ORDER BY L.Id), 0) AS cod_vendedor,
            C.RazaoSocial AS razao, C.Nome AS fantasia, C.CNPJ AS cnpjcpf, C.[InscricaoEstadual] AS inscricaoestadual,

@@ -225,7 +225,6 @@ namespace MibeTec.Global
                     }
                     else
                     {
-                        // The caller gets the new UsuarioClienteAgenda id, as when the day's Agenda exists.
                         retorno = InsertAgendaUsuario(context, idUsuarioCliente, IdUsuario, DataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
                     }
                 }

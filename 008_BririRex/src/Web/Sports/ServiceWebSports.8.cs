@@ -79,7 +79,7 @@ namespace BririRex.Web.Sports
                 var result = new IntegracaoSportsBusiness().CriarBoleto(Autenticar, URLBaseBS2, boleto);
                 if (result.Sucesso == true)
                 {
-                    Resultado.Data = result.Data;
+                    Resultado.Data = Newtonsoft.Json.JsonConvert.SerializeObject(result.Data); // as JSON text: SOAP can't carry a Json.NET object or a type it doesn't know
                     Resultado.Sucesso = result.Sucesso;
                     Resultado.Mensagem = result.Mensagem;
                 }
@@ -108,7 +108,7 @@ namespace BririRex.Web.Sports
                 var result = new IntegracaoSportsBusiness().ObterBoletoPorId(Autenticar, URLBaseBS2, Id);
                 if (result.Sucesso == true)
                 {
-                    Resultado.Data = result.Data;
+                    Resultado.Data = Newtonsoft.Json.JsonConvert.SerializeObject(result.Data);
                     Resultado.Sucesso = result.Sucesso;
                     Resultado.Mensagem = result.Mensagem;
                 }
@@ -137,7 +137,7 @@ namespace BririRex.Web.Sports
                 var result = new IntegracaoSportsBusiness().CancelarBoletoPorId(Autenticar, URLBaseBS2, cancelamentoBoleto);
                 if (result.Sucesso == true)
                 {
-                    Resultado.Data = result.Data;
+                    Resultado.Data = Newtonsoft.Json.JsonConvert.SerializeObject(result.Data);
                     Resultado.Sucesso = result.Sucesso;
                     Resultado.Mensagem = result.Mensagem;
                 }

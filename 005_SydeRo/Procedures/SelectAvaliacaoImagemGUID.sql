@@ -6,7 +6,9 @@ BEGIN
     -- The active images of the evaluation whose GUID is given.
     SELECT I.Id AS IdAvaliacaoImagem, A.Id AS IdAvaliacao, I.GUID, @CaminhoImagem + I.Imagem AS Imagem, I.Observacao,
            F.IdTipoFormulario, TF.Nome AS TipoFormulario, I.DataInclusao, C.Nome AS Cliente, C.CNPJ AS CNPJCliente,
-           U.Nome AS Executor, C.Logradouro, C.Numero, C.Bairro, C.CEP, C.Cidade, C.UF AS Estado,
+           U.Nome AS Executor, COALESCE(E.Logradouro, C.Logradouro) AS Logradouro, COALESCE(E.Numero, C.Numero) AS Numero,
+           COALESCE(E.Bairro, C.Bairro) AS Bairro, COALESCE(E.CEP, C.CEP) AS CEP, COALESCE(E.Cidade, C.Cidade) AS Cidade,
+           COALESCE(E.UF, C.UF) AS Estado,
            TI.Nome AS Indicador, R.Nome AS Regional, FI.Nome AS Filial, CR.Nome AS Criterio, S.Nome AS Superior,
            C.Codigo, QU.Nome AS Questionario
     FROM [dbo].[AvaliacaoImagem] I
@@ -17,6 +19,13 @@ BEGIN
     LEFT JOIN [dbo].[Filial] FI ON FI.Id = A.IdFilial
     LEFT JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id
     LEFT JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
+    OUTER APPLY (SELECT TOP 1 EN.Logradouro, EN.Numero, EN.Bairro, EN.CEP, CI.Nome AS Cidade, ES.UF
+                 FROM [dbo].[ClienteEndereco] CE
+                 INNER JOIN [dbo].[Endereco] EN ON EN.Id = CE.IdEndereco
+                 INNER JOIN [dbo].[Cidade] CI ON CI.Id = EN.IdCidade
+                 INNER JOIN [dbo].[Estado] ES ON ES.Id = CI.IdEstado
+                 WHERE CE.IdCliente = C.Id AND CE.Ativo = 1
+                 ORDER BY CE.Id DESC) E
     LEFT JOIN [dbo].[Bandeira] B ON B.Id = C.IdBandeira
     LEFT JOIN [dbo].[AvaliacaoClienteQuestionario] Q ON Q.GUID = I.GUID
     LEFT JOIN [dbo].[Questionario] QU ON QU.Id = Q.IdQuestionario

@@ -13,11 +13,14 @@ AS
 BEGIN
     -- The company's property evaluations made in the period (whole days), by when: the evaluation,
     -- the property (the client of its first visit), the executor, when, its status (@Status 0: any)
-    -- named by the domain value, and its PDFs (signed or not) under @CaminhoImagem. The lists (ids
-    -- joined by commas, NULL or empty: all) narrow them by the evaluation's regional, filial
-    -- and executor's cargo and by executor. @IdUsuarioLogado is the user asking.
+    -- named by the domain value, and its PDFs (signed or not): under @CaminhoImagem when kept as a
+    -- file name, as they are when kept as a full link. The lists (ids joined by commas, NULL or
+    -- empty: all) narrow them by the evaluation's regional, filial and executor's cargo and by
+    -- executor. @IdUsuarioLogado is the user asking.
     SELECT A.Id, C.Nome AS Imovel, U.Nome AS Executor, A.DataRealizacao AS Data, ISNULL(A.IdStatusAvaliacaoImovel, 0) AS IdStatusAvaliacaoImovel,
-           V.Nome AS StatusAvaliacaoImovel, ISNULL(@CaminhoImagem, '') + A.PDFAvaliacao AS PDFAvaliacao, ISNULL(@CaminhoImagem, '') + A.PDFAvaliacaoAssinado AS PDFAvaliacaoAssinado
+           V.Nome AS StatusAvaliacaoImovel,
+           CASE WHEN A.PDFAvaliacao LIKE 'http://%' OR A.PDFAvaliacao LIKE 'https://%' THEN A.PDFAvaliacao ELSE ISNULL(@CaminhoImagem, '') + A.PDFAvaliacao END AS PDFAvaliacao,
+           CASE WHEN A.PDFAvaliacaoAssinado LIKE 'http://%' OR A.PDFAvaliacaoAssinado LIKE 'https://%' THEN A.PDFAvaliacaoAssinado ELSE ISNULL(@CaminhoImagem, '') + A.PDFAvaliacaoAssinado END AS PDFAvaliacaoAssinado
     FROM [dbo].[AvaliacaoImovel] A
     INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
     LEFT JOIN [dbo].[Valor] V ON V.Id = A.IdStatusAvaliacaoImovel

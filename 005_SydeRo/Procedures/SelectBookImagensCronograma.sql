@@ -20,12 +20,21 @@ BEGIN
     -- commas, NULL or empty: all) narrow the users by their current diretoria, regional, filial and
     -- cargo and by id (@IdPromotor, @IdUsuarios), and the clients; @IdUsuario is the user asking.
     SELECT R2.GUID, ISNULL(@CaminhoImagem, '') + I.Imagem AS Imagem, I.Observacao, C.Nome AS Cliente, C.CNPJ, U.Nome AS Executor,
-           C.Logradouro + ', ' + C.Numero + ' - ' + C.Bairro + ', ' + C.Cidade + '/' + C.UF AS Endereco, TI.Nome AS Indicador,
+           COALESCE(E.Logradouro, C.Logradouro) + ', ' + COALESCE(E.Numero, C.Numero) + ' - ' + COALESCE(E.Bairro, C.Bairro)
+           + ', ' + COALESCE(E.Cidade, C.Cidade) + '/' + COALESCE(E.UF, C.UF) AS Endereco,
+           TI.Nome AS Indicador,
            R.Nome AS Regional, FI.Nome AS Filial, S.Nome AS Superior, I.DataInclusao
     FROM [dbo].[ImagemFuncionalidadeIndicador] I
     INNER JOIN [dbo].[RespostaFacilitiesCronogramaTarefas] R2 ON R2.GUID = I.TabelaPrimeiroNivelGUID AND R2.Ativo = 1
     INNER JOIN [dbo].[FacilitiesCronograma] FC ON FC.Id = R2.IdFacilitiesCronograma
     LEFT JOIN [dbo].[Cliente] C ON C.Id = FC.IdCliente
+    OUTER APPLY (SELECT TOP 1 EN.Logradouro, EN.Numero, EN.Bairro, CI.Nome AS Cidade, ES.UF
+                 FROM [dbo].[ClienteEndereco] CE
+                 INNER JOIN [dbo].[Endereco] EN ON EN.Id = CE.IdEndereco
+                 INNER JOIN [dbo].[Cidade] CI ON CI.Id = EN.IdCidade
+                 INNER JOIN [dbo].[Estado] ES ON ES.Id = CI.IdEstado
+                 WHERE CE.IdCliente = C.Id AND CE.Ativo = 1
+                 ORDER BY CE.Id DESC) E
     LEFT JOIN [dbo].[TipoIndicador] TI ON TI.Id = I.IdTipoIndicador
     INNER JOIN [dbo].[Usuario] U ON U.Id = R2.IdUsuario
     LEFT JOIN [dbo].[UsuarioCargo] UC ON UC.IdUsuario = U.Id AND UC.Ativo = 1 AND UC.DataFim IS NULL

@@ -13,7 +13,7 @@ BEGIN
            L.ImeiPrimario, L.ImeiSecundario, L.Latitude, L.Longitude, L.NomeEquipamento, L.NumeroTelefone,
            L.Precisao, L.StatusBateria, L.StatusRede, L.Tempo, TF.Nome AS TipoFuncionalidade,
            TL.Nome AS TipoLocalizacao, U.Nome AS Usuario, L.Velocidade
-    FROM [dbo].[LocalizacaoUsuario] L
+    FROM [dbo].[LocalizacaoUsuarioNovo] L
     INNER JOIN [dbo].[Usuario] U ON U.Id = L.IdUsuario AND U.Ativo = 1
     LEFT JOIN [dbo].[UsuarioCargo] UC ON UC.IdUsuario = U.Id AND UC.Ativo = 1 AND UC.DataFim IS NULL
     LEFT JOIN [dbo].[Cargo] C ON C.Id = UC.IdCargo

@@ -9,7 +9,7 @@ BEGIN
            CONVERT(VARCHAR(10), L.DataInclusao, 103) AS DataInclusao, CONVERT(VARCHAR(8), L.DataInclusao, 108) AS Horas,
            L.NumeroTelefone, L.NomeEquipamento, L.StatusRede, CASE WHEN L.GPS = 1 THEN 'Sim' ELSE N'Não' END AS GPS
     FROM [dbo].[Usuario] U
-    INNER JOIN [dbo].[LocalizacaoUsuario] L ON L.Id = (SELECT MAX(L1.Id) FROM [dbo].[LocalizacaoUsuario] L1
+    INNER JOIN [dbo].[LocalizacaoUsuarioNovo] L ON L.Id = (SELECT MAX(L1.Id) FROM [dbo].[LocalizacaoUsuarioNovo] L1
                                                        WHERE L1.IdUsuario = U.Id AND L1.Ativo = 1 AND CAST(L1.DataInclusao AS DATE) = CAST(GETDATE() AS DATE))
     WHERE U.IdEmpresa = @IdEmpresa AND U.Ativo = 1
     ORDER BY U.Nome, U.Id

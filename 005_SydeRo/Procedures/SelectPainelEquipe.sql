@@ -12,7 +12,7 @@ BEGIN
            CONVERT(VARCHAR(10), L.DataInclusao, 103) + ' ' + CONVERT(VARCHAR(8), L.DataInclusao, 108) AS DataInclusao,
            LEFT(CONVERT(VARCHAR(8), L.DataInclusao, 108), 5) AS Horas,
            L.IdTipoLocalizacao, V.Nome AS TipoLocalizacao, L.NumeroTelefone, L.NomeEquipamento, C.Nome AS Cliente
-    FROM [dbo].[LocalizacaoUsuario] L
+    FROM [dbo].[LocalizacaoUsuarioNovo] L
     INNER JOIN [dbo].[Usuario] U ON U.Id = L.IdUsuario
     LEFT JOIN [dbo].[Valor] V ON V.Id = L.IdTipoLocalizacao
     LEFT JOIN [dbo].[Cliente] C ON C.Id = L.IdCliente

@@ -33,7 +33,7 @@ BEGIN
                  LEFT(CONVERT(VARCHAR(8), L.DataInclusao, 108), 5) AS Horas,
                  ISNULL(L.IdTipoLocalizacao, 0) AS IdTipoLocalizacao, TL.Nome AS TipoLocalizacao, L.NumeroTelefone, L.NomeEquipamento, LC.Nome AS Cliente,
                  CASE WHEN L.Id IS NULL THEN NULL WHEN L.GPS = 1 THEN 'Ligado' ELSE 'Desligado' END AS GPS,
-                 ISNULL((SELECT LEFT(CONVERT(VARCHAR(8), MAX(S.DataInclusao), 108), 5) FROM [dbo].[LocalizacaoUsuario] S
+                 ISNULL((SELECT LEFT(CONVERT(VARCHAR(8), MAX(S.DataInclusao), 108), 5) FROM [dbo].[LocalizacaoUsuarioNovo] S
                          WHERE S.IdUsuario = U.Id AND S.Ativo = 1 AND S.IdTipoLocalizacao = 3304 AND CAST(S.DataInclusao AS DATE) = @Dia), '--:--') AS Sincronismo,
                  ISNULL((SELECT MIN(LI.Hora) FROM [dbo].[Deslocamento] D
                          INNER JOIN [dbo].[LocalIntermediario] LI ON LI.IdDeslocamento = D.Id AND LI.Ativo = 1
@@ -66,7 +66,7 @@ BEGIN
           LEFT JOIN [dbo].[Cargo] CG ON CG.Id = UC.IdCargo
           LEFT JOIN [dbo].[UsuarioFilial] UF ON UF.IdUsuario = U.Id AND UF.Ativo = 1 AND UF.DataFim IS NULL
           LEFT JOIN [dbo].[Filial] FI ON FI.Id = UF.IdFilial
-          OUTER APPLY (SELECT TOP 1 X.* FROM [dbo].[LocalizacaoUsuario] X
+          OUTER APPLY (SELECT TOP 1 X.* FROM [dbo].[LocalizacaoUsuarioNovo] X
                        WHERE X.IdUsuario = U.Id AND X.Ativo = 1 AND CAST(X.DataInclusao AS DATE) = @Dia
                        ORDER BY X.DataInclusao DESC, X.Id DESC) L
           LEFT JOIN [dbo].[Valor] TL ON TL.Id = L.IdTipoLocalizacao

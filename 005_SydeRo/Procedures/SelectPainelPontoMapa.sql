@@ -25,11 +25,20 @@ BEGIN
           WHERE U.IdEmpresa = @IdEmpresa AND U.Ativo = 1 AND D.Ativo = 1 AND D.DataReferencia = CONVERT(VARCHAR(8), @Data, 112)
           UNION ALL
           SELECT C.Nome, ISNULL(@CaminhoImagemPDV, '') + C.Logo, LEFT(CONVERT(VARCHAR(8), AC.CheckIn, 108), 5), ISNULL(C.Latitude, 0), ISNULL(C.Longitude, 0),
-                 NULL, NULL, 'PDV', C.Logradouro + ', ' + C.Numero + ' - ' + C.Bairro + ', ' + C.Cidade + '/' + C.UF, U.Id
+                 NULL, NULL, 'PDV', COALESCE(E.Logradouro, C.Logradouro) + ', ' + COALESCE(E.Numero, C.Numero) + ' - ' + COALESCE(E.Bairro, C.Bairro)
+                 + ', ' + COALESCE(E.Cidade, C.Cidade) + '/' + COALESCE(E.UF, C.UF),
+                 U.Id
           FROM [dbo].[Avaliacao] A
           INNER JOIN [dbo].[Usuario] U ON U.Id = A.IdExecutor
           INNER JOIN [dbo].[AvaliacaoCliente] AC ON AC.IdAvaliacao = A.Id AND AC.Ativo = 1
           INNER JOIN [dbo].[Cliente] C ON C.Id = AC.IdCliente
+          OUTER APPLY (SELECT TOP 1 EN.Logradouro, EN.Numero, EN.Bairro, CI.Nome AS Cidade, ES.UF
+                       FROM [dbo].[ClienteEndereco] CE
+                       INNER JOIN [dbo].[Endereco] EN ON EN.Id = CE.IdEndereco
+                       INNER JOIN [dbo].[Cidade] CI ON CI.Id = EN.IdCidade
+                       INNER JOIN [dbo].[Estado] ES ON ES.Id = CI.IdEstado
+                       WHERE CE.IdCliente = C.Id AND CE.Ativo = 1
+                       ORDER BY CE.Id DESC) E
           WHERE U.IdEmpresa = @IdEmpresa AND U.Ativo = 1 AND A.Ativo = 1 AND CAST(AC.CheckIn AS DATE) = CAST(@Data AS DATE)) M
     WHERE (ISNULL(@IdUsuarios, '') = '' OR CHARINDEX(',' + CAST(M.IdUsuario AS VARCHAR(10)) + ',', ',' + @IdUsuarios + ',') > 0)
       AND (ISNULL(@IdCargo, '') = '' OR EXISTS (SELECT 1 FROM [dbo].[UsuarioCargo] X WHERE X.IdUsuario = M.IdUsuario AND X.Ativo = 1 AND X.DataFim IS NULL

@@ -18,7 +18,9 @@ BEGIN
     -- answer) under @CaminhoAssinatura. The lists (ids joined by commas, NULL or empty: all) narrow
     -- the users by their current diretoria, regional and filial and by id (@IdPromotor,
     -- @IdUsuarios); @IdUsuario is the user asking.
-    SELECT C.Nome AS Setor, C.CNPJ AS SetorCNPJ, C.Logradouro + ', ' + C.Numero + ' - ' + C.Bairro + ', ' + C.Cidade + '/' + C.UF AS SetorEndereco,
+    SELECT C.Nome AS Setor, C.CNPJ AS SetorCNPJ,
+           COALESCE(EC.Logradouro, C.Logradouro) + ', ' + COALESCE(EC.Numero, C.Numero) + ' - ' + COALESCE(EC.Bairro, C.Bairro)
+           + ', ' + COALESCE(EC.Cidade, C.Cidade) + '/' + COALESCE(EC.UF, C.UF) AS SetorEndereco,
            U.CPF, U.PIS, U.Codigo AS Matricula, U.CarteiraTrabalho, U.Nome AS Empregado, U.DataAdmissao, CG.Nome AS Cargo,
            M.CA, M.Nome AS Material, E.Qtde, V.Nome AS Status, CONVERT(VARCHAR(10), E.DataInclusao, 103) AS Data,
            (SELECT TOP 1 ISNULL(@CaminhoAssinatura, '') + I.Imagem FROM [dbo].[RespostaMidiaEPI] RM
@@ -27,6 +29,13 @@ BEGIN
     FROM [dbo].[EstoqueEPI] E
     INNER JOIN [dbo].[Material] M ON M.Id = E.IdMaterial
     LEFT JOIN [dbo].[Cliente] C ON C.Id = E.IdCliente
+    OUTER APPLY (SELECT TOP 1 EN.Logradouro, EN.Numero, EN.Bairro, CI.Nome AS Cidade, ES.UF
+                 FROM [dbo].[ClienteEndereco] CE
+                 INNER JOIN [dbo].[Endereco] EN ON EN.Id = CE.IdEndereco
+                 INNER JOIN [dbo].[Cidade] CI ON CI.Id = EN.IdCidade
+                 INNER JOIN [dbo].[Estado] ES ON ES.Id = CI.IdEstado
+                 WHERE CE.IdCliente = C.Id AND CE.Ativo = 1
+                 ORDER BY CE.Id DESC) EC
     LEFT JOIN [dbo].[Valor] V ON V.Id = E.IdTipoStatusEstoqueEPI
     INNER JOIN [dbo].[Usuario] U ON U.Id = E.IdUsuario
     LEFT JOIN [dbo].[UsuarioCargo] UC ON UC.IdUsuario = U.Id AND UC.Ativo = 1 AND UC.DataFim IS NULL

@@ -143,11 +143,10 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var hoje = DateTime.Today.AddHours(8);
             var agenda = Cadastro.Salvar(new Agenda { IdUsuario = usuario.Id, DataReferencia = hoje, IdTipoFuncionalidade = (int)EnumTipoFuncionalidade.Pesquisa });
             var amanha = Cadastro.Salvar(new Agenda { IdUsuario = usuario.Id, DataReferencia = hoje.AddDays(1), IdTipoFuncionalidade = (int)EnumTipoFuncionalidade.Pesquisa });
-            Func<string, Cliente> cliente = nome => Cadastro.Salvar(new Cliente
+            Func<string, Cliente> cliente = nome => Cadastro.Cliente(new Cliente
             {
-                Nome = nome, Codigo = "C" + nome, IdEmpresa = empresa.Id, Latitude = -23.5, Longitude = -46.6,
-                Logradouro = "Rua A", Numero = "10", Bairro = "Centro", Cidade = "Santos", UF = "SP", IdTipoCliente = (int)EnumTipoCargo.Cliente,
-            });
+                Nome = nome, Codigo = "C" + nome, IdEmpresa = empresa.Id, Latitude = -23.5, Longitude = -46.6, IdTipoCliente = (int)EnumTipoCargo.Cliente,
+            }, "Rua A", "10", "Centro", "Santos", "SP");
             Action<Agenda, Cliente, int> visitar = (a, c, ordem) => Cadastro.Salvar(new UsuarioClienteAgenda
             {
                 IdUsuarioCliente = Cadastro.Salvar(new UsuarioCliente { IdUsuario = usuario.Id, IdCliente = c.Id }).Id,
@@ -238,7 +237,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var fora = Usuario(empresa, "C fora");
             Cadastro.Salvar(new UsuarioHierarquia { IdUsuario = equipe.Id, IdSuperior = chefe.Id, DataInicio = DateTime.Today });
             var json = Cadastro.Salvar(new JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1215 });
-            Func<Usuario, DateTime, double, LocalizacaoUsuario> posicao = (u, quando, latitude) => App.Mudar(Cadastro.Salvar(new LocalizacaoUsuario
+            Func<Usuario, DateTime, double, LocalizacaoUsuarioNovo> posicao = (u, quando, latitude) => App.Mudar(Cadastro.Salvar(new LocalizacaoUsuarioNovo
             {
                 IdUsuario = u.Id, IdEmpresa = empresa.Id, IdJsonRetorno = json.Id, Latitude = latitude, Longitude = -46, StatusBateria = "80", IdTipoLocalizacao = (int)EnumTipoLocalizacao.Ping,
             }), l => l.DataInclusao = quando);

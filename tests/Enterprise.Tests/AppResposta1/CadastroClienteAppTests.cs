@@ -9,7 +9,7 @@ namespace Enterprise.Tests.AppResposta1
     /// The app's client search: ServiceAppResposta.SelectCadastroCliente (the user's wallet) and
     /// SelectCadastroClienteGeral (the whole company) over JSON, ClienteBusiness, ClienteRepositorio
     /// and the SelectCadastroClienteAppTipoCliente and SelectCadastroClienteGeralApp procedures,
-    /// searched by name with the distance from the app's position.
+    /// searched by name with the distance from the app's position and the address the web cadastro keeps.
     /// </summary>
     [Collection("Servidor")]
     public class CadastroClienteAppTests
@@ -23,7 +23,8 @@ namespace Enterprise.Tests.AppResposta1
         {
             var usuario = App.UsuarioComCargo(out var cargo);
             var bandeira = Cadastro.Salvar(new Bandeira { Nome = "Super Bom", IdEmpresa = cargo.IdEmpresa });
-            var daCarteira = App.ClienteDaCarteira(usuario, "Padaria Central");
+            var daCarteira = Cadastro.Cliente(new Cliente { Nome = "Padaria Central", IdEmpresa = cargo.IdEmpresa, Latitude = -23.5, Longitude = -46.6 }, "Rua A", "10", "Centro", "Curitiba", "PR");
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCliente { IdUsuario = usuario.Id, IdCliente = daCarteira.Id });
             using (var contexto = new SydeRo.Context())
             {
                 var cliente = contexto.Set<Cliente>().Find(daCarteira.Id);
@@ -36,7 +37,9 @@ namespace Enterprise.Tests.AppResposta1
             var posicao = "&Latitude=-23.5&Longitude=-46.6";
 
             var lido = Assert.Single(App.Lista("SelectCadastroCliente?IdEmpresa=" + cargo.IdEmpresa + "&IdUsuario=" + usuario.Id + "&CampoBusca=Padaria" + posicao));
+            Assert.Equal(daCarteira.Id, (int)lido["IdCliente"]);
             Assert.Equal("Padaria Central", (string)lido["Nome"]);
+            Assert.Equal("Rua A, 10 - Centro - Curitiba/PR", (string)lido["Endereco"]);
             Assert.Equal("11222333000144", (string)lido["CNPJ"]);
             Assert.Equal("Super Bom", (string)lido["Bandeira"]);
             Assert.Equal(0m, decimal.Parse((string)lido["Distancia"]));

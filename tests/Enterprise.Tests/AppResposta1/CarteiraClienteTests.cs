@@ -28,7 +28,8 @@ namespace Enterprise.Tests.AppResposta1
             var segmento = Cadastro.Salvar(new Segmento { Nome = "Farma", IdEmpresa = cargo.IdEmpresa });
             var tipologia = Cadastro.Salvar(new Tipologia { Nome = "Drogaria", IdEmpresa = cargo.IdEmpresa });
             var bandeira = Cadastro.Salvar(new Bandeira { Nome = "Cruz Verde", IdEmpresa = cargo.IdEmpresa });
-            var cliente = App.ClienteDaCarteira(usuario, "Farmácia Boa Saúde");
+            var cliente = Cadastro.Cliente(new Cliente { Nome = "Farmácia Boa Saúde", IdEmpresa = cargo.IdEmpresa, Latitude = -23.5, Longitude = -46.6 }, "Rua B", "20", "Centro", "Campinas", "SP");
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCliente { IdUsuario = usuario.Id, IdCliente = cliente.Id });
             var antigo = App.ClienteDaCarteira(usuario, "Armazém");
             using (var contexto = new SydeRo.Context())
             {
@@ -37,7 +38,6 @@ namespace Enterprise.Tests.AppResposta1
                 lido.IdTipologia = tipologia.Id;
                 lido.IdBandeira = bandeira.Id;
                 lido.Logo = "logo.png";
-                lido.Cidade = "Campinas";
                 contexto.Set<Cliente>().Find(antigo.Id).DataInclusao = DateTime.Today.AddDays(-30);
                 contexto.Set<WellaNix.Usuarios.UsuarioCliente>().Single(u => u.IdCliente == antigo.Id).DataInclusao = DateTime.Today.AddDays(-30);
                 contexto.SaveChanges();
@@ -57,7 +57,8 @@ namespace Enterprise.Tests.AppResposta1
             Assert.EndsWith("logo.png", (string)boaSaude["Logo"]);
 
             Assert.Equal(2, App.Lista("SelectCliente" + id).Count);
-            Assert.Equal(cliente.Id, (int)Assert.Single(App.Lista("SelectCliente" + id + ontem))["Id"]);
+            var recente = Assert.Single(App.Lista("SelectCliente" + id + ontem));
+            Assert.Equal(new[] { cliente.Id.ToString(), "Rua B", "20", "Campinas" }, new[] { "Id", "Logradouro", "Numero", "Cidade" }.Select(c => (string)recente[c]));
             Assert.Equal(2, App.Lista("SelectUsuarioCliente" + id).Count);
             Assert.Equal(cliente.Id, (int)Assert.Single(App.Lista("SelectUsuarioCliente" + id + ontem))["IdCliente"]);
 

@@ -13,7 +13,8 @@ namespace Enterprise.Tests.AppResposta1
     /// <summary>
     /// The best-route job called from the app: ServiceAppResposta.SelectMelhorRotaAPI over JSON runs
     /// RoteirizacaoBusiness.SelectMelhorRota (g26's procedures, the maps stand-in's distance
-    /// matrix) and keeps the distance from each user who sent a position today to each client.
+    /// matrix) and keeps the distance from each user whose app sent a position today to each client,
+    /// its address kept as the web cadastro keeps it.
     /// </summary>
     [Collection("Servidor")]
     public class MelhorRotaAppTests
@@ -35,9 +36,10 @@ namespace Enterprise.Tests.AppResposta1
             var cidade = Cadastro.Salvar(new Cidade { Nome = "São Paulo", IdEstado = Cadastro.Salvar(new Estado { Nome = "São Paulo", UF = "SP" }).Id });
             var endereco = Cadastro.Salvar(new Endereco { Logradouro = "Avenida Paulista", Numero = "1578", Bairro = "Bela Vista", IdCidade = cidade.Id });
             Cadastro.Salvar(new UsuarioEndereco { IdUsuario = usuario.Id, IdEndereco = endereco.Id });
-            Cadastro.Salvar(new LocalizacaoUsuario { IdEmpresa = cargo.IdEmpresa, IdUsuario = usuario.Id, Latitude = -23.5614, Longitude = -46.6559, IdJsonRetorno = App.Json().Id });
-            var loja = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), CNPJ = "11444777000161", Logradouro = "Rua Augusta", Numero = "1500", Bairro = "Consolação",
-                                                     Cidade = "São Paulo", UF = "SP", Latitude = -23.558, Longitude = -46.66, IdEmpresa = cargo.IdEmpresa });
+            AppEnvioSportsUsuario.App.JsonRetorno2369();
+            Assert.True((bool)AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/InsertLocalizacaoUsuario", new { IdEmpresa = cargo.IdEmpresa, IdUsuario = usuario.Id, Latitude = -23.5614, Longitude = -46.6559 })["Sucesso"]);
+            var loja = Cadastro.Cliente(new Cliente { Nome = Cadastro.Unico("Loja "), CNPJ = "11444777000161", Latitude = -23.558, Longitude = -46.66, IdEmpresa = cargo.IdEmpresa },
+                                        "Rua Augusta", "1500", "Consolação", "São Paulo", "SP");
 
             Assert.True((bool)App.Ler("SelectMelhorRotaAPI")["Sucesso"]);
 

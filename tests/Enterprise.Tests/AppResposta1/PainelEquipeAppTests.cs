@@ -35,10 +35,10 @@ namespace Enterprise.Tests.AppResposta1
             var atestado = Cadastro.Salvar(new TipoUsuarioAfastamento { Nome = "Atestado médico", IdEmpresa = cargo.IdEmpresa });
             Cadastro.Salvar(new UsuarioAfastamento { IdUsuario = beto.Id, IdTipoUsuarioAfastamento = atestado.Id, DataInicio = DateTime.Today.AddDays(-1), DataFim = DateTime.Today.AddDays(1), Observacao = "Atestado" });
             var json = App.Json();
-            var local = Cadastro.Salvar(new LocalizacaoUsuario { IdUsuario = ana.Id, IdEmpresa = cargo.IdEmpresa, Latitude = -23.1, Longitude = -46.2, StatusBateria = "90%", IdJsonRetorno = json.Id, IdTipoLocalizacao = 3301, IdCliente = cliente.Id });
+            var local = Cadastro.Salvar(new LocalizacaoUsuarioNovo { IdUsuario = ana.Id, IdEmpresa = cargo.IdEmpresa, Latitude = -23.1, Longitude = -46.2, StatusBateria = "90%", IdJsonRetorno = json.Id, IdTipoLocalizacao = 3301, IdCliente = cliente.Id });
             using (var contexto = new SydeRo.Context())
             {
-                contexto.Set<LocalizacaoUsuario>().Find(local.Id).DataInclusao = DateTime.Today.AddHours(8).AddMinutes(15);
+                contexto.Set<LocalizacaoUsuarioNovo>().Find(local.Id).DataInclusao = DateTime.Today.AddHours(8).AddMinutes(15);
                 contexto.SaveChanges();
             }
             var dia = "&Data=" + DateTime.Today.ToString("yyyy-MM-dd");

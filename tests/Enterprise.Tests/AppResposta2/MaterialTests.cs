@@ -36,7 +36,7 @@ namespace Enterprise.Tests.AppResposta2
             Cadastro.Salvar(new MaterialPreco { IdMaterial = luva.Id, ValorIdeal = 12.5m });
             var bandeira = Cadastro.Salvar(new Bandeira { Nome = "Bandeira", IdEmpresa = e });
             var vinculo = Cadastro.Salvar(new MaterialBandeira { IdMaterial = luva.Id, IdBandeira = bandeira.Id });
-            var loja = Cadastro.Salvar(new Cliente { Nome = "Loja", Logradouro = "Rua A", Numero = "10", Bairro = "Centro", IdEmpresa = e });
+            var loja = Cadastro.Cliente(new Cliente { Nome = "Loja", IdEmpresa = e }, "Rua A", "10", "Centro", "Santos", "SP");
             var json = Cadastro.Salvar(new JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1200 });
             var pedido = Cadastro.Salvar(new SolicitacaoMaterial { IdUsuario = usuario.Id, IdCliente = loja.Id, IdEmpresa = e, IdJsonRetorno = json.Id, GUID = "s", NumeroSolicitacao = 77 });
             Cadastro.Salvar(new SolicitacaoMaterialItem { IdSolicitacaoMaterial = pedido.Id, IdMaterial = luva.Id, Valor = 12.5m, Quantidade = 3, Observacao = "Tamanho M" });

@@ -24,7 +24,7 @@ namespace Enterprise.Tests.AppResposta2
             var outra = Cadastro.Salvar(new Rota { Nome = "De outro", IdTipoRota = 3700, IdStatusRota = 3800, IdEmpresa = empresa.Id });
             Cadastro.Salvar(new RotaUsuario { IdRota = rota.Id, IdUsuario = usuario.Id });
             Cadastro.Salvar(new RotaUsuario { IdRota = outra.Id, IdUsuario = Cadastro.Usuario(empresa, "s").Id });
-            var lojas = new[] { "Segunda", "Primeira" }.Select(n => Cadastro.Salvar(new Cliente { Nome = n, Codigo = n.Substring(0, 1), Latitude = -23.5, Longitude = -46.6, Cidade = "São Paulo", UF = "SP", IdEmpresa = empresa.Id })).ToArray();
+            var lojas = new[] { "Segunda", "Primeira" }.Select(n => Cadastro.Cliente(new Cliente { Nome = n, Codigo = n.Substring(0, 1), Latitude = -23.5, Longitude = -46.6, IdEmpresa = empresa.Id }, "Rua A", "1", "Centro", "São Paulo", "SP")).ToArray();
             Cadastro.Salvar(new RotaCliente { IdRota = rota.Id, IdCliente = lojas[0].Id, Ordem = 2 });
             Cadastro.Salvar(new RotaCliente { IdRota = rota.Id, IdCliente = lojas[1].Id, Ordem = 1 });
             Cadastro.Salvar(new RotaCliente { IdRota = outra.Id, IdCliente = lojas[1].Id, Ordem = 1 });

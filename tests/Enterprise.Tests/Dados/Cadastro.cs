@@ -36,5 +36,18 @@ namespace Enterprise.Tests.Dados
         {
             return Salvar(new Usuario { Nome = Unico("Usuário "), Login = Unico("login"), Senha = senha, CPF = "12345678909", IdEmpresa = empresa.Id, IdCompanhia = empresa.IdCompanhia, Codigo = codigo });
         }
+
+        /// <summary>
+        /// The client with its address kept as the web cadastro keeps it (ProcessoCadastroCliente): an Endereco of the
+        /// main type (4103) in a city of the state, linked by ClienteEndereco; the client's own address columns stay empty.
+        /// </summary>
+        public static Cliente Cliente(Cliente cliente, string logradouro, string numero, string bairro, string cidade, string uf, string cep = null)
+        {
+            var lugar = Salvar(new Cidade { Nome = cidade, IdEstado = Salvar(new Estado { Nome = uf, UF = uf }).Id });
+            var endereco = Salvar(new Endereco { Logradouro = logradouro, Numero = numero, Bairro = bairro, CEP = cep, IdCidade = lugar.Id, IdTipoEndereco = 4103,
+                                                 Latitude = cliente.Latitude, Longitude = cliente.Longitude, IdEmpresa = cliente.IdEmpresa });
+            Salvar(new ClienteEndereco { IdCliente = Salvar(cliente).Id, IdEndereco = endereco.Id });
+            return cliente;
+        }
     }
 }

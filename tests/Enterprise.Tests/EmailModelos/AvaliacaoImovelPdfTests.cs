@@ -23,8 +23,8 @@ namespace Enterprise.Tests.EmailModelos
     /// <summary>
     /// The app asks for the PDF of a property evaluation: ServiceAppEnvio.GeraPDFAvaliacaoImovel fills
     /// the Word template the settings name (AvaliacaoImovelBusiness, stubs/Syncfusion) with the
-    /// evaluation and its photos, two to a page after the first, writes the PDF and marks the
-    /// evaluation as waiting for its signature.
+    /// evaluation, the property's address (kept as the web cadastro keeps it) and its photos, two to a
+    /// page after the first, writes the PDF and marks the evaluation as waiting for its signature.
     /// </summary>
     [Collection("Servidor")]
     public class AvaliacaoImovelPdfTests
@@ -73,7 +73,7 @@ namespace Enterprise.Tests.EmailModelos
         {
             var empresa = Cadastro.Empresa();
             var executor = Cadastro.Usuario(empresa, "senha");
-            var imovel = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Imóvel "), IdEmpresa = empresa.Id, Logradouro = "Rua das Flores", Numero = "10", Bairro = "Centro", Cidade = "Curitiba", UF = "PR", CEP = "80000-000" });
+            var imovel = Cadastro.Cliente(new Cliente { Nome = Cadastro.Unico("Imóvel "), IdEmpresa = empresa.Id }, "Rua das Flores", "10", "Centro", "Curitiba", "PR", "80000000");
             var avaliacao = Cadastro.Salvar(new AvaliacaoImovel { IdEmpresa = empresa.Id, IdExecutor = executor.Id, IdTipoAvaliacaoImovel = 902, IdStatusAvaliacaoImovel = 10900, GUID = Guid.NewGuid().ToString(), DataEnvio = DateTime.Now, DataRealizacao = DateTime.Today });
             Cadastro.Salvar(new AvaliacaoImovelCliente { IdAvaliacaoImovel = avaliacao.Id, IdCliente = imovel.Id, CheckIn = DateTime.Now, CheckOut = DateTime.Now });
             for (int i = 0; i < quantasFotos; i++)
@@ -86,6 +86,10 @@ namespace Enterprise.Tests.EmailModelos
             var pdf = PdfReader.Open(ConfigurationManager.AppSettings["URLInsertArquivosAvaliacaoImovel"] + link.Substring(link.LastIndexOf('/') + 1), PdfDocumentOpenMode.Import);
             // The evaluation's page, then one page for each two photos, each photo a picture.
             Assert.Equal(1 + (quantasFotos + 1) / 2, pdf.PageCount);
+            // The first page writes each word of the address as a text of its own.
+            var pagina = System.Text.Encoding.GetEncoding(28591).GetString(pdf.Pages[0].Contents.Elements.GetDictionary(0).Stream.UnfilteredValue);
+            Assert.Contains("(Flores,) Tj", pagina);
+            Assert.Contains("(Curitiba/PR) Tj", pagina);
             Assert.Equal(quantasFotos, pdf.Pages.Cast<PdfPage>().Skip(1).Sum(p => p.Resources.Elements.GetDictionary("/XObject")?.Elements.Count ?? 0));
             using (var contexto = new SydeRo.Context())
                 Assert.Equal(10901, contexto.AvaliacaoImovels.Find(avaliacao.Id).IdStatusAvaliacaoImovel);

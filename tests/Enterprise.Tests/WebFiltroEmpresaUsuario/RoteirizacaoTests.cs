@@ -16,9 +16,10 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
     /// ServiceWebRoteirizacao over SOAP: the company's routes with their clients (SelectRotas, the
     /// active ones on the map by SelectRotasEmpresa) and users (InsertRotaUsuario, DesativarRotaUsuario,
     /// SelectVincularRotaUsuario); the team's
-    /// positions today (SelectMonitoramento, with the address the maps stand-in gives, and one user's
+    /// positions the app sent today (SelectMonitoramento, with the address the maps stand-in gives, and one user's
     /// path, SelectMonitoramentoRotas); and the best-route job (SelectMelhorRota), which keeps the
     /// maps stand-in's distance from each user who sent a position today to each client it can place.
+    /// The clients' addresses are kept as the web cadastro keeps them.
     /// </summary>
     [Collection("Servidor")]
     public class RoteirizacaoTests
@@ -31,20 +32,21 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
 
         /// <summary>A client at an address the maps stand-in knows.</summary>
         static Cliente Loja(Empresa empresa, string logradouro, string numero, string bairro, double latitude, double longitude) =>
-            Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), Codigo = Cadastro.Unico("C"), CNPJ = "11222333000144", Logradouro = logradouro, Numero = numero, Bairro = bairro,
-                                          Cidade = "São Paulo", UF = "SP", Latitude = latitude, Longitude = longitude, IdEmpresa = empresa.Id });
+            Cadastro.Cliente(new Cliente { Nome = Cadastro.Unico("Loja "), Codigo = Cadastro.Unico("C"), CNPJ = "11222333000144", Latitude = latitude, Longitude = longitude, IdEmpresa = empresa.Id },
+                             logradouro, numero, bairro, "São Paulo", "SP");
 
-        static LocalizacaoUsuario Posicao(Usuario usuario, DateTime quando, double latitude, double longitude)
+        /// <summary>A position the user's app sends (ServiceAppEnvio.InsertLocalizacaoUsuario), dated at quando.</summary>
+        static void Posicao(Usuario usuario, DateTime quando, double latitude, double longitude)
         {
-            var json = Cadastro.Salvar(new WellaNix.Avaliacoes.JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1203 });
-            var posicao = Cadastro.Salvar(new LocalizacaoUsuario { IdEmpresa = usuario.IdEmpresa.Value, IdUsuario = usuario.Id, Latitude = latitude, Longitude = longitude, StatusBateria = "80%",
-                                                                   StatusRede = "4G", NumeroTelefone = "11999990000", NomeEquipamento = "Moto G", GPS = true, IdJsonRetorno = json.Id });
+            AppEnvioSportsUsuario.App.JsonRetorno2369();
+            var enviada = AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/InsertLocalizacaoUsuario", new { IdEmpresa = usuario.IdEmpresa.Value, IdUsuario = usuario.Id, Latitude = latitude, Longitude = longitude,
+                                                                  StatusBateria = "80%", StatusRede = "4G", NumeroTelefone = "11999990000", NomeEquipamento = "Moto G", GPS = true });
+            Assert.True((bool)enviada["Sucesso"], (string)enviada["Mensagem"]);
             using (var contexto = new SydeRo.Context())
             {
-                contexto.LocalizacaoUsuario.Find(posicao.Id).DataInclusao = quando;
+                contexto.LocalizacaoUsuarioNovo.Where(l => l.IdUsuario == usuario.Id).OrderByDescending(l => l.Id).First().DataInclusao = quando;
                 contexto.SaveChanges();
             }
-            return posicao;
         }
 
         [Fact]
@@ -80,6 +82,7 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
             Assert.True(mapa.Sucesso, mapa.Mensagem);
             Assert.Equal(ativa.Nome, Assert.Single(mapa.Data).Rota);
             Assert.Equal(new[] { paulista.Nome, augusta.Nome }, mapa.Data[0].ListaRotaCliente.Select(c => c.NomeCliente));
+            Assert.Equal(new[] { "Avenida Paulista", "Rua Augusta" }, mapa.Data[0].ListaRotaCliente.Select(c => c.Logradouro));
             var usuarios = s.SelectVincularRotaUsuario(ativa.Id);
             Assert.True(usuarios.Sucesso, usuarios.Mensagem);
             var vinculo = Assert.Single(usuarios.Data.Tables[0].Rows.Cast<System.Data.DataRow>());

@@ -57,7 +57,7 @@ namespace Enterprise.Tests.WebRelatorio1
 
         public Cliente NovoCliente()
         {
-            return Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), Codigo = "C1", CNPJ = "11222333000144", Logradouro = "Rua A", Numero = "10", Bairro = "Centro", CEP = "01000-000", Cidade = "São Paulo", UF = "SP", IdEmpresa = Empresa.Id });
+            return Cadastro.Cliente(new Cliente { Nome = Cadastro.Unico("Loja "), Codigo = "C1", CNPJ = "11222333000144", IdEmpresa = Empresa.Id }, "Rua A", "10", "Centro", "São Paulo", "SP", "01000000");
         }
 
         /// <summary>An evaluation of the functionality (901 coaching, 902 survey, 903 Diz Aí) with one visit to the client.</summary>

@@ -49,7 +49,7 @@ namespace Enterprise.Tests.WebRelatorio3
 
         public Cliente Loja(string nome)
         {
-            return Cadastro.Salvar(new Cliente { Nome = Prefixo + nome, Logo = nome + ".jpg", Logradouro = "Rua A", Numero = "1", Bairro = "Centro", Cidade = "Santos", UF = "SP", Latitude = -23.9, Longitude = -46.3, IdEmpresa = E });
+            return Cadastro.Cliente(new Cliente { Nome = Prefixo + nome, Logo = nome + ".jpg", Latitude = -23.9, Longitude = -46.3, IdEmpresa = E }, "Rua A", "1", "Centro", "Santos", "SP");
         }
 
         public Agenda Agenda(Usuario usuario, DateTime dia)
@@ -98,12 +98,12 @@ namespace Enterprise.Tests.WebRelatorio3
                 Cadastro.Salvar(new LocalIntermediario { IdDeslocamento = deslocamento.Id, Data = data, Hora = horas[i], Latitude = -23.5, Longitude = -46.6, IdTipoApontamento = 3400, IdTipoLocalIntermediario = i == 0 ? 3500 : 3501, IdStatusLocalIntermediario = 3600 });
         }
 
-        public LocalizacaoUsuario Localizar(Usuario usuario, DateTime quando, EnumTipoLocalizacao tipo, Cliente loja = null)
+        public LocalizacaoUsuarioNovo Localizar(Usuario usuario, DateTime quando, EnumTipoLocalizacao tipo, Cliente loja = null)
         {
-            var localizacao = Cadastro.Salvar(new LocalizacaoUsuario { IdEmpresa = E, IdUsuario = usuario.Id, IdJsonRetorno = json.Id, Latitude = -23.1, Longitude = -46.1, StatusBateria = "80%", StatusRede = "4G", GPS = true, IdTipoLocalizacao = (int)tipo, IdCliente = loja?.Id, NomeEquipamento = "Moto G" });
+            var localizacao = Cadastro.Salvar(new LocalizacaoUsuarioNovo { IdEmpresa = E, IdUsuario = usuario.Id, IdJsonRetorno = json.Id, Latitude = -23.1, Longitude = -46.1, StatusBateria = "80%", StatusRede = "4G", GPS = true, IdTipoLocalizacao = (int)tipo, IdCliente = loja?.Id, NomeEquipamento = "Moto G" });
             using (var contexto = new SydeRo.Context())
             {
-                contexto.Set<LocalizacaoUsuario>().Find(localizacao.Id).DataInclusao = quando;
+                contexto.Set<LocalizacaoUsuarioNovo>().Find(localizacao.Id).DataInclusao = quando;
                 contexto.SaveChanges();
             }
             return localizacao;

@@ -82,7 +82,9 @@ namespace Enterprise.Tests.WebRelatorio3
             Cadastro.Salvar(new ProcessoAtividade { IdProcesso = processo.Id, IdAtividade = atividade.Id, IdCliente = loja.Id, IdUsuario = ana.Id });
             Cadastro.Salvar(new Processo { Nome = "Fechado", IdEmpresa = q.E, IdStatusProcesso = (int)EnumStatusProcesso.Finalizado, IdUsuario = ana.Id, IdTipoFuncionalidade = 938 });
             Cadastro.Salvar(new ImagemFuncionalidadeIndicador { TabelaPrimeiroNivelGUID = processo.GUID, ObjetoGUID = "foto-1", Imagem = "fachada.jpg", Observacao = "Fachada" });
-            AvaliacaoImovel Avaliar(EnumStatusAvaliacaoImovel status) => Cadastro.Salvar(new AvaliacaoImovel { IdEmpresa = q.E, IdFilial = q.Filial.Id, IdExecutor = ana.Id, IdCargoExecutor = q.Cargo.Id, IdTipoAvaliacaoImovel = 902, IdStatusAvaliacaoImovel = (int)status, GUID = Guid.NewGuid().ToString(), DataEnvio = dia, DataRealizacao = dia, PDFAvaliacao = "laudo.pdf" });
+            // The PDF's full link, as GeraPDFAvaliacaoImovel keeps it.
+            const string laudo = "http://img.plataforma.example/ArquivosAvaliacaoImovel/laudo.pdf";
+            AvaliacaoImovel Avaliar(EnumStatusAvaliacaoImovel status) => Cadastro.Salvar(new AvaliacaoImovel { IdEmpresa = q.E, IdFilial = q.Filial.Id, IdExecutor = ana.Id, IdCargoExecutor = q.Cargo.Id, IdTipoAvaliacaoImovel = 902, IdStatusAvaliacaoImovel = (int)status, GUID = Guid.NewGuid().ToString(), DataEnvio = dia, DataRealizacao = dia, PDFAvaliacao = laudo });
             var imovel = Avaliar(EnumStatusAvaliacaoImovel.Agendada);
             Avaliar(EnumStatusAvaliacaoImovel.Agendada);
             Avaliar(EnumStatusAvaliacaoImovel.Finalizada);
@@ -108,7 +110,7 @@ namespace Enterprise.Tests.WebRelatorio3
             var imoveis = s.SelectAvaliacaoImovelListagem(q.E, ana.Id, null, null, dia, dia, null, usuario, (int)EnumStatusAvaliacaoImovel.Agendada);
             Assert.True(imoveis.Sucesso, imoveis.Mensagem);
             Assert.Equal(new[] { loja.Nome + " Agendada", " Agendada" }, imoveis.Data.Select(i => i.Imovel + " " + i.StatusAvaliacaoImovel));
-            Assert.EndsWith("laudo.pdf", imoveis.Data[0].PDFAvaliacao);
+            Assert.Equal(laudo, imoveis.Data[0].PDFAvaliacao);
             var fotosImovel = s.SelectFotosAvaliacaoImovel(imovel.Id);
             Assert.True(fotosImovel.Sucesso, fotosImovel.Mensagem);
             Assert.Equal(new[] { "foto-2 Sala " + loja.Nome + " " + ana.Nome }, fotosImovel.Data.Select(f => f.GUID + " " + f.Observacao + " " + f.Imovel + " " + f.Executor));

@@ -271,12 +271,11 @@ namespace MibeTec.Relatorios
                 painel.ListaFormularioDizAi = _relatorioRepositorio.SelectPainelFormulario(IdEmpresa, 903, IdDiretoria, IdRegional, IdFilial, DataInicio, DataTermino);
 
                 // Each total is read from the first row's TotalAvaliacao, so it is a figure
-                // repeated on every row, not a sum over the rows. The test is Count() > 1, so a
-                // list with exactly one row gives 0 even though that row carries a total; an empty
-                // list also gives 0. A null list would throw here and fail the whole panel.
-                painel.TotalCoaching = painel.ListaFormularioCoaching.Count() > 1 ? painel.ListaFormularioCoaching.FirstOrDefault().TotalAvaliacao : 0;
-                painel.TotalPesquisa = painel.ListaFormularioPesquisa.Count() > 1 ? painel.ListaFormularioPesquisa.FirstOrDefault().TotalAvaliacao : 0;
-                painel.TotalDizAi = painel.ListaFormularioDizAi.Count() > 1 ? painel.ListaFormularioDizAi.FirstOrDefault().TotalAvaliacao : 0;
+                // repeated on every row, not a sum over the rows. It is read whenever the list has
+                // a row; an empty list gives 0. A null list would throw here and fail the whole panel.
+                painel.TotalCoaching = painel.ListaFormularioCoaching.Count() > 0 ? painel.ListaFormularioCoaching.FirstOrDefault().TotalAvaliacao : 0;
+                painel.TotalPesquisa = painel.ListaFormularioPesquisa.Count() > 0 ? painel.ListaFormularioPesquisa.FirstOrDefault().TotalAvaliacao : 0;
+                painel.TotalDizAi = painel.ListaFormularioDizAi.Count() > 0 ? painel.ListaFormularioDizAi.FirstOrDefault().TotalAvaliacao : 0;
 
                 ret.Data = painel;
             }

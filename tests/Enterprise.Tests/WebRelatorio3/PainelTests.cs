@@ -123,8 +123,8 @@ namespace Enterprise.Tests.WebRelatorio3
             var pesquisa = Assert.Single(painel.Data.ListaFormularioPesquisa);
             Assert.Equal(new object[] { formulario.Nome, 1, 1, visita.IdAvaliacao }, new object[] { pesquisa.Formulario, pesquisa.Quantidade, pesquisa.TotalAvaliacao, pesquisa.IdAvaliacao });
             Assert.Empty(painel.Data.ListaFormularioCoaching);
-            // A single form answered gives no total (the business needs more than one row).
-            Assert.Equal(0, painel.Data.TotalPesquisa);
+            // A single form answered gives its total.
+            Assert.Equal(1, painel.Data.TotalPesquisa);
         }
 
         [Fact]

@@ -66,7 +66,7 @@ namespace SqlServer
                 case "datetime": case "datetime2": case "smalldatetime": case "date":
                     return d == null ? new Valor { Tipo = tipoSql == "date" ? NpgsqlDbType.Date : NpgsqlDbType.Timestamp }
                         : d is DateTime dt ? new Valor { Dado = tipoSql == "date" ? dt.Date : dt, Tipo = tipoSql == "date" ? NpgsqlDbType.Date : NpgsqlDbType.Timestamp }
-                        : De(DateTime.Parse(Convert.ToString(d, c), c));
+                        : De(Convert.ToString(d, c).Trim() == "" ? new DateTime(1900, 1, 1) : DateTime.Parse(Convert.ToString(d, c), c));
                 case "uniqueidentifier": return d == null ? new Valor { Tipo = NpgsqlDbType.Uuid } : De(d is Guid ? d : Guid.Parse(Convert.ToString(d, c)));
                 case "nvarchar": case "varchar": case "nchar": case "char": case "ntext": case "text": case "sysname": case "xml":
                     return d == null ? new Valor { Tipo = NpgsqlDbType.Text } : new Valor { Dado = d is DateTime x ? x.ToString("yyyy-MM-dd HH:mm:ss.fff", c) : Convert.ToString(d, c), Tipo = NpgsqlDbType.Text };
@@ -591,13 +591,15 @@ namespace SqlServer
             if (sql == null) return;
             // SET FMTONLY ON: a query answers its columns only
             if (somenteFormato && m == "select" && atribuir.Count == 0) sql = "SELECT * FROM (" + sql + ") AS formato LIMIT 0";
-            string colId = null;
+            string colId = null, tabela = null, explicita = null;
             if (m == "insert")
             {
                 int j = a + 1;
                 if (t[j].E("into")) j++;
-                string tabela = Tradutor.NomeQualificado(t, ref j, null, out _);
+                tabela = Tradutor.NomeQualificado(t, ref j, null, out _);
                 colId = Identidade(tabela);
+                // a value given for the identity column (SET IDENTITY_INSERT ON) moves the identity on past it, as in SQL Server
+                if (colId != null && t[j].S("(") && t.GetRange(j, Tradutor.Fecha(t, j) - j).Any(k => k.Texto.Equals(colId, StringComparison.OrdinalIgnoreCase))) explicita = colId;
                 if (colId != null && sql.IndexOf(" RETURNING ", StringComparison.OrdinalIgnoreCase) < 0) sql += " RETURNING " + Tradutor.Aspas(colId);
                 else colId = null;
             }
@@ -645,6 +647,11 @@ namespace SqlServer
             catch (PostgresException) { Console.WriteLine("failed: " + (sql.Length > 2000 ? sql.Substring(0, 2000) + " …" : sql)); throw; }
             finally { for (int j = a; j < b; j++) if (t[j].Tipo == TipoToken.Palavra && t[j].Texto.StartsWith("#")) { temporarias = null; mudancasTemporarias++; break; } }
             if (ddl) { catalogoVelho = true; Identidades.Clear(); }
+            if (explicita == null) return;
+            using var passo = new NpgsqlCommand("SELECT setval(s::regclass, m) FROM (SELECT pg_get_serial_sequence($1, $2) AS s, (SELECT MAX(" + Tradutor.Aspas(explicita) + ") FROM " + tabela + ") AS m) x WHERE m > COALESCE(pg_sequence_last_value(s::regclass), 0)", con, Tx);
+            passo.Parameters.Add(new NpgsqlParameter { Value = tabela });
+            passo.Parameters.Add(new NpgsqlParameter { Value = explicita });
+            SalvarE(() => passo.ExecuteScalar());
         }
 
         static Resultado Ler(NpgsqlDataReader r)

@@ -109,5 +109,27 @@ namespace SydeRo.Migrations {
             }
             context.SaveChanges();
         }
+
+        /// <summary>
+        /// The request-log rows that the business classes store the app's records against by a fixed
+        /// Id: 220 (the journeys written from the web), 338 (orders and evaluations) and 2369
+        /// (positions, syncs and the app's journeys). Each is written once, with its Id.
+        /// </summary>
+        private void SeedJsonRetorno(Context context) {
+            var fixos = new Dictionary<int, EnumTipoJsonRetorno> {
+                { 220, EnumTipoJsonRetorno.Deslocamento },
+                { 338, EnumTipoJsonRetorno.Pedido },
+                { 2369, EnumTipoJsonRetorno.LocalizacaoUsuario },
+            };
+            var ids = fixos.Keys.ToList();
+            var existentes = context.JsonRetorno.Where(j => ids.Contains(j.Id)).Select(j => j.Id).ToList();
+            foreach (var fixo in fixos.Where(f => !existentes.Contains(f.Key))) {
+                context.Database.ExecuteSqlCommand(
+                    "SET IDENTITY_INSERT [dbo].[JsonRetorno] ON; " +
+                    "INSERT INTO [dbo].[JsonRetorno] (Id, Json, IdTipoJsonRetorno, Ativo, DataInclusao) VALUES (@p0, @p1, @p2, 1, GETDATE()); " +
+                    "SET IDENTITY_INSERT [dbo].[JsonRetorno] OFF",
+                    fixo.Key, "{}", (int)fixo.Value);
+            }
+        }
     }
 }

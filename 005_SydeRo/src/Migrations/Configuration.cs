@@ -15,10 +15,11 @@ namespace SydeRo.Migrations {
         }
 
         /// <summary>
-        /// Seed runs after every update, so SeedDominioValor must be safe to repeat.
+        /// Seed runs after every update, so SeedDominioValor and SeedJsonRetorno must be safe to repeat.
         /// </summary>
         protected override void Seed(Context context) {
             SeedDominioValor(context);
+            SeedJsonRetorno(context);
         }
 
     }

@@ -66,18 +66,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.Equal(mensagem, (string)resposta["Mensagem"]);
         }
 
-        /// <summary>
-        /// The JSON record 2369 that the app's positions, syncs and time-clock moves point at
-        /// (LocalizacaoUsuarioBusiness, SincronismoBusiness, DeslocamentoBusiness): the records are
-        /// added until that id is taken.
-        /// </summary>
-        public static void JsonRetorno2369()
-        {
-            using (var contexto = new SydeRo.Context())
-                if (!contexto.JsonRetorno.Any(j => j.Id == 2369))
-                    contexto.Database.ExecuteSqlCommand("WHILE ISNULL((SELECT MAX(Id) FROM [dbo].[JsonRetorno]), 0) < 2369 INSERT INTO [dbo].[JsonRetorno] (Json, IdTipoJsonRetorno, Ativo, DataInclusao) VALUES ('', 1200, 1, GETDATE())");
-        }
-
         /// <summary>A 1×1 PNG, as the app sends its photos (base64).</summary>
         public const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==";
 

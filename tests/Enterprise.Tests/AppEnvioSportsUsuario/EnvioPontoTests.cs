@@ -36,7 +36,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         [Fact]
         public void DeslocamentoDoDiaComBatidasFolhaDePontoEAprovacao()
         {
-            App.JsonRetorno2369();
             var empresa = Cadastro.Empresa();
             var usuario = Cadastro.Usuario(empresa, "x");
             var guid = Guid.NewGuid().ToString();

@@ -64,7 +64,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         [Fact]
         public void PosicaoESincronismoDoAparelhoSaoGravados()
         {
-            App.JsonRetorno2369();
             var empresa = Cadastro.Empresa();
             var usuario = Cadastro.Usuario(empresa, "x");
 

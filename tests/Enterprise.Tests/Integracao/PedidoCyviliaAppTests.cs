@@ -26,8 +26,6 @@ namespace Enterprise.Tests.Integracao
         static void Cena(out Usuario usuario, out Cliente cliente, out Produto produto, out Produto faltando)
         {
             var empresa = Registros.EmpresaDeId(66);
-            // Orders hang on the request log row 338 (PedidoBusiness.InsertEntidade).
-            Registros.DeId(338, () => Cadastro.Salvar(new WellaNix.Avaliacoes.JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1216 }));
             usuario = Cadastro.Usuario(empresa, "senha");
             cliente = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), CNPJ = "11444777000161", IdEmpresa = empresa.Id });
             string comEstoque = new Random().Next(10000000, 99999999).ToString(), semEstoque = comEstoque + "7";

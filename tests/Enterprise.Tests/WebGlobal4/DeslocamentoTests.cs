@@ -27,13 +27,6 @@ namespace Enterprise.Tests.WebGlobal4
             var empresa = Cadastro.Empresa();
             var usuario = Cadastro.Usuario(empresa, "s");
             var aprovacao = Cadastro.Salvar(new TipoDeslocamentoAprovacao { Nome = "Ajuste", IdEmpresa = empresa.Id });
-            // The journeys written from the web keep the fixed JSON record 220.
-            using (var contexto = new SydeRo.Context())
-            {
-                for (var id = contexto.Set<WellaNix.Avaliacoes.JsonRetorno>().Select(j => (int?)j.Id).Max() ?? 0; id < 220; id++)
-                    contexto.Set<WellaNix.Avaliacoes.JsonRetorno>().Add(new WellaNix.Avaliacoes.JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1203, Ativo = true, DataInclusao = System.DateTime.Now });
-                contexto.SaveChanges();
-            }
             var servico = Web.Servico;
 
             var deslocamento = servico.InsertDeslocamentoPlataforma(new DeslocamentoDTO { IdUsuario = usuario.Id, DataReferencia = "20210607", GUID = "g", IdTipoDeslocamentoAprovacao = aprovacao.Id, ObservacaoAprovacao = "Esqueceu" });

@@ -121,6 +121,9 @@ namespace SqlServer
             foreach (var de in new[] { "anyelement", "text" })
                 Rodar("CREATE OR REPLACE FUNCTION public.t_try_cast(v " + de + ", INOUT r anycompatible) LANGUAGE plpgsql IMMUTABLE AS " +
                       "$$ BEGIN r := v; EXCEPTION WHEN others THEN r := NULL; END $$");
+            // CAST/CONVERT of a blank string to a date type: 1900-01-01, as in SQL Server (Tradutor.Converte); other values pass as they are
+            Rodar("CREATE OR REPLACE FUNCTION public.t_data_vazia(v anyelement) RETURNS anyelement LANGUAGE sql IMMUTABLE AS $$ SELECT v $$");
+            Rodar("CREATE OR REPLACE FUNCTION public.t_data_vazia(v text) RETURNS text LANGUAGE sql IMMUTABLE AS $$ SELECT CASE WHEN trim(v) = '' THEN '1900-01-01' ELSE v END $$");
             // datetime: a timestamp from 1753-01-01 to 9999-12-31, as in SQL Server (out of it: error 242, SessaoTds.Mensagem)
             Rodar("DO $$ BEGIN IF to_regtype('public.t_datetime') IS NULL THEN " +
                   "CREATE DOMAIN public.t_datetime AS timestamp CHECK (VALUE >= '1753-01-01' AND VALUE < '10000-01-01'); END IF; END $$");

@@ -731,7 +731,7 @@ namespace SqlServer
                         bool texto = tipo == "text" || tipo.StartsWith("varchar") || tipo.StartsWith("char");
                         if (fmt != null && texto) r = "CAST(to_char(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
                         else if (fmt != null && (tipo == "timestamp" || tipo == "t_datetime" || tipo == "date") && estilo != "121" && estilo != "120" && estilo != "23" && estilo != "126")
-                            r = "CAST(to_timestamp(" + A(1) + ", '" + fmt + "') AS " + tipo + ")";
+                            r = "CAST(CASE WHEN trim(" + A(1) + ") = '' THEN timestamp '1900-01-01' ELSE to_timestamp(" + A(1) + ", '" + fmt + "') END AS " + tipo + ")";
                         else r = Converte(m == "try_convert", A(1), tipo);
                         break;
                     }
@@ -742,9 +742,13 @@ namespace SqlServer
             return true;
         }
 
-        /// <summary>CAST(x AS tipo); TRY_CAST/TRY_CONVERT: NULL where the conversion fails (public.t_try_cast, Programa.Preparar).</summary>
-        static string Converte(bool tenta, string x, string tipo) =>
-            tenta ? "CAST(public.t_try_cast(" + x + ", CAST(NULL AS " + tipo + ")) AS " + tipo + ")" : "CAST(" + x + " AS " + tipo + ")";
+        /// <summary>CAST(x AS tipo); TRY_CAST/TRY_CONVERT: NULL where the conversion fails (public.t_try_cast, Programa.Preparar);
+        /// a blank string to a date type is 1900-01-01 (public.t_data_vazia).</summary>
+        static string Converte(bool tenta, string x, string tipo)
+        {
+            if (tipo == "timestamp" || tipo == "t_datetime" || tipo == "date") x = "public.t_data_vazia(" + x + ")";
+            return tenta ? "CAST(public.t_try_cast(" + x + ", CAST(NULL AS " + tipo + ")) AS " + tipo + ")" : "CAST(" + x + " AS " + tipo + ")";
+        }
 
         /// <summary>OBJECT_ID(N'[dbo].[X]' [, N'type']): the relation's oid, or a constraint's oid for F/PK/D/UQ/C.</summary>
         static string ObjetoId(List<Token> t, List<(int, int)> p, Traducao tr)

@@ -63,6 +63,11 @@ namespace Enterprise.Tests.AppResposta1
 
             var par = Assert.Single(App.Lista("SelectClienteFormulario" + id + ontem));
             Assert.Equal(new[] { cliente.Id, formulario.Id, segmento.Id }, new[] { (int)par["IdCliente"], (int)par["IdFormulario"], (int)par["IdSegmento"] });
+
+            // The app's first download sends the last-sync date empty: SQL Server reads it as 1900-01-01, so all comes.
+            Assert.Equal(2, App.Lista("SelectCliente" + id + "&Data=").Count);
+            Assert.Equal(2, App.Lista("SelectUsuarioCliente" + id + "&Data=").Count);
+            Assert.Equal(cliente.Id, (int)Assert.Single(App.Lista("SelectClienteFormulario" + id + "&Data="))["IdCliente"]);
         }
     }
 }

@@ -36,7 +36,6 @@ namespace Enterprise.Tests.AppResposta1
             var cidade = Cadastro.Salvar(new Cidade { Nome = "São Paulo", IdEstado = Cadastro.Salvar(new Estado { Nome = "São Paulo", UF = "SP" }).Id });
             var endereco = Cadastro.Salvar(new Endereco { Logradouro = "Avenida Paulista", Numero = "1578", Bairro = "Bela Vista", IdCidade = cidade.Id });
             Cadastro.Salvar(new UsuarioEndereco { IdUsuario = usuario.Id, IdEndereco = endereco.Id });
-            AppEnvioSportsUsuario.App.JsonRetorno2369();
             Assert.True((bool)AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/InsertLocalizacaoUsuario", new { IdEmpresa = cargo.IdEmpresa, IdUsuario = usuario.Id, Latitude = -23.5614, Longitude = -46.6559 })["Sucesso"]);
             var loja = Cadastro.Cliente(new Cliente { Nome = Cadastro.Unico("Loja "), CNPJ = "11444777000161", Latitude = -23.558, Longitude = -46.66, IdEmpresa = cargo.IdEmpresa },
                                         "Rua Augusta", "1500", "Consolação", "São Paulo", "SP");

@@ -38,7 +38,6 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
         /// <summary>A position the user's app sends (ServiceAppEnvio.InsertLocalizacaoUsuario), dated at quando.</summary>
         static void Posicao(Usuario usuario, DateTime quando, double latitude, double longitude)
         {
-            AppEnvioSportsUsuario.App.JsonRetorno2369();
             var enviada = AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/InsertLocalizacaoUsuario", new { IdEmpresa = usuario.IdEmpresa.Value, IdUsuario = usuario.Id, Latitude = latitude, Longitude = longitude,
                                                                   StatusBateria = "80%", StatusRede = "4G", NumeroTelefone = "11999990000", NomeEquipamento = "Moto G", GPS = true });
             Assert.True((bool)enviada["Sucesso"], (string)enviada["Mensagem"]);

@@ -12,7 +12,7 @@ namespace Enterprise.Tests.WebGlobal2
     /// <summary>
     /// ServiceWebGlobal.InsertCliente (ProcessoCadastroCliente: the client, its address found by city
     /// name and UF, and the link between them in one transaction) and SelectClienteUpdate over SOAP.
-    /// Coordinates are given, so no geocoding is asked for.
+    /// Coordinates are given, so no geocoding is asked for. The app's store list reads the address kept.
     /// </summary>
     [Collection("Servidor")]
     public class ClienteTests
@@ -67,6 +67,12 @@ namespace Enterprise.Tests.WebGlobal2
             Assert.Equal("Rua A", lido.Data.Endereco.Logradouro);
             Assert.Equal(cidade.Nome, lido.Data.Endereco.Cidade);
             Assert.Equal("ZT", lido.Data.Endereco.UF);
+
+            // The app's store list shows the address the web cadastro kept.
+            var usuario = Cadastro.Usuario(empresa, "x");
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCliente { IdUsuario = usuario.Id, IdCliente = gravado.Id });
+            var loja = Assert.Single(AppResposta1.App.Lista("SelectCliente?IdUsuario=" + usuario.Id));
+            Assert.Equal(new[] { "Rua A", "10", cidade.Nome, "ZT" }, new[] { "Logradouro", "Numero", "Cidade", "UF" }.Select(c => (string)loja[c]));
         }
 
         [Fact]

@@ -61,6 +61,8 @@ namespace Host
 
         public static List<ServiceHost> Abrir(TextWriter log)
         {
+            // The code formats and reads dates and numbers in Brazil's culture (dd/MM/yyyy): every thread serves in it.
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo("pt-BR");
             ManterConfiguracao();
             var json = new Uri(ConfigurationManager.AppSettings["JsonBaseAddress"]);
             var soap = new Uri(ConfigurationManager.AppSettings["SoapBaseAddress"]);

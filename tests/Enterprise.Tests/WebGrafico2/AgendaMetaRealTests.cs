@@ -52,14 +52,14 @@ namespace Enterprise.Tests.WebGrafico2
             var canal = Grafico.Canal();
             var e = v.Empresa.Id;
 
-            Assert.Equal(new[] { "Agenda 4/3 75.00" }, Linhas(canal.SelectGraficoGaugeAgendaMetaReal(e, 0, null, new[] { v.Filial.Id }, null, d1, d2)));
-            Assert.Equal(new[] { "Agenda 0/0 0.00" }, Linhas(canal.SelectGraficoGaugeAgendaMetaReal(e, 0, new[] { 0 }, null, null, d1, d2)));
-            Assert.Equal(new[] { d1.ToString("dd/MM/yyyy") + " 2/1 50.00", d2.ToString("dd/MM/yyyy") + " 2/2 100.00" },
+            Assert.Equal(new[] { "Agenda 4/3 75,00" }, Linhas(canal.SelectGraficoGaugeAgendaMetaReal(e, 0, null, new[] { v.Filial.Id }, null, d1, d2)));
+            Assert.Equal(new[] { "Agenda 0/0 0,00" }, Linhas(canal.SelectGraficoGaugeAgendaMetaReal(e, 0, new[] { 0 }, null, null, d1, d2)));
+            Assert.Equal(new[] { d1.ToString("dd/MM/yyyy") + " 2/1 50,00", d2.ToString("dd/MM/yyyy") + " 2/2 100,00" },
                 Linhas(canal.SelectGraficoEvolucaoAgendaMetaReal(1, e, 0, null, null, null, null, d1, d2)));
             var semana = canal.SelectGraficoEvolucaoAgendaMetaReal(2, e, 0, null, null, null, null, d1, d2).Data.Single();
             Assert.Equal(new object[] { "Semana 1", 4m, 3m }, new object[] { semana.Labels, semana.Datas, semana.DataSecundaria });
-            Assert.Equal(new[] { "RJ 2/2 100.00", "SP 2/1 50.00" }, Linhas(canal.SelectGraficoEvolucaoAgendaMetaRealUF(e, 0, null, null, null, null, null, null, null, d1, d2)));
-            Assert.Equal(new[] { "SP 1/1 100.00" }, Linhas(canal.SelectGraficoEvolucaoAgendaMetaRealUF(e, 0, null, null, null, null, null, null, new[] { bia.Id }, d1, d2)));
+            Assert.Equal(new[] { "RJ 2/2 100,00", "SP 2/1 50,00" }, Linhas(canal.SelectGraficoEvolucaoAgendaMetaRealUF(e, 0, null, null, null, null, null, null, null, d1, d2)));
+            Assert.Equal(new[] { "SP 1/1 100,00" }, Linhas(canal.SelectGraficoEvolucaoAgendaMetaRealUF(e, 0, null, null, null, null, null, null, new[] { bia.Id }, d1, d2)));
 
             var calendario = canal.SelectCalendarioMetaReal(e, 0, null, null, null, null, null, d1, d2);
             Assert.True(calendario.Sucesso, calendario.Mensagem);

@@ -36,7 +36,7 @@ namespace Enterprise.Tests.WebGrafico2
 
             var grafico = Grafico.Canal().SelectGraficoUsuarioSemAssinaturaEPI(v.Empresa.Id, chefe.Id);
             Assert.True(grafico.Sucesso, grafico.Mensagem);
-            Assert.Equal(new[] { "Sem assinatura 1 33.33", "Com assinatura 2 66.67" }, grafico.Data.Select(g => g.Labels + " " + g.Datas.ToString("0.##") + " " + g.Porcentagem));
+            Assert.Equal(new[] { "Sem assinatura 1 33,33", "Com assinatura 2 66,67" }, grafico.Data.Select(g => g.Labels + " " + g.Datas.ToString("0.##") + " " + g.Porcentagem));
         }
     }
 }

@@ -66,11 +66,11 @@ namespace Enterprise.Tests.WebGrafico2
 
             var gauge = canal.SelectGraficoMetaRealFacilities(e, 0, null, null, null, null, dia, dia, null, null, null);
             Assert.True(gauge.Sucesso, gauge.Mensagem);
-            Assert.Equal(new[] { "Tarefas 2/1 50.00" }, gauge.Data.Select(Linha));
-            Assert.Equal(new[] { "Tarefas 1/1 100.00" }, canal.SelectGraficoMetaRealFacilities(e, 0, null, null, new[] { usuario.Id }, null, dia, dia, null, new[] { hall.Id }, new[] { e }).Data.Select(Linha));
+            Assert.Equal(new[] { "Tarefas 2/1 50,00" }, gauge.Data.Select(Linha));
+            Assert.Equal(new[] { "Tarefas 1/1 100,00" }, canal.SelectGraficoMetaRealFacilities(e, 0, null, null, new[] { usuario.Id }, null, dia, dia, null, new[] { hall.Id }, new[] { e }).Data.Select(Linha));
             var evolucao = canal.SelectGraficoEvolucaoAgendaMetaRealFacilities(1, e, 0, null, null, null, null, dia, dia, new[] { cronograma.IdCliente }, null);
             Assert.True(evolucao.Sucesso, evolucao.Mensagem);
-            Assert.Equal(new[] { dia.ToString("dd/MM/yyyy") + " 2/1 50.00" }, evolucao.Data.Select(Linha));
+            Assert.Equal(new[] { dia.ToString("dd/MM/yyyy") + " 2/1 50,00" }, evolucao.Data.Select(Linha));
             Assert.Empty(canal.SelectGraficoEvolucaoAgendaMetaRealFacilities(1, e, 0, null, null, null, null, dia, dia, new[] { 0 }, null).Data);
 
             var calendario = canal.SelectCalendarioMetaRealFacilities(e, 0, null, null, null, null, null, dia, dia, null, null);
@@ -79,7 +79,7 @@ namespace Enterprise.Tests.WebGrafico2
 
             var ambientes = canal.SelectFacilitiesDash(e, 0, null, null, null, new[] { cronograma.Id }, null, null, dia, dia);
             Assert.True(ambientes.Sucesso, ambientes.Mensagem);
-            Assert.Equal(new[] { hall.Descricao + " 1 100.00", copa.Descricao + " 1 0.00" }.OrderBy(n => n), ambientes.Data.Select(a => a.Nome + " " + a.Qtde + " " + a.Porcentagem));
+            Assert.Equal(new[] { hall.Descricao + " 1 100,00", copa.Descricao + " 1 0,00" }.OrderBy(n => n), ambientes.Data.Select(a => a.Nome + " " + a.Qtde + " " + a.Porcentagem));
         }
 
         [Fact]
@@ -90,24 +90,24 @@ namespace Enterprise.Tests.WebGrafico2
 
             Assert.Equal(new[] { "Realizadas=1 50", "Pendentes=1 50" }, Fatias(canal.SelectGraficoTarefaProgramada(e, 0, dia, dia, null, null, null, null, null, 0, new[] { e })));
             Assert.Equal(new[] { "Realizadas=1 100", "Pendentes=0 0" }, Fatias(canal.SelectGraficoTarefaProgramada(e, 0, dia, dia, null, null, null, null, null, (int)EnumTipoCronograma.TratamentoPiso, null)));
-            Assert.Equal(new[] { "Realizadas=50 62.5", "Pendentes=30 37.5" }, Fatias(canal.SelectGraficoTarefaProgramadaMetros(e, 0, dia, dia, new[] { local.Id }, null, null, null, null, 0)));
+            Assert.Equal(new[] { "Realizadas=50 62,5", "Pendentes=30 37,5" }, Fatias(canal.SelectGraficoTarefaProgramadaMetros(e, 0, dia, dia, new[] { local.Id }, null, null, null, null, 0)));
             var qrPendente = Campo.Buscar<FacilitiesCronogramaTarefas>(pendente.IdFacilitiesCronogramaTarefas).QRCode;
             Assert.Equal(new[] { "Realizadas=0 0", "Pendentes=30 100" }, Fatias(canal.SelectGraficoTarefaProgramadaMetros(e, 0, dia, dia, null, new[] { qrPendente }, null, null, null, 0)));
 
             var cubos = canal.SelectGraficoTarefaProgramadaPorCubo(e, 0, dia, dia, null, null, new[] { cronograma.IdCliente }, null, null, 0);
             Assert.True(cubos.Sucesso, cubos.Mensagem);
-            Assert.Equal(new[] { hall.Descricao + " 50.00/40.00 80.00", copa.Descricao + " 30.00/0.00 0.00" }.OrderBy(n => n), cubos.Data.Select(Linha));
+            Assert.Equal(new[] { hall.Descricao + " 50.00/40.00 80,00", copa.Descricao + " 30.00/0.00 0,00" }.OrderBy(n => n), cubos.Data.Select(Linha));
             var tipos = canal.SelectGraficoTarefaProgramadaTipoLimpeza(e, 0, dia, dia, 0, null, null, null, null, new[] { usuario.Id }, null);
             Assert.True(tipos.Sucesso, tipos.Mensagem);
-            Assert.Equal(new[] { "1 1/0 0.00", "6 1/1 100.00" }, tipos.Data.Select(Linha));
+            Assert.Equal(new[] { "1 1/0 0,00", "6 1/1 100,00" }, tipos.Data.Select(Linha));
             var metros = canal.SelectGraficoTarefaProgramadaTipoLimpezaMetros(e, 0, dia, dia, (int)EnumTipoCronograma.TratamentoPiso, null, null, null, null, null, new[] { e });
             Assert.True(metros.Sucesso, metros.Mensagem);
-            Assert.Equal(new[] { "6 50.00/40.00 80.00" }, metros.Data.Select(Linha));
+            Assert.Equal(new[] { "6 50.00/40.00 80,00" }, metros.Data.Select(Linha));
 
             var piso = canal.SelectGraficoTratamentoPiso(e, 0, dia, dia, new[] { local.Id }, null, null, null, null, 0, "Ambiente", (int)EnumTipoGrafico.Linha);
             Assert.True(piso.Sucesso, piso.Mensagem);
-            Assert.Equal(new[] { hall.Descricao + " 1/1 100.00 line", copa.Descricao + " 1/0 0.00 line" }.OrderBy(n => n), piso.Data.Select(g => Linha(g) + " " + g.Tipo));
-            Assert.Equal(new[] { dia.ToString("dd/MM/yyyy") + " 2/1 50.00 bar" }, canal.SelectGraficoTratamentoPiso(e, 0, dia, dia, null, null, null, null, null, 0, null, (int)EnumTipoGrafico.Coluna).Data.Select(g => Linha(g) + " " + g.Tipo));
+            Assert.Equal(new[] { hall.Descricao + " 1/1 100,00 line", copa.Descricao + " 1/0 0,00 line" }.OrderBy(n => n), piso.Data.Select(g => Linha(g) + " " + g.Tipo));
+            Assert.Equal(new[] { dia.ToString("dd/MM/yyyy") + " 2/1 50,00 bar" }, canal.SelectGraficoTratamentoPiso(e, 0, dia, dia, null, null, null, null, null, 0, null, (int)EnumTipoGrafico.Coluna).Data.Select(g => Linha(g) + " " + g.Tipo));
         }
 
         [Fact]
@@ -120,7 +120,7 @@ namespace Enterprise.Tests.WebGrafico2
 
             Assert.Equal(new[] { "Atendido=1 50", "Pendente=1 50" }, Fatias(canal.SelectGraficoSolicitacaoExterna(e, 0, hoje, hoje, null, null, 0)));
             Assert.Equal(new[] { "Pendente=1 100" }, Fatias(canal.SelectGraficoSolicitacaoExterna(e, 0, hoje, hoje, null, null, (int)EnumTipoCronograma.Banheiro)));
-            Assert.Equal(new[] { "Atendido=50 62.5", "Pendente=30 37.5" }, Fatias(canal.SelectGraficoSolicitacaoExternaMetros(e, 0, hoje, hoje, new[] { local.Id }, null, 0)));
+            Assert.Equal(new[] { "Atendido=50 62,5", "Pendente=30 37,5" }, Fatias(canal.SelectGraficoSolicitacaoExternaMetros(e, 0, hoje, hoje, new[] { local.Id }, null, 0)));
 
             var atividades = canal.SelectGraficoAtividadeRealizadaFacilites(e, 0, null, new[] { v.Filial.Id }, null, null, dia, dia, new[] { cronograma.IdCliente }, null);
             Assert.True(atividades.Sucesso, atividades.Mensagem);

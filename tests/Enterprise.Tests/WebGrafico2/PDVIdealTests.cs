@@ -57,15 +57,15 @@ namespace Enterprise.Tests.WebGrafico2
             var canal = Grafico.Canal();
             var e = c.E;
 
-            Assert.Equal(new[] { c.Regional.Nome + " 50.00 2.00", regional2.Nome + " 100.00 1.00" }.OrderBy(n => n),
+            Assert.Equal(new[] { c.Regional.Nome + " 50,00 2,00", regional2.Nome + " 100,00 1,00" }.OrderBy(n => n),
                 Linhas(canal.SelectGraficoPDVIdealRegional(e, 0, null, null, null, null, null, hoje, hoje)));
-            Assert.Equal(new[] { c.V.Filial.Nome + " 66.67 3.00" }, Linhas(canal.SelectGraficoPDVIdealFilial(e, 0, null, null, null, null, null, hoje, hoje)));
-            Assert.Equal(new[] { c.V.Filial.Nome + " 100.00 1.00" }, Linhas(canal.SelectGraficoPDVIdealFilial(e, 0, null, new[] { regional2.Id }, null, null, null, hoje, hoje)));
-            Assert.Equal(new[] { c.Rede.Nome + " 50.00 2.00" }, Linhas(canal.SelectGraficoPDVIdealRede(e, 0, null, null, null, new[] { c.Promotor.Id }, null, hoje, hoje)));
-            Assert.Equal(new[] { loja1.Nome + " 50.00 2.00", loja2.Nome + " 100.00 1.00" }.OrderBy(n => n),
+            Assert.Equal(new[] { c.V.Filial.Nome + " 66,67 3,00" }, Linhas(canal.SelectGraficoPDVIdealFilial(e, 0, null, null, null, null, null, hoje, hoje)));
+            Assert.Equal(new[] { c.V.Filial.Nome + " 100,00 1,00" }, Linhas(canal.SelectGraficoPDVIdealFilial(e, 0, null, new[] { regional2.Id }, null, null, null, hoje, hoje)));
+            Assert.Equal(new[] { c.Rede.Nome + " 50,00 2,00" }, Linhas(canal.SelectGraficoPDVIdealRede(e, 0, null, null, null, new[] { c.Promotor.Id }, null, hoje, hoje)));
+            Assert.Equal(new[] { loja1.Nome + " 50,00 2,00", loja2.Nome + " 100,00 1,00" }.OrderBy(n => n),
                 Linhas(canal.SelectGraficoPDVIdealCliente(e, 0, null, null, null, null, null, hoje, hoje)));
-            Assert.Equal(new[] { "PDV Ideal 66.67 3.00" }, Linhas(canal.SelectGraficoPDVIdealGeral(e, 0, null, null, null, null, null, hoje, hoje)));
-            Assert.Equal(new[] { "PDV Ideal 0.00 0.00" }, Linhas(canal.SelectGraficoPDVIdealGeral(e, 0, null, null, new[] { 0 }, null, null, hoje, hoje)));
+            Assert.Equal(new[] { "PDV Ideal 66,67 3,00" }, Linhas(canal.SelectGraficoPDVIdealGeral(e, 0, null, null, null, null, null, hoje, hoje)));
+            Assert.Equal(new[] { "PDV Ideal 0,00 0,00" }, Linhas(canal.SelectGraficoPDVIdealGeral(e, 0, null, null, new[] { 0 }, null, null, hoje, hoje)));
 
             Assert.Equal(new[] { "0 " + c.Rede.Nome + " 1 2 1 50" }, Grade(canal.SelectPDVIdealRedeGrid(e, 0, null, null, null, null, null, hoje, hoje)));
             Assert.Equal(new[] { gerente.Id + " " + gerente.Nome + " 1 2 1 50" }, Grade(canal.SelectPDVIdealRedeGerenteFilial(e, 0, null, null, null, null, null, hoje, hoje)));
@@ -83,9 +83,9 @@ namespace Enterprise.Tests.WebGrafico2
             Cadastro.Salvar(new WellaNix.Global.Meta { IdUsuario = c.Promotor.Id, IdEmpresa = c.E, ValorMeta = 4, DataReferencia = hoje, IdTipoMeta = (int)EnumTipoMeta.MetaPDVIdeal });
             var canal = Grafico.Canal();
 
-            Assert.Equal(new[] { c.Promotor.Nome + " 50.00 2.00 4/2" }, Linhas(canal.SelectMetaRealPdvIdeal(c.E, 0, null, null, null, null, null, hoje, hoje)));
+            Assert.Equal(new[] { c.Promotor.Nome + " 50,00 2,00 4/2" }, Linhas(canal.SelectMetaRealPdvIdeal(c.E, 0, null, null, null, null, null, hoje, hoje)));
             Assert.Empty(Linhas(canal.SelectMetaRealPdvIdeal(c.E, 0, null, null, new[] { 0 }, null, null, hoje, hoje)));
-            Assert.Equal(new[] { "PDV Ideal 50.00 2.00 4/2" }, Linhas(canal.SelectMetaRealPdvIdealGauge(c.E, 0, null, null, null, null, null, hoje, hoje)));
+            Assert.Equal(new[] { "PDV Ideal 50,00 2,00 4/2" }, Linhas(canal.SelectMetaRealPdvIdealGauge(c.E, 0, null, null, null, null, null, hoje, hoje)));
         }
 
         [Fact]

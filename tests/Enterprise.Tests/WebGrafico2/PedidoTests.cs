@@ -56,8 +56,8 @@ namespace Enterprise.Tests.WebGrafico2
             Assert.Equal(new[] { sup.Nome + "=15" }, Campo.Linhas(canal.SelectGraficoPedidoRealSupervisor(e, 0, hoje, hoje, null, null, null, new[] { bia.Id })));
 
             Assert.Equal(new[] { ana.Nome + "=100 100.00/77.00 77%" }, Campo.Linhas(canal.SelectGraficoMetaRealizadoPedido(e, 0, hoje, hoje, null, null, null, null)));
-            Assert.Equal(Ordem(ana.Nome + "=3 3/2 66.67%", bia.Nome + "=1 1/1 100%"), Campo.Linhas(canal.SelectGraficoCoberturaPedido(e, 0, hoje, hoje, null, null, null, null)));
-            Assert.Equal(new[] { ana.Nome + "=3 3/1 33.33%" }, Campo.Linhas(canal.SelectGraficoCoberturaPedido(e, 0, hoje, hoje, null, null, new[] { p2.Id }, new[] { ana.Id })));
+            Assert.Equal(Ordem(ana.Nome + "=3 3/2 66,67%", bia.Nome + "=1 1/1 100%"), Campo.Linhas(canal.SelectGraficoCoberturaPedido(e, 0, hoje, hoje, null, null, null, null)));
+            Assert.Equal(new[] { ana.Nome + "=3 3/1 33,33%" }, Campo.Linhas(canal.SelectGraficoCoberturaPedido(e, 0, hoje, hoje, null, null, new[] { p2.Id }, new[] { ana.Id })));
             Assert.Equal(Ordem(p1.Nome + "=2", p2.Nome + "=1"), Campo.Linhas(canal.SelectGraficoPositivacaoPedido(e, 0, hoje, hoje, null, null, null, null)));
         }
     }

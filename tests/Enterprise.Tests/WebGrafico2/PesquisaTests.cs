@@ -134,14 +134,14 @@ namespace Enterprise.Tests.WebGrafico2
 
             var mes = canal.SelectGraficoShareSelsaraConcorrente(c.E, 0, null, null, null, null, null, null, null, null, hoje, hoje);
             Assert.True(mes.Sucesso, mes.Mensagem);
-            Assert.Equal(new[] { hoje.ToString("MM/yyyy") + " 38.89 50.00" }, Linhas(mes.Data));
+            Assert.Equal(new[] { hoje.ToString("MM/yyyy") + " 38,89 50,00" }, Linhas(mes.Data));
             var sub = canal.SelectGraficoShareSelsaraConcorrenteSubcategoria(c.E, 0, null, null, null, null, null, null, null, null, hoje, hoje);
-            Assert.Equal(new[] { s1.Nome + " 30.00 50.00", s2.Nome + " 50.00 0.00" }.OrderBy(n => n), Linhas(sub.Data));
+            Assert.Equal(new[] { s1.Nome + " 30,00 50,00", s2.Nome + " 50,00 0,00" }.OrderBy(n => n), Linhas(sub.Data));
             var porCanal = canal.SelectGraficoShareSelsaraConcorrenteCanal(c.E, 0, null, null, null, null, null, new[] { s2.Id }, hoje, hoje);
             Assert.True(porCanal.Sucesso, porCanal.Mensagem);
-            Assert.Equal(new[] { c.Canal.Nome + " 50.00 0.00" }, Linhas(porCanal.Data));
+            Assert.Equal(new[] { c.Canal.Nome + " 50,00 0,00" }, Linhas(porCanal.Data));
             var lojas = canal.SelectGraficoShareSelsaraConcorrenteCliente(c.E, 0, null, null, null, null, new[] { c.Rede.Id }, null, null, null, hoje, hoje);
-            Assert.Equal(new[] { loja1.Nome + " 30.00 50.00" }, Linhas(lojas.Data));
+            Assert.Equal(new[] { loja1.Nome + " 30,00 50,00" }, Linhas(lojas.Data));
         }
     }
 }

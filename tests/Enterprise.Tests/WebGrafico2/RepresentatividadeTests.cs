@@ -42,16 +42,16 @@ namespace Enterprise.Tests.WebGrafico2
             const int vendedor = (int)EnumTipoPainelVenda.HierarquiaVendedor, cliente = (int)EnumTipoPainelVenda.HierarquiaCliente, produto = (int)EnumTipoPainelVenda.HierarquiaProduto;
             string[] Ordem(params string[] linhas) => linhas.OrderBy(l => l).ToArray();
 
-            Assert.Equal(Ordem(ana.Nome + "=20 33.33%", bia.Nome + "=40 66.67%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisHierarquia(sup.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
+            Assert.Equal(Ordem(ana.Nome + "=20 33,33%", bia.Nome + "=40 66,67%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisHierarquia(sup.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
             Assert.Equal(Ordem(p1.Nome + "=3 50%", p2.Nome + "=3 50%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeHierarquia(sup.Id, e, null, null, null, null, null, produto, hoje, hoje)));
             Assert.Equal(new[] { sup.Nome + "=60 60%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisGeral(sup.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
             Assert.Equal(new[] { sup.Nome + "=40 100%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisGeral(sup.Id, e, null, null, null, new[] { bia.Id }, null, vendedor, hoje, hoje)));
-            Assert.Equal(new[] { sup.Nome + "=6 85.71%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeGeral(sup.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
+            Assert.Equal(new[] { sup.Nome + "=6 85,71%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeGeral(sup.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
 
-            Assert.Equal(Ordem(ana.Nome + "=20 33.33%", bia.Nome + "=40 66.67%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisHierarquiaSuperior(ana.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
-            Assert.Equal(Ordem(loja1.Nome + "=2 33.33%", loja2.Nome + "=4 66.67%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeHierarquiaSuperior(ana.Id, e, null, null, null, null, null, cliente, hoje, hoje)));
+            Assert.Equal(Ordem(ana.Nome + "=20 33,33%", bia.Nome + "=40 66,67%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisHierarquiaSuperior(ana.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
+            Assert.Equal(Ordem(loja1.Nome + "=2 33,33%", loja2.Nome + "=4 66,67%"), Campo.Linhas(canal.SelectGraficoRepresentatividadeHierarquiaSuperior(ana.Id, e, null, null, null, null, null, cliente, hoje, hoje)));
             Assert.Equal(new[] { sup.Nome + "=60 60%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisGeralSuperior(bia.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
-            Assert.Equal(new[] { sup.Nome + "=6 85.71%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeGeralSuperior(ana.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
+            Assert.Equal(new[] { sup.Nome + "=6 85,71%" }, Campo.Linhas(canal.SelectGraficoRepresentatividadeGeralSuperior(ana.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
             Assert.Empty(Campo.Linhas(canal.SelectGraficoRepresentatividadeReaisHierarquiaSuperior(caio.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));
 
             Assert.Equal(Ordem(ana.Nome + "=2 2/1 50%", bia.Nome + "=1 1/1 100%"), Campo.Linhas(canal.SelectGraficoCoberturaVendedor(sup.Id, e, null, null, null, null, null, vendedor, hoje, hoje)));

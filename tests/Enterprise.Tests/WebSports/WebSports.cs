@@ -36,12 +36,12 @@ namespace Enterprise.Tests.WebSports
             return Cadastro.Salvar(new ProdutoSports { Nome = nome, Valor = valor, Plano = plano, MesesDuracaoPlano = plano ? 12 : 0, IdCategoriaProdutoSports = categoria.Id, IdEmpresa = empresa.Id });
         }
 
-        /// <summary>A sale of one unit of the product to the student, on a payment condition of its own.</summary>
-        public static VendaSports Venda(Aluno aluno, Cliente escola, ProdutoSports produto, EnumTipoStatusPagamento status)
+        /// <summary>A sale of one unit of the product to the student, on a payment condition of its own (a plan in so many instalments).</summary>
+        public static VendaSports Venda(Aluno aluno, Cliente escola, ProdutoSports produto, EnumTipoStatusPagamento status, int? parcelas = null)
         {
             var forma = Cadastro.Salvar(new FormaPagamento { Descricao = "Boleto", Codigo = "B", IdEmpresa = aluno.IdEmpresa });
             var condicao = Cadastro.Salvar(new CondicaoPagamento { Codigo = "30", IdFormaPagamento = forma.Id, IdTipoPagamento = (int)EnumFormaPagamento.Boleto, IdEmpresa = aluno.IdEmpresa });
-            var venda = Cadastro.Salvar(new VendaSports { IdAluno = aluno.Id, IdCliente = escola.Id, IdEmpresa = aluno.IdEmpresa, IdCondicaoPagamento = condicao.Id, ValorTotal = produto.Valor, ValorFinal = produto.Valor, DataVencimento = new DateTime(2026, 3, 10), IdStatusPagamento = (int)status });
+            var venda = Cadastro.Salvar(new VendaSports { IdAluno = aluno.Id, IdCliente = escola.Id, IdEmpresa = aluno.IdEmpresa, IdCondicaoPagamento = condicao.Id, ValorTotal = produto.Valor, ValorFinal = produto.Valor, DataVencimento = new DateTime(2026, 3, 10), IdStatusPagamento = (int)status, QtdeParcelas = parcelas });
             Cadastro.Salvar(new VendaProdutoSports { IdVendaSports = venda.Id, IdProdutoSports = produto.Id, ValorUnitario = produto.Valor, Quantidade = 1, ValorTotal = produto.Valor, Plano = produto.Plano });
             return venda;
         }

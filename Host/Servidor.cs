@@ -81,7 +81,7 @@ namespace Host
                     foreach (var contrato in Contratos(servico.Value))
                     {
                         var web = host.AddServiceEndpoint(contrato, new WebHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(json, servico.Key + "/"));
-                        web.Behaviors.Add(new WebHttpBehavior { DefaultOutgoingResponseFormat = WebMessageFormat.Json });
+                        web.Behaviors.Add(new ComportamentoWebHttp { DefaultOutgoingResponseFormat = WebMessageFormat.Json });
                         host.AddServiceEndpoint(contrato, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new Uri(soap, servico.Key));
                     }
                     var debug = host.Description.Behaviors.Find<ServiceDebugBehavior>();

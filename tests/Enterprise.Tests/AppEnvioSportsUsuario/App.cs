@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -36,20 +35,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             http.Headers[HttpRequestHeader.ContentType] = "application/json";
             var json = JsonConvert.SerializeObject(corpo, new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.MicrosoftDateFormat });
             return JObject.Parse(http.UploadString(Endereco(caminho), json));
-        }
-
-        /// <summary>
-        /// The SOAP client of an app service: Mono's JSON endpoint can't read a wrapped POST body
-        /// of several parameters, so those operations are called as SOAP, the answer read with Json.
-        /// </summary>
-        public static T Soap<T>(string servico)
-        {
-            return Enterprise.Tests.Global.Soap.Canal<T>(servico);
-        }
-
-        public static JObject Json(Stream resposta)
-        {
-            return JObject.Parse(new StreamReader(resposta).ReadToEnd());
         }
 
         /// <summary>Asserts a successful answer and gives its Data.</summary>

@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using BririRex.App.Envio;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using Newtonsoft.Json.Linq;
@@ -23,8 +22,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         public EnvioLeadTests(ServidorFixture servidor)
         {
         }
-
-        static IServiceAppEnvio Envio => App.Soap<IServiceAppEnvio>("ServiceAppEnvio.svc");
 
         static JObject Enviar(string operacao, object corpo)
         {
@@ -57,7 +54,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 Assert.Equal(usuario.Id, contexto.ResponsavelLead.Single(r => r.IdLead == salvo.Id).IdResponsavel);
             }
 
-            var mudouFase = App.Json(Envio.UpdateFaseLead(usuario.Id, salvo.Id, visita.Id));
+            var mudouFase = Enviar("UpdateFaseLead", new { IdUsuario = usuario.Id, IdLead = salvo.Id, IdTipoFaseLead = visita.Id });
             Assert.Equal("Fase alterada com sucesso!", (string)mudouFase["Mensagem"]);
             Assert.Equal(visita.Id, App.Ler<Lead>(salvo.Id).IdTipoFaseLead);
 
@@ -70,7 +67,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             int idInteresse;
             using (var contexto = new SydeRo.Context())
                 idInteresse = contexto.LeadProdutoInteresse.Single(i => i.IdLead == salvo.Id).Id;
-            Assert.Equal("O interesse foi removido com sucesso", (string)App.Json(Envio.RemoveLeadProdutoInteresse(idInteresse, usuario.Id))["Mensagem"]);
+            Assert.Equal("O interesse foi removido com sucesso", (string)Enviar("RemoveLeadProdutoInteresse", new { IdLeadProdutoInteresse = idInteresse, IdUsuario = usuario.Id })["Mensagem"]);
             Assert.False(App.Ler<LeadProdutoInteresse>(idInteresse).Ativo);
 
             var tipo = Cadastro.Salvar(new TipoAtividadeLead { Nome = "Visita", Icone = "v.png" });
@@ -81,7 +78,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             int idAtividade;
             using (var contexto = new SydeRo.Context())
                 idAtividade = contexto.HistoricoLead.Single(h => h.GUID == guidAtividade).Id;
-            var concluida = App.Json(Envio.UpdateHistoricoLead(idAtividade, usuario.Id, "Gostou", -23.5, -46.6, true));
+            var concluida = Enviar("UpdateHistoricoLead", new { IdHistoricoLead = idAtividade, IdUsuario = usuario.Id, Observacao = "Gostou", Latitude = -23.5, Longitude = -46.6, GPS = true });
             Assert.Equal("Atividade concluída com sucesso!", (string)concluida["Mensagem"]);
             var historico = App.Ler<HistoricoLead>(idAtividade);
             Assert.Equal("Visitar - Gostou", historico.Descricao);

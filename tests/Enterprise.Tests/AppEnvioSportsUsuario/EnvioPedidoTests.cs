@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using BririRex.App.Envio;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using Newtonsoft.Json.Linq;
@@ -69,7 +68,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.Equal((int)EnumTipoStatusPedido.PendenteAprovacao, App.Ler<Pedido>(salvo.Id).IdTipoStatusPedido);
             Assert.Equal(4, App.Ler<PedidoItem>(item.Id).Quantidade);
 
-            var aprovado = App.Json(App.Soap<IServiceAppEnvio>("ServiceAppEnvio.svc").UpdateStatusPedido(salvo.Id, gerente.Id, 0, (int)EnumTipoStatusPedido.Aprovado, "Ok"));
+            var aprovado = App.Post("ServiceAppEnvio.svc/UpdateStatusPedido", new { IdPedido = salvo.Id, IdUsuario = gerente.Id, IdCargo = 0, IdTipoStatus = (int)EnumTipoStatusPedido.Aprovado, Justificativa = "Ok" });
 
             Assert.Equal("Pedido aprovado com sucesso!", (string)aprovado["Mensagem"]);
             Assert.Equal((int)EnumTipoStatusPedido.Aprovado, (int)aprovado["Data"]["IdTipoStatusPedido"]);

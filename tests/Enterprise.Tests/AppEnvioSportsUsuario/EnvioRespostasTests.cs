@@ -95,7 +95,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Cadastro.Salvar(new WellaNix.Cargas.Cyvilia.CargaClienteCyvilia { Codigo = codigo, Nome = cliente.Nome, Industria = true });
             Integracao.ApisExternas.Teste("URLBaseIntegracaoCyviliaIndustria", "tipospagamento/" + codigo, new[] { new { idcondicao = "30", descricao = "30 dias" } });
 
-            var resposta = App.Json(App.Soap<BririRex.App.Envio.IServiceAppEnvio>("ServiceAppEnvio.svc").UpdateTipoPagamento(empresa.Id, usuario.Id, cliente.Id));
+            var resposta = App.Post("ServiceAppEnvio.svc/UpdateTipoPagamento", new { IdEmpresa = empresa.Id, IdUsuario = usuario.Id, IdCliente = cliente.Id });
 
             Assert.True((bool)resposta["Sucesso"]);
             Assert.Equal("O Cliente tem essa(s) condições de pagamento aprovadas: 30 dias", (string)resposta["Mensagem"]);

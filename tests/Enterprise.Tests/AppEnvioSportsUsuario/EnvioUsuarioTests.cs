@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using BririRex.App.Envio;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using WellaNix.Usuarios;
@@ -22,8 +21,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         {
         }
 
-        static IServiceAppEnvio Envio => App.Soap<IServiceAppEnvio>("ServiceAppEnvio.svc");
-
         [Fact]
         public void FotoDoPerfilEImagemDaValidacaoFacialSaoGravadas()
         {
@@ -31,7 +28,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var usuario = Cadastro.Usuario(empresa, "x");
             var guid = Guid.NewGuid().ToString();
 
-            var foto = App.Dados(App.Json(Envio.InsertImagePerfil(usuario.Id, App.Png)));
+            var foto = App.Dados(App.Post("ServiceAppEnvio.svc/InsertImagePerfil", new { IdUsuario = usuario.Id, ImagemBase64 = App.Png }));
             var facial = App.Post("ServiceAppEnvio.svc/InsertImagemValidacaoFacial", new { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, GUID = guid, Imagem = App.Png });
 
             var imagem = App.Ler<Usuario>(usuario.Id).Imagem;
@@ -44,7 +41,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 Assert.Equal(usuario.Id, validacao.IdUsuario);
                 Assert.True(File.Exists(ConfigurationManager.AppSettings["UrlInsertImagemValidacaoFacial"] + @"\" + empresa.Id + @"\" + validacao.Imagem));
             }
-            Assert.False((bool)App.Json(Envio.InsertImagePerfil(usuario.Id, "nada"))["Sucesso"]);
+            Assert.False((bool)App.Post("ServiceAppEnvio.svc/InsertImagePerfil", new { IdUsuario = usuario.Id, ImagemBase64 = "nada" })["Sucesso"]);
             Assert.Equal(imagem, App.Ler<Usuario>(usuario.Id).Imagem);
         }
 
@@ -53,8 +50,8 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         {
             var usuario = Cadastro.Usuario(Cadastro.Empresa(), "antiga");
 
-            var troca = App.Json(Envio.AlterarSenhaUsuario(usuario.Id, "antiga", "nova", "nova"));
-            var errada = App.Json(Envio.AlterarSenhaUsuario(usuario.Id, "antiga", "outra", "outra"));
+            var troca = App.Post("ServiceAppEnvio.svc/AlterarSenhaUsuario", new { IdUsuario = usuario.Id, SenhaAntiga = "antiga", SenhaNova = "nova", SenhaConfirmacao = "nova" });
+            var errada = App.Post("ServiceAppEnvio.svc/AlterarSenhaUsuario", new { IdUsuario = usuario.Id, SenhaAntiga = "antiga", SenhaNova = "outra", SenhaConfirmacao = "outra" });
 
             Assert.True((bool)troca["Sucesso"], (string)troca["Mensagem"]);
             Assert.Equal("nova", App.Ler<Usuario>(usuario.Id).Senha);

@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using BririRex.App.Sports;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using WellaNix.Global;
@@ -37,8 +36,6 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 Cadastro.Salvar(new ResponsavelAluno { IdResponsavel = responsavel.Id, IdAluno = aluno.Id });
             return responsavel;
         }
-
-        static IServiceAppSports Sports => App.Soap<IServiceAppSports>("ServiceAppSports.svc");
 
         static Newtonsoft.Json.Linq.JObject Login(string login, string senha)
         {
@@ -126,10 +123,10 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var aluno = Aluno(empresa, "Gil", "velha");
             var responsavel = Responsavel(empresa, aluno);
 
-            var troca = App.Json(Sports.AlterarSenhaAluno(aluno.Id, "velha", "nova", "nova"));
-            var errada = App.Json(Sports.AlterarSenhaResponsavel(responsavel.Id, "x", "n", "n"));
-            var diferente = App.Json(Sports.AlterarSenhaResponsavel(responsavel.Id, "r", "n", "m"));
-            var trocaResponsavel = App.Json(Sports.AlterarSenhaResponsavel(responsavel.Id, "r", "n", "n"));
+            var troca = App.Post("ServiceAppSports.svc/AlterarSenhaAluno", new { IdAluno = aluno.Id, SenhaAntiga = "velha", SenhaNova = "nova", SenhaConfirmacao = "nova" });
+            var errada = App.Post("ServiceAppSports.svc/AlterarSenhaResponsavel", new { IdResponsavel = responsavel.Id, SenhaAntiga = "x", SenhaNova = "n", SenhaConfirmacao = "n" });
+            var diferente = App.Post("ServiceAppSports.svc/AlterarSenhaResponsavel", new { IdResponsavel = responsavel.Id, SenhaAntiga = "r", SenhaNova = "n", SenhaConfirmacao = "m" });
+            var trocaResponsavel = App.Post("ServiceAppSports.svc/AlterarSenhaResponsavel", new { IdResponsavel = responsavel.Id, SenhaAntiga = "r", SenhaNova = "n", SenhaConfirmacao = "n" });
 
             Assert.True((bool)troca["Sucesso"], (string)troca["Mensagem"]);
             Assert.Equal("nova", App.Ler<Aluno>(aluno.Id).Senha);
@@ -138,9 +135,9 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.True((bool)trocaResponsavel["Sucesso"], (string)trocaResponsavel["Mensagem"]);
             Assert.Equal("n", App.Ler<Responsavel>(responsavel.Id).Senha);
 
-            var reset = App.Json(Sports.ResetarSenha(empresa.Id, aluno.Login, true));
-            var resetResponsavel = App.Json(Sports.ResetarSenha(empresa.Id, responsavel.Login, false));
-            var ninguem = App.Json(Sports.ResetarSenha(empresa.Id, "ninguem", true));
+            var reset = App.Post("ServiceAppSports.svc/ResetarSenha", new { IdEmpresa = empresa.Id, Login = aluno.Login, Aluno = true });
+            var resetResponsavel = App.Post("ServiceAppSports.svc/ResetarSenha", new { IdEmpresa = empresa.Id, Login = responsavel.Login, Aluno = false });
+            var ninguem = App.Post("ServiceAppSports.svc/ResetarSenha", new { IdEmpresa = empresa.Id, Login = "ninguem", Aluno = true });
 
             Assert.True((bool)reset["Sucesso"], (string)reset["Mensagem"]);
             Assert.Equal(aluno.Login, App.Ler<Aluno>(aluno.Id).Senha);
@@ -156,14 +153,14 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var aluno = Aluno(empresa, "Hugo");
             var responsavel = Responsavel(empresa, aluno);
 
-            var foto = App.Dados(App.Json(Sports.UpdateImagemPerfilAluno(aluno.Id, App.Png)));
-            var fotoResponsavel = App.Dados(App.Json(Sports.UpdateImagemPerfilResponsavel(responsavel.Id, App.Png)));
+            var foto = App.Dados(App.Post("ServiceAppSports.svc/UpdateImagemPerfilAluno", new { IdAluno = aluno.Id, ImagemBase64 = App.Png }));
+            var fotoResponsavel = App.Dados(App.Post("ServiceAppSports.svc/UpdateImagemPerfilResponsavel", new { IdResponsavel = responsavel.Id, ImagemBase64 = App.Png }));
 
             var arquivo = App.Ler<Aluno>(aluno.Id).Foto;
             Assert.Equal(ConfigurationManager.AppSettings["UrlSelectImagemAluno"] + arquivo, (string)foto);
             Assert.True(File.Exists(ConfigurationManager.AppSettings["UrlInsertImagemAluno"] + arquivo));
             Assert.EndsWith(App.Ler<Responsavel>(responsavel.Id).Foto, (string)fotoResponsavel);
-            Assert.False((bool)App.Json(Sports.UpdateImagemPerfilAluno(aluno.Id, "nada"))["Sucesso"]);
+            Assert.False((bool)App.Post("ServiceAppSports.svc/UpdateImagemPerfilAluno", new { IdAluno = aluno.Id, ImagemBase64 = "nada" })["Sucesso"]);
             Assert.Equal(arquivo, App.Ler<Aluno>(aluno.Id).Foto);
         }
     }

@@ -2,15 +2,11 @@ using System;
 using System.Configuration;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
-using BririRex.App.Envio;
 using Enterprise.Tests.Dados;
-using Enterprise.Tests.Global;
 using Enterprise.Tests.Host;
-using Newtonsoft.Json.Linq;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using WellaNix.AvaliacaoImovels;
@@ -79,7 +75,7 @@ namespace Enterprise.Tests.EmailModelos
             for (int i = 0; i < quantasFotos; i++)
                 Cadastro.Salvar(new ImagemFuncionalidadeIndicador { TabelaPrimeiroNivelGUID = avaliacao.GUID, Imagem = Cadastro.Unico("foto") + ".png", Observacao = "Foto " + i });
 
-            var resposta = JObject.Parse(new StreamReader(Soap.Canal<IServiceAppEnvio>("ServiceAppEnvio.svc").GeraPDFAvaliacaoImovel(avaliacao.Id, empresa.Id, executor.Id)).ReadToEnd());
+            var resposta = AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/GeraPDFAvaliacaoImovel", new { IdAvaliacaoImovel = avaliacao.Id, IdEmpresa = empresa.Id, IdUsuario = executor.Id });
 
             Assert.True((bool)resposta["Sucesso"], (string)resposta["Mensagem"]);
             var link = (string)resposta["Data"]["PDFAvaliacao"];

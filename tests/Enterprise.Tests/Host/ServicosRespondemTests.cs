@@ -28,9 +28,8 @@ namespace Enterprise.Tests.Host
         }
 
         /// <summary>
-        /// The services that have an operation JSON can carry under Mono: a WebGet, or a POST of one
-        /// parameter (a POST whose wrapped body carries several parameters fails in Mono's
-        /// deserializer; those operations are served over SOAP).
+        /// The services that have an operation this test calls over JSON: a WebGet, or a POST of one
+        /// parameter.
         /// </summary>
         public static IEnumerable<object[]> ServicosJson()
         {

@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using BririRex.App.Envio;
-using Enterprise.Tests.Global;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using Newtonsoft.Json.Linq;
@@ -31,9 +28,8 @@ namespace Enterprise.Tests.Integracao
             string token = "tk-" + Guid.NewGuid().ToString("N");
             ApisExternas.Gravar("URLBaseFirebaseDatabase", "contato/Empresa 29/_id_" + usuario.Id + ".json", new JObject { ["-Napp"] = new JObject { ["token"] = token, ["nome"] = usuario.Nome } });
 
-            var servico = Soap.Canal<IServiceAppEnvio>("ServiceAppEnvio.svc");
-            var enviado = JObject.Parse(new StreamReader(servico.SendNotificacao(usuario.Id, 29, true)).ReadToEnd());
-            var naoEnviado = JObject.Parse(new StreamReader(servico.SendNotificacao(semToken.Id, 29, true)).ReadToEnd());
+            var enviado = AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/SendNotificacao", new { IdUsuario = usuario.Id, IdEmpresa = 29, NovoLead = true });
+            var naoEnviado = AppEnvioSportsUsuario.App.Post("ServiceAppEnvio.svc/SendNotificacao", new { IdUsuario = semToken.Id, IdEmpresa = 29, NovoLead = true });
 
             Assert.True((bool)enviado["Sucesso"], (string)enviado["Mensagem"]);
             Assert.True((bool)naoEnviado["Sucesso"], (string)naoEnviado["Mensagem"]);

@@ -55,11 +55,10 @@ namespace WebApis
                 .FirstOrDefault();
         }
 
-        /// <summary>A point given as "lat,lng" (a decimal comma per number is taken too), or null.</summary>
+        /// <summary>A point given as "lat,lng", or null.</summary>
         public static double[] Ponto(string texto)
         {
             var partes = (texto ?? "").Split(',');
-            if (partes.Length == 4) partes = new[] { partes[0] + "." + partes[1], partes[2] + "." + partes[3] };
             if (partes.Length == 2 && double.TryParse(partes[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
                 && double.TryParse(partes[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng))
                 return new[] { lat, lng };

@@ -57,10 +57,9 @@ namespace BelreVik.Clientes
                 {
                     busca = busca + " " + bairro;
                 }
-                // Latitude and Longitude are formatted with the current culture, so under a
-                // culture such as pt-BR -23.5 becomes "-23,5" and the location reads as
-                // "-23,5,-46,6". distancia is passed as the radius unchanged.
-                string urlV = "?query=" + Uri.EscapeDataString(busca) + "&location=" + Latitude.ToString() + "," + Longitude.ToString() + "&radius=" + distancia.ToString() + "&key=" + "GOOGLE_API_KEY_PLACEHOLDER";
+                // Latitude and Longitude are written with a decimal point whatever the culture,
+                // so the location reads "-23.5,-46.6". distancia is passed as the radius unchanged.
+                string urlV = "?query=" + Uri.EscapeDataString(busca) + "&location=" + Latitude.ToString(CultureInfo.InvariantCulture) + "," + Longitude.ToString(CultureInfo.InvariantCulture) + "&radius=" + distancia.ToString() + "&key=" + "GOOGLE_API_KEY_PLACEHOLDER";
                 // The response body is returned whatever the HTTP status, so callers receive an
                 // error payload as a JSON string rather than an exception.
                 var responseV = await httpClient.GetAsync(urlV);

@@ -292,10 +292,10 @@ namespace MibeTec.Leads
             try
             {
                 // This replaces the local Retorno with the repository's result, so Sucesso comes
-                // from the repository. Only the message is overwritten, and it says success even
-                // when the repository reported Sucesso = false.
+                // from the repository; the success message is set only when it succeeded.
                 retorno = _leadRepositorio.UpdateFaseLead(IdLead, IdTipoFaseLead);
-                retorno.Mensagem = "Fase alterada com sucesso!";
+                if (retorno.Sucesso)
+                    retorno.Mensagem = "Fase alterada com sucesso!";
             }
             catch (Exception)
             {
@@ -313,9 +313,10 @@ namespace MibeTec.Leads
             try
             {
                 retorno = _leadRepositorio.UpdateFaseLead(lead);
-                // As in the overload above, the success message is set whatever Sucesso the
-                // repository returned.
-                retorno.Mensagem = "Lead alterado com sucesso!";
+                // As in the overload above, the success message is set only when the repository
+                // succeeded.
+                if (retorno.Sucesso)
+                    retorno.Mensagem = "Lead alterado com sucesso!";
             }
             catch (Exception)
             {

@@ -57,6 +57,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             var mudouFase = Enviar("UpdateFaseLead", new { IdUsuario = usuario.Id, IdLead = salvo.Id, IdTipoFaseLead = visita.Id });
             Assert.Equal("Fase alterada com sucesso!", (string)mudouFase["Mensagem"]);
             Assert.Equal(visita.Id, App.Ler<Lead>(salvo.Id).IdTipoFaseLead);
+            App.Recusa(Enviar("UpdateFaseLead", new { IdUsuario = usuario.Id, IdLead = 0, IdTipoFaseLead = visita.Id }), "Ocorreu um erro ao atualizar a fase do lead");
 
             var estado = Cadastro.Salvar(new WellaNix.Global.Estado { Nome = "Estado", UF = "ZZ" });
             var cidade = Cadastro.Salvar(new WellaNix.Global.Cidade { Nome = "Cidade", IdEstado = estado.Id });

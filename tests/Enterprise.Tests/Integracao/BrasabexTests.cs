@@ -27,6 +27,7 @@ namespace Enterprise.Tests.Integracao
             int codigo = new Random().Next(100000, 999999);
             ApisExternas.Teste("URLBaseIntegracaoBrasabex", "UsuarioSimadri", new { Codigo = codigo, Nome = "Vendedor " + codigo, Cargo = "Representante", CodigoSuperior = 7 });
             ApisExternas.Teste("URLBaseIntegracaoBrasabex", "ClienteSimadri", new { Codigo = codigo, RazaoSocial = "Cliente " + codigo, CgcCnpj = "11444777000161", Cidade = "São Paulo" });
+            ApisExternas.Teste("URLBaseIntegracaoBrasabex", "UsuarioVsClienteSimadri", new { CodigoUsuario = codigo, NomeUsuario = "Vendedor " + codigo, TipoUsuario = "R", CodigoCliente = codigo.ToString(), TipoCliente = "J", CodigoRepresentanteCliente = codigo });
             var servico = Soap.Canal<IServiceIntegracao>("ServiceIntegracao.svc");
 
             var token = servico.SelectAutenticacaoBrasabex();
@@ -42,6 +43,9 @@ namespace Enterprise.Tests.Integracao
                 var cliente = contexto.CargaClienteBrasabex.Single(c => c.Codigo == codigo);
                 Assert.Equal("11444777000161", cliente.CgcCnpj);
                 Assert.Equal("São Paulo", cliente.Cidade);
+                var vinculo = contexto.CargaUsuarioClienteBrasabex.Single(v => v.CodigoUsuario == codigo);
+                Assert.Equal("R", vinculo.TipoUsuario);
+                Assert.Equal("J", vinculo.TipoCliente);
             }
         }
     

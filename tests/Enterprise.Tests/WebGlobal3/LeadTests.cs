@@ -59,6 +59,7 @@ namespace Enterprise.Tests.WebGlobal3
             var fases = servico.UpdateFaseLead(new LeadDTO { Id = lido.Id, Nome = lead.Nome, Email = lead.Email, Telefone = "0", Mensagem = "Fechou<br>negócio", IdTipoFaseLead = fechado.Id });
 
             Assert.Equal("Lead alterado com sucesso!", fases.Mensagem);
+            Assert.Equal("Ocorreu um erro ao atualizar o lead", servico.UpdateFaseLead(new LeadDTO { Id = 0, IdTipoFaseLead = fechado.Id }).Mensagem);
             var porId = Web.Dados(servico.SelectLeadPorId(lido.Id));
             Assert.Equal(fechado.Nome, porId.TipoFaseLead);
             Assert.Equal("Fechou negócio", porId.Mensagem);

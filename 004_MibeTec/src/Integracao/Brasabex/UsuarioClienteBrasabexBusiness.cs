@@ -63,7 +63,7 @@ namespace MibeTec.Integracao.Brasabex
                 NomeUsuario = usuarioCliente.NomeUsuario,
                 TipoUsuario = usuarioCliente.TipoUsuario,
                 CodigoCliente = usuarioCliente.CodigoCliente,
-                TipoCliente = usuarioCliente.TipoUsuario,
+                TipoCliente = usuarioCliente.TipoCliente,
                 CodigoRepresentanteCliente = usuarioCliente.CodigoRepresentanteCliente,
             };
         }

@@ -18,9 +18,9 @@ namespace ZenraVel.Enums
     [Description("Quinta")]
     Quinta = 5,
     [Description("Sexta")]
-    Sexta = 5,
+    Sexta = 6,
     [Description("Sábado")]
-    Sabado = 6
+    Sabado = 7
     
   }
 }

@@ -183,15 +183,23 @@ namespace MibeTec.Avaliacoes
                         }
 
                         // Companies 3 and 42 get the rupture email, and company 61 gets the
-                        // checklist conformity email. Neither result is checked.
-                        if (Avaliacao.IdEmpresa == 3 || Avaliacao.IdEmpresa == 42)
+                        // checklist conformity email. A failed send is logged and does not fail
+                        // the saved evaluation.
+                        try
                         {
-                            new EmailBusiness().SendEmailRupturaSelsara(Avaliacao);
-                        }
+                            if (Avaliacao.IdEmpresa == 3 || Avaliacao.IdEmpresa == 42)
+                            {
+                                new EmailBusiness().SendEmailRupturaSelsara(Avaliacao);
+                            }
 
-                        if (Avaliacao.IdEmpresa == 61)
+                            if (Avaliacao.IdEmpresa == 61)
+                            {
+                                new EmailBusiness().SendEmailConformidadeCheckList(Avaliacao);
+                            }
+                        }
+                        catch (Exception ex)
                         {
-                            new EmailBusiness().SendEmailConformidadeCheckList(Avaliacao);
+                            new Erros.ErroBusiness().IncluirErro(null, ex.StackTrace, ex.Message);
                         }
 
                         // Points are inserted once per client. A failing client sets retorno to

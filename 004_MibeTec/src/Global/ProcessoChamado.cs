@@ -91,7 +91,15 @@ namespace MibeTec.Global
                     }
                     
                     transaction.Commit();
-                        new EmailBusiness().SendEmailChamado(Chamado.IdEmpresa, IdExecutor, Chamado.Descricao, retorno.Data.ToString());
+                        // A failed send is logged and does not fail the saved ticket.
+                        try
+                        {
+                            new EmailBusiness().SendEmailChamado(Chamado.IdEmpresa, IdExecutor, Chamado.Descricao, retorno.Data.ToString());
+                        }
+                        catch (Exception ex)
+                        {
+                            new MibeTec.Erros.ErroBusiness().IncluirErro(null, ex.StackTrace, ex.Message);
+                        }
 
                         return;
                     

@@ -92,17 +92,24 @@ namespace MibeTec.ServicosFacilities
                             // For this company, an answer holding this criterion gets the
                             // adherence e-mail, whether or not FormularioExterno is set; any other
                             // answer gets the external-form e-mail only when FormularioExterno is
-                            // true.
-                            if (respostaFacilitiesCronogramaTarefas.IdEmpresa == 80 && RespostaFacilitiesCronogramaTarefas.ListaRespostaFacilitiesCronogramaTarefasQuestionario.Where(w => w.IdCriterio == 2981).Any())
+                            // true. A failed send is logged and does not fail the saved answer.
+                            try
                             {
-                                new EmailBusiness().SendEmailAderenciaFormularioExterno(retornoemail.Data);
-                            }
-                            else
-                            {
-                                if (RespostaFacilitiesCronogramaTarefas.FormularioExterno)
+                                if (respostaFacilitiesCronogramaTarefas.IdEmpresa == 80 && RespostaFacilitiesCronogramaTarefas.ListaRespostaFacilitiesCronogramaTarefasQuestionario.Where(w => w.IdCriterio == 2981).Any())
                                 {
-                                    new EmailBusiness().SendEmailFormularioExterno(retornoemail.Data);
+                                    new EmailBusiness().SendEmailAderenciaFormularioExterno(retornoemail.Data);
                                 }
+                                else
+                                {
+                                    if (RespostaFacilitiesCronogramaTarefas.FormularioExterno)
+                                    {
+                                        new EmailBusiness().SendEmailFormularioExterno(retornoemail.Data);
+                                    }
+                                }
+                            }
+                            catch (System.Exception ex)
+                            {
+                                new MibeTec.Erros.ErroBusiness().IncluirErro(null, ex.StackTrace, ex.Message);
                             }
                         }
 

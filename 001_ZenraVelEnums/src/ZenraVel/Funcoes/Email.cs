@@ -53,6 +53,7 @@ namespace ZenraVel.Funcoes
                 }
                 NetworkCredential NetworkCred = new NetworkCredential(SMTPUsuario, SMTPSenha);
                 client.Credentials = NetworkCred;
+                client.EnableSsl = SMTPSSL;
 
             
                 return client;
@@ -80,8 +81,7 @@ namespace ZenraVel.Funcoes
         /// <param name="anexos"></param> arquivos que serao enviados no email
         public void SendEmail(string emailPara, string copia = null, string copiaOculta = null, List<string> anexos = null, bool layoutPadrao = true)
         {
-            // Every exception inside is caught and discarded, so callers cannot tell whether the
-            // mail was sent.
+            // Every exception inside is rethrown, so callers can tell whether the mail was sent.
             try
             {
                 using (MailMessage mailMessage = new MailMessage(this.SMTPEmailDe, emailPara))
@@ -155,6 +155,7 @@ namespace ZenraVel.Funcoes
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -182,8 +183,7 @@ namespace ZenraVel.Funcoes
                     this.InsertConteudoEmailBotao(true);
                     break;
                 case (int)Sistema.EnumTipoEmail.ErroIntegracao:
-                    // This case sets only the body, so Assunto and Titulo keep whatever values
-                    // they had before.
+                    // This case sets the body, and Assunto and Titulo from the given arguments.
                     SelectConteudoEmailErroIntegracao(assunto, titulo);
                     this.InsertConteudoEmailBotao(false);
                     break;
@@ -273,7 +273,7 @@ namespace ZenraVel.Funcoes
 
         /// <summary>
         /// corpoEmail is used as HTML without encoding. When AssuntoPredefinido is given, Assunto
-        /// keeps its previous value; the argument itself is never assigned.
+        /// is set to it.
         /// </summary>
         public void SelectConteudoEmailFormularioExterno(StringBuilder corpoEmail, string QRCode, string AssuntoPredefinido = null)
         {
@@ -281,6 +281,10 @@ namespace ZenraVel.Funcoes
             if (String.IsNullOrEmpty(AssuntoPredefinido))
             {
                 Assunto = "Solicitação Externa - " + QRCode;
+            }
+            else
+            {
+                Assunto = AssuntoPredefinido;
             }
         }
 
@@ -298,6 +302,8 @@ namespace ZenraVel.Funcoes
             BodyHtml.Append("<br /><br />");
 
             CorpoEmail = BodyHtml.ToString();
+            Assunto = assunto;
+            this.Titulo = Titulo;
         }
 
         public void SelectConteudoEmailChamado(string assunto, string corpo)
@@ -367,7 +373,7 @@ namespace ZenraVel.Funcoes
             Assunto = "Recuperação de Senha";
             Titulo = "Recuperação de Senha";
             Botao = "Alterar Senha";
-            LinkBotao = "http:\\www.plataforma.example";
+            LinkBotao = "http://www.plataforma.example";
         }
 
         /// <summary>

@@ -138,9 +138,9 @@ namespace ZenraVel.Util
         /// <returns>Local do arquivo</returns>
         public string ExportacaoExcel(string fileName, List<DataTable> dataTable, List<string> IgnoredColumns, string Heading = "")
         {
-            // This overload's path ends with ";". That same string is both the name of the file
-            // created and the value returned.
-            var caminhoCompletoArquivo = caminhoArquivo + fileName + ";";
+            // This overload's path is the setting followed by fileName. That same string is both
+            // the name of the file created and the value returned.
+            var caminhoCompletoArquivo = caminhoArquivo + fileName;
 
             // Utiliza a função using para criar o objeto ExcelPackage que será responsavel por criar o package excel, que só será visivel
             // dentro do escopo do bloco using
@@ -221,9 +221,9 @@ namespace ZenraVel.Util
         /// <returns>Local do arquivo</returns>
         public string ExportacaoExcel(string fileName, List<DataSet> listaDataSet, List<string> IgnoredColumns, string Heading = "")
         {
-            // As in the list-of-tables overload, the path ends with ";", and the returned string
-            // is the exact name of the file created.
-            var caminhoCompletoArquivo = caminhoArquivo + fileName + ";";
+            // As in the list-of-tables overload, the returned string is the exact name of the
+            // file created.
+            var caminhoCompletoArquivo = caminhoArquivo + fileName;
 
             // Utiliza a função using para criar o objeto ExcelPackage que será responsavel por criar o package excel, que só será visivel
             // dentro do escopo do bloco using

@@ -75,15 +75,15 @@ namespace MibeTec.Alertas
             {
                 // The alert is saved through the caller's context, so it only becomes permanent
                 // when that caller's transaction commits.
-                var Entidade = _alertaRepositorio.Save(context, InsertEntidadeAlerta(Alerta));
-
                 //Checar valor duplicado
                 if (ValidaDuplicidade(Alerta.IdEmpresa, Alerta.Descricao))
                 {
-                    _retono.Sucesso = true;
+                    _retono.Sucesso = false;
                     _retono.Mensagem = "O alerta digitado já existe e não poderá ser cadastrada novamente!";
                     return _retono;
                 }
+
+                var Entidade = _alertaRepositorio.Save(context, InsertEntidadeAlerta(Alerta));
 
                 // A null entity from Save is reported as a failure with a fixed message; an
                 // exception is reported with its own message.

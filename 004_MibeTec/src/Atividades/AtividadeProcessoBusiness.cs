@@ -169,8 +169,8 @@ namespace MibeTec.Atividades
         }
 
         /// <summary>
-        /// The first activity whose GUID already exists ends the loop with success, so activities
-        /// listed after it are not inserted.
+        /// An activity whose GUID already exists is skipped, and the activities listed after it
+        /// are still inserted.
         /// </summary>
         private void InsertProcessoAtividade(Context context, ProcessoDTO processo, Retorno retorno)
         {
@@ -183,7 +183,7 @@ namespace MibeTec.Atividades
                     retorno.Mensagem = "Atividade concluída com sucesso!";
                     int idProcessoAtividade = new GuidRepositorio().RetornaIdProcessoAtividade(processoAtividade.GUID);
                     this.IdProcessoAtividade = idProcessoAtividade;
-                    return;
+                    continue;
                 }
 
                 var insertProcessoAtividade = new ProcessoAtividadeBusiness().InsertProcessoAtividade(context, processoAtividade, IdProcesso);
@@ -201,12 +201,12 @@ namespace MibeTec.Atividades
                 // The questionnaire inserts read IdProcessoAtividade, so it must be assigned
                 // before this call.
                 InsertProcessoAtividadeQuestionario(context, processoAtividade, retorno);
-                // Time records are closed in their own context even when the questionnaire insert
-                // failed and the transaction is later rolled back.
-                FinalizarControleUsuario(IdProcesso, processoAtividade.IdAtividade);
 
                 if (!retorno.Sucesso)
                     return;
+
+                // Time records are closed in the same context, so a rollback also discards them.
+                FinalizarControleUsuario(context, IdProcesso, processoAtividade.IdAtividade);
             }
         }
 
@@ -277,6 +277,12 @@ namespace MibeTec.Atividades
         {
             using (var context = new Context())
             {
+                FinalizarControleUsuario(context, idProcesso, idAtividade);
+            }
+        }
+
+        private void FinalizarControleUsuario(Context context, int idProcesso, int idAtividade)
+        {
 
                 var controleHoraUsuarioAtividades = context.ControleHoraUsuarioAtividades.Where(w => w.IdProcesso == idProcesso && w.IdAtividade == idAtividade).ToList();
 
@@ -294,7 +300,6 @@ namespace MibeTec.Atividades
                     new AtividadeBusiness().InsertControleHoraUsuarioAtividade(context, controleHoraUsuarioAtividade);
                 }
 
-            }
         }
 
     }

@@ -207,9 +207,8 @@ namespace MibeTec.Avaliacoes
 
                         //verifica se existe
                         var avCliQuestionario = context.AvaliacaoClienteQuestionarios.FirstOrDefault(w => w.IdAvaliacao == idAvaliacao && w.IdQuestionario == questionarioFor.IdQuestionario && w.Resposta == questionarioFor.Resposta);
-                        // A matching row that already exists is left as it is. If it was
-                        // deactivated before, it is not turned active again here, unlike the grid
-                        // branch.
+                        // A matching row that already exists is turned active again if it was
+                        // deactivated before, as in the grid branch.
                         if (avCliQuestionario == null)
                         {
                             var retorno = _avaliacaoQuestionarioRepositorio.Save(context, InsertEntidade(questionarioFor, idAvaliacao, questionarioFor.IdAvaliacaoCliente.Value));
@@ -223,6 +222,13 @@ namespace MibeTec.Avaliacoes
                                 auxRetorno.Mensagem = "Erro ao Salvar Avaliação";
                             }
                         }
+                        else if (avCliQuestionario.Ativo != true)
+                        {
+                            avCliQuestionario.Ativo = true;
+                            avCliQuestionario.DataAtualizacao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
+
+                            context.SaveChanges();
+                        }
 
                     }
 
@@ -232,8 +238,9 @@ namespace MibeTec.Avaliacoes
             }
             catch (Exception)
             {
-                // An exception stops the loop, so changes saved for earlier entries remain in the
-                // database while the caller receives a failure.
+                // An exception stops the loop and the caller receives a failure; the caller's
+                // transaction (ProcessoAvaliacaoWebAtualizar) then rolls back the changes saved
+                // for earlier entries.
                 auxRetorno.Sucesso = false;
                 auxRetorno.Mensagem = "Erro ao Salvar Avaliação";
             }

@@ -109,15 +109,15 @@ namespace MibeTec.Cargas.Cyvilia
                     {
                         foreach (var item in cargaCarteiraCliente)
                         {
-                            // Existence is checked without the Ativo filter used below, so a
-                            // salesperson or client with only inactive records passes here and
-                            // FirstOrDefault then returns null; the resulting exception aborts the
-                            // whole loop.
+                            // Existence is checked with the same Ativo filter used below, so a
+                            // salesperson or client with only inactive records is skipped here.
                             if (context.Usuarios.Where(w => w.IdEmpresa == 66
-                                                         && w.CPF == item.CodigoVendedor).Any())
+                                                         && w.CPF == item.CodigoVendedor
+                                                         && w.Ativo).Any())
                             {
                                 if (context.Cliente.Where(w => w.IdEmpresa == 66
-                                                            && w.CNPJ == item.CodigoCliente).Any())
+                                                            && w.CNPJ == item.CodigoCliente
+                                                            && w.Ativo).Any())
                                 {
                                     int IdUsuario = context.Usuarios
                                                             .Where(w => w.IdEmpresa == 66
@@ -134,13 +134,12 @@ namespace MibeTec.Cargas.Cyvilia
                                                             .Id;
 
                                     // Only the first active role is read; a salesperson with no
-                                    // active role makes FirstOrDefault null and ends the run,
-                                    // leaving later rows unprocessed.
-                                    int IdCargo = context.UsuarioCargos.Where(w => w.IdUsuario == IdUsuario && w.Ativo).FirstOrDefault().IdCargo;
+                                    // active role gets IdCargo 0 and the row is skipped.
+                                    int IdCargo = context.UsuarioCargos.Where(w => w.IdUsuario == IdUsuario && w.Ativo).Select(s => s.IdCargo).FirstOrDefault();
 
                                     // A link is made only when that role's type is 301; the role
-                                    // itself must also be active, or the loop stops here.
-                                    if (context.Cargos.Where(w => w.Id == IdCargo && w.Ativo).FirstOrDefault().IdTipoCargo == 301)
+                                    // itself must also be active, or the row is skipped.
+                                    if (context.Cargos.Where(w => w.Id == IdCargo && w.Ativo).Select(s => s.IdTipoCargo).FirstOrDefault() == 301)
                                     {
                                         // Skipping existing pairs keeps reruns from duplicating
                                         // links, and the check ignores Ativo, so an inactive link

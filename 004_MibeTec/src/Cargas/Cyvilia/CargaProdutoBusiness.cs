@@ -416,6 +416,8 @@ namespace MibeTec.Cargas.Cyvilia
                                 }
                                 catch(Exception ex)
                                 {
+                                    retorno.Sucesso = false;
+                                    retorno.Mensagem = "CargaCyviliaProduto - Message: " + ex.Message;
 
                                 }                                
                             }

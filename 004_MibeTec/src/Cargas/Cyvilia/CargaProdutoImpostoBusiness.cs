@@ -83,11 +83,11 @@ namespace MibeTec.Cargas.Cyvilia
                 Preco = Convert.ToDecimal(ProdutoImposto.preco_prod),
                 Produto = ProdutoImposto.produto.ToString(),
                 UF = ProdutoImposto.uf.ToString(),
-                ValorAliquotaIcmsCF = Convert.ToInt32(ProdutoImposto.v_aliq_icms_cf),
-                ValorAliquotaIcmsProp = Convert.ToInt32(ProdutoImposto.v_aliq_icms_prop),
-                ValorBaseST = Convert.ToInt32(ProdutoImposto.v_base_st),
-                ValorPerBaseIcms = Convert.ToInt32(ProdutoImposto.v_per_base_icms),
-                ValorPerBaseIcmsCF = Convert.ToInt32(ProdutoImposto.v_per_base_icms_cf)
+                ValorAliquotaIcmsCF = Convert.ToDecimal(ProdutoImposto.v_aliq_icms_cf),
+                ValorAliquotaIcmsProp = Convert.ToDecimal(ProdutoImposto.v_aliq_icms_prop),
+                ValorBaseST = Convert.ToDecimal(ProdutoImposto.v_base_st),
+                ValorPerBaseIcms = Convert.ToDecimal(ProdutoImposto.v_per_base_icms),
+                ValorPerBaseIcmsCF = Convert.ToDecimal(ProdutoImposto.v_per_base_icms_cf)
             };
 
             // Every imported record starts active, with its inclusion time taken from the local

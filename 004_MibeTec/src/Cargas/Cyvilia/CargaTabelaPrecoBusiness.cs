@@ -84,14 +84,23 @@ namespace MibeTec.Cargas.Cyvilia
             {
                 // Each step opens its own context, so this one is not shared with them;
                 // deactivation is committed before the rebuild begins, and a failing rebuild
-                // leaves the tables inactive.
+                // restores the active flags read here beforehand.
                 using (var context = new Context())
                 {
+                    var estadoAnterior = context.TabelaPrecos.Where(w => w.IdEmpresa == 66).ToList();
                     produtoInsert = InativaEntidades();
-                    // The result of InativaEntidades is overwritten here, so a failure while
-                    // deactivating is not reported if the rebuild then succeeds. Deactivation runs
-                    // first so that any table whose name is absent from staging stays inactive.
+                    // A failure while deactivating is returned without running the rebuild.
+                    // Deactivation runs first so that any table whose name is absent from
+                    // staging stays inactive.
+                    if (!produtoInsert.Sucesso)
+                        return produtoInsert;
                     produtoInsert = CargaTabelaPreco();
+                    if (!produtoInsert.Sucesso)
+                    {
+                        foreach (var entity in estadoAnterior)
+                            context.Entry(entity).Property(p => p.Ativo).IsModified = true;
+                        context.SaveChanges();
+                    }
                 }
             }
             catch (Exception ex)

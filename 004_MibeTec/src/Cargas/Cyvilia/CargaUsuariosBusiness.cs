@@ -84,6 +84,8 @@ namespace MibeTec.Cargas.Cyvilia
                 using (var db = new Context())
                 {
                     retorno = CargaUsuario();
+                    if (!retorno.Sucesso)
+                        return retorno;
                     retorno = CargaUsuarioRelacionamentos();
                 }
             }

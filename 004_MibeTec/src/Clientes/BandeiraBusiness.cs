@@ -55,12 +55,12 @@ namespace MibeTec.Clientes
                 {
                     // Loaded in this context so that the field changes are tracked by SaveChanges
                     // below.
-                    var updateBandeira = db.Bandeiras.FirstOrDefault(f => f.Id == bandeira.Id);
+                    var updateBandeira = db.Bandeiras.FirstOrDefault(f => f.Id == bandeira.Id && f.IdEmpresa == idEmpresa);
                     if (bandeira.Id > 0)
                     {
 
-                        // If no brand has this Id, updateBandeira is null and this line throws
-                        // into the generic error.
+                        // If no brand of this company has this Id, updateBandeira is null and this
+                        // line throws into the generic error.
                         updateBandeira.Id = bandeira.Id;
                         updateBandeira.Codigo = bandeira.Codigo;
                         updateBandeira.Nome = bandeira.Nome;
@@ -77,9 +77,9 @@ namespace MibeTec.Clientes
                     {
                         if (ValidaDuplicidade(idEmpresa, bandeira.Nome) == true)
                         {
-                            // A duplicate returns Sucesso true, so callers must read Mensagem to
-                            // tell a rejection apart from a saved record.
-                            retorno.Sucesso = true;
+                            // A duplicate returns Sucesso false, with Mensagem explaining the
+                            // rejection.
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "A Bandeira digitada já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

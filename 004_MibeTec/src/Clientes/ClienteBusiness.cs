@@ -130,24 +130,31 @@ namespace MibeTec.Clientes
                 // company's own clients are returned.
                 if (!String.IsNullOrEmpty(busca))
                 {
+                    try
+                    {
                     var google = _clienteRepositorio.SelectClienteBDGoogle(Latitude, Longitude, busca, distancia, bairro);
                     // .Result blocks on the async maps call. Any failure or unexpected JSON shape
-                    // ends in the catch, and even the local results are lost, because Data is
-                    // never set.
+                    // ends in the inner catch, and the local results found so far are still
+                    // returned.
                     JObject result = JObject.Parse(google.Result);
                     foreach (var cliente in result["results"])
                     {
                         // A maps result is added only when no local client's name contains the
                         // result's name. The check is case-sensitive: with local "Padaria Sol
                         // Ltda", a result "Padaria Sol" is dropped, but "padaria sol" is added. A
-                        // local client with a null Nome makes Contains throw, and the whole search
-                        // then fails.
+                        // local client with a null Nome makes Contains throw, and the remaining maps
+                        // results are then skipped.
                         int countNome = resultado.Where(w => w.Nome.Contains((string)cliente["name"])).Count();
                         if (countNome == 0)
                         {
                             resultado.Add(new ClienteBDQualeMex { Nome = (string)cliente["name"], Latitude = (double)cliente["geometry"]["location"]["lat"], Longitude = (double)cliente["geometry"]["location"]["lng"] });
                         }
 
+                    }
+                    }
+                    catch (Exception)
+                    {
+                        // Local results are kept when the maps search fails.
                     }
                 }
 
@@ -362,6 +369,12 @@ namespace MibeTec.Clientes
                 {
 
                     var ret = enderecoBusiness.AlterarEndereco(endereco);
+                    if (ret.Sucesso == false)
+                    {
+                        Ret.Sucesso = false;
+                        Ret.Mensagem = ret.Mensagem;
+                        return Ret;
+                    }
 
                     // An Id of 0 means the address is new. AlterarEndereco returns the new address
                     // Id in ret.Data, and only then is the client linked to it. Existing addresses
@@ -494,17 +507,16 @@ namespace MibeTec.Clientes
                 }
 
 
-                // ListaClienteEndereco is assumed non-null after mapping. When it is non-empty,
-                // the first active address is shown.
-                if (retorno.Data.ListaClienteEndereco.Count > 0)
+                // ListaClienteEndereco is assumed non-null after mapping. When it has an active
+                // address, the first active address is shown.
+                if (retorno.Data.ListaClienteEndereco.Any(w => w.Ativo == true))
                 {
                     var lEndereco = retorno.Data.ListaClienteEndereco.Where(w => w.Ativo == true).Select(s => s.Endereco).ToList();
 
                     EnderecoDTO clienteEnderecoDTO = lEndereco.FirstOrDefault();
 
-                    // If no address is active, clienteEnderecoDTO is null. That, or a city id with
-                    // no match, throws here, and the caller then sees "Nenhum cliente
-                    // encontrado!".
+                    // A city id with no match throws here, and the caller then sees "Nenhum
+                    // cliente encontrado!".
                     var cidade = context.Cidades.Where(w => w.Id == clienteEnderecoDTO.IdCidade).First();
                     var uf = context.Estados.Where(w => w.Id == cidade.IdEstado).FirstOrDefault();
 
@@ -578,7 +590,13 @@ namespace MibeTec.Clientes
                         Endereco.UF = item.UF; // the city is looked up by its name and UF
                         Endereco.IdTipoEndereco = item.IdTipoEndereco;
 
-                        enderecoBusiness.AlterarEndereco(Endereco);
+                        var retEndereco = enderecoBusiness.AlterarEndereco(Endereco);
+                        if (retEndereco.Sucesso == false)
+                        {
+                            Ret.Sucesso = false;
+                            Ret.Mensagem = retEndereco.Mensagem;
+                            return Ret;
+                        }
 
                     }
 
@@ -591,7 +609,13 @@ namespace MibeTec.Clientes
                         contato.Descricao = item.Descricao;
                         contato.IdTipoContato = item.IdTipoContato;
 
-                        contatoBusiness.AlterarContatoApp(contato);
+                        var retContato = contatoBusiness.AlterarContatoApp(contato);
+                        if (retContato.Sucesso == false)
+                        {
+                            Ret.Sucesso = false;
+                            Ret.Mensagem = retContato.Mensagem;
+                            return Ret;
+                        }
 
                     }
 

@@ -126,9 +126,16 @@ namespace MibeTec.Clientes
 
 
 
-            // If no city matches both name and UF, FirstOrDefault returns null and reading Id
-            // throws before the address is saved.
-            cliente.Endereco.IdCidade = context.Cidades.Where(s=>s.Nome == textoNormal && s.Estado.UF == cliente.Endereco.UF).FirstOrDefault().Id;
+            // If no city matches both name and UF, the insert stops with a failure message
+            // before the address is saved.
+            var cidade = context.Cidades.Where(s=>s.Nome == textoNormal && s.Estado.UF == cliente.Endereco.UF).FirstOrDefault();
+            if (cidade == null)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Cidade não encontrada.";
+                return;
+            }
+            cliente.Endereco.IdCidade = cidade.Id;
 
            
 

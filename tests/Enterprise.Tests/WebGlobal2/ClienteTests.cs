@@ -85,7 +85,7 @@ namespace Enterprise.Tests.WebGlobal2
             var retorno = servico.InsertCliente(cliente);
 
             Assert.False(retorno.Sucesso);
-            Assert.Equal("Erro ao inserir cliente", retorno.Mensagem);
+            Assert.Equal("Erro ao incluir Cliente", retorno.Mensagem);
             using (var contexto = new SydeRo.Context())
                 Assert.False(contexto.Cliente.Any(c => c.Nome == cliente.Nome));
         }

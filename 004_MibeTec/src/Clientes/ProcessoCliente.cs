@@ -198,9 +198,9 @@ namespace MibeTec.Clientes
 
                 // The price table is set whenever questionnaire 4431 is absent; when it is
                 // present, it is set only if its criterion resolves to a price table code.
-                var buscaCriterio = clienteProspeccao.ClienteProspeccao.ListaClienteProspeccaoQuestionario.Where(w => w.IdQuestionario == 4431);
+                var buscaCriterio = clienteProspeccao.ClienteProspeccao.ListaClienteProspeccaoQuestionario?.Where(w => w.IdQuestionario == 4431);
 
-                if (buscaCriterio.Count() > 0)
+                if (buscaCriterio != null && buscaCriterio.Count() > 0)
                 {
                     var idCriterio = buscaCriterio.FirstOrDefault().IdCriterio;
 
@@ -210,7 +210,7 @@ namespace MibeTec.Clientes
 
                         if (tabelaPreco.Sucesso)
                         {
-                            clienteCyvilia.id_tabela = 1;
+                            clienteCyvilia.id_tabela = Convert.ToInt32(tabelaPreco.Data);
                         }
                     }
                 }

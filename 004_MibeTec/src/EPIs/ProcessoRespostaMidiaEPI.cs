@@ -115,7 +115,7 @@ namespace MibeTec.EPIs
                         retorno.Mensagem = "Enviado com Sucesso!";
 
                         AtualizarStatusEstoqueEPI(respostaMidiaEPIDTO.IdEstoqueEPI);
-                        return;
+                        continue;
                     }
                 }
             }

@@ -33,9 +33,9 @@ namespace MibeTec.FeedCurtidas
 
                 try
                 {
-                    // Matches on IdAluno OR IdResponsavel, so a row from a different person who
-                    // shares either id with this request will be the one toggled.
-                    FeedCurtida curtidaTeste = context.FeedCurtida.FirstOrDefault(f=> f.IdFeed == feedCurtida.IdFeed && (f.IdAluno == feedCurtida.IdAluno || f.IdResponsavel == feedCurtida.IdResponsavel));
+                    // Matches on both IdAluno and IdResponsavel, so only this person's own row
+                    // is the one toggled.
+                    FeedCurtida curtidaTeste = context.FeedCurtida.FirstOrDefault(f=> f.IdFeed == feedCurtida.IdFeed && f.IdAluno == feedCurtida.IdAluno && f.IdResponsavel == feedCurtida.IdResponsavel);
 
 
                     if (curtidaTeste != null)

@@ -136,10 +136,10 @@ namespace MibeTec.Global
                 }
                 else
                 {
-                    // Duplicates are detected only by Descricao, across all companies, in a
+                    // Duplicates are detected by Descricao within the same company, in a
                     // separate context. A duplicate returns Sucesso true with Data 0, so callers
                     // must read the message to tell it apart from an insert.
-                    if (ValidaDuplicidade(Cargo.Descricao))
+                    if (ValidaDuplicidade(Cargo.Descricao, Cargo.IdEmpresa))
                     {
                         retorno.Sucesso = true;
                         retorno.Mensagem = "O cargo digitado já existe e não poderá ser cadastrado novamente!";
@@ -181,15 +181,16 @@ namespace MibeTec.Global
         }
 
         /// <summary>
-        /// Exact match on Descricao; a null description matches rows whose description is null.
+        /// Exact match on Descricao within the company; a null description matches rows whose
+        /// description is null.
         /// </summary>
-        private bool ValidaDuplicidade(string descricao)
+        private bool ValidaDuplicidade(string descricao, int idEmpresa)
         {
             var retorno = false;
 
             using (var contexto = new Context())
             {
-                if (contexto.Cargos.FirstOrDefault(f => f.Descricao == descricao) != null)
+                if (contexto.Cargos.FirstOrDefault(f => f.Descricao == descricao && f.IdEmpresa == idEmpresa) != null)
                 {
                     retorno = true;
                 }

@@ -133,9 +133,8 @@ namespace MibeTec.Global
                 case 7000:
 
                     // Only status 2002 triggers the off-route alert, and it goes to the
-                    // supervisor; a missing supervisor token silently skips the send. UsuarioToken
-                    // is still indexed here, so the user must also have a token.
-                    if (notificacaoCadastro.IdTipoStatusLocalizacao != 2002 || SuperiorToken == null)
+                    // supervisor; a missing supervisor or user token silently skips the send.
+                    if (notificacaoCadastro.IdTipoStatusLocalizacao != 2002 || SuperiorToken == null || UsuarioToken == null)
                         enviarNotificacao = false;
                     else
                     {
@@ -155,7 +154,7 @@ namespace MibeTec.Global
 
                     // Same rule as check-in: only status 2002 with a known supervisor token; the
                     // user's token and image travel in the data payload.
-                    if (notificacaoCadastro.IdTipoStatusLocalizacao != 2002 || SuperiorToken == null)
+                    if (notificacaoCadastro.IdTipoStatusLocalizacao != 2002 || SuperiorToken == null || UsuarioToken == null)
                         enviarNotificacao = false;
                     else
                     {

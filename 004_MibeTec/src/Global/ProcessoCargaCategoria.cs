@@ -98,9 +98,16 @@ namespace MibeTec.Global
 
                 if (!string.IsNullOrEmpty(Categoria.Codigo_Familia))
                 {
-                    // An unknown family code makes Familia null, so the next line throws instead
-                    // of failing the Retorno.
+                    // An unknown family code makes Familia null, which fails the Retorno and stops
+                    // the load.
                     WellaNix.Produtos.Familia Familia = context.Familias.Where(s => s.Codigo == Categoria.Codigo_Familia).FirstOrDefault();
+                    if (Familia == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Família não encontrada: " + Categoria.Codigo_Familia;
+
+                        return;
+                    }
                     categoriaPlanilha.IdFamilia = Familia.Id;
                 }
                 else

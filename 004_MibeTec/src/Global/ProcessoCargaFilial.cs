@@ -84,10 +84,16 @@ namespace MibeTec.Global
                 FilialCadastro.IdEmpresa = Filial.IdEmpresa;
                 if (!string.IsNullOrEmpty(Filial.Codigo_Regional))
                 {
-                    // Throws if Codigo_Regional matches no region of this company, because
-                    // FirstOrDefault returns null and .Id is then read; the exception skips the
-                    // rollback call, and the transaction is undone only when it is disposed.
-                    FilialCadastro.IdRegional = context.Regionals.Where(s => s.Codigo == Filial.Codigo_Regional && s.IdEmpresa == Filial.IdEmpresa).FirstOrDefault().Id;
+                    // A Codigo_Regional that matches no region of this company fails the load and
+                    // leads to the rollback in Processo.
+                    var regional = context.Regionals.Where(s => s.Codigo == Filial.Codigo_Regional && s.IdEmpresa == Filial.IdEmpresa).FirstOrDefault();
+                    if (regional == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Regional não encontrada: " + Filial.Codigo_Regional;
+                        return;
+                    }
+                    FilialCadastro.IdRegional = regional.Id;
                 }
                 else
                 {

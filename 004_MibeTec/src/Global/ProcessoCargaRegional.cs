@@ -77,15 +77,33 @@ namespace MibeTec.Global
                 RegionalCadastro.IdEmpresa = Regional.IdEmpresa;
 
                 // An empty directorate code stores IdDiretoria 0. A code with no match in the
-                // company makes FirstOrDefault return null, and reading Id then throws.
+                // company stops the load and reports the code through retorno.
                 if(!string.IsNullOrEmpty(Regional.Codigo_Diretoria))
-                    RegionalCadastro.IdDiretoria = context.Diretorias.Where(s => s.Codigo == Regional.Codigo_Diretoria && s.IdEmpresa == Regional.IdEmpresa).FirstOrDefault().Id;
+                {
+                    var diretoria = context.Diretorias.Where(s => s.Codigo == Regional.Codigo_Diretoria && s.IdEmpresa == Regional.IdEmpresa).FirstOrDefault();
+                    if (diretoria == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Diretoria não encontrada: " + Regional.Codigo_Diretoria;
+                        return;
+                    }
+                    RegionalCadastro.IdDiretoria = diretoria.Id;
+                }
                 else
                     RegionalCadastro.IdDiretoria = 0;
 
-                // Same rule for the channel: empty code gives IdCanal 0, an unknown code throws.
+                // Same rule for the channel: empty code gives IdCanal 0, an unknown code stops the load.
                 if(!string.IsNullOrEmpty(Regional.Codigo_Canal))
-                    RegionalCadastro.IdCanal = context.Canals.Where(s => s.Codigo == Regional.Codigo_Canal && s.IdEmpresa == Regional.IdEmpresa).FirstOrDefault().Id;
+                {
+                    var canal = context.Canals.Where(s => s.Codigo == Regional.Codigo_Canal && s.IdEmpresa == Regional.IdEmpresa).FirstOrDefault();
+                    if (canal == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Canal não encontrado: " + Regional.Codigo_Canal;
+                        return;
+                    }
+                    RegionalCadastro.IdCanal = canal.Id;
+                }
                 else
                     RegionalCadastro.IdCanal = 0;
 

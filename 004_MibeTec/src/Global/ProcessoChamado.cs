@@ -52,6 +52,7 @@ namespace MibeTec.Global
                         retorno.Sucesso = false;
                         retorno.Mensagem = retornoAnexo.Mensagem;
                         transaction.Rollback();
+                        return retorno;
                     }
                     else
                     {

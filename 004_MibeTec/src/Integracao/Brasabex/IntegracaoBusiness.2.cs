@@ -14,7 +14,7 @@ namespace MibeTec.Integracao.Brasabex
     {
         /// <summary>
         /// Reloads clients, and the representative-to-client links found in "historico" elements,
-        /// into the client staging tables. Runs truncate, request, parse and insert in that order.
+        /// into the client staging tables. Runs request, parse, truncate and insert in that order.
         /// </summary>
         public Retorno SelectClienteBrasabexSapiens(string URLBase)
         {
@@ -23,20 +23,6 @@ namespace MibeTec.Integracao.Brasabex
             try
             {
 
-
-                // This context is used only for the TRUNCATE commands. Each insert below goes
-                // through its own business object, so the truncates and the inserts do not share
-                // one transaction.
-                using(SydeRo.Context context = new SydeRo.Context())
-                {
-                    // The staging tables are emptied before the web service is called. If the
-                    // request, parsing or an insert fails, the tables stay empty or partly filled
-                    // until the next successful run.
-                    context.Database.ExecuteSqlCommand("TRUNCATE TABLE [CargaClienteBrasabexSapiens]");
-                    // The link table is emptied together with the client table, so the two always
-                    // reload as a pair from the same response.
-                    context.Database.ExecuteSqlCommand("TRUNCATE TABLE [CargaUsuarioClienteBrasabexSapiens]");
-                }
 
                 // Parametros para requisição
 
@@ -50,7 +36,7 @@ namespace MibeTec.Integracao.Brasabex
                 // the response becomes one row. Every listed child must exist. A missing one makes
                 // FirstOrDefault() return null, and reading .Value throws, which aborts the whole
                 // load.
-                foreach (var item in TratarRetornoEmXML.Descendants("cliente").Select(s => new ClienteBrasabexSapiensDTO
+                var clientes = TratarRetornoEmXML.Descendants("cliente").Select(s => new ClienteBrasabexSapiensDTO
                 {
                     codCli = s.Descendants("codCli").FirstOrDefault().Value,
                     nomCli = s.Descendants("nomCli").FirstOrDefault().Value,
@@ -65,18 +51,36 @@ namespace MibeTec.Integracao.Brasabex
                     cidCli = s.Descendants("cidCli").FirstOrDefault().Value,
                     sigUfs = s.Descendants("sigUfs").FirstOrDefault().Value,
                     datCad = s.Descendants("datCad").FirstOrDefault().Value
-                }).ToList())
+                }).ToList();
+
+                // Trata arrays de usuario clientes em representante no Sapiens para uso
+                var usuariosClientes = TratarRetornoEmXML.Descendants("historico").Select(s => new UsuarioClienteBrasabexSapiensDTO
+                {
+                    codRep = s.Descendants("codRep").FirstOrDefault().Value,
+                    codCli = s.Descendants("codCli").FirstOrDefault().Value,
+                }).ToList();
+
+                // This context is used only for the TRUNCATE commands. Each insert below goes
+                // through its own business object, so the truncates and the inserts do not share
+                // one transaction.
+                using(SydeRo.Context context = new SydeRo.Context())
+                {
+                    // The staging tables are emptied only after the response has been read and
+                    // parsed. If an insert fails, the tables stay partly filled until the next
+                    // successful run.
+                    context.Database.ExecuteSqlCommand("TRUNCATE TABLE [CargaClienteBrasabexSapiens]");
+                    // The link table is emptied together with the client table, so the two always
+                    // reload as a pair from the same response.
+                    context.Database.ExecuteSqlCommand("TRUNCATE TABLE [CargaUsuarioClienteBrasabexSapiens]");
+                }
+
+                foreach (var item in clientes)
                 {
                     // Salvar registros de retorno na Base para relacionamento na geração de pedido
                     new ClienteBrasabexSapiensBusiness().InsertClienteBrasabexSapiens(item);
                 }
 
-                // Trata arrays de usuario clientes em representante no Sapiens para uso
-                foreach (var item in TratarRetornoEmXML.Descendants("historico").Select(s => new UsuarioClienteBrasabexSapiensDTO
-                {
-                    codRep = s.Descendants("codRep").FirstOrDefault().Value,
-                    codCli = s.Descendants("codCli").FirstOrDefault().Value,
-                }).ToList())
+                foreach (var item in usuariosClientes)
                 {
                     // Salvar registros de retorno na Base para relacionamento na geração de pedido
                     new UsuarioClienteBrasabexSapiensBusiness().InsertUsuarioClienteBrasabexSapiens(item);

@@ -59,7 +59,7 @@ namespace MibeTec.Integracao.Brasabex
         private void InsertPedidoBrasabex(AutenticacaoBrasabexDTO autenticacao, InsertPedidoBrasabexDTO pedido, Retorno retorno)
             {
             Retorno<SelectStatusPedidoBrasabexDTO> retornoInsertPedidoBrasabex = new IntegracaoBusiness().InsertPedidoBrasabex(pedido, Endereco("URLIntegracaoBrasabexPedido", "http://erp.example:8081/SSSale/rest/PSSSalePed003"));
-            if (retornoInsertPedidoBrasabex.Data.Concluido || retornoInsertPedidoBrasabex.Data != null)
+            if (retornoInsertPedidoBrasabex.Data != null && retornoInsertPedidoBrasabex.Data.Concluido)
                 {
                 if (!retornoInsertPedidoBrasabex.Sucesso)
                     {

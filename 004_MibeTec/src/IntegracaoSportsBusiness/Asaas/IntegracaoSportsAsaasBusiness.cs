@@ -241,8 +241,8 @@ namespace MibeTec.IntegracaoSportsBusiness.Asaas
 
         /// <summary>
         /// Cancels every slip of a sale that is not in status 8500 or 8502, then recalculates the
-        /// sale status. Each gateway cancel call is not awaited and its result is not checked, so
-        /// the method reports success even when a cancel fails. The Context opened here is not
+        /// sale status. Each gateway cancel call is waited on and a failed cancel makes the method
+        /// report failure. The Context opened here is not
         /// used.
         /// </summary>
         public Retorno CancelarBoletoAsaasIdVenda(int idVenda)
@@ -262,7 +262,11 @@ namespace MibeTec.IntegracaoSportsBusiness.Asaas
                             FluxoCaixaDTO fluxoCaixa = fluxoCaixas[i];
                             if (fluxoCaixa.IdTipoStatusPagamento != 8500 && fluxoCaixa.IdTipoStatusPagamento != 8502)
                             {
-                                _integracaoSportsAsaasRepositorio.CancelarBoletoAsaas(fluxoCaixa.IdIntegracao);
+                                if (!_integracaoSportsAsaasRepositorio.CancelarBoletoAsaas(fluxoCaixa.IdIntegracao).Result)
+                                {
+                                    retorno.Sucesso = false;
+                                    retorno.Mensagem = "Erro ao cancelar o boleto, consulte a situação do boleto do portal do Asaas.";
+                                }
                             }
                         }
                     }

@@ -164,13 +164,15 @@ namespace MibeTec.IntegracaoSportsBusiness.BS2
 
                                 var saveBoleto = AtualizaStatusBoleto(retornoObter);
 
-                                // retorno is overwritten for every slip, so the final result and
-                                // message reflect only the last slip processed. Earlier failures
-                                // are lost.
+                                // Once a slip fails, the result stays failed and later successes
+                                // do not overwrite it.
                                 if (saveBoleto.Sucesso)
                                 {
-                                    retorno.Sucesso = saveBoleto.Sucesso;
-                                    retorno.Mensagem = "Boleto atualizado com sucesso!";
+                                    if (retorno.Sucesso)
+                                    {
+                                        retorno.Sucesso = saveBoleto.Sucesso;
+                                        retorno.Mensagem = "Boleto atualizado com sucesso!";
+                                    }
                                 }
                                 else
                                 {

@@ -257,7 +257,7 @@ namespace MibeTec.Pedidos
                 IdTipoStatusPedido = pedido.IdTipoStatusPedido,
                 IdJsonRetorno = 338,
                 Observacao = pedido.Observacao,
-                NumeroPedido = data.Year.ToString() + data.Month.ToString() + data.Day.ToString() + data.Hour.ToString() + data.Minute.ToString() + data.Second.ToString() + pedido.IdUsuario.ToString() + pedido.IdCliente.ToString(),
+                NumeroPedido = data.Year.ToString() + data.Month.ToString("00") + data.Day.ToString("00") + data.Hour.ToString("00") + data.Minute.ToString("00") + data.Second.ToString("00") + pedido.IdUsuario.ToString() + pedido.IdCliente.ToString(),
                 GUID = pedido.GUID,
                 IdTipoStatusIntegracao = 5200,
                 LatitudeIn = pedido.LatitudeIn,

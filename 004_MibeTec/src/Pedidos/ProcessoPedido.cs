@@ -87,6 +87,11 @@ namespace MibeTec.Pedidos
                 return retornoPedido;
             }
 
+            if (Pedido == null)
+            {
+                SelectPedidoPorId();
+            }
+
             retornoPedido.Data = Pedido;
 
             return retornoPedido;

@@ -80,7 +80,7 @@ namespace MibeTec.Pedidos
                             IdCondicaoPagamento = PedidoRequisicao.IdCondicaoPagamento,
                             IdTipoStatusPedido = PedidoRequisicao.IdTipoStatusPedido,
                             Observacao = PedidoRequisicao.Observacao,
-                            GUID = new System.Guid().ToString(),
+                            GUID = System.Guid.NewGuid().ToString(),
                             CheckIn = PedidoRequisicao.CheckIn,
                             CheckOut = PedidoRequisicao.CheckOut,
                             IdTipoStatusLocalizacaoIn = PedidoRequisicao.IdTipoStatusLocalizacaoIn,

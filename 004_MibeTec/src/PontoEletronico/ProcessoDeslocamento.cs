@@ -120,8 +120,9 @@ namespace MibeTec.PontoEletronico
 
 
 
-            // Requires a non-null stop list; on a new trip this method runs even when
-            // ListaLocalIntermediario is null, and the foreach then throws.
+            // On a new trip this method runs even when ListaLocalIntermediario is null; the
+            // entry then has no punches.
+            if (Deslocamento.ListaLocalIntermediario != null)
             foreach (var item in Deslocamento.ListaLocalIntermediario)
             {
                 GestaoPontoApontamentoDTO gestaoPontoApotamento = new GestaoPontoApontamentoDTO();

@@ -71,8 +71,8 @@ namespace MibeTec.Relatorios
                     //IDRelatorio existe em bd ?
                     if (relatorioFinal.Id > 0)
                     {
-                        // A stored report with status 9900 is left untouched, yet the method still
-                        // reports success and returns its Id.
+                        // A stored report with status 9900 is left untouched; the method reports
+                        // failure and still returns its Id.
                         if (relatorio.IdStatus != 9900)
                         {
                             // Role 300 may change only the observation, status and evaluator, not
@@ -102,10 +102,15 @@ namespace MibeTec.Relatorios
                             // DataAtualizacao is set only when a change is actually saved.
                             relatorio.DataAtualizacao = Convert.ToDateTime(DateTime.Now, System.Globalization.CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
                             c.SaveChanges();
+                            retorno.Sucesso = true;
+                            retorno.Mensagem = "Relatório alterado com sucesso!";
                         }
-                        retorno.Sucesso = true;
+                        else
+                        {
+                            retorno.Sucesso = false;
+                            retorno.Mensagem = "Relatório não pode ser alterado!";
+                        }
                         retorno.Data = relatorioFinal.Id;
-                        retorno.Mensagem = "Relatório alterado com sucesso!";
 
                         //buscar todos os dados processo
                         var dados = new RelatorioFinalBusiness().SelectRelatorioFinalPorId(relatorioFinal.Id).Data;

@@ -151,9 +151,14 @@ namespace MibeTec.Roteirizacao
                         return;
                     }
                     RotaClienteQuestionarioRespostaBusiness aRotaClienteQuestionarioRespostaBusiness = new RotaClienteQuestionarioRespostaBusiness();
-                    // A failed save is not checked here. Its Data stays 0, and the items are then
-                    // saved under Id 0.
+                    // A failed save stops the processing, so no items are saved without a parent Id.
                     var retornoRotaClienteQuestionario = aRotaClienteQuestionarioRespostaBusiness.InsertRotaClienteQuestionarioResposta(context, rotaClienteQuestionarioResposta, IdRotaResposta, IdRotaClienteResposta);
+                    if (!retornoRotaClienteQuestionario.Sucesso)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = retornoRotaClienteQuestionario.Mensagem;
+                        return;
+                    }
                     if (rotaClienteQuestionarioResposta.ListaRotaClienteQuestionarioItemResposta != null)
                     {
                         InsertRotaClienteQuestionarioItemResposta(context, rotaClienteQuestionarioResposta, retorno, retornoRotaClienteQuestionario.Data);

@@ -60,7 +60,7 @@ namespace MibeTec.ServicosFacilities
                     {
                         if (ValidaDuplicidade(ambienteLocalizacaoFacilities.IdLocalizacaoFacilities, ambienteLocalizacaoFacilities.Descricao))
                         {
-                            retorno.Sucesso = true;
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "O ambiente digitado já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

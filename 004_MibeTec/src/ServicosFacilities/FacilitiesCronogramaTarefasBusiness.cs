@@ -162,8 +162,8 @@ namespace MibeTec.ServicosFacilities
                     else
                     {
                         FacilitiesCronogramaTarefaFormulario entidFacilitiesFonteEnergia2 = _facilitiesCronogramaTarefaFormularioRepositorio.Save(contexto, InsertEntidadeFacilitiesCronogramaTarefaFormulario(id, FacilitiesCronogramaTarefas.IdFormulario));
-                        // On this path the caller receives the form link Id, not the task Id.
-                        retorno.Data = entidFacilitiesFonteEnergia2.Id;
+                        // On this path the caller receives the new task Id.
+                        retorno.Data = id;
                         retorno.Sucesso = true;
                         retorno.Mensagem = "Cronograma incluído com sucesso!";
                         
@@ -190,14 +190,6 @@ namespace MibeTec.ServicosFacilities
 
                 if (FacilitiesCronogramaTarefas.Id > 0)
                 {
-                    // The original task is deactivated and saved before the target schedule is
-                    // looked up or created. If a later step throws, the old task stays inactive
-                    // and no copy exists.
-                    dadosCronogramaTarefas.Ativo = false;
-                    dadosCronogramaTarefas.DataAtualizacao = System.Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br"));//Preencha a data de atualização
-
-                    contexto.SaveChanges();
-
                     FacilitiesCronogramaDTO cronograma = this._FacilitiesCronogramaTarefasRepositorio.SelectFacilitiesCronogramaPorIdUsuario(Convert.ToInt32(FacilitiesCronogramaTarefas.IdUsuario));
 
                     // se não existir cronograma cria
@@ -242,11 +234,14 @@ namespace MibeTec.ServicosFacilities
 
                     var entidFacilitiesFonteEnergia = _FacilitiesCronogramaTarefasRepositorio.Save(contexto, InsertEntidade(FacilitiesCronogramaTarefas));
 
+                    // The original task is deactivated and saved only after its copy exists.
+                    dadosCronogramaTarefas.Ativo = false;
+                    dadosCronogramaTarefas.DataAtualizacao = System.Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br"));//Preencha a data de atualização
+
+                    contexto.SaveChanges();
+
                     retorno.Data = entidFacilitiesFonteEnergia.Id;
                     retorno.Sucesso = true;
-                    // The result is set to the DTO's Id, which was set to 0 above. So a successful
-                    // transfer reports Data = 0 rather than the Id of the new task row.
-                    retorno.Data = FacilitiesCronogramaTarefas.Id;
                     retorno.Mensagem = "Tarefa transferida com sucesso!";
 
                 }

@@ -157,8 +157,7 @@ namespace MibeTec.ServicosFacilities
                         return;
                     }
 
-                    // The insert answers with the id of the task's form link, so the task itself
-                    // is read back by schedule and QR code.
+                    // The task itself is read back by schedule and QR code.
                     tarefa = context.FacilitiesCronogramaTarefass.FirstOrDefault(s => s.IdFacilitiesCronograma == idCronograma && s.QRCode == Cronograma.QRCode_Tarefa && s.Ativo);
                 }
 

@@ -59,7 +59,7 @@ namespace MibeTec.ServicosFacilities
                         //verifica se a localização já existe
                         if (ValidaDuplicidade(idEmpresa, localizacaoFacilities.Descricao))
                         {
-                            retorno.Sucesso = true;
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "A Localização digitada já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

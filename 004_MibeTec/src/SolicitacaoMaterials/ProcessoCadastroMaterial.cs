@@ -133,9 +133,9 @@ namespace MibeTec.SolicitacaoMaterials
                     return retornos;
                 }
             }
-            // && binds tighter than ||: an existing material gets a new price row only when
-            // minimum, maximum and ideal have all changed at once.
-            if (MaterialAtual == null || Material.ValorMinimo != MaterialAtual.ValorMinimo && Material.ValorMaximo != MaterialAtual.ValorMaximo && Material.ValorIdeal != MaterialAtual.ValorIdeal)
+            // An existing material gets a new price row when any of minimum, maximum or ideal
+            // has changed.
+            if (MaterialAtual == null || Material.ValorMinimo != MaterialAtual.ValorMinimo || Material.ValorMaximo != MaterialAtual.ValorMaximo || Material.ValorIdeal != MaterialAtual.ValorIdeal)
             {
                 InsertMaterialPreco(context, Material, retorno);
                 if(!retorno.Sucesso)

@@ -137,10 +137,14 @@ namespace MibeTec.SolicitacaoMaterials
             {
                 foreach (var solicitacaoMaterialClienteQuestionarioResposta in solicitacaoMaterialClienteResposta.ListaSolicitacaoMaterialClienteQuestionarioResposta)
                 {
-                    // Sucesso is not checked here. If the save fails, Data stays at the default
-                    // int, which is 0, and any item answers are then saved with 0 as their parent
-                    // id.
+                    // If the save fails, the loop stops and no item answers are saved for it.
                     var retornoSolicitacaoMaterial = new SolicitacaoMaterialClienteQuestionarioRespostaBusiness().InsertSolicitacaoMaterialClienteQuestionarioResposta(context, solicitacaoMaterialClienteQuestionarioResposta, IdSolicitacaoMaterial, IdSolicitacaoMaterialClienteResposta);
+                    if (!retornoSolicitacaoMaterial.Sucesso)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = retornoSolicitacaoMaterial.Mensagem;
+                        return;
+                    }
 
                     if (solicitacaoMaterialClienteQuestionarioResposta.ListaSolicitacaoMaterialClienteQuestionarioItemResposta != null)
                     {

@@ -79,8 +79,8 @@ namespace MibeTec.Sports
                     if (AgendaSports.Id > 0)
                     {
                         AgendaSportsAlterar.Id = AgendaSports.Id;
-                        AgendaSportsAlterar.DataInicio = Convert.ToDateTime(AgendaSports.DataInicio, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
-                        AgendaSportsAlterar.DataTermino = Convert.ToDateTime(AgendaSports.DataTermino, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
+                        AgendaSportsAlterar.DataInicio = Convert.ToDateTime(AgendaSports.DataInicio + " " + AgendaSports.HoraInicio, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
+                        AgendaSportsAlterar.DataTermino = Convert.ToDateTime(AgendaSports.DataInicio + " " + AgendaSports.HoraTermino, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
                         AgendaSportsAlterar.IdTipoAgendaSports = AgendaSports.IdTipoAgenda;
                         AgendaSportsAlterar.DataAtualizacao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
                         context.SaveChanges();
@@ -112,7 +112,8 @@ namespace MibeTec.Sports
                 DataInicio = Convert.ToDateTime(AgendaSports.DataInicio + " " + AgendaSports.HoraInicio, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat),
                 DataTermino = Convert.ToDateTime(AgendaSports.DataInicio + " " + AgendaSports.HoraTermino, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat),
                 IdTipoAgendaSports = AgendaSports.IdTipoAgenda,
-                IdCliente = AgendaSports.IdCliente
+                IdCliente = AgendaSports.IdCliente,
+                IdQuadra = AgendaSports.IdQuadra
             };
             AgendaSportsRet.Ativo = true;
             AgendaSportsRet.DataInclusao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);

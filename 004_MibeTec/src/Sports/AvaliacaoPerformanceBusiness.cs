@@ -176,13 +176,13 @@ namespace MibeTec.Sports
                 {
                     ret.Data = entidade.Id;
                     ret.Sucesso = true;
-                    ret.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(AvaliacaoPerformance.IdUsuario, AvaliacaoPerformance.IdEmpresa.Value, Traducao.txtRegistroCadastrado.ToString());
+                    ret.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(AvaliacaoPerformance.IdUsuario, AvaliacaoPerformance.IdEmpresa.GetValueOrDefault(), Traducao.txtRegistroCadastrado.ToString());
                 }                
             }
             catch (Exception)
             {
                 ret.Sucesso = false;
-                ret.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(AvaliacaoPerformance.IdUsuario, AvaliacaoPerformance.IdEmpresa.Value, Traducao.txtOcorreuErro.ToString());
+                ret.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(AvaliacaoPerformance.IdUsuario, AvaliacaoPerformance.IdEmpresa.GetValueOrDefault(), Traducao.txtOcorreuErro.ToString());
             }
             return ret;
         }

@@ -77,7 +77,17 @@ namespace MibeTec.Sports
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, CategoriaProdutoSports.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }
-                    CategoriaProdutoSports cpsSalvo = _categoriaProdutoSportsRepositorio.Save(InsertEntidade(CategoriaProdutoSports));
+                    CategoriaProdutoSports cpsSalvo;
+                    if (categoriaProdutoSports != null)
+                    {
+                        categoriaProdutoSports.Nome = CategoriaProdutoSports.Nome;
+                        context.SaveChanges();
+                        cpsSalvo = categoriaProdutoSports;
+                    }
+                    else
+                    {
+                        cpsSalvo = _categoriaProdutoSportsRepositorio.Save(InsertEntidade(CategoriaProdutoSports));
+                    }
                     retorno.Data = cpsSalvo.Id;
                     retorno.Sucesso = true;
                     retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, CategoriaProdutoSports.IdEmpresa, "txtRegistroCadastrado");

@@ -31,10 +31,15 @@ namespace MibeTec.Sports
             Retorno<CategoriaTurmaDTO> ret = new Retorno<CategoriaTurmaDTO>();
             try
             {
-                // Looks up by Id only, without the company, so any company's category can be
-                // returned for a known Id.
-                var dadosCategoria = _categoriaTurmaRepositorio.SelectCategoriaTurmaPorId(Id);
-                ret.Data = Mapper.DynamicMap<CategoriaTurmaDTO>(dadosCategoria);
+                // Returns the category only when it belongs to the given company.
+                using (Context ctx = new Context())
+                {
+                    if (ctx.CategoriaTurmas.Any(i => i.Id == Id && i.IdEmpresa == IdEmpresa))
+                    {
+                        var dadosCategoria = _categoriaTurmaRepositorio.SelectCategoriaTurmaPorId(Id);
+                        ret.Data = Mapper.DynamicMap<CategoriaTurmaDTO>(dadosCategoria);
+                    }
+                }
             }
             catch (Exception ex)
             {

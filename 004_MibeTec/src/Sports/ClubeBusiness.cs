@@ -142,11 +142,11 @@ namespace MibeTec.Sports
                     // SaveChanges on the same db.
                     var updateClube = db.Clubes.FirstOrDefault(f => f.Id == clube.Id);
 
-                    // A duplicate returns Sucesso true with the duplicate message, so callers must
-                    // read Mensagem to tell it apart from a save.
+                    // A duplicate returns Sucesso false with the duplicate message, so nothing is
+                    // saved and callers see it as not done.
                     if (ValidaDuplicidade(clube.Nome, clube.Id) == true)
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, 0, "txtRegistroDuplicado");
                         return retorno;
                     }

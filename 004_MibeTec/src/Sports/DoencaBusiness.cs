@@ -108,7 +108,7 @@ namespace MibeTec.Sports
                     Doenca Doenca_ = db.Doencas.FirstOrDefault(w => w.Id == Doenca.Id && w.IdEmpresa == Doenca.IdEmpresa);
                     if (ValidaDuplicidade(Doenca.Nome, Doenca.Id))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new BelreVik.Global.DicionarioRepositorio().RetornarTermoTraduzido(0, Doenca.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

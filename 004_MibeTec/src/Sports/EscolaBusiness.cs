@@ -128,10 +128,10 @@ namespace MibeTec.Sports
                 Cliente escola = contexto.Cliente.FirstOrDefault(itemEscola => itemEscola.Id == Escola.Id);
             
 
-                // The duplicate check uses the CNPJ exactly as sent. Stored CNPJs are stripped of
-                // ".", "-" and "/", so a formatted CNPJ such as "12.345.678/0001-90" won't match
-                // the stored "12345678000190", and the duplicate is not caught.
-                if (ValidaDuplicidade(Escola.CNPJ, Escola.IdEmpresa, Escola.Id))
+                // The duplicate check strips ".", "-" and "/" from the CNPJ the same way it is
+                // stored, so a formatted CNPJ such as "12.345.678/0001-90" matches the stored
+                // "12345678000190".
+                if (ValidaDuplicidade(Escola.CNPJ.Replace(".", "").Replace("-", "").Replace("/", ""), Escola.IdEmpresa, Escola.Id))
                 {
                     retorno.Sucesso = false;
                     // These messages are translated with user id 0 because the DTO carries no

@@ -261,10 +261,8 @@ namespace MibeTec.Sports
                         listEstoqueSports = listEstoqueSports.Where(w => w.Id != Id).ToList();
                     }
 
-                    // A new movement with no sale is never a duplicate. A new movement with sale
-                    // Id 0 does not take this branch, so any active row with the same flow,
-                    // product and user counts as a duplicate.
-                    if (IdVenda == null && Id == 0)
+                    // A movement with no sale (null or Id 0) is never a duplicate.
+                    if (IdVenda == null || IdVenda == 0)
                     {
                         Retorno = false;
                     }

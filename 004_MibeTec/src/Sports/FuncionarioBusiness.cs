@@ -145,7 +145,7 @@ namespace MibeTec.Sports
             {
                 Usuario entidade = contexto.Usuarios.FirstOrDefault(f => f.Id == funcionario.Id);
 
-                if (ValidaDuplicidade(funcionario.CPF, funcionario.IdEmpresa, funcionario.Id))
+                if (ValidaDuplicidade(funcionario.CPF.Replace(".", "").Replace("-", ""), funcionario.IdEmpresa, funcionario.Id))
                 {
                     retorno.Sucesso = false;
                     retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(funcionario.Id, funcionario.IdEmpresa.GetValueOrDefault(), "txtFuncionarioExiste");

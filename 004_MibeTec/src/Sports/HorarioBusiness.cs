@@ -106,9 +106,9 @@ namespace MibeTec.Sports
                     // by its own Id.
                     if (ValidaDuplicidade(horario.HoraInicio, horario.Id))
                     {
-                        // A duplicate still returns Sucesso = true, so callers must read the
-                        // message to tell it from a saved record.
-                        retorno.Sucesso = true;
+                        // A duplicate returns Sucesso = false with the duplicate message, so
+                        // callers can tell it from a saved record.
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, 0, "txtRegistroDuplicado");
                         return retorno;
                     }

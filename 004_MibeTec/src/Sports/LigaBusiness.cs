@@ -98,9 +98,8 @@ namespace MibeTec.Sports
                     // rename onto an existing name as well as a new duplicate.
                     if (ValidaDuplicidade(liga.Nome, liga.Id))
                     {
-                        // A duplicate is reported with Sucesso = true, so only the message
-                        // distinguishes it from a save.
-                        retorno.Sucesso = true;
+                        // A duplicate is reported with Sucesso = false and a translated message.
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, 0, "txtRegistroDuplicado");
                         return retorno;
                     }

@@ -106,7 +106,7 @@ namespace MibeTec.Sports
                 using (SydeRo.Context db = new SydeRo.Context())
                 {
                     Parentesco Parentesco_ = db.Parentescos.FirstOrDefault(w => w.Id == Parentesco.Id && w.IdEmpresa == Parentesco.IdEmpresa);
-                    if (ValidaDuplicidade(Parentesco.Nome, Parentesco.Id))
+                    if (ValidaDuplicidade(Parentesco.Nome, Parentesco.Id, Parentesco.IdEmpresa))
                     {
                         retorno.Sucesso = true;
                         retorno.Mensagem = new BelreVik.Global.DicionarioRepositorio().RetornarTermoTraduzido(0, Parentesco.IdEmpresa, "txtRegistroDuplicado");
@@ -159,13 +159,13 @@ namespace MibeTec.Sports
 
             return Parentesco_;
         }
-        private bool ValidaDuplicidade(string descricao, int id)
+        private bool ValidaDuplicidade(string descricao, int id, int idEmpresa)
         {
             bool retorno = false;
 
             using (SydeRo.Context db = new SydeRo.Context())
             {
-                var list = db.Parentescos.Where(w => w.Nome == descricao).ToList();
+                var list = db.Parentescos.Where(w => w.Nome == descricao && w.IdEmpresa == idEmpresa).ToList();
                 if (id != 0)
                     list = list.Where(w => w.Id != id).ToList();
                 if (list.Count() > 0)

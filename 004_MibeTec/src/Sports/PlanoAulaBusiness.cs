@@ -83,6 +83,15 @@ namespace MibeTec.Sports
 
             try
             {
+                using (var contexto = new Context())
+                {
+                    if (!contexto.PlanoAula.Any(f => f.Id == Id && f.IdEmpresa == IdEmpresa))
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtOcorreuErro");
+                        return retorno;
+                    }
+                }
                 _planoAulaRepositorio.AtivarDesativar(Id);
                 retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
             }
@@ -125,7 +134,7 @@ namespace MibeTec.Sports
 
             try
             {
-                var planoAulaEntidade = contexto.PlanoAula.FirstOrDefault(f => f.Id == PlanoAula.Id);
+                var planoAulaEntidade = contexto.PlanoAula.FirstOrDefault(f => f.Id == PlanoAula.Id && f.IdEmpresa == PlanoAula.IdEmpresa);
                 if (ValidaDuplicidade(PlanoAula.IdTurma, PlanoAula.Id, PlanoAula.IdObjetivoAula, PlanoAula.DataReferencia))
                 {
                     retorno.Sucesso = true;
@@ -135,6 +144,12 @@ namespace MibeTec.Sports
 
                 if (PlanoAula.Id > 0)
                 {
+                    if (planoAulaEntidade == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, PlanoAula.IdEmpresa, "txtOcorreuErro");
+                        return retorno;
+                    }
                     planoAulaEntidade.Id = PlanoAula.Id;
                     planoAulaEntidade.IdTurma = PlanoAula.IdTurma;
                     planoAulaEntidade.IdObjetivoAula = PlanoAula.IdObjetivoAula;

@@ -147,10 +147,16 @@ namespace MibeTec.Sports
             string textDecodeValor = normalizeCidade.Replace("'", " ");
             string UF = Aluno.ListaAlunoEndereco[0].Endereco.UF;
            
-            // FirstOrDefault returns null when no city has this name in this state, and reading Id
-            // then throws; nothing in this method catches it, so the exception leaves Processo
-            // before Commit.
-            int IdCidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == UF).FirstOrDefault().Id;
+            // FirstOrDefault returns null when no city has this name in this state; that case is
+            // reported through retorno so Processo rolls back before Commit.
+            var cidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == UF).FirstOrDefault();
+            if (cidade == null)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, 0, "txtOcorreuErro");
+                return;
+            }
+            int IdCidade = cidade.Id;
             Aluno.ListaAlunoEndereco[0].Endereco.IdCidade = IdCidade;
 
             EnderecoBusiness enderecoBusiness = new EnderecoBusiness();
@@ -169,6 +175,10 @@ namespace MibeTec.Sports
             {
                 retornoEndereco.Data = Aluno.ListaAlunoEndereco[0].Endereco.Id;
             }
+
+            // An address already linked to the student keeps its link, so saving again adds none.
+            if (context.AlunoEnderecos.Any(a => a.IdAluno == IdAluno && a.IdEndereco == retornoEndereco.Data && a.Ativo))
+                return;
 
             AlunoEnderecoDTO alunoEnderecoDTO = new AlunoEnderecoDTO();
             alunoEnderecoDTO.IdEndereco = retornoEndereco.Data;
@@ -341,9 +351,10 @@ namespace MibeTec.Sports
             alunoEnderecoDTO.IdAluno = AlunoCadastro.Id;
             alunoEnderecoDTO.IdEndereco = AlunoCadastro.Endereco.Id;
             Aluno.ListaAlunoEndereco.Add(alunoEnderecoDTO);
-            // The EnderecoDTO gets no Id, so it stays at its default and the returned key is used
-            // when linking the address.
+            // The EnderecoDTO takes the form's address Id, so an existing address is linked by its
+            // own Id and a new one (Id 0) by the returned key.
             Aluno.ListaAlunoEndereco.FirstOrDefault().Endereco = new QualeMex.Global.EnderecoDTO();
+            Aluno.ListaAlunoEndereco.FirstOrDefault().Endereco.Id = AlunoCadastro.Endereco.Id;
             Aluno.ListaAlunoEndereco.FirstOrDefault().Endereco.Logradouro = AlunoCadastro.Endereco.Logradouro;
             Aluno.ListaAlunoEndereco.FirstOrDefault().Endereco.Numero = AlunoCadastro.Endereco.Numero;
             Aluno.ListaAlunoEndereco.FirstOrDefault().Endereco.Complemento = AlunoCadastro.Endereco.Complemento;

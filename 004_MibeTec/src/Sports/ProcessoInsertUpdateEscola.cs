@@ -194,9 +194,15 @@ namespace MibeTec.Sports
             // swaps apostrophes for spaces, so the name matches the Cidades table.
             string cidade = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
             var textDecodeValor = cidade.Replace("'", " ");
-            // Throws when no city matches the name and UF, because FirstOrDefault returns null.
-            // The exception is not turned into a failed Retorno here.
-            cliente.Endereco.IdCidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == cliente.Endereco.UF).FirstOrDefault().Id;
+            // When no city matches the name and UF, the insert stops with a failed Retorno.
+            var cidadeEncontrada = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == cliente.Endereco.UF).FirstOrDefault();
+            if (cidadeEncontrada == null)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Cidade não encontrada.";
+                return;
+            }
+            cliente.Endereco.IdCidade = cidadeEncontrada.Id;
             // The address row is created first, and its id is then linked to the client through a
             // ClienteEndereco row.
             Retorno<int> retornoEnderecoInsert = new EnderecoBusiness().InsertEndereco(context, cliente.Endereco);

@@ -324,8 +324,10 @@ namespace MibeTec.Sports
                 var retornoSelectUsuario = new UsuarioBusiness().SelectUsuario(Usuario.Id, null);
                 if (retornoSelectUsuario.Sucesso)
                 {
-                    Usuario.Login = retornoSelectUsuario.Data.Login;
-                    Usuario.Senha = retornoSelectUsuario.Data.Senha;
+                    if (string.IsNullOrEmpty(Usuario.Login))
+                        Usuario.Login = retornoSelectUsuario.Data.Login;
+                    if (string.IsNullOrEmpty(Usuario.Senha))
+                        Usuario.Senha = retornoSelectUsuario.Data.Senha;
                 }
             }
 

@@ -44,9 +44,13 @@ namespace MibeTec.Sports
                 {
                     // If IdDiaSemana is empty, nothing is saved and an empty transaction is
                     // committed. Sucesso is then left as the caller set it.
+                    bool primeiroDia = true;
                     foreach (var i in GradeAulaCadastro.IdDiaSemana)
                     {
                         PreencherDTO(i);
+                        if (!primeiroDia)
+                            GradeAula.Id = 0;
+                        primeiroDia = false;
                         InsertUpdateGradeAula(contexto, retorno);
 
                         // The first failed day rolls back the days already saved, and the message
@@ -64,7 +68,7 @@ namespace MibeTec.Sports
 
         private void PreencherDTO(int IdDiaSemana)
         {
-            // The same Id is copied onto every weekday. With Id 0, each pass goes through the
+            // The Id is copied here; Processo resets it to 0 after the first weekday. With Id 0, a pass goes through the
             // insert path of GradeAulaBusiness.
             GradeAula.Id = GradeAulaCadastro.Id;
             GradeAula.IdEmpresa = GradeAulaCadastro.IdEmpresa;

@@ -139,7 +139,15 @@ namespace MibeTec.Sports
 
             string UF = Responsavel.ListaResponsavelEndereco[0].Endereco.UF;
 
-            int idCidade = context.Cidades.Where(s => s.Nome == CidadeTextoDecode && s.Estado.UF == UF).FirstOrDefault().Id;
+            var cidadeEncontrada = context.Cidades.Where(s => s.Nome == CidadeTextoDecode && s.Estado.UF == UF).FirstOrDefault();
+            if (cidadeEncontrada == null)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Cidade não encontrada.";
+                return;
+            }
+
+            int idCidade = cidadeEncontrada.Id;
 
             Responsavel.ListaResponsavelEndereco[0].Endereco.IdCidade = idCidade;
             Retorno<int> resultado = new EnderecoBusiness().InsertUpdateEndereco(context, Responsavel.ListaResponsavelEndereco.FirstOrDefault().Endereco);

@@ -138,7 +138,7 @@ namespace MibeTec.Sports
 
                     if (ValidaDuplicidade(produtoSports.Nome, produtoSports.Id, produtoSports.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, produtoSports.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

@@ -197,7 +197,7 @@ namespace MibeTec.Sports
 
                 if (ValidaDuplicidade(Quadra.Nome, Quadra.Id, Quadra.IdCliente))
                 {
-                    Ret.Sucesso = true;
+                    Ret.Sucesso = false;
                     Ret.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, Quadra.IdEmpresa, "txtRegistroDuplicado");
                     Ret.Data = Quadra.Id;
                     return Ret;

@@ -15,8 +15,8 @@ using System.Linq;
 namespace MibeTec.Sports
 {
     /// <summary>
-    /// Religions are stored with a company, but the name search and duplicate check here do not
-    /// filter by company.
+    /// Religions are stored with a company; the name search and duplicate check here filter by
+    /// company.
     /// </summary>
     public class ReligiaoBusiness : BaseBusiness<ReligiaoDTO>
     {
@@ -88,9 +88,9 @@ namespace MibeTec.Sports
             Retorno<List<ReligiaoDTO>> retorno = new Retorno<List<ReligiaoDTO>>();
             try
             {
-                // IdEmpresa is used only for translating messages; the repository search receives
-                // just the search text.
-                List<Religiao> Entidades = _religiaoRepositorio.SelectReligiao(CampoBusca);
+                // The repository search receives just the search text; results are then limited
+                // to IdEmpresa.
+                List<Religiao> Entidades = _religiaoRepositorio.SelectReligiao(CampoBusca).Where(e => e.IdEmpresa == IdEmpresa).ToList();
                 retorno.Data = Mapper.DynamicMap<List<ReligiaoDTO>>(Entidades);
 
             }
@@ -118,7 +118,7 @@ namespace MibeTec.Sports
                     Religiao entidadeExiste = context.Religiaos.Where(E => E.Id == Religiao.Id).FirstOrDefault();
                     // A duplicate returns Sucesso true with the duplicate message instead of
                     // saving.
-                    if (ValidaDuplicidade(Religiao.Nome, Religiao.Id))
+                    if (ValidaDuplicidade(Religiao.Nome, Religiao.Id, entidadeExiste != null ? entidadeExiste.IdEmpresa : Religiao.IdEmpresa))
                     {
                         retorno.Sucesso = true;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, 0, "txtRegistroDuplicado");
@@ -172,15 +172,15 @@ namespace MibeTec.Sports
 
 
         /// <summary>
-        /// Matches on exact name across all companies and both active and inactive rows; for an
+        /// Matches on exact name within one company and both active and inactive rows; for an
         /// existing record its own Id is excluded.
         /// </summary>
-        private bool ValidaDuplicidade(string descricao, int id)
+        private bool ValidaDuplicidade(string descricao, int id, int? idEmpresa)
         {
             bool valida = false;
             using (Context context = new Context())
             {
-                List<Religiao> ReligiaosDuplicadas = context.Religiaos.Where(f => f.Nome == descricao).ToList();
+                List<Religiao> ReligiaosDuplicadas = context.Religiaos.Where(f => f.Nome == descricao && f.IdEmpresa == idEmpresa).ToList();
                 if (id != 0)
                 {
                     ReligiaosDuplicadas = ReligiaosDuplicadas.Where(w => w.Id != id).ToList();

@@ -118,11 +118,11 @@ namespace MibeTec.Sports
                     // Loaded before the duplicate check so the update path can change this tracked
                     // entity and save it with this context.
                     TamanhoUniforme entidadeExiste = context.TamanhoUniformes.Where(E => E.Id == TamanhoUniforme.Id).FirstOrDefault();
-                    // A duplicate returns Sucesso true with the duplicate message, so callers must
-                    // read the message to tell it apart from a save.
+                    // A duplicate returns Sucesso false with the duplicate message, so callers can
+                    // tell it apart from a save.
                     if (ValidaDuplicidade(TamanhoUniforme.Nome, TamanhoUniforme.Id, TamanhoUniforme.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, TamanhoUniforme.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

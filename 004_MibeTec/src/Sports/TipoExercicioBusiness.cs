@@ -52,7 +52,7 @@ namespace MibeTec.Sports
             {
                 using (var contexto = new Context())
                 {
-                    var tipoExercicio = contexto.TipoExercicio.FirstOrDefault(p => p.Id == TipoExercicio.Id);
+                    var tipoExercicio = contexto.TipoExercicio.FirstOrDefault(p => p.Id == TipoExercicio.Id && p.IdEmpresa == TipoExercicio.IdEmpresa);
 
                     // A duplicate name stops here with Sucesso left true and only a duplicate
                     // message, so callers must check the message to tell it apart from a save.

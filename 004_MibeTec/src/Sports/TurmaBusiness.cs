@@ -169,7 +169,7 @@ namespace MibeTec.Sports
                     {
                         ent.Id = Turma.Id;
                         ent.Nome = Turma.Nome;
-                        ent.IdQuadra = Turma.IdQuadra;
+                        ent.IdQuadra = Turma.IdQuadra == 0 ? null : (int?)Turma.IdQuadra;
                         ent.IdCategoriaTurma = Turma.IdCategoriaTurma;
                         // The value is already a DateTime, so the culture argument does not change
                         // it; the local server time is stored.

@@ -115,6 +115,8 @@ namespace MibeTec.Usuarios
                     var agendaTipo = SalvarAgendaTipo(contexto, agenda.Data, IdTipoLocalizacaoAgenda, retorno);
                     if (!agendaTipo.Sucesso)
                     {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = agendaTipo.Mensagem;
                         tran.Rollback();
                         return;
                     }
@@ -143,7 +145,13 @@ namespace MibeTec.Usuarios
 
         public ZenraVel.Retornos.Retorno<int> SalvarAgendaUsuario(SydeRo.Context context, int IdUsuario, int IdCliente, DateTime dataReferencia, int IdTipoFuncionalidade, int Ordem, int idTipoAgendaRoteiro, ZenraVel.Retornos.Retorno retorno)
         {
-            return new AgendaBusiness().InsertClienteUsuario(context, IdUsuario, IdCliente, dataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
+            var resultado = new AgendaBusiness().InsertClienteUsuario(context, IdUsuario, IdCliente, dataReferencia, IdTipoFuncionalidade, Ordem, idTipoAgendaRoteiro);
+            if (!resultado.Sucesso)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = resultado.Mensagem;
+            }
+            return resultado;
         }
 
         public ZenraVel.Retornos.Retorno<int> SalvarAgendaTipo(SydeRo.Context context, int IdAgenda, int? idTipoLocalizacaoAgenda, ZenraVel.Retornos.Retorno retorno)

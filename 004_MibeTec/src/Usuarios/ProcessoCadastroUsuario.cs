@@ -282,11 +282,17 @@ namespace MibeTec.Usuarios
             var cidadeSemStringflex = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Usuario.Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
             // Apostrophes become spaces, so the lookup compares against the name in that form.
             var textDecodeValor = cidadeSemStringflex.Replace("'", " ");
-            // When no city matches both the name and the UF, FirstOrDefault returns null and
-            // reading .Id throws. The exception escapes retorno and leaves the transaction without
-            // a commit.
-            Usuario.Endereco.IdCidade = context.Cidades.Where(s => s.Nome == textDecodeValor
-                                && s.Estado.UF == Usuario.Endereco.UF).FirstOrDefault().Id;
+            // When no city matches both the name and the UF, the failure is reported through
+            // retorno and the caller rolls back.
+            var cidade = context.Cidades.Where(s => s.Nome == textDecodeValor
+                                && s.Estado.UF == Usuario.Endereco.UF).FirstOrDefault();
+            if (cidade == null)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Cidade não encontrada.";
+                return;
+            }
+            Usuario.Endereco.IdCidade = cidade.Id;
 
             var enderecoRetorno = new EnderecoBusiness().InsertEndereco(context, Usuario.Endereco);
 

@@ -68,7 +68,14 @@ namespace MibeTec.Usuarios
             {
                 if (!string.IsNullOrEmpty(agenda.CPF_Usuario))
                 {
-                    IdUsuario = context.Usuarios.Where(s => s.IdEmpresa == agenda.IdEmpresa && s.CPF == agenda.CPF_Usuario && s.Ativo).FirstOrDefault().Id;
+                    var usuario = context.Usuarios.Where(s => s.IdEmpresa == agenda.IdEmpresa && s.CPF == agenda.CPF_Usuario && s.Ativo).FirstOrDefault();
+                    if (usuario == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Usuário não encontrado para o CPF " + agenda.CPF_Usuario;
+                        return;
+                    }
+                    IdUsuario = usuario.Id;
                 }
                 else
                 {
@@ -86,9 +93,16 @@ namespace MibeTec.Usuarios
                     }
                     else if (!string.IsNullOrEmpty(agenda.CNPJ_Cliente))
                     {
-                        // Unlike the code lookup, the CNPJ lookup does not check for null, so an
-                        // unknown CNPJ throws.
-                        IdCliente = context.Cliente.Where(s => s.IdEmpresa == agenda.IdEmpresa && s.CNPJ == agenda.CNPJ_Cliente && s.Ativo).FirstOrDefault().Id;
+                        // When the CNPJ lookup finds no active client either, the load stops with a
+                        // message.
+                        var clienteCnpj = context.Cliente.Where(s => s.IdEmpresa == agenda.IdEmpresa && s.CNPJ == agenda.CNPJ_Cliente && s.Ativo).FirstOrDefault();
+                        if (clienteCnpj == null)
+                        {
+                            retorno.Sucesso = false;
+                            retorno.Mensagem = "Cliente não encontrado para o CNPJ " + agenda.CNPJ_Cliente;
+                            return;
+                        }
+                        IdCliente = clienteCnpj.Id;
                     }
                     else
                     {
@@ -97,7 +111,14 @@ namespace MibeTec.Usuarios
                 }
                 else if (!string.IsNullOrEmpty(agenda.CNPJ_Cliente))
                 {
-                    IdCliente = context.Cliente.Where(s => s.IdEmpresa == agenda.IdEmpresa && s.CNPJ == agenda.CNPJ_Cliente && s.Ativo).FirstOrDefault().Id;
+                    var clienteCnpj = context.Cliente.Where(s => s.IdEmpresa == agenda.IdEmpresa && s.CNPJ == agenda.CNPJ_Cliente && s.Ativo).FirstOrDefault();
+                    if (clienteCnpj == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Cliente não encontrado para o CNPJ " + agenda.CNPJ_Cliente;
+                        return;
+                    }
+                    IdCliente = clienteCnpj.Id;
                 }
                 else
                 {
@@ -108,7 +129,14 @@ namespace MibeTec.Usuarios
                 {
                     // The task type is matched by name only, with no company filter, so the first
                     // active match wins when names repeat.
-                    IdTipoFuncionalidade = context.Funcionalidades.Where(s => s.Nome == agenda.Funcionalidade && s.Ativo).FirstOrDefault().IdTipoFuncionalidade;
+                    var funcionalidade = context.Funcionalidades.Where(s => s.Nome == agenda.Funcionalidade && s.Ativo).FirstOrDefault();
+                    if (funcionalidade == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Funcionalidade não encontrada: " + agenda.Funcionalidade;
+                        return;
+                    }
+                    IdTipoFuncionalidade = funcionalidade.IdTipoFuncionalidade;
                 }
                 else
                 {

@@ -143,9 +143,9 @@ namespace MibeTec.Usuarios
                     usuarioCadastro.Endereco.IdEmpresa = usuario.IdEmpresa;
 
                     var retornoCad = new Retorno<int>();
-                    // This existence check ignores Ativo but the next lookup requires it. A CPF
-                    // that only has inactive rows makes FirstOrDefault return null there.
-                    if (context.Usuarios.Where(s => s.IdEmpresa == usuarioCadastro.IdEmpresa && s.CPF == usuarioCadastro.CPF).Count() > 0)
+                    // This existence check requires Ativo like the next lookup. A CPF that only
+                    // has inactive rows goes through the insert path instead.
+                    if (context.Usuarios.Where(s => s.IdEmpresa == usuarioCadastro.IdEmpresa && s.CPF == usuarioCadastro.CPF && s.Ativo).Count() > 0)
                     {
                         // IdUsuario is a class-level property and is overwritten for every record.
                         // After the loop it holds the last processed user's Id.
@@ -246,7 +246,7 @@ namespace MibeTec.Usuarios
                     {
                             // A job title change deactivates the current active title and then
                             // inserts the new one. If the deactivation reports failure, the new
-                            // title is skipped silently and the record still counts as a success.
+                            // title is skipped and the whole batch fails.
                             if (context.UsuarioCargos.Where(s => s.IdUsuario == IdUsuario && s.Ativo).FirstOrDefault().IdCargo != usuarioCadastro.IdCargo)
                             {
                                 var idUsuarioCargoAnterior = context.UsuarioCargos.Where(s => s.IdUsuario == IdUsuario && s.Ativo).FirstOrDefault().IdCargo;
@@ -259,6 +259,12 @@ namespace MibeTec.Usuarios
                                     {
                                         return;
                                     }
+                                }
+                                else
+                                {
+                                    retorno.Sucesso = false;
+                                    retorno.Mensagem = retornoUsuarioCargoAnterior.Mensagem;
+                                    return;
                                 }
                             }
                     }

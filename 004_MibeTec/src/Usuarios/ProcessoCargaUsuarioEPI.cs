@@ -57,10 +57,17 @@ namespace MibeTec.Usuarios
                 var estoqueEPI = new EstoqueEPIDTO();
 
                 // Worker by CPF, client by CNPJ and material by code must each exist and be active
-                // in the same company, or .Id on null throws; an empty key stores 0.
+                // in the same company, or the load stops and reports the row; an empty key stores 0.
                 if (!string.IsNullOrEmpty(UsuarioEPI.CPFUsuario))
                 {
-                    estoqueEPI.IdUsuario = context.Usuarios.Where(s => s.IdEmpresa == UsuarioEPI.IdEmpresa && s.CPF == UsuarioEPI.CPFUsuario  && s.Ativo).FirstOrDefault().Id;
+                    var usuario = context.Usuarios.Where(s => s.IdEmpresa == UsuarioEPI.IdEmpresa && s.CPF == UsuarioEPI.CPFUsuario  && s.Ativo).FirstOrDefault();
+                    if (usuario == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Usuário não encontrado ou inativo: " + UsuarioEPI.CPFUsuario;
+                        return;
+                    }
+                    estoqueEPI.IdUsuario = usuario.Id;
                 }
                 else
                 {
@@ -69,7 +76,14 @@ namespace MibeTec.Usuarios
 
                 if (!string.IsNullOrEmpty(UsuarioEPI.CNPJCliente))
                 {
-                    estoqueEPI.IdCliente = context.Cliente.Where(s => s.IdEmpresa == UsuarioEPI.IdEmpresa && s.CNPJ == UsuarioEPI.CNPJCliente && s.Ativo).FirstOrDefault().Id;
+                    var cliente = context.Cliente.Where(s => s.IdEmpresa == UsuarioEPI.IdEmpresa && s.CNPJ == UsuarioEPI.CNPJCliente && s.Ativo).FirstOrDefault();
+                    if (cliente == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Cliente não encontrado ou inativo: " + UsuarioEPI.CNPJCliente;
+                        return;
+                    }
+                    estoqueEPI.IdCliente = cliente.Id;
                 }
                 else
                 {
@@ -78,7 +92,14 @@ namespace MibeTec.Usuarios
 
                 if (!string.IsNullOrEmpty(UsuarioEPI.CodigoMaterial))
                 {
-                    estoqueEPI.IdMaterial = context.Materials.Where(s => s.IdEmpresa == UsuarioEPI.IdEmpresa && s.Codigo == UsuarioEPI.CodigoMaterial && s.Ativo).FirstOrDefault().Id;
+                    var material = context.Materials.Where(s => s.IdEmpresa == UsuarioEPI.IdEmpresa && s.Codigo == UsuarioEPI.CodigoMaterial && s.Ativo).FirstOrDefault();
+                    if (material == null)
+                    {
+                        retorno.Sucesso = false;
+                        retorno.Mensagem = "Material não encontrado ou inativo: " + UsuarioEPI.CodigoMaterial;
+                        return;
+                    }
+                    estoqueEPI.IdMaterial = material.Id;
                 }
                 else
                 {

@@ -86,8 +86,8 @@ namespace MibeTec.Usuarios
         }
 
         /// <summary>
-        /// The row is saved before the duplicate check runs, so a duplicate is still written. The
-        /// check reports success with a warning message and leaves Data at its default.
+        /// The duplicate check runs before the row is saved, so a duplicate is not written. The
+        /// check reports failure with a warning message and leaves Data at its default.
         /// </summary>
         public Retorno<int> InsertUsuarioAfastamentoCadastro(Context context, UsuarioAfastamentoDTO UsuarioAfastamento)
         {
@@ -95,18 +95,16 @@ namespace MibeTec.Usuarios
 
             try
             {
-                var entidade = _usuarioAfastamentoRepositorio.Save(context, InsertEntidadeUsuarioAfastamento(UsuarioAfastamento));
-
-
-
                 // ValidaDuplicidade opens its own context, so it does not see rows that are only
                 // pending in this context's transaction.
                 if (ValidaDuplicidade(UsuarioAfastamento.IdUsuario, UsuarioAfastamento.IdTipoAfastamento))
                 {
-                    _retorno.Sucesso = true;
+                    _retorno.Sucesso = false;
                     _retorno.Mensagem = "O Afastamento digitado já existe e não poderá ser cadastrada novamente!";
                     return _retorno;
                 }
+
+                var entidade = _usuarioAfastamentoRepositorio.Save(context, InsertEntidadeUsuarioAfastamento(UsuarioAfastamento));
 
                 if (entidade != null)
                 {

@@ -707,6 +707,7 @@ namespace MibeTec.Usuarios
                         }
                         else
                         {
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "Erro ao alterar Usuario";
                         }
                     }

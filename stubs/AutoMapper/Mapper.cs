@@ -1,7 +1,8 @@
 // Stand-in for AutoMapper's static Mapper.DynamicMap<T>(object), which no served AutoMapper version
 // still has. Copies by property name (case-insensitive) into a new T: simple values converted where
 // the types differ (nullable <-> non-nullable, enum <-> number or text), lists and other collections
-// element by element, nested objects recursively, DataTable rows and DataRow columns by column name.
+// element by element, nested objects recursively, DataTable rows and DataRow columns by column name;
+// DynamicMap<TSource, TDestination> reads an IDataReader's rows the same way.
 // A null source gives default(T); a null nested collection gives an empty one. An object already
 // being mapped higher up the same path (EF navigation cycles) and anything deeper than
 // ProfundidadeMaxima is left null.
@@ -39,6 +40,20 @@ namespace AutoMapper
             if (resultado == Ignorar || resultado == null)
                 return default(T);
             return (T)resultado;
+        }
+
+        /// <summary>
+        /// Como DynamicMap&lt;T&gt;; um IDataReader é lido linha por linha, colunas pelo nome.
+        /// </summary>
+        public static TDestination DynamicMap<TSource, TDestination>(TSource source)
+        {
+            if (source is IDataReader leitor)
+            {
+                var tabela = new DataTable();
+                tabela.Load(leitor);
+                return DynamicMap<TDestination>(tabela);
+            }
+            return DynamicMap<TDestination>(source);
         }
 
         private static object Converter(object origem, Type destino, int nivel, HashSet<object> caminho, bool raiz)

@@ -19,7 +19,7 @@ namespace QualeMex.Base
         /// </summary>
         public static List<T> Preencher<T>(DataTable dt)
         {
-            return Mapper.DynamicMap<List<T>>(dt).ToList();
+            return Mapper.DynamicMap<IDataReader, List<T>>(dt.CreateDataReader()).ToList();
         }
     }
 }

@@ -141,6 +141,8 @@ namespace QualeMex.Sports
 
         public string CEResponsavelP { get; set; }
 
+        public string CEPResponsavel { get => CEResponsavelP; set => CEResponsavelP = value; }
+
         public int IdCidadeResponsavel { get; set; }
 
         public int? IdTipoEnderecoResponsavel { get; set; }

@@ -94,10 +94,9 @@ namespace BelreVik.Atividades
 
                         //prenche dto
                         processoAtividadeQuestionarioItensDTO.Id = item.Id;
-                        // The item list is declared outside the questionnaire loop and is never
-                        // cleared. Each questionnaire therefore receives a copy of every item
-                        // gathered so far. For example, questionnaire A with 2 items gets 2, and B
-                        // with 3 items gets 5.
+                        // The item list is declared outside the questionnaire loop and is cleared
+                        // after each questionnaire takes its copy, so each questionnaire receives
+                        // only its own items.
                         processoAtividadeQuestionarioItensDTO.IdProcessoAtividadeQuestionario = item.IdProcessoAtividadeQuestionario;
                         processoAtividadeQuestionarioItensDTO.IdProduto = item.IdProduto;
                         processoAtividadeQuestionarioItensDTO.IdTipoProduto = item.IdTipoProduto;
@@ -122,6 +121,7 @@ namespace BelreVik.Atividades
                     }
                     //Add lista lista na proprpedade 
                     dtoProcessoAtividadeQuestionario.ListaProcessoAtividadeQuestionarioItem = listProcessoAtividadeItensDTO.ToList();
+                    listProcessoAtividadeItensDTO.Clear();
                 }
 
                 //add no estutuDTO.ListaProcessoAtividadeQuestionario(ProcessoAtividadeDTO);
@@ -155,6 +155,8 @@ namespace BelreVik.Atividades
                     //atruibuir processo atividade na vari[avel
                     var processoAtividade = context.ProcessoAtividades.Where(w => w.IdProcesso ==itemProcesso.Id).FirstOrDefault();              
 
+
+                    if (processoAtividade == null) continue;
 
                     //prenche id dto de retorno
                     dtoRetorno.Id = processoAtividade.Id;
@@ -201,9 +203,9 @@ namespace BelreVik.Atividades
 
                             //prenche dto
                             processoAtividadeQuestionarioItensDTO.Id = item.Id;
-                            // The shared item list keeps growing across processes as well as
-                            // questionnaires. A questionnaire late in the loop carries the items
-                            // of every earlier questionnaire in the bundle.
+                            // The shared item list is cleared after each questionnaire takes its
+                            // copy, so no questionnaire carries items of another questionnaire
+                            // or process.
                             processoAtividadeQuestionarioItensDTO.IdProcessoAtividadeQuestionario = item.IdProcessoAtividadeQuestionario;
                             processoAtividadeQuestionarioItensDTO.IdProduto = item.IdProduto;
                             processoAtividadeQuestionarioItensDTO.IdTipoProduto = item.IdTipoProduto;
@@ -228,6 +230,7 @@ namespace BelreVik.Atividades
                         }
                         //Add lista lista na proprpedade 
                         dtoProcessoAtividadeQuestionario.ListaProcessoAtividadeQuestionarioItem = listProcessoAtividadeItensDTO.ToList();
+                        listProcessoAtividadeItensDTO.Clear();
                     }
                 }
 

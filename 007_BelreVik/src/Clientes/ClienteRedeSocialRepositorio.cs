@@ -11,12 +11,17 @@ namespace BelreVik.Clientes
     public class ClienteRedeSocialRepositorio : BaseRepositorio<ClienteRedeSocial>
     {
         /// <summary>
-        /// Updates the one social-media record of the client; a client without such a record causes
-        /// a null dereference.
+        /// Updates the one social-media record of the client; a client without such a record gets
+        /// a new one.
         /// </summary>
         public void AlterarClienteRedeSocial(Context contexto, ClienteRedeSocialDTO clienteRedeSocial, int IdCliente)
         {
             ClienteRedeSocial entidade = contexto.ClienteRedeSocial.Where(f => f.IdCliente.Equals(IdCliente)).FirstOrDefault();
+            if (entidade == null)
+            {
+                entidade = new ClienteRedeSocial();
+                entidade.IdCliente = IdCliente;
+            }
             entidade.Instagram = clienteRedeSocial.Instagram;
             entidade.Facebook = clienteRedeSocial.Facebook;
             entidade.Linkedin = clienteRedeSocial.Linkedin;

@@ -64,7 +64,7 @@ namespace BelreVik.Feeds
 
                 //MIDIAS
                 feed.ListaMidias = (from s in listaDadosAPP
-                                    where s.IdFeed == feed.Id
+                                    where s.IdFeed == feed.Id && s.IdFeedMidia != 0
                                     select new FeedMidiaAppDTO()
                                     {
                                         Id = s.IdFeedMidia,

@@ -79,7 +79,9 @@ namespace BelreVik.FormularioEditavels
                 Cliente = s.Cliente,
             }).GroupBy(g => g.Id).Select(s => s.First()).FirstOrDefault();
 
-            // With no rows form is null and this assignment throws NullReferenceException.
+            // With no rows form is null and there is no form to return.
+            if (form == null)
+                return null;
             form.ListaFormularioEditavelEmail = new List<FormularioEditavelEmailDTO>();
 
             // A form with no e-mails still returns one row whose e-mail id converts to 0;

@@ -63,8 +63,10 @@ namespace BelreVik.Game
 
             retorno.IdUsuario = IdUsuario;
 
-            // Each field repeats the lookup for the same user. If IdUsuario is absent from the
-            // result, FirstOrDefault yields null and this line throws NullReferenceException.
+            // Each field repeats the lookup for the same user. The fields are filled only when
+            // IdUsuario is present in the result.
+            if (ListaRankingCompleto.Any(w => w.IdUsuario == IdUsuario))
+            {
             retorno.Usuario = ListaRankingCompleto.Where(w => w.IdUsuario == IdUsuario).FirstOrDefault().Usuario;
             retorno.Imagem = ListaRankingCompleto.Where(w => w.IdUsuario == IdUsuario).FirstOrDefault().Imagem;
             retorno.Cargo = ListaRankingCompleto.Where(w => w.IdUsuario == IdUsuario).FirstOrDefault().Cargo;
@@ -72,6 +74,7 @@ namespace BelreVik.Game
             retorno.Posicao = ListaRankingCompleto.Where(w => w.IdUsuario == IdUsuario).FirstOrDefault().Posicao;
             retorno.Pontos = ListaRankingCompleto.Where(w => w.IdUsuario == IdUsuario).FirstOrDefault().Pontos;
             retorno.IdTipoNivel = ListaRankingCompleto.Where(w => w.IdUsuario == IdUsuario).FirstOrDefault().IdTipoNivel;
+            }
             // The ranking type is echoed from the argument, not read from the rows.
             retorno.IdTipoRanking = IdTipoRanking;
 
@@ -99,7 +102,7 @@ namespace BelreVik.Game
             List<RetornoPerfilRankingDTO> ListaRankingCompleto = ZenraVel.Funcoes.Geral.ToList<RetornoPerfilRankingDTO>(query);
 
             // Duplicate rows for a user collapse to their first row, and then only the first group
-            // is kept. With no rows at all, retorno becomes null and the assignment below throws.
+            // is kept. With no rows at all, an empty profile is used.
             retorno = ListaRankingCompleto.Select(s => new PerfilRankingDTO()
             {
                 IdUsuario = s.IdUsuario,
@@ -117,7 +120,7 @@ namespace BelreVik.Game
                 CampanhaMelhor = s.CampanhaMelhor
             })
            .GroupBy(g => g.IdUsuario)
-           .Select(s => s.First()).FirstOrDefault();
+           .Select(s => s.First()).FirstOrDefault() ?? new PerfilRankingDTO();
 
             // Achievements are built only if at least one of this user's rows has IdTipoConquista.
             // Without this check, the .Value call below would throw on rows where it is null.

@@ -79,6 +79,7 @@ namespace BelreVik.Global
             ListaParametros.Add(new SqlParameter("@IdCliente", (IdCliente == null) ? null : Geral.ConvertIntArrayToString(IdCliente)));
             ListaParametros.Add(new SqlParameter("@IdRegional", (IdRegional == null) ? null : Geral.ConvertIntArrayToString(IdRegional)));
             ListaParametros.Add(new SqlParameter("@IdFilial", (IdFilial == null) ? null : Geral.ConvertIntArrayToString(IdFilial)));
+            ListaParametros.Add(new SqlParameter("@IdStatusJustificativa", (IdStatusJustificativa == null) ? null : Geral.ConvertIntArrayToString(IdStatusJustificativa)));
             ListaParametros.Add(new SqlParameter("@DataInicio", DataInicio));
             ListaParametros.Add(new SqlParameter("@DataTermino", DataTermino));
 

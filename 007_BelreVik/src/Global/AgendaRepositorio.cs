@@ -184,7 +184,7 @@ namespace BelreVik.Global
         {
             ListaParametros = new List<System.Data.SqlClient.SqlParameter>();
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdUsuario", IdUsuario));
-            ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdUsuarioCopia", (IdUsuariosCopia == null ? null : (object)Geral.ConvertIntArrayToString(IdUsuariosCopia))));
+            ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@IdUsuarioCopia", (IdUsuariosCopia == null ? (object)DBNull.Value : (object)Geral.ConvertIntArrayToString(IdUsuariosCopia))));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@DataInicio", DataInicio));
             ListaParametros.Add(new System.Data.SqlClient.SqlParameter("@DataTermino", DataTermino));
             ExecuteNonQuery("CopiarAgendaSemanaCronograma", ListaParametros);

@@ -28,9 +28,9 @@ namespace BelreVik.Global
         {
             var designer = contexto.DesignerEmpresas.FirstOrDefault(f => f.Id == designerEmpresa.Id);
 
-            // Logo is replaced only when the stored logo is non-empty. A row without a logo keeps
-            // it empty.
-            if (!string.IsNullOrEmpty(designer.Logo))
+            // Logo is replaced only when the incoming logo is non-empty. An empty incoming logo
+            // keeps the stored one.
+            if (!string.IsNullOrEmpty(designerEmpresa.Logo))
             {
                 designer.Logo = designerEmpresa.Logo;
             }

@@ -123,15 +123,15 @@ namespace BelreVik.Graficos
             var retorno = ZenraVel.Funcoes.Geral.ToList<QualeMex.Graficos.EspacoLojaDTO>(ExecuteDataTable("SelectEspacoLoja", ListaParametros));
             var espacoRetorno = new QualeMex.Graficos.TotalEspacoLojaDTO();
             espacoRetorno.EspacoProdutoLoja = retorno;
-            // These fields take the Aderencia of the first row with Correta == 1. When the result
-            // is empty they fall back to "0%", "0" and "text-danger".
-            espacoRetorno.AderenciaPontos = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia.ToString() + "%" : "0%";
+            // These fields take the Aderencia of the first row with Correta == 1. When no row
+            // has Correta == 1 they fall back to "0%", "0" and "text-danger".
+            espacoRetorno.AderenciaPontos = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia.ToString() + "%" : "0%";
             // The point is awarded only when shelf-space adherence is strictly above 86. A value
             // of 86 scores "0".
-            espacoRetorno.Pontos = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia > 86 ? "1" : "0" : "0";
+            espacoRetorno.Pontos = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia > 86 ? "1" : "0" : "0";
             // The CSS class follows the same threshold as Pontos: above 86 gives "text-success",
             // and anything else gives "text-danger".
-            espacoRetorno.CorAderencia = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia > 86 ? "text-success" : "text-danger" : "text-danger";
+            espacoRetorno.CorAderencia = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia > 86 ? "text-success" : "text-danger" : "text-danger";
 
             espacoRetorno.Total = retorno.Where(w => w.Correta == 1).Sum(s => s.Qtde);
 
@@ -156,13 +156,13 @@ namespace BelreVik.Graficos
             var retorno = ZenraVel.Funcoes.Geral.ToList<QualeMex.Graficos.PromocaoLojaDTO>(ExecuteDataTable("SelectPromocaoLoja", ListaParametros));
             var promocaoRetorno = new QualeMex.Graficos.TotalPromocaoLojaDTO();
             promocaoRetorno.PromocaoLoja = retorno;
-            promocaoRetorno.AderenciaPontos = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia.ToString() + "%" : "0%";
+            promocaoRetorno.AderenciaPontos = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia.ToString() + "%" : "0%";
             // Promotion uses an inclusive threshold: an adherence of 85 or more scores "1". Shelf
             // space uses a strict greater-than-86 rule instead.
-            promocaoRetorno.Pontos = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia >= 85 ? "1" : "0" : "0";
-            promocaoRetorno.CorAderencia = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia >= 85 ? "text-success" : "text-danger" : "text-danger";
+            promocaoRetorno.Pontos = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia >= 85 ? "1" : "0" : "0";
+            promocaoRetorno.CorAderencia = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia >= 85 ? "text-success" : "text-danger" : "text-danger";
             // Unlike shelf space, Aderencia here is the first correct row's value, not a sum.
-            promocaoRetorno.Aderencia = retorno.Count > 0 ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia : 0;
+            promocaoRetorno.Aderencia = retorno.Any(w => w.Correta == 1) ? retorno.Where(w => w.Correta == 1).FirstOrDefault().Aderencia : 0;
             promocaoRetorno.Total = retorno.Where(w => w.Correta == 1).Sum(s => s.Qtde);
             return promocaoRetorno;
         }

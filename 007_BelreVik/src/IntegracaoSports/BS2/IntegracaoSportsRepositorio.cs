@@ -226,7 +226,7 @@ namespace BelreVik.IntegracaoSports.BS2
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/json");
             request.AddHeader("Authorization", "Bearer " + autenticacao.access_token);
-            request.AddParameter("application/json", "", ParameterType.RequestBody);
+            request.AddParameter("application/json", requestJson, ParameterType.RequestBody);
             var response = client.Execute(request);
 
             return response.Content;

@@ -31,9 +31,9 @@ namespace BelreVik.Metas
             retorno = retornoSelect.Select(s => new MetaMatinalAppDTO { Id = s.IdMetaMatinal, IdUsuario = s.IdUsuario, Usuario = s.Usuario, Mes = s.Mes, Ano = s.Ano }).GroupBy(g => g.Id).Select(s => s.First()).ToList();
             foreach (MetaMatinalAppDTO meta in retorno)
             {
-                // Subcategories are matched by user, month and year rather than by target id, so
-                // two targets for the same user and month share the same subcategory list.
-                meta.ListaSubCategoria = retornoSelect.Where(w => w.IdUsuario == meta.IdUsuario && w.Mes == meta.Mes && w.Ano == meta.Ano).Select(s => new MetaMatinalSubCategoriaAppDTO
+                // Subcategories are matched by target id, so two targets for the same user and
+                // month each keep their own subcategory list.
+                meta.ListaSubCategoria = retornoSelect.Where(w => w.IdMetaMatinal == meta.Id).Select(s => new MetaMatinalSubCategoriaAppDTO
                 {
                     SubCategoria = s.SubCategoria,
                     IdSubCategoria = s.IdSubCategoria,
@@ -48,7 +48,7 @@ namespace BelreVik.Metas
                 {
                     // One entry per product within the subcategory; the first row's Valor and
                     // Sugestao stand for the product.
-                    subCategoria.ListaProduto = retornoSelect.Where(w => w.IdUsuario == meta.IdUsuario && w.Mes == meta.Mes && w.Ano == meta.Ano && w.IdSubCategoria == subCategoria.IdSubCategoria)
+                    subCategoria.ListaProduto = retornoSelect.Where(w => w.IdMetaMatinal == meta.Id && w.IdSubCategoria == subCategoria.IdSubCategoria)
                     .Select(s => new MetaMatinalProdutoAppDTO
                     {
                         IdMetaMatinal = s.IdMetaMatinal,

@@ -41,10 +41,9 @@ namespace BelreVik.Pedidos
                 List<BonusVendasDTO> ListaBonusVendasDTO = new List<BonusVendasDTO>();
                 List<RetornoRealizadoBonusVendasDTO> ListaRetornoRealizadoBonusVendasDTO = new List<RetornoRealizadoBonusVendasDTO>();
                 dtoInterno.Descricao = itemDescricao.Descricao;
-                // This projection reads all rows, not only those of the current Descricao, so
-                // every group gets the same rule list; Distinct drops rows that repeat across
-                // sellers.
-                var listaBonusVendasDTO = retornoBonusVendas.Select(s => new { s.Titulo, s.Indicador, s.Valor, s.IdTipoIndicador }).Distinct();
+                // This projection reads only the rows of the current Descricao; Distinct drops
+                // rows that repeat across sellers.
+                var listaBonusVendasDTO = retornoBonusVendas.Where(w => w.Descricao == itemDescricao.Descricao).Select(s => new { s.Titulo, s.Indicador, s.Valor, s.IdTipoIndicador }).Distinct();
                 foreach (var itemBonusVendasDTO in listaBonusVendasDTO)
                 {
                     BonusVendasDTO dtoInternoBonusVendasDTO = new BonusVendasDTO();
@@ -54,9 +53,9 @@ namespace BelreVik.Pedidos
                     dtoInternoBonusVendasDTO.IdTipoIndicador = itemBonusVendasDTO.IdTipoIndicador;
                     ListaBonusVendasDTO.Add(dtoInternoBonusVendasDTO);
                 }
-                // Also taken from all rows; a seller appears once per distinct combination of
+                // Also taken from the rows of the current Descricao; a seller appears once per distinct combination of
                 // these eight fields, so two rows differing only in Valor yield one entry.
-                var listaRetornoRealizadoBonusVendasDTO = retornoBonusVendas.Select(s => new { s.IdUsuario, s.Usuario, s.Item, s.TipoPorcentagem, s.Porcentagem, s.ValorAtingimento, s.RealQuantidade, s.ValorRemuneracao }).Distinct();
+                var listaRetornoRealizadoBonusVendasDTO = retornoBonusVendas.Where(w => w.Descricao == itemDescricao.Descricao).Select(s => new { s.IdUsuario, s.Usuario, s.Item, s.TipoPorcentagem, s.Porcentagem, s.ValorAtingimento, s.RealQuantidade, s.ValorRemuneracao }).Distinct();
                 foreach (var itemRetornoRealizadoBonusVendasDTO in listaRetornoRealizadoBonusVendasDTO)
                 {
                     RetornoRealizadoBonusVendasDTO dtoInternoRetornoRealizadoBonusVendasDTO = new RetornoRealizadoBonusVendasDTO();

@@ -405,7 +405,7 @@ namespace BelreVik.Pedidos
                                               DataVencimento = s.DataVencimento,
                                               Status = s.Status,
                                               Valor = s.Valor
-                                          }).GroupBy(g => g.DataVencimento).Select(s => s.First()).ToList();
+                                          }).GroupBy(g => new { g.NumeroPedido, g.FormaPagamento, g.DataVencimento, g.Status, g.Valor }).Select(s => s.First()).ToList();
             }
 
             return extrato;

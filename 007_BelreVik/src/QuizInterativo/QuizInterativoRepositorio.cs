@@ -30,7 +30,7 @@ namespace BelreVik.QuizInterativo
             ExtratoDTO extrato = new ExtratoDTO();
 
             // Only the first phase found is kept, with the phase grade from its first row. If no
-            // rows come back this is null and the next assignment throws.
+            // rows come back an empty statement is returned.
             extrato = lstRetorno.Select(s => new ExtratoDTO
             {
                 Fase = s.Fase,
@@ -38,7 +38,7 @@ namespace BelreVik.QuizInterativo
             })
             .GroupBy(g => g.Fase)
             .Select(s => s.First())
-            .FirstOrDefault();
+            .FirstOrDefault() ?? new ExtratoDTO();
 
             // One detail entry per distinct question text; questions sharing a text collapse into
             // the first, and its grade wins.

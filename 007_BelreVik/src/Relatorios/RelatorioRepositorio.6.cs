@@ -296,6 +296,7 @@ namespace BelreVik.Relatorios
                 foreach (var itemLista in coachingMensal.Where(w => w.IdAvaliacao == item.IdAvaliacao))
                 {
                     CoachingMensalDetalheDTO coachingMensalDetalheDTO = new CoachingMensalDetalheDTO();
+                    lstCoachingMensalDetalheQuestionarioDTO.Clear();
                     coachingMensalDetalheDTO.IdAvaliacao = itemLista.IdAvaliacao;
                     coachingMensalDetalheDTO.IdCliente = itemLista.IdCliente;
                     coachingMensalDetalheDTO.CodCliente = itemLista.CodCliente;

@@ -26,14 +26,14 @@ namespace BelreVik.SolicitacaoMaterials
         }
 
         /// <summary>
-        /// Turns off every active form link of the material, saving after each row while the query
-        /// is still being enumerated.
+        /// Turns off every active form link of the material, saving after each row once the query
+        /// has been read in full.
         /// </summary>
         public void DesativarPorIdMaterialAtivo(int IdMaterial)
         {
             using (Context contexto = new Context())
             {
-                foreach (var entidade in contexto.MaterialFormularios.Where(f => f.IdMaterial == IdMaterial && f.Ativo))
+                foreach (var entidade in contexto.MaterialFormularios.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList())
                 {
                     entidade.Ativo = false;
                     entidade.DataAtualizacao = DateTime.Now;

@@ -39,8 +39,11 @@ namespace BelreVik.SolicitacaoMaterials
                 foreach (var entidade in contexto.MaterialMidias.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList())
                 {
                     Midia midia = contexto.Midias.FirstOrDefault(f => f.Id == entidade.IdMidia && f.Ativo);
-                    midia.Ativo = false;
-                    midia.DataAtualizacao = DateTime.Now;
+                    if (midia != null)
+                    {
+                        midia.Ativo = false;
+                        midia.DataAtualizacao = DateTime.Now;
+                    }
 
                     entidade.Ativo = false;
                     entidade.DataAtualizacao = DateTime.Now;

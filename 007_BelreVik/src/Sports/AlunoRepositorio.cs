@@ -159,6 +159,8 @@ namespace BelreVik.Sports
                 ListaParametros.Add(new SqlParameter("@IdEmpresa", IdEmpresa));
                 var resultado = ExecuteDataTable("SelectAlunoPorId", ListaParametros);
                 aluno = ZenraVel.Funcoes.Geral.ToList<AlunoCadastroDTO>(resultado).FirstOrDefault();
+                if (aluno == null)
+                    return null;
 
                 ListaParametros = new List<SqlParameter>();
                 ListaParametros.Add(new SqlParameter("@IdAluno", Id));

@@ -15,9 +15,9 @@ namespace BelreVik.Sports
             using (Context ctx = new Context())
             {
                 // IdCliente.Value throws for rows without a client, and an empty IdCliente array
-                // returns nothing. As with health plans, the later OrderByDescending overrides the
-                // order by description, and the text filter runs in memory.
-                return ctx.Colegios.Where(w => w.IdEmpresa == IdEmpresa && IdCliente.Contains(w.IdCliente.Value)).OrderBy(o => o.Descricao).OrderByDescending(o => o.Ativo).ToList().AsEnumerable().Where(b => Geral.RemoveAcento(b.Descricao).Contains(Geral.RemoveAcento(CampoBusca))).ToList();
+                // returns nothing. Active schools come first, each group ordered by description,
+                // and as with health plans the text filter runs in memory.
+                return ctx.Colegios.Where(w => w.IdEmpresa == IdEmpresa && IdCliente.Contains(w.IdCliente.Value)).OrderByDescending(o => o.Ativo).ThenBy(o => o.Descricao).ToList().AsEnumerable().Where(b => Geral.RemoveAcento(b.Descricao).Contains(Geral.RemoveAcento(CampoBusca))).ToList();
             }
         }
 

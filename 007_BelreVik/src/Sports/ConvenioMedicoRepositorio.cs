@@ -14,10 +14,10 @@ namespace BelreVik.Sports
         {
             using (Context ctx = new Context())
             {
-                // The second OrderBy call replaces the first, so the database sorts by Ativo only
-                // and the order by name is lost. Accent-free matching runs in memory after every
+                // The database sorts active plans first, then by name.
+                // Accent-free matching runs in memory after every
                 // company row is loaded, and a null CampoBusca is passed to RemoveAcento as is.
-                return ctx.ConvenioMedicos.Where(w => w.IdEmpresa == IdEmpresa).OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList().AsEnumerable().Where(b => Geral.RemoveAcento(b.Nome).Contains(Geral.RemoveAcento(CampoBusca))).ToList();
+                return ctx.ConvenioMedicos.Where(w => w.IdEmpresa == IdEmpresa).OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList().AsEnumerable().Where(b => Geral.RemoveAcento(b.Nome).Contains(Geral.RemoveAcento(CampoBusca))).ToList();
             }
         }
 

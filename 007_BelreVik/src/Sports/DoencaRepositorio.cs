@@ -14,7 +14,7 @@ namespace BelreVik.Sports
             using (var ctx = new SydeRo.Context())
             {
                 var lista = ctx.Doencas.Include("TipoDoenca").Where(w => w.IdEmpresa == IdEmpresa)
-                    .OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList().AsEnumerable()
+                    .OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList().AsEnumerable()
                         .Where(b => RemoveAcento(b.Nome)
                         .Contains(RemoveAcento(CampoBusca))).ToList();
                 return lista;

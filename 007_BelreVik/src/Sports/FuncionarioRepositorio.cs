@@ -136,6 +136,8 @@ namespace BelreVik.Sports
                 Imagem = s.Imagem,
                 IdEmpresa = s.IdEmpresa
             }).GroupBy(g => g.Id).Select(s => s.First()).FirstOrDefault();
+            if (model == null)
+                return null;
 
             // IdCliente keeps every non-null client id in row order, repeats included.
             // ListaCliente below is deduplicated.

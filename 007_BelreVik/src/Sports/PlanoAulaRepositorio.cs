@@ -125,9 +125,9 @@ namespace BelreVik.Sports
                         // at least one row for the exercise has a non-null image id.
                         if (ListaConsulta.Where(w => w.IdExercicio == exercicio.Id && w.IdExercicioImagem != null).Count() > 0)
                         {
-                            // This selects every row of the exercise, including rows with a null
-                            // image id, and calls .Value on each.
-                            exercicio.ListaExercicioImagem = ListaConsulta.Where(w => w.IdExercicio == exercicio.Id).Select(s => new ExercicioImagemAppDTO
+                            // This selects only the rows of the exercise with a non-null image id,
+                            // and calls .Value on each.
+                            exercicio.ListaExercicioImagem = ListaConsulta.Where(w => w.IdExercicio == exercicio.Id && w.IdExercicioImagem != null).Select(s => new ExercicioImagemAppDTO
                             {
                                 Id = s.IdExercicioImagem.Value,
                                 IdExercicio = s.IdExercicio,                                

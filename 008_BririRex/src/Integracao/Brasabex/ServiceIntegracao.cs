@@ -284,8 +284,13 @@ namespace BririRex.Integracao.Brasabex
             {
                 // The final argument 0 is passed as is.
                 var resposta = new ProcessoIntegracaoCyvilia().Processo(URLBaseIntegracaoCyvilia, URLBaseIntegracaoCyviliaIndustria, Cyvilia_api_key, 0);
-                // With Data null or Sucesso false, retorno keeps its defaults and no email or log
-                // is written, unlike the Brasabex order path.
+                if (!resposta.Sucesso)
+                {
+                    retorno.Sucesso = false;
+                    retorno.Mensagem = resposta.Mensagem;
+                }
+                // With Sucesso false, retorno is marked failed with the process message; with Data
+                // null it keeps its defaults. No email or log is written, unlike the Brasabex order path.
                 if (resposta.Sucesso && resposta.Data != null)
                 {
                     retorno.Sucesso = resposta.Sucesso;
@@ -308,6 +313,11 @@ namespace BririRex.Integracao.Brasabex
             try
             {
                 var resposta = new ProcessoAtualizaStatusPedidoCyvilia().Processo(URLBaseIntegracaoCyvilia, URLBaseIntegracaoCyviliaIndustria, Cyvilia_api_key);
+                if (!resposta.Sucesso)
+                {
+                    retorno.Sucesso = false;
+                    retorno.Mensagem = resposta.Mensagem;
+                }
                 if (resposta.Sucesso && resposta.Data != null)
                 {
                     retorno.Sucesso = resposta.Sucesso;

@@ -53,8 +53,8 @@ namespace BririRex.Integracao.ML
         }
 
         /// <summary>
-        /// Authenticates first and only then fetches leads. The lead result in retornoAux is never
-        /// copied into retorno, so Data stays unset and success reports nothing about the fetch.
+        /// Authenticates first and only then fetches leads. The success flag and message of the lead
+        /// result in retornoAux are copied into retorno.
         /// </summary>
         public Retorno<IDictionary<string, Object>> SelectIntegracaoML()
         {
@@ -68,6 +68,8 @@ namespace BririRex.Integracao.ML
                 if (autenticacaoML.Sucesso)
                 {
                     retornoAux = new IntegracaoMLBusiness().SelectLeadML(URLBaseIntegracaoML, autenticacaoML.Data);
+                    retorno.Sucesso = retornoAux.Sucesso;
+                    retorno.Mensagem = retornoAux.Mensagem;
                 }
                 else
                 {

@@ -43,9 +43,9 @@ namespace BririRex.Web.Global
                 else
                 {
                     // This branch is reached both on failure and on a success without data, and it
-                    // copies only the process's Sucesso flag.
+                    // copies the process's Sucesso flag and picks the message from it.
                     retorno.Sucesso = ret.Sucesso;
-                    retorno.Mensagem = "Salvo com sucesso!";
+                    retorno.Mensagem = ret.Sucesso ? "Salvo com sucesso!" : ret.Mensagem;
                 }
 
             }

@@ -505,6 +505,11 @@ namespace BririRex.Web.Global
                     retorno.Sucesso = retInsertUpdateCadastroJustificativa.Sucesso;
                     retorno.Mensagem = retInsertUpdateCadastroJustificativa.Mensagem;
                 }
+                else
+                {
+                    retorno.Sucesso = retInsertUpdateCadastroJustificativa.Sucesso;
+                    retorno.Mensagem = retInsertUpdateCadastroJustificativa.Mensagem;
+                }
             }
             catch (Exception Ex)
             {
@@ -611,10 +616,15 @@ namespace BririRex.Web.Global
             try
             {
                 // This mirrors AprovarReprovarAgendaJustificativa for scheduled facility tasks.
-                // Only the flag and message of a successful call are copied.
+                // Only the flag and message of the call are copied, for either outcome.
                 Retorno<int> retInsertUpdateCadastroJustificativa = new MibeTec.Global.AgendaFacilitiesCronogramaTarefasJustificativaBusiness().
                     AprovarReprovarAgendaJustificativa(IdEmpresa, IdUsuarioLogado, AgendaJustificativa);
                 if (retInsertUpdateCadastroJustificativa.Sucesso)
+                {
+                    retorno.Sucesso = retInsertUpdateCadastroJustificativa.Sucesso;
+                    retorno.Mensagem = retInsertUpdateCadastroJustificativa.Mensagem;
+                }
+                else
                 {
                     retorno.Sucesso = retInsertUpdateCadastroJustificativa.Sucesso;
                     retorno.Mensagem = retInsertUpdateCadastroJustificativa.Mensagem;

@@ -75,7 +75,14 @@ namespace BririRex.Web.Sports
             {
                 RetornoAutenticacaoBS2DTO Autenticar = new RetornoAutenticacaoBS2DTO();
                 DadosBoletoDTO NovoBoleto = new DadosBoletoDTO();
-                Autenticar = AutenticacaoToken().Data;
+                var retornoAutenticacao = AutenticacaoToken();
+                if (retornoAutenticacao.Sucesso == false)
+                {
+                    Resultado.Sucesso = false;
+                    Resultado.Mensagem = retornoAutenticacao.Mensagem;
+                    return Resultado;
+                }
+                Autenticar = retornoAutenticacao.Data;
                 var result = new IntegracaoSportsBusiness().CriarBoleto(Autenticar, URLBaseBS2, boleto);
                 if (result.Sucesso == true)
                 {

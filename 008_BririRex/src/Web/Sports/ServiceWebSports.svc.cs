@@ -296,8 +296,19 @@ namespace BririRex.Web.Sports
         public Retorno<byte[]> ImpressaoBoletos(string numeroBoleto)
         {
             Retorno<byte[]> retorno = new Retorno<byte[]>();
-            ServiceIntegracaoSports servico = new ServiceIntegracaoSports();
-            retorno.Data = servico.ImprimirBoletos(numeroBoleto).Data;
+            try
+            {
+                ServiceIntegracaoSports servico = new ServiceIntegracaoSports();
+                var retornoBoleto = servico.ImprimirBoletos(numeroBoleto);
+                retorno.Data = retornoBoleto.Data;
+                retorno.Sucesso = retornoBoleto.Sucesso;
+                retorno.Mensagem = retornoBoleto.Mensagem;
+            }
+            catch (Exception ex)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = ex.Message;
+            }
             return retorno;
         }
         #endregion

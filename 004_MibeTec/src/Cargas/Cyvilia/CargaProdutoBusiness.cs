@@ -121,6 +121,8 @@ namespace MibeTec.Cargas.Cyvilia
                 using (var contexto = new SydeRo.Context())
                 {
                     retorno = InativaEntidades();
+                    if (!retorno.Sucesso)
+                        return retorno;
                     retorno = CargaProduto();
                 }
             }

@@ -72,11 +72,11 @@ namespace MibeTec.Clientes
                     }
                     else
                     {
-                        // A duplicate name is reported with Sucesso true and no Data, so callers
-                        // must read the message to tell it from a real insert.
+                        // A duplicate name is reported with Sucesso false and no Data, with
+                        // Mensagem explaining the rejection.
                         if (ValidaDuplicidade(idEmpresa, rede.Nome))
                         {
-                            retorno.Sucesso = true;
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "A Rede digitada já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

@@ -55,7 +55,7 @@ namespace Enterprise.Tests.WebGlobal
 
             var retorno = Soap.Canal<IServiceWebGlobal>("ServiceWebGlobal.svc").InsertUpdateRede(empresa.Id, new RedeDTO { Nome = rede.Nome });
 
-            Assert.True(retorno.Sucesso);
+            Assert.False(retorno.Sucesso);
             Assert.Equal("A Rede digitada já existe e não poderá ser cadastrada novamente!", retorno.Mensagem);
             Assert.Null(retorno.Data);
             using (var contexto = new SydeRo.Context())

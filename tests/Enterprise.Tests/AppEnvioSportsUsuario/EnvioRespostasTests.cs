@@ -86,6 +86,30 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         }
 
         [Fact]
+        public void RespostaDeMidiaEpiGravaTodasAsRespostasEMarcaOEpiRecebido()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var loja = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), IdEmpresa = empresa.Id });
+            var luva = Cadastro.Salvar(new WellaNix.SolicitacaoMaterials.Material { Nome = "Luva", CA = "12345", IdEmpresa = empresa.Id });
+            var estoque = Cadastro.Salvar(new WellaNix.EPIs.EstoqueEPI { IdMaterial = luva.Id, Qtde = 1, IdTipoStatusEstoqueEPI = (int)EnumTipoStatusEstoqueEPI.Disponivel, IdCliente = loja.Id, IdEmpresa = empresa.Id, IdUsuarioInclusao = usuario.Id, IdUsuario = usuario.Id, IdAtualizacaoEstoqueEPI = (int)EnumAtualizacaoEstoqueEPI.Manual });
+            var formulario = Cadastro.Salvar(new Formulario { Nome = "EPI", IdEmpresa = empresa.Id, IdTipoFormulario = (int)EnumTipoFormulario.Coaching });
+            var passo = Cadastro.Salvar(new Passo { Nome = "Entrega" });
+            var perguntas = new[] { "Recebeu?", "Serviu?" }.Select((nome, i) => Cadastro.Salvar(new Questionario { Nome = nome, IdFormulario = formulario.Id, IdPasso = passo.Id, IdTipoQuestionario = (int)EnumTipoQuestionario.Padrao, Ordem = i + 1 })).ToList();
+            var guid = Guid.NewGuid().ToString();
+
+            App.Dados(App.Post("ServiceAppEnvio.svc/InsertRespostaMidiaEPI", new { GUID = guid, IdUsuario = usuario.Id, IdEmpresa = empresa.Id, IdEstoqueEPI = estoque.Id,
+                ListaRespostaMidiaEPIQuestionarioResposta = perguntas.Select(p => new { IdQuestionario = p.Id, Resposta = "Sim", GUID = Guid.NewGuid().ToString() }) }));
+
+            using (var contexto = new SydeRo.Context())
+            {
+                var idResposta = contexto.RespostaMidiaEPIs.Single(r => r.GUID == guid).Id;
+                Assert.Equal(perguntas.Select(p => p.Id), contexto.RespostaMidiaEPIQuestionarioRespostas.Where(r => r.IdRespostaMidiaEPI == idResposta).Select(r => r.IdQuestionario).OrderBy(i => i));
+                Assert.Equal((int)EnumTipoStatusEstoqueEPI.Recebido, contexto.EstoqueEPIs.Find(estoque.Id).IdTipoStatusEstoqueEPI);
+            }
+        }
+
+        [Fact]
         public void CondicaoDePagamentoDoClienteDaIndustriaVemDoErpDaIndustria()
         {
             var empresa = Cadastro.Empresa();
@@ -302,6 +326,24 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 var auditoria = contexto.Set<ClienteAuditoria>().Single(a => a.IdCliente == cliente.Id);
                 Assert.Equal(new[] { "Joana", "Rua B", "41 2222-2222" }, new[] { auditoria.Responsavel, auditoria.Logradouro, auditoria.Contato });
             }
+        }
+
+        [Fact]
+        public void ClienteAlteradoPeloAppComCidadeDesconhecidaNaoEDadoComoAlterado()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var estado = Cadastro.Salvar(new WellaNix.Global.Estado { Nome = "Parana", UF = "PR" });
+            var cidade = Cadastro.Salvar(new WellaNix.Global.Cidade { Nome = Cadastro.Unico("Cidade "), IdEstado = estado.Id });
+            var cliente = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), IdEmpresa = empresa.Id });
+            var endereco = Cadastro.Salvar(new WellaNix.Global.Endereco { Logradouro = "Rua A", Numero = "1", CEP = "80000000", IdCidade = cidade.Id, IdEmpresa = empresa.Id });
+
+            var resposta = App.Post("ServiceAppEnvio.svc/AlterarClienteApp", new { IdUsuario = usuario.Id, IdCliente = cliente.Id, Responsavel = "Joana",
+                ListaEndereco = new[] { new { Id = endereco.Id, Logradouro = "Rua B", Numero = "20", CEP = "80000-100", Cidade = cidade.Nome + " do Sul", UF = "PR", IdEmpresa = empresa.Id } },
+                ListaContato = new object[0] });
+
+            App.Recusa(resposta, "Erro ao incluir Cliente");
+            Assert.Equal("Rua A", App.Ler<WellaNix.Global.Endereco>(endereco.Id).Logradouro);
         }
     }
 }

@@ -87,6 +87,21 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         }
 
         [Fact]
+        public void DoisAlunosCurtemOMesmoPostCadaUmComSuaCurtida()
+        {
+            var empresa = Cadastro.Empresa();
+            var ana = SportsPerfilTests.Aluno(empresa, "Ana");
+            var bia = SportsPerfilTests.Aluno(empresa, "Bia");
+            var post = Post(empresa, Escola(empresa, ana), "Jogo", DateTime.Now);
+
+            foreach (var aluno in new[] { ana, bia })
+                Assert.True((bool)App.Post("ServiceAppSports.svc/InsertFeedCurtida", new { IdFeed = post.Id, IdAluno = aluno.Id })["Sucesso"]);
+
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal(new int?[] { ana.Id, bia.Id }, contexto.FeedCurtida.Where(c => c.IdFeed == post.Id && c.Ativo).Select(c => c.IdAluno).OrderBy(i => i).ToArray());
+        }
+
+        [Fact]
         public void LeituraDaMetodologiaEGravadaUmaVezPorGuid()
         {
             var empresa = Cadastro.Empresa();

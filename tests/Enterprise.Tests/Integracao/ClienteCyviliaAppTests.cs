@@ -49,5 +49,25 @@ namespace Enterprise.Tests.Integracao
             Assert.Equal(enviado.Codigo, (string)naCyvilia["id_cliente"]);
             Assert.Null(naoEnviado.Codigo);
         }
+
+        [Fact]
+        public void OClienteProspectadoSemQuestionarioVaiParaACyviliaComATabelaPadrao()
+        {
+            var empresa = Registros.EmpresaDeId(66);
+            var vendedor = Cadastro.Salvar(new Usuario { Nome = Cadastro.Unico("Vendedor "), Login = Cadastro.Unico("login"), Senha = "s", Codigo = "321", IdEmpresa = empresa.Id, IdCompanhia = empresa.IdCompanhia });
+            string cnpj = new Random().Next(10000000, 99999999) + "000181";
+
+            var resposta = ApisExternas.App("ServiceAppEnvio.svc/InsertClienteProspeccao", new
+            {
+                Nome = "Mercado " + cnpj, RazaoSocial = "Mercado Ltda", CNPJ = cnpj, IdEmpresa = 66,
+                ClienteProspeccao = new { GUID = Guid.NewGuid().ToString(), IdUsuario = vendedor.Id },
+            });
+
+            Assert.True((bool)resposta["Sucesso"], (string)resposta["Mensagem"]);
+            var naCyvilia = ((Newtonsoft.Json.Linq.JArray)ApisExternas.Ler("URLBaseIntegracaoCyvilia", "clientes")["search"]).Single(c => (string)c["cnpjcpf"] == cnpj);
+            Assert.Equal(1, (int)naCyvilia["id_tabela"]);
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal((string)naCyvilia["id_cliente"], contexto.Cliente.Single(c => c.IdEmpresa == 66 && c.CNPJ == cnpj).Codigo);
+        }
     }
 }

@@ -55,6 +55,27 @@ namespace Enterprise.Tests.Integracao
         }
 
         [Fact]
+        public void UmVendedorSemCargoAtivoNaCarteiraNaoImpedeOsVinculosDosOutros()
+        {
+            var empresa = Registros.EmpresaDeId(66);
+            string cnpj = Numero() + "000100", semCargo = Numero() + "001", comCargo = Numero() + "001";
+            ApisExternas.Teste("URLBaseIntegracaoCyviliaIndustria", "clientes", new { codcliente = "7002", cliente = "Mercado " + cnpj, doccliente = cnpj, endereco = "Rua Augusta", numero = "1600", bairro = "Consolação", cidade = "São Paulo", estado = "SP", latitude = "-23.558", longitude = "-46.66" });
+            ApisExternas.Teste("URLBaseIntegracaoCyvilia", "carteiraclientes", new[] { new { doccliente = cnpj, docvendedor = semCargo }, new { doccliente = cnpj, docvendedor = comCargo } });
+            Cadastro.Salvar(new Usuario { Nome = Cadastro.Unico("Vendedor "), Login = Cadastro.Unico("login"), Senha = "s", CPF = semCargo, IdEmpresa = empresa.Id, IdCompanhia = empresa.IdCompanhia });
+            var vendedor = Cadastro.Salvar(new Usuario { Nome = Cadastro.Unico("Vendedor "), Login = Cadastro.Unico("login"), Senha = "s", CPF = comCargo, IdEmpresa = empresa.Id, IdCompanhia = empresa.IdCompanhia });
+            var cargo = Cadastro.Salvar(new WellaNix.Cargos.Cargo { Nome = "Vendedor", IdTipoCargo = 301, IdEmpresa = empresa.Id });
+            Cadastro.Salvar(new UsuarioCargo { IdUsuario = vendedor.Id, IdCargo = cargo.Id, DataInicio = DateTime.Today });
+
+            new ServiceIntegracao().CargasCyvilia();
+
+            using (var contexto = new SydeRo.Context())
+            {
+                var cliente = contexto.Cliente.Single(c => c.IdEmpresa == 66 && c.CNPJ == cnpj);
+                Assert.True(contexto.UsuarioClientes.Single(v => v.IdUsuario == vendedor.Id && v.IdCliente == cliente.Id).Ativo);
+            }
+        }
+
+        [Fact]
         public void OsPedidosVaoComEstoqueEOStatusDoErpVolta()
         {
             var empresa = Registros.EmpresaDeId(66);

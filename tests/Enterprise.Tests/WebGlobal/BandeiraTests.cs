@@ -1,3 +1,4 @@
+using System.Linq;
 using BririRex.Web.Global;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Global;
@@ -57,6 +58,20 @@ namespace Enterprise.Tests.WebGlobal
             Assert.Equal(novoNome, lida.Nome);
             Assert.Equal("B2", lida.Codigo);
             Assert.Equal("antigo.png", lida.Logo);
+        }
+
+        [Fact]
+        public void ONomeRepetidoNaMesmaEmpresaNaoEIncluido()
+        {
+            var empresa = Cadastro.Empresa();
+            var bandeira = Cadastro.Salvar(new WellaNix.Clientes.Bandeira { Nome = Cadastro.Unico("Bandeira "), Codigo = "B1", IdEmpresa = empresa.Id });
+
+            var retorno = Soap.Canal<IServiceWebGlobal>("ServiceWebGlobal.svc").InsertUpdateBandeira(empresa.Id, new BandeiraDTO { Nome = bandeira.Nome, Codigo = "B2" });
+
+            Assert.False(retorno.Sucesso);
+            Assert.Equal("A Bandeira digitada já existe e não poderá ser cadastrada novamente!", retorno.Mensagem);
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal(1, contexto.Bandeiras.Count(b => b.Nome == bandeira.Nome));
         }
     }
 }

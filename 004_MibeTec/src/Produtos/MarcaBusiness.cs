@@ -70,9 +70,7 @@ namespace MibeTec.Produtos
                         // Duplicates are checked only on insert, by exact name within the company.
                         if (ValidaDuplicidade(idEmpresa, Marca.Nome))
                         {
-                            // A duplicate is reported with Sucesso true and no Data; only the
-                            // message tells it apart.
-                            retorno.Sucesso = true;
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "A marca digitada já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

@@ -74,9 +74,7 @@ namespace MibeTec.Produtos
                         // category; renaming through the edit branch skips this check.
                         if (ValidaDuplicidade(IdCategoria, SubCategoria.Nome))
                         {
-                            // A duplicate still reports Sucesso true, so callers must read
-                            // Mensagem or the missing Data to tell it from a real insert.
-                            retorno.Sucesso = true;
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "A subcategoria digitada já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

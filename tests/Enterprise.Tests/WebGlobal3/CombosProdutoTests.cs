@@ -76,7 +76,7 @@ namespace Enterprise.Tests.WebGlobal3
 
             var repetida = servico.InsertUpdateSubCategoria(categoria.Id, new SubCategoriaDTO { Nome = nome });
 
-            Assert.True(repetida.Sucesso);
+            Assert.False(repetida.Sucesso);
             Assert.Equal("A subcategoria digitada já existe e não poderá ser cadastrada novamente!", repetida.Mensagem);
             Assert.Single(Web.Dados(servico.SelectComboSubCategoria(empresa.Id)));
         }

@@ -37,7 +37,7 @@ namespace Enterprise.Tests.WebGlobal4
             var id = (int)linha["Id"];
 
             Assert.True(servico.InsertUpdateRelatorioFinal(new RelatorioFinalDTO { Id = id, IdCliente = cliente.Id, Descricao = "Revisto", Observacao = "Ok", IdStatus = 9900, IdAvaliador = avaliador.Id }, 305, null).Sucesso);
-            Assert.True(servico.InsertUpdateRelatorioFinal(new RelatorioFinalDTO { Id = id, IdCliente = cliente.Id, Descricao = "Depois" }, 310, null).Sucesso);
+            Assert.False(servico.InsertUpdateRelatorioFinal(new RelatorioFinalDTO { Id = id, IdCliente = cliente.Id, Descricao = "Depois" }, 310, null).Sucesso);
             var lido = Web.Dados(servico.SelectRelatorioFinalPorId(id));
             Assert.Equal(new object[] { "Revisto", "Concluido", avaliador.Nome, "Ok" }, new object[] { lido.Descricao, lido.Status, lido.Avaliador, lido.Observacao });
 

@@ -10,7 +10,7 @@ namespace Enterprise.Tests.WebGlobal3
     /// <summary>
     /// The quick cadastros behind the product form's combos, over SOAP: InsertUpdateMarca with SelectComboMarca,
     /// InsertUpdateCategoria with SelectComboCategoria, InsertUpdateSubCategoria with SelectComboSubCategoria
-    /// (a repeated name in the category is not included again).
+    /// (a repeated name is not included again and the save fails).
     /// </summary>
     [Collection("Servidor")]
     public class CombosProdutoTests
@@ -56,6 +56,27 @@ namespace Enterprise.Tests.WebGlobal3
 
             Assert.Equal("Categoria alterado com sucesso!", servico.InsertUpdateCategoria(empresa.Id, new CategoriaDTO { Id = lida.Id, Nome = nome + " 2" }).Mensagem);
             Assert.Equal(nome + " 2", Assert.Single(Web.Dados(servico.SelectComboCategoria(empresa.Id))).Nome);
+        }
+
+        [Fact]
+        public void AMarcaEACategoriaDeNomeRepetidoNaoSaoIncluidasEFalham()
+        {
+            var empresa = Cadastro.Empresa();
+            var familia = Cadastro.Salvar(new Familia { Nome = Cadastro.Unico("Família "), IdEmpresa = empresa.Id });
+            string marca = Cadastro.Unico("Marca "), categoria = Cadastro.Unico("Categoria ");
+            var servico = Web.Servico;
+            servico.InsertUpdateMarca(empresa.Id, new MarcaDTO { Nome = marca, Codigo = "M1" });
+            servico.InsertUpdateCategoria(empresa.Id, new CategoriaDTO { Nome = categoria, Codigo = "C1", IdFamilia = familia.Id });
+
+            var marcaRepetida = servico.InsertUpdateMarca(empresa.Id, new MarcaDTO { Nome = marca, Codigo = "M2" });
+            var categoriaRepetida = servico.InsertUpdateCategoria(empresa.Id, new CategoriaDTO { Nome = categoria, Codigo = "C2", IdFamilia = familia.Id });
+
+            Assert.False(marcaRepetida.Sucesso);
+            Assert.Equal("A marca digitada já existe e não poderá ser cadastrada novamente!", marcaRepetida.Mensagem);
+            Assert.False(categoriaRepetida.Sucesso);
+            Assert.Equal("A categoria digitada já existe e não poderá ser cadastrada novamente!", categoriaRepetida.Mensagem);
+            Assert.Single(Web.Dados(servico.SelectComboMarca(empresa.Id)));
+            Assert.Single(Web.Dados(servico.SelectComboCategoria(empresa.Id)));
         }
 
         [Fact]

@@ -63,5 +63,18 @@ namespace Enterprise.Tests.WebGlobal4
             Assert.Equal(formulario.Id, Assert.Single(Web.Dados(servico.SelectGraficoFormularioCronograma(empresa.Id, 0, 1))).IdFormulario);
             Assert.Empty(Web.Dados(servico.SelectGraficoFormularioCronograma(empresa.Id, 0, 2)));
         }
+
+        [Fact]
+        public void OPredioEOAmbienteDeNomeRepetidoFalham()
+        {
+            var empresa = Cadastro.Empresa();
+            var servico = Web.Servico;
+            servico.SalvarLocalizacaoFacilities(empresa.Id, new LocalizacaoFacilitiesDTO { Descricao = "Torre A" });
+            var predio = Assert.Single(Web.Dados(servico.SelectLocalizacaoFacilities(empresa.Id, 0)));
+            servico.SalvarAmbienteLocalizacaoFacilities(empresa.Id, new AmbienteLocalizacaoFacilitiesDTO { Descricao = "Hall", IdLocalizacaoFacilities = predio.Id });
+
+            Assert.False(servico.SalvarLocalizacaoFacilities(empresa.Id, new LocalizacaoFacilitiesDTO { Descricao = "Torre A" }).Sucesso);
+            Assert.False(servico.SalvarAmbienteLocalizacaoFacilities(empresa.Id, new AmbienteLocalizacaoFacilitiesDTO { Descricao = "Hall", IdLocalizacaoFacilities = predio.Id }).Sucesso);
+        }
     }
 }

@@ -77,5 +77,31 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.Equal("Ok", (string)aprovacao["Justificativa"]);
             Assert.Equal((int)EnumTipoStatusPedido.Aprovado, App.Ler<Pedido>(salvo.Id).IdTipoStatusPedido);
         }
+
+        [Fact]
+        public void OPedidoNovoRespondeComOPedidoSalvo()
+        {
+            var empresa = Cadastro.Empresa();
+            var vendedor = Cadastro.Usuario(empresa, "x");
+            var cliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = Cadastro.Unico("Loja "), Codigo = "L1", IdEmpresa = empresa.Id });
+            var produto = App.Produto(empresa, "Café");
+            var forma = Cadastro.Salvar(new FormaPagamento { Descricao = "Boleto", Codigo = "B", IdEmpresa = empresa.Id });
+            var condicao = Cadastro.Salvar(new CondicaoPagamento { Codigo = "30", IdFormaPagamento = forma.Id, IdTipoPagamento = (int)EnumFormaPagamento.Boleto, IdEmpresa = empresa.Id });
+            var guid = Guid.NewGuid().ToString();
+
+            var enviado = App.Dados(App.Post("ServiceAppEnvio.svc/InsertPedido", new
+            {
+                IdUsuario = vendedor.Id, IdCliente = cliente.Id, IdEmpresa = empresa.Id, IdCondicaoPagamento = condicao.Id, IdTipoStatusPedido = (int)EnumTipoStatusPedido.Realizado,
+                GUID = guid, CheckIn = "10/03/2026 08:00:00", CheckOut = "10/03/2026 08:30:00",
+                ListaPedidoItemRequisicao = new[] { new { IdProduto = produto.Id, Valor = 10m, ValorComDesconto = 10m, Quantidade = 2, GUID = Guid.NewGuid().ToString() } },
+            }));
+
+            Pedido salvo;
+            using (var contexto = new SydeRo.Context())
+                salvo = contexto.Pedidos.Single(p => p.GUID == guid);
+            Assert.Equal(salvo.NumeroPedido, (string)enviado["NumeroPedido"]);
+            Assert.Equal(cliente.Id, (int)enviado["IdCliente"]);
+            Assert.Equal(20m, (decimal)enviado["ValorTotalPedido"]);
+        }
     }
 }

@@ -76,6 +76,20 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         }
 
         [Fact]
+        public void DeslocamentoSemBatidasESalvo()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var guid = Guid.NewGuid().ToString();
+
+            var resposta = App.Post("ServiceAppEnvio.svc/InsertDeslocamento", new { IdUsuario = usuario.Id, DataReferencia = "20260311", GUID = guid });
+
+            Assert.True((bool)resposta["Sucesso"], (string)resposta["Mensagem"]);
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal((int)EnumTipoStatusAprovacao.Pendente, contexto.Deslocamento.Single(d => d.GUID == guid).IdTipoStatusAprovacao);
+        }
+
+        [Fact]
         public void OcorrenciaComArquivoEBatidaDoRelogioUmaVezPorGuid()
         {
             var empresa = Cadastro.Empresa();

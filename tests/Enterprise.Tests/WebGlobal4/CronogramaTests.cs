@@ -80,6 +80,30 @@ namespace Enterprise.Tests.WebGlobal4
         }
 
         [Fact]
+        public void ATarefaIncluidaOuTransferidaRespondeComOIdDaTarefa()
+        {
+            var empresa = Cadastro.Empresa();
+            var ana = Cadastro.Usuario(empresa, "s");
+            var bia = Cadastro.Usuario(empresa, "s");
+            var cliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Torre", IdEmpresa = empresa.Id });
+            var formulario = Cadastro.Salvar(new WellaNix.Formularios.Formulario { Nome = "Limpeza", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            var origem = Cadastro.Salvar(new FacilitiesCronograma { Nome = "Térreo", IdCliente = cliente.Id, IdUsuario = ana.Id, IdEmpresa = empresa.Id });
+
+            var incluida = Web.Servico.InsertUpdateFacilitiesCronogramaTarefas(new FacilitiesCronogramaTarefasDTO { IdFacilitiesCronograma = origem.Id, QRCode = "Q1", Descricao = "Varrer", Horario = "08:00", IdTipoDiaSemana = 5901, IdFormulario = formulario.Id });
+            int idTarefa;
+            using (var contexto = new SydeRo.Context())
+                idTarefa = contexto.FacilitiesCronogramaTarefass.Single(t => t.IdFacilitiesCronograma == origem.Id).Id;
+            var transferida = Web.Servico.TransferirFacilitiesCronogramaTarefas(new FacilitiesCronogramaTarefasDTO { Id = idTarefa, IdFacilitiesCronograma = origem.Id, IdUsuario = bia.Id, Periodo = "Manhã" });
+
+            Assert.Equal(idTarefa, Convert.ToInt32(incluida.Data));
+            using (var contexto = new SydeRo.Context())
+            {
+                var destino = contexto.FacilitiesCronogramas.Single(c => c.IdUsuario == bia.Id);
+                Assert.Equal(contexto.FacilitiesCronogramaTarefass.Single(t => t.IdFacilitiesCronograma == destino.Id).Id, Convert.ToInt32(transferida.Data));
+            }
+        }
+
+        [Fact]
         public void ACargaDoCronogramaMontaTarefasEAgendaEUmUsuarioDesconhecidoDesfazACarga()
         {
             var empresa = Cadastro.Empresa();

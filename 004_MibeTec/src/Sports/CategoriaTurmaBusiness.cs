@@ -91,11 +91,11 @@ namespace MibeTec.Sports
                     // The category is matched by both Id and company. A foreign or missing Id
                     // leaves ent null, and the update below then falls into the catch.
                     var ent = ctx.CategoriaTurmas.FirstOrDefault(i => i.Id == CategoriaTurma.Id && i.IdEmpresa == CategoriaTurma.IdEmpresa);
-                    // A duplicate returns Sucesso = true with the "duplicate" message, and nothing
+                    // A duplicate returns Sucesso = false with the "duplicate" message, and nothing
                     // is saved.
                     if (ValidaDuplicidade(CategoriaTurma.Nome, CategoriaTurma.Id, CategoriaTurma.IdEmpresa))
                     {
-                        res.Sucesso = true;
+                        res.Sucesso = false;
                         res.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, CategoriaTurma.IdEmpresa, "txtRegistroDuplicado");
                         return res;
                     }

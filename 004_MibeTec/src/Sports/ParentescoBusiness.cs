@@ -108,7 +108,7 @@ namespace MibeTec.Sports
                     Parentesco Parentesco_ = db.Parentescos.FirstOrDefault(w => w.Id == Parentesco.Id && w.IdEmpresa == Parentesco.IdEmpresa);
                     if (ValidaDuplicidade(Parentesco.Nome, Parentesco.Id, Parentesco.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new BelreVik.Global.DicionarioRepositorio().RetornarTermoTraduzido(0, Parentesco.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

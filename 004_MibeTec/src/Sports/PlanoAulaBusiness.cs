@@ -137,7 +137,7 @@ namespace MibeTec.Sports
                 var planoAulaEntidade = contexto.PlanoAula.FirstOrDefault(f => f.Id == PlanoAula.Id && f.IdEmpresa == PlanoAula.IdEmpresa);
                 if (ValidaDuplicidade(PlanoAula.IdTurma, PlanoAula.Id, PlanoAula.IdObjetivoAula, PlanoAula.DataReferencia))
                 {
-                    retorno.Sucesso = true;
+                    retorno.Sucesso = false;
                     retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, PlanoAula.IdEmpresa, "txtRegistroDuplicado");
                     return retorno;
                 }

@@ -106,7 +106,7 @@ namespace MibeTec.Sports
                 using (SydeRo.Context db = new SydeRo.Context())
                 {
                     Doenca Doenca_ = db.Doencas.FirstOrDefault(w => w.Id == Doenca.Id && w.IdEmpresa == Doenca.IdEmpresa);
-                    if (ValidaDuplicidade(Doenca.Nome, Doenca.Id))
+                    if (ValidaDuplicidade(Doenca.Nome, Doenca.Id, Doenca.IdEmpresa))
                     {
                         retorno.Sucesso = false;
                         retorno.Mensagem = new BelreVik.Global.DicionarioRepositorio().RetornarTermoTraduzido(0, Doenca.IdEmpresa, "txtRegistroDuplicado");
@@ -161,13 +161,13 @@ namespace MibeTec.Sports
 
             return Doenca_;
         }
-        private bool ValidaDuplicidade(string descricao, int id)
+        private bool ValidaDuplicidade(string descricao, int id, int idEmpresa)
         {
             bool retorno = false;
 
             using (SydeRo.Context db = new SydeRo.Context())
             {
-                var list = db.Doencas.Where(w => w.Nome == descricao).ToList();
+                var list = db.Doencas.Where(w => w.Nome == descricao && w.IdEmpresa == idEmpresa).ToList();
                 if (id != 0)
                     list = list.Where(w => w.Id != id).ToList();
                 if (list.Count() > 0)

@@ -96,5 +96,28 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
                 Assert.Equal(8.5m, contexto.AvaliacaoPerformanceAlunoIndicadors.Single(i => i.IdAvaliacaoPerformanceAluno == aluno.Id).Valor);
             }
         }
+
+        [Fact]
+        public void AAvaliacaoReenviadaEAceitaSemSeRepetir()
+        {
+            var empresa = Cadastro.Empresa();
+            var professor = Cadastro.Usuario(empresa, "x");
+            var ana = SportsPerfilTests.Aluno(empresa, "Ana");
+            var velocidade = Cadastro.Salvar(new IndicadorPerformance { Nome = "Velocidade", IdEmpresa = empresa.Id });
+            var guid = Guid.NewGuid().ToString();
+            var aula = Aula(empresa, professor, guid, out var check);
+            var avaliacao = new
+            {
+                ListaAvaliacaoPerformanceAluno = new[] { new { IdAluno = ana.Id, GUID = guid + "a", ListaAvaliacaoPerformanceAlunoIndicador = new[] { new { IdIndicadorPerformance = velocidade.Id, Valor = 7m, GUID = guid + "v" } } } },
+            };
+
+            var envio = Enviar("InsertAvaliacaoPerformance", aula, avaliacao);
+            var reenvio = Enviar("InsertAvaliacaoPerformance", aula, avaliacao);
+
+            Assert.True((bool)envio["Sucesso"], (string)envio["Mensagem"]);
+            Assert.True((bool)reenvio["Sucesso"], (string)reenvio["Mensagem"]);
+            using (var contexto = new SydeRo.Context())
+                Assert.Single(contexto.AvaliacaoPerformances.Where(a => a.GUID == guid));
+        }
     }
 }

@@ -21,6 +21,19 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void OParentescoDeMesmoNomeEmOutraEmpresaNaoImpedeOCadastro()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var nome = Cadastro.Unico("Tutor ");
+            Web.Id(s.InsertUpdateParentesco(new ParentescoDTO { Nome = nome, IdEmpresa = Cadastro.Empresa().Id }));
+
+            var id = Web.Id(s.InsertUpdateParentesco(new ParentescoDTO { Nome = nome, IdEmpresa = empresa.Id }));
+
+            Assert.Equal(id, Assert.Single(s.SelectParentescoPorEmpresa(empresa.Id, 0).Data).Id);
+        }
+
+        [Fact]
         public void OParentescoEDaEmpresaEAOutraNaoODesativa()
         {
             var s = Web.Servico();

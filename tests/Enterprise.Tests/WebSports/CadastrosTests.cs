@@ -22,6 +22,20 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void ALigaDeNomeRepetidoNaoEDadaComoSalva()
+        {
+            var s = Web.Servico();
+            var nome = Cadastro.Unico("Liga ");
+            Web.Id(s.InsertUpdateLiga(new LigaDTO { Nome = nome }));
+
+            var repetida = s.InsertUpdateLiga(new LigaDTO { Nome = nome });
+
+            Assert.False(repetida.Sucesso);
+            Assert.Equal("txtRegistroDuplicado", repetida.Mensagem);
+            Assert.Single(s.SelectLiga(0, 0, nome).Data);
+        }
+
+        [Fact]
         public void OClubeVemComALigaNoNomeEnquantoAtivo()
         {
             var s = Web.Servico();

@@ -21,6 +21,19 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void ACategoriaEditadaMudaDeNomeSemCriarOutra()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+
+            var idCategoria = Web.Id(s.InsertUpdateCategoriaProdutoSports(new CategoriaProdutoSportsDTO { Nome = "Bolas", IdEmpresa = empresa.Id }));
+            Assert.True(s.InsertUpdateCategoriaProdutoSports(new CategoriaProdutoSportsDTO { Id = idCategoria, Nome = "Bolas e Redes", IdEmpresa = empresa.Id }).Sucesso);
+
+            var categoria = Assert.Single(s.SelectCategoriaProdutoSports(0, empresa.Id).Data);
+            Assert.Equal(new object[] { idCategoria, "Bolas e Redes" }, new object[] { categoria.Id, categoria.Nome });
+        }
+
+        [Fact]
         public void OProdutoDaEscolaESalvoListadoExportadoEDesativado()
         {
             var s = Web.Servico();

@@ -116,11 +116,11 @@ namespace MibeTec.Sports
                 using (Context context = new Context())
                 {
                     Religiao entidadeExiste = context.Religiaos.Where(E => E.Id == Religiao.Id).FirstOrDefault();
-                    // A duplicate returns Sucesso true with the duplicate message instead of
+                    // A duplicate returns Sucesso false with the duplicate message instead of
                     // saving.
                     if (ValidaDuplicidade(Religiao.Nome, Religiao.Id, entidadeExiste != null ? entidadeExiste.IdEmpresa : Religiao.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, 0, "txtRegistroDuplicado");
                         return retorno;
                     }

@@ -54,11 +54,10 @@ namespace MibeTec.Sports
                 {
                     var tipoExercicio = contexto.TipoExercicio.FirstOrDefault(p => p.Id == TipoExercicio.Id && p.IdEmpresa == TipoExercicio.IdEmpresa);
 
-                    // A duplicate name stops here with Sucesso left true and only a duplicate
-                    // message, so callers must check the message to tell it apart from a save.
+                    // A duplicate name stops here with Sucesso false and the duplicate message.
                     if (ValidaDuplicidade(TipoExercicio.Nome, TipoExercicio.Id, TipoExercicio.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, TipoExercicio.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

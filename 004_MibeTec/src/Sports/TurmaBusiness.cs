@@ -157,11 +157,10 @@ namespace MibeTec.Sports
                     // catch.
                     var ent = ctx.Turmas.FirstOrDefault(i => i.Id == Turma.Id && i.IdEmpresa == Turma.IdEmpresa);
                     // The duplicate check runs before the Id branch, so a rename that collides is
-                    // rejected even on update. The result still reports Sucesso = true, and
-                    // callers tell it apart only by the translated message.
+                    // rejected even on update, with Sucesso false and the duplicate message.
                     if (ValidaDuplicidade(Turma.Nome, Turma.Id, Turma.IdEmpresa, Turma.IdCliente))
                     {
-                        res.Sucesso = true;
+                        res.Sucesso = false;
                         res.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, Turma.IdEmpresa, "txtRegistroDuplicado");
                         return res;
                     }

@@ -191,9 +191,16 @@ namespace MibeTec.Sports
 
             var textDecodeValor = decodificarValor.Replace("'", " ");
 
-            // If no city matches, FirstOrDefault returns null and .Id throws. That aborts the save
-            // without commit.
-            Usuario.Endereco.IdCidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == Usuario.Endereco.UF).FirstOrDefault().Id;
+            // If no city matches, the failure is reported through retorno and the caller rolls
+            // back.
+            var cidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == Usuario.Endereco.UF).FirstOrDefault();
+            if (cidade == null)
+            {
+                retorno.Sucesso = false;
+                retorno.Mensagem = "Cidade não encontrada.";
+                return;
+            }
+            Usuario.Endereco.IdCidade = cidade.Id;
 
             var InsertRetornoEndereco = new EnderecoBusiness().InsertEndereco(context, Usuario.Endereco);
             if (!InsertRetornoEndereco.Sucesso)

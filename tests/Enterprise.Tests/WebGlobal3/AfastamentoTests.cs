@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Enterprise.Tests.Dados;
 using Enterprise.Tests.Host;
 using QualeMex.Usuarios;
@@ -44,6 +45,22 @@ namespace Enterprise.Tests.WebGlobal3
             Assert.True(servico.AtivarDesativarUsuarioAfastamento(afastamento.Id).Sucesso);
             Assert.Empty(Web.Linhas(servico.SelectCadastroUsuarioAfastamento(empresa.Id, 0, null, new[] { 1 }, inicio, inicio)));
             Assert.Equal(usuario.Nome, Assert.Single(Web.Linhas(servico.SelectCadastroUsuarioAfastamentoExportacao(empresa.Id, 0, null, new[] { 0 }, inicio, inicio)))["Usuario"]);
+        }
+
+        [Fact]
+        public void OAfastamentoRepetidoDoMesmoTipoNaoEGravado()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            var tipo = Cadastro.Salvar(new WellaNix.Usuarios.TipoUsuarioAfastamento { Nome = "Férias", IdEmpresa = empresa.Id });
+            var inicio = new DateTime(2021, 9, 1);
+            var idTipoAfastamento = Web.Valor();
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioAfastamento { IdUsuario = usuario.Id, IdTipoAfastamento = idTipoAfastamento, DataInicio = inicio, DataFim = inicio.AddDays(9) });
+            var afastamento = new UsuarioAfastamentoDTO { IdUsuario = usuario.Id, IdTipoAfastamento = idTipoAfastamento, IdTipoUsuarioAfastamento = tipo.Id, DataInicio = inicio, DataFim = inicio.AddDays(9), Observacao = "Férias" };
+
+            Assert.False(Web.Servico.InsertUsuarioAfastamento(afastamento).Sucesso);
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal(1, contexto.UsuarioAfastamentos.Count(a => a.IdUsuario == usuario.Id));
         }
     }
 }

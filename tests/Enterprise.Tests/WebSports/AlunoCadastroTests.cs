@@ -70,6 +70,33 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void OAlunoEditadoComOEnderecoDoFormularioMantemUmEnderecoSo()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var escola = Web.Escola(empresa);
+            var estado = Cadastro.Salvar(new Estado { Nome = Cadastro.Unico("Estado "), UF = "Y" + Cadastro.Unico("").Substring(0, 1) });
+            Cadastro.Salvar(new Cidade { Nome = "Sorocaba", IdEstado = estado.Id });
+            var nome = Cadastro.Unico("Lia ");
+            var aluno = new AlunoCadastroDTO
+            {
+                Nome = nome, CPF = "987.654.321-00", DataNascimento = "01/02/2012", IdSexo = 7701, IdPeDominante = 7801, IdTipoAluno = (int)EnumTipoAluno.Mensalista, IdCliente = escola.Id, IdEmpresa = empresa.Id,
+                Endereco = new EnderecoDTO { Logradouro = "Rua B", Numero = "5", CEP = "18000000", Cidade = "Sorocaba", UF = estado.UF, IdEmpresa = empresa.Id },
+            };
+            Assert.True(s.InsertUpdateAluno(aluno).Sucesso);
+            aluno.Id = Assert.Single(s.SelectAluno(0, empresa.Id, nome, null, null, null, null, null, null, null, null, null, null).Data).Id;
+            var form = s.SelectAlunoPorId(aluno.Id, 0, empresa.Id).Data;
+            aluno.Endereco.Id = form.Endereco.Id;
+            aluno.Endereco.Numero = "7";
+
+            Assert.True(s.InsertUpdateAluno(aluno).Sucesso);
+
+            Assert.Equal("7", s.SelectAlunoPorId(aluno.Id, 0, empresa.Id).Data.Endereco.Numero);
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal(form.Endereco.Id, contexto.AlunoEnderecos.Single(a => a.IdAluno == aluno.Id).IdEndereco);
+        }
+
+        [Fact]
         public void AListaFiltraPelaCategoriaEPelaSituacaoDaUltimaVenda()
         {
             var s = Web.Servico();

@@ -154,5 +154,32 @@ namespace Enterprise.Tests.WebSports
 
             Assert.Equal(new[] { sub11.Id, sub13.Id }, Web.Servico().SelectCategoriaAlunoPorIdEmpresa(0, empresa.Id).Data.Select(c => c.Id));
         }
+
+        [Fact]
+        public void OTamanhoDeUniformeDeNomeRepetidoNaoEDadoComoSalvo()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            Web.Id(s.InsertUpdateTamanhoUniforme(new TamanhoUniformeDTO { Nome = "PP", IdEmpresa = empresa.Id }));
+
+            var repetido = s.InsertUpdateTamanhoUniforme(new TamanhoUniformeDTO { Nome = "PP", IdEmpresa = empresa.Id });
+            Assert.False(repetido.Sucesso);
+            Assert.Equal("txtRegistroDuplicado", repetido.Mensagem);
+        }
+
+        [Fact]
+        public void AReligiaoEDeCadaEmpresa()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var outra = Cadastro.Empresa();
+            var nome = Cadastro.Unico("Religião ");
+            var id = Web.Id(s.InsertUpdateReligiao(new ReligiaoDTO { Nome = nome, IdEmpresa = outra.Id }));
+
+            var daEmpresa = Web.Id(s.InsertUpdateReligiao(new ReligiaoDTO { Nome = nome, IdEmpresa = empresa.Id }));
+
+            Assert.NotEqual(id, daEmpresa);
+            Assert.Equal(daEmpresa, Assert.Single(s.SelectReligiao(0, empresa.Id, nome).Data).Id);
+        }
     }
 }

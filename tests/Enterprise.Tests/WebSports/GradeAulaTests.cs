@@ -108,6 +108,23 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void AGradeEditadaComDoisDiasGuardaOsDois()
+        {
+            var s = Web.Servico();
+            var c = Montar();
+            var amanha = 5900 + (Hoje - 5900 + 1) % 7;
+            Assert.True(s.InsertUpdateGradeAula(Grade(c, Hoje)).Sucesso);
+            var grade = Grade(c, Hoje, amanha);
+            grade.Id = Assert.Single(s.SelectGradeAula(c.Professor.Id, c.Empresa.Id, "").Data).Id;
+
+            Assert.True(s.InsertUpdateGradeAula(grade).Sucesso);
+
+            var grades = s.SelectGradeAula(c.Professor.Id, c.Empresa.Id, "").Data;
+            Assert.Equal(new[] { Hoje, amanha }.OrderBy(d => d), grades.Select(g => g.IdDiaSemana).OrderBy(d => d));
+            Assert.Equal(Hoje, grades.Single(g => g.Id == grade.Id).IdDiaSemana);
+        }
+
+        [Fact]
         public void ATurmaLigadaAGradeEUmaSo()
         {
             var s = Web.Servico();

@@ -64,5 +64,19 @@ namespace Enterprise.Tests.WebSports
             Assert.Equal(new[] { "Anuidade" }, s.SelectProdutoSportsPorIdEmpresa(0, empresa.Id).Data.Select(p => p.Nome));
             Assert.Empty(s.SelectProdutoSports(0, empresa.Id, "", new[] { 1 }, new[] { escola.Id }, null).Data);
         }
+
+        [Fact]
+        public void OProdutoDeNomeRepetidoNaoEDadoComoSalvo()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var escola = Web.Escola(empresa);
+            var idCategoria = Web.Id(s.InsertUpdateCategoriaProdutoSports(new CategoriaProdutoSportsDTO { Nome = "Uniformes", IdEmpresa = empresa.Id }));
+            Web.Id(s.InsertUpdateProdutoSports(new ProdutoSportsDTO { Nome = "Camisa", Valor = 79.90m, IdCategoriaProdutoSports = idCategoria, IdCliente = escola.Id, IdEmpresa = empresa.Id }));
+
+            var repetido = s.InsertUpdateProdutoSports(new ProdutoSportsDTO { Nome = "Camisa", IdCategoriaProdutoSports = idCategoria, IdCliente = escola.Id, IdEmpresa = empresa.Id });
+            Assert.False(repetido.Sucesso);
+            Assert.Equal("txtRegistroDuplicado", repetido.Mensagem);
+        }
     }
 }

@@ -81,5 +81,20 @@ namespace Enterprise.Tests.WebSports
             Assert.True(s.AtivarDesativarQuadraCargaHoraria(sabado.Id, 0, empresa.Id).Sucesso);
             Assert.False(Assert.Single(s.SelectQuadraCargaHorariaPorQuadra(quadra.Id, 0, empresa.Id).Data).Ativo);
         }
+
+        [Fact]
+        public void AQuadraDeNomeRepetidoNaoEDadaComoSalva()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var escola = Web.Escola(empresa);
+            var tipo = Cadastro.Salvar(new TipoQuadra { Nome = "Society", IdEmpresa = empresa.Id });
+            var quadra = new QuadraDTO { Nome = "Quadra Norte", Largura = 20, Comprimento = 40, MetrosQuadrados = 800, IdTipoQuadra = tipo.Id, IdCliente = escola.Id, IdEmpresa = empresa.Id, ListaQuadraImagem = new List<QuadraImagemDTO>() };
+            Assert.True(s.InsertUpdateQuadra(quadra).Sucesso);
+
+            var repetida = s.InsertUpdateQuadra(quadra);
+            Assert.False(repetida.Sucesso);
+            Assert.Equal("txtRegistroDuplicado", repetida.Mensagem);
+        }
     }
 }

@@ -71,5 +71,33 @@ namespace Enterprise.Tests.AppResposta2
             Assert.Equal(new[] { "Hora extra", chefe.Nome, usuario.Nome, "True" }, new[] { "Nome", "UsuarioSolicitado", "UsuarioSolicitou", "MostraBotao" }.Select(c => (string)controle[c]));
             Assert.Empty(App.Lista("SelectControleHoraUsuarioAtividade?IdProcesso=0&IdAtividade=0&" + empresa + "&IdTipoStatusHorasUsuario=6501" + u));
         }
+
+        [Fact]
+        public void CadaQuestionarioTrazSoSeusItensEUmProcessoSemAtividadeFeitaNaoParaOOffLine()
+        {
+            var v = new Visitas();
+            var usuario = v.Usuario();
+            int e = v.Empresa.Id;
+            var questionario = v.Questionario(EnumTipoFormulario.Coaching);
+            var json = Cadastro.Salvar(new JsonRetorno { Json = "{}", IdTipoJsonRetorno = 1200 });
+            Func<Processo> processo = () => Cadastro.Salvar(new Processo { Nome = "Obra", NumeroProcesso = "P-1", GUID = "g", IdEmpresa = e, IdUsuario = usuario.Id, IdStatusProcesso = 6300, IdJsonRetorno = json.Id, IdTipoFuncionalidade = 900 });
+            var obra = processo();
+            var inicio = Cadastro.Salvar(new Atividade { Nome = "Início", Descricao = "Início", IdEmpresa = e, IdTipoAtividade = 6200, Ordem = 1, IdFormulario = questionario.IdFormulario, IdProcesso = obra.Id, Inicial = true });
+            var feita = Cadastro.Salvar(new ProcessoAtividade { IdProcesso = obra.Id, IdAtividade = inicio.Id, IdUsuario = usuario.Id, IdCliente = v.Cliente().Id });
+            var item = Cadastro.Salvar(new Item { Nome = "Parede", IdEmpresa = e });
+            foreach (var resposta in new[] { "Não", "Sim" })
+            {
+                var questao = Cadastro.Salvar(new ProcessoAtividadeQuestionario { IdProcesso = obra.Id, IdProcessoAtividade = feita.Id, IdQuestionario = questionario.Id, Resposta = resposta, Nota = 9 });
+                Cadastro.Salvar(new ProcessoAtividadeQuestionarioItem { IdProcessoAtividadeQuestionario = questao.Id, IdItem = item.Id, Resposta = "Item " + resposta });
+            }
+            processo();
+
+            foreach (var caminho in new[] { "SelectProcessoAtividadeRetorno?IdProcesso=" + obra.Id + "&IdAtividade=" + inicio.Id, "SelectProcessoAtividadeRetornoOffLine?IdEmpresa=" + e + "&IdUsuario=" + usuario.Id })
+            {
+                var lida = App.Dados(caminho);
+                Assert.Equal(feita.Id, (int)lida["Id"]);
+                Assert.Equal(new[] { "Não: Item Não", "Sim: Item Sim" }, lida["ListaProcessoAtividadeQuestionario"].Select(q => q["Resposta"] + ": " + string.Join(", ", q["ListaProcessoAtividadeQuestionarioItem"].Select(i => (string)i["Resposta"]))).OrderBy(r => r));
+            }
+        }
     }
 }

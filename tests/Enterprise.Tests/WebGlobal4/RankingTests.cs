@@ -45,5 +45,17 @@ namespace Enterprise.Tests.WebGlobal4
             Assert.Equal(new[] { cid.Id, ana.Id }, porCargo.ListaRanking.Select(r => r.IdUsuario));
             Assert.Equal(2, porCargo.Posicao);
         }
+
+        [Fact]
+        public void OUsuarioSemCargoTemORankingDoCargoVazio()
+        {
+            var empresa = Cadastro.Empresa();
+            var ana = Cadastro.Usuario(empresa, "s");
+            var servico = Web.Servico;
+
+            var porCargo = Web.Dados(servico.SelectRanking(empresa.Id, ana.Id, 6701));
+            Assert.Empty(porCargo.ListaRanking);
+            Assert.Equal(new object[] { ana.Id, 0, 6701 }, new object[] { porCargo.IdUsuario, porCargo.Posicao, porCargo.IdTipoRanking });
+        }
     }
 }

@@ -84,6 +84,21 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
         }
 
         [Fact]
+        public void AAlteracaoSemLogoGuardaOLogoDoDesigner()
+        {
+            var empresa = Cadastro.Empresa();
+            var designer = Cadastro.Salvar(new DesignerEmpresa { IdEmpresa = empresa.Id, Logo = "logo.png", Primary = "#111111", PrimaryDark = "#000000" });
+            var s = Servico;
+
+            var alteracao = s.UpdateEmpresa(new EmpresaDTO { Id = empresa.Id, Nome = empresa.Nome, Descricao = "Nova SA", CNPJ = empresa.CNPJ },
+                new DesignerEmpresaDTO { Id = designer.Id, IdEmpresa = empresa.Id, Primary = "#222222", PrimaryDark = "#000000" });
+
+            Assert.True(alteracao.Sucesso, alteracao.Mensagem);
+            var alterado = s.SelectDesignerEmpresaPorIdEmpresa(empresa.Id, 0).Data;
+            Assert.Equal(new[] { "logo.png", "#222222" }, new[] { alterado.Logo, alterado.Primary });
+        }
+
+        [Fact]
         public void AEmpresaSemCNPJNaoEIncluida()
         {
             var companhia = Cadastro.Salvar(new Companhia { Nome = Cadastro.Unico("Companhia ") });

@@ -86,5 +86,24 @@ namespace Enterprise.Tests.AppResposta2
             Assert.Equal(new[] { 1000m, 300m, 700m }, new[] { "CreditoAprovado", "CreditoUtilizado", "CreditoDisponivel" }.Select(k => (decimal)extrato[k]));
             Assert.Equal(new[] { "P1 Boleto Aberto 300" }, extrato["ListaExtratoFinanceiroDetalhe"].Select(d => d["NumeroPedido"] + " " + d["FormaPagamento"] + " " + d["Status"] + " " + (decimal)d["Valor"]));
         }
+
+        [Fact]
+        public void CadaBonusTrazSuasRegrasEOExtratoTodosOsLancamentosDoDia()
+        {
+            var vendas = new Vendas();
+            var vendedor = vendas.V.Usuario();
+            var loja = vendas.V.Cliente();
+            Cadastro.Salvar(new UsuarioCliente { IdUsuario = vendedor.Id, IdCliente = loja.Id });
+            Cadastro.Salvar(new BonusVendas { Nome = "Volume", Indicador = "Unidades", Descricao = "Bônus do mês", Valor = "100", IdEmpresa = vendas.E });
+            Cadastro.Salvar(new BonusVendas { Nome = "Mix", Indicador = "Itens", Descricao = "Bônus do trimestre", Valor = "300", IdEmpresa = vendas.E });
+            foreach (var (numero, valor) in new[] { ("P1", 300m), ("P2", 150m) })
+                Cadastro.Salvar(new ExtratoFinanceiro { IdCliente = loja.Id, FormaPagamento = "Boleto", NumeroPedido = numero, Vencimento = new DateTime(2030, 1, 10), Valor = valor, Status = "Aberto" });
+            var hoje = DateTime.Today;
+
+            var bonus = App.Lista("SelectBonusVendas?IdEmpresa=" + vendas.E + "&IdUsuario=" + vendedor.Id + "&Mes=" + hoje.Month + "&Ano=" + hoje.Year);
+            Assert.Equal(new[] { "Bônus do mês: Volume", "Bônus do trimestre: Mix" }, bonus.Select(b => b["Descricao"] + ": " + string.Join(", ", b["ListaBonusVendas"].Select(r => (string)r["Titulo"]))).OrderBy(b => b));
+            var extrato = Assert.Single(App.Lista("SelectExtratoFinanceiro?IdUsuario=" + vendedor.Id));
+            Assert.Equal(new[] { "P1 300", "P2 150" }, extrato["ListaExtratoFinanceiroDetalhe"].Select(d => d["NumeroPedido"] + " " + (decimal)d["Valor"]));
+        }
     }
 }

@@ -84,6 +84,27 @@ namespace Enterprise.Tests.WebFiltroEmpresaUsuario
         }
 
         [Fact]
+        public void OCargoDeDescricaoUsadaEmOutraEmpresaECriadoNaNova()
+        {
+            var companhia = Cadastro.Salvar(new Companhia { Nome = Cadastro.Unico("Companhia ") });
+            var descricao = Cadastro.Unico("Adm ");
+            foreach (var cpf in new[] { "11144477735", "52998224725" })
+            {
+                var inclusao = Servico.InsertEmpresa(new EmpresaDTO { Nome = Cadastro.Unico("Empresa "), Descricao = "E", CNPJ = cpf, IdCompanhia = companhia.Id },
+                    new DesignerEmpresaDTO { Logo = "logo.png", Primary = "#111111", PrimaryDark = "#000000", PrimaryText = "#FFFFFF" }, new CargoDTO { Nome = "Administrador", Descricao = descricao, IdTipoCargo = 301 }, new CanalCadastroDTO { Nome = "Canal", Descricao = "C" },
+                    new DiretoriaCadastroDTO { Nome = "Diretoria", Descricao = "D" }, new RegionalCadastroDTO { Nome = "Regional", Descricao = "R" },
+                    new FilialCadastroDTO { Nome = "Filial", Codigo = "F1", Descricao = "F" },
+                    new UsuarioCadastroDTO { Nome = "Admin", CPF = cpf, Login = Cadastro.Unico("admin"), Senha = "s", Endereco = new EnderecoDTO() }, new int[0]);
+                Assert.True(inclusao.Sucesso, inclusao.Mensagem);
+            }
+            using (var contexto = new SydeRo.Context())
+            {
+                var empresas = contexto.Empresas.Where(e => e.IdCompanhia == companhia.Id).Select(e => e.Id).ToList();
+                Assert.Equal(empresas.OrderBy(i => i), contexto.Cargos.Where(c => c.Descricao == descricao).Select(c => c.IdEmpresa).ToList().OrderBy(i => i));
+            }
+        }
+
+        [Fact]
         public void AAlteracaoSemLogoGuardaOLogoDoDesigner()
         {
             var empresa = Cadastro.Empresa();

@@ -111,7 +111,14 @@ namespace BririRex.Web.Sports
             {
                 RetornoAutenticacaoBS2DTO Autenticar = new RetornoAutenticacaoBS2DTO();
                 DadosBoletoDTO NovoBoleto = new DadosBoletoDTO();
-                Autenticar = AutenticacaoToken().Data;
+                var retornoAutenticacao = AutenticacaoToken();
+                if (retornoAutenticacao.Sucesso == false)
+                {
+                    Resultado.Sucesso = false;
+                    Resultado.Mensagem = retornoAutenticacao.Mensagem;
+                    return Resultado;
+                }
+                Autenticar = retornoAutenticacao.Data;
                 var result = new IntegracaoSportsBusiness().ObterBoletoPorId(Autenticar, URLBaseBS2, Id);
                 if (result.Sucesso == true)
                 {
@@ -140,7 +147,14 @@ namespace BririRex.Web.Sports
             {
                 RetornoAutenticacaoBS2DTO Autenticar = new RetornoAutenticacaoBS2DTO();
                 DadosBoletoDTO NovoBoleto = new DadosBoletoDTO();
-                Autenticar = AutenticacaoToken().Data;
+                var retornoAutenticacao = AutenticacaoToken();
+                if (retornoAutenticacao.Sucesso == false)
+                {
+                    Resultado.Sucesso = false;
+                    Resultado.Mensagem = retornoAutenticacao.Mensagem;
+                    return Resultado;
+                }
+                Autenticar = retornoAutenticacao.Data;
                 var result = new IntegracaoSportsBusiness().CancelarBoletoPorId(Autenticar, URLBaseBS2, cancelamentoBoleto);
                 if (result.Sucesso == true)
                 {

@@ -672,7 +672,14 @@ namespace BririRex.App.Sports
                 RetornoAutenticacaoBS2DTO tokenbs2 = new RetornoAutenticacaoBS2DTO();
                 DadosBoletoDTO dadosBoleto = new DadosBoletoDTO();
 
-                tokenbs2 = AutenticacaoToken().Data;
+                var retornoAutenticacao = AutenticacaoToken();
+                if (retornoAutenticacao.Sucesso == false)
+                {
+                    retorno.Sucesso = false;
+                    retorno.Mensagem = retornoAutenticacao.Mensagem;
+                    return RetornoJsonApp.RetornoJson(retorno);
+                }
+                tokenbs2 = retornoAutenticacao.Data;
                 
                 var rec = new IntegracaoSportsBusiness().CriarBoleto(tokenbs2, URLBaseBS2, boleto);
                 if (rec.Sucesso)
@@ -704,7 +711,14 @@ namespace BririRex.App.Sports
                 RetornoAutenticacaoBS2DTO tokenbs2 = new RetornoAutenticacaoBS2DTO();
                 DadosBoletoDTO dadosBoleto = new DadosBoletoDTO();
 
-                tokenbs2 = AutenticacaoToken().Data;
+                var retornoAutenticacao = AutenticacaoToken();
+                if (retornoAutenticacao.Sucesso == false)
+                {
+                    retorno.Sucesso = false;
+                    retorno.Mensagem = retornoAutenticacao.Mensagem;
+                    return RetornoJsonApp.RetornoJson(retorno);
+                }
+                tokenbs2 = retornoAutenticacao.Data;
 
                 var rec = new IntegracaoSportsBusiness().ObterBoletoPorId(tokenbs2, URLBaseBS2, Id);
                 if (rec.Sucesso)
@@ -736,7 +750,14 @@ namespace BririRex.App.Sports
                 RetornoAutenticacaoBS2DTO tokenbs2 = new RetornoAutenticacaoBS2DTO();
                 DadosBoletoDTO dadosBoleto = new DadosBoletoDTO();
 
-                tokenbs2 = AutenticacaoToken().Data;
+                var retornoAutenticacao = AutenticacaoToken();
+                if (retornoAutenticacao.Sucesso == false)
+                {
+                    retorno.Sucesso = false;
+                    retorno.Mensagem = retornoAutenticacao.Mensagem;
+                    return RetornoJsonApp.RetornoJson(retorno);
+                }
+                tokenbs2 = retornoAutenticacao.Data;
 
                 var rec = new IntegracaoSportsBusiness().CancelarBoletoPorId(tokenbs2, URLBaseBS2, cancelamentoBoleto);
                 if (rec.Sucesso)

@@ -302,6 +302,28 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
         }
 
         [Fact]
+        public void ProcessoReenviadoComUmaAtividadeJaGravadaGravaAsAtividadesSeguintes()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "x");
+            var fluxo = Cadastro.Salvar(new WellaNix.Atividades.Processo { Nome = "Mudança", IdEmpresa = empresa.Id, IdStatusProcesso = 6300, GUID = Guid.NewGuid().ToString() });
+            Func<int, int> atividade = ordem => Cadastro.Salvar(new WellaNix.Atividades.Atividade { Nome = "Etapa " + ordem, IdEmpresa = empresa.Id, Ordem = ordem, IdProcesso = fluxo.Id }).Id;
+            int embalar = atividade(1), levar = atividade(2), montar = atividade(3);
+            var guid = Guid.NewGuid().ToString();
+            Func<object[], JObject> enviar = atividades => App.Post("ServiceAppEnvio.svc/InsertProcesso", new { GUID = guid, Nome = "Mudança da loja", IdEmpresa = empresa.Id, IdStatusProcesso = 6300, IdUsuario = usuario.Id, IdProcesso = fluxo.Id, DataInicio = "10/03/2026", HoraInicio = "08:00", ListaProcessoAtividade = atividades });
+            var jaEnviada = new { IdAtividade = embalar, IdUsuario = usuario.Id, GUID = Guid.NewGuid().ToString(), ListaProcessoAtividadeQuestionario = new object[0] };
+
+            App.Dados(enviar(new object[] { jaEnviada }));
+            App.Dados(enviar(new object[] { jaEnviada, new { IdAtividade = levar, IdUsuario = usuario.Id, GUID = Guid.NewGuid().ToString(), ListaProcessoAtividadeQuestionario = new object[0] } }));
+
+            using (var contexto = new SydeRo.Context())
+            {
+                var processo = contexto.Processos.Single(p => p.GUID == guid);
+                Assert.Equal(new[] { embalar, levar }, contexto.Set<WellaNix.Atividades.ProcessoAtividade>().Where(a => a.IdProcesso == processo.Id).OrderBy(a => a.Id).Select(a => a.IdAtividade));
+            }
+        }
+
+        [Fact]
         public void ClienteAlteradoPeloAppComEnderecoContatoEAuditoria()
         {
             var empresa = Cadastro.Empresa();

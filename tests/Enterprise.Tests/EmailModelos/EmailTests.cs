@@ -50,7 +50,7 @@ namespace Enterprise.Tests.EmailModelos
             var corpo = (string)mensagem["Corpo"];
             Assert.Contains("<h2>Recuperação de Senha</h2>", corpo);
             Assert.Contains(WebUtility.HtmlEncode(usuario.Nome) + ", conforme sua solicitação", corpo);
-            Assert.Contains("href=\"http:\\www.plataforma.example\" data-habilitado=\"True\"", corpo);
+            Assert.Contains("href=\"http://www.plataforma.example\" data-habilitado=\"True\"", corpo);
             Assert.Contains(">Alterar Senha</a>", corpo);
         }
 
@@ -69,6 +69,24 @@ namespace Enterprise.Tests.EmailModelos
             Assert.Contains("segue em anexo o relatório agendado", (string)mensagem["Corpo"]);
             Assert.Equal(new[] { Path.GetFileName(anexo) }, mensagem["Anexos"].Select(a => (string)a));
             Assert.Contains("carlos.mendes@fornecedor.example", mensagem["Destinatarios"].Select(d => (string)d));
+        }
+
+        [Fact]
+        public void OErroDeIntegracaoLevaOAssuntoEOTituloDados()
+        {
+            var para = CaixaDeEmail.Destinatario();
+            var email = new global::ZenraVel.Funcoes.Email("127.0.0.1", 2525, "plataforma", "senha", CaixaDeEmail.Remetente, false, null);
+            email.Data = "10/03/2026";
+            email.Observacao = "Pedido recusado";
+
+            email.SelectCorpoEmail((int)global::ZenraVel.Enums.EnumTipoEmail.ErroIntegracao, null, "Erro no envio - Drarora", "Falha no pedido");
+            email.SendEmail(para);
+
+            var mensagem = CaixaDeEmail.Mensagem(para);
+            Assert.Equal("Erro no envio - Drarora", (string)mensagem["Assunto"]);
+            var corpo = (string)mensagem["Corpo"];
+            Assert.Contains("<h2>Falha no pedido</h2>", corpo);
+            Assert.Contains("Pedido recusado", corpo);
         }
     }
 }

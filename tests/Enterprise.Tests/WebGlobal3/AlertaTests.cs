@@ -55,5 +55,20 @@ namespace Enterprise.Tests.WebGlobal3
             Assert.Empty(Web.Linhas(servico.SelectCadastroAlerta(empresa.Id, true, titulo)));
             Assert.Single(Web.Linhas(servico.SelectCadastroAlerta(empresa.Id, false, null)));
         }
+
+        [Fact]
+        public void OAlertaRepetidoNaEmpresaNaoEIncluidoEFalha()
+        {
+            var empresa = Cadastro.Empresa();
+            var titulo = Cadastro.Unico("Alerta ");
+            var alerta = new AlertaCadastroDTO { Titulo = titulo, Descricao = Cadastro.Unico("Bater ponto "), IdTipoAlerta = Web.Valor(), IdTipoRegraAlerta = Web.Valor(), PreAlarme = 10, IdEmpresa = empresa.Id };
+            var servico = Web.Servico;
+            Assert.Equal("Alerta salvo com sucesso", servico.InsertAlerta(alerta).Mensagem);
+
+            var repetido = servico.InsertAlerta(alerta);
+
+            Assert.False(repetido.Sucesso);
+            Assert.Single(Web.Linhas(servico.SelectCadastroAlerta(empresa.Id, true, titulo)));
+        }
     }
 }

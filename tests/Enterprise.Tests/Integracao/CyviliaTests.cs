@@ -94,7 +94,8 @@ namespace Enterprise.Tests.Integracao
             for (int i = 0; i < 30 && Pendente(comEstoque.Id); i++)
                 envio = servico.InsertPedidoCyvilia();
 
-            Assert.True(envio.Sucesso, envio.Mensagem);
+            // The run that sends the order also reaches the one short of stock, and reports it.
+            Assert.False(envio.Sucesso);
             string orcamento;
             using (var contexto = new SydeRo.Context())
             {

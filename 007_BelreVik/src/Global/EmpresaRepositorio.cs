@@ -17,9 +17,9 @@ namespace BelreVik.Global
             using (Context contexto = new Context())
             {
                 if (string.IsNullOrEmpty(CampoBusca))
-                    return contexto.Empresas.Where(w => w.IdCompanhia == IdCompanhia).OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList();
+                    return contexto.Empresas.Where(w => w.IdCompanhia == IdCompanhia).OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList();
                 else
-                    return contexto.Empresas.Where(w => w.IdCompanhia == IdCompanhia && w.Descricao.Contains(CampoBusca)).OrderBy(o => o.Descricao).OrderByDescending(o => o.Ativo).ToList();
+                    return contexto.Empresas.Where(w => w.IdCompanhia == IdCompanhia && w.Descricao.Contains(CampoBusca)).OrderByDescending(o => o.Ativo).ThenBy(o => o.Descricao).ToList();
 
 
             }

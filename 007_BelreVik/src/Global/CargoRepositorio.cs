@@ -33,10 +33,8 @@ namespace BelreVik.Global
         {
             using (Context contexto = new Context())
             {
-                // The later OrderByDescending replaces the earlier OrderBy, so rows are sorted
-                // only by Ativo, active first; the order inside each group is not set by
-                // Descricao.
-                return contexto.Cargos.Include("TipoCargo").Where(w => w.IdEmpresa == IdEmpresa && (w.Nome.Contains(CampoBusca) || w.Descricao.Contains(CampoBusca))).OrderBy(o => o.Descricao).OrderByDescending(o => o.Ativo).ToList();
+                // Active roles come first, each group ordered by Descricao.
+                return contexto.Cargos.Include("TipoCargo").Where(w => w.IdEmpresa == IdEmpresa && (w.Nome.Contains(CampoBusca) || w.Descricao.Contains(CampoBusca))).OrderByDescending(o => o.Ativo).ThenBy(o => o.Descricao).ToList();
             }
         }
 

@@ -19,9 +19,8 @@ namespace BelreVik.Global
             var list = new List<Planta>();
             using (var context = new Context())
             {
-                // The second OrderBy replaces the first as the primary key, so active plants come
-                // first. The earlier ordering by Id is not guaranteed to survive as a tie-break.
-                var lista = context.PlantaEmpresas.Where(w => w.IdEmpresa == IdCompanhia).OrderBy(o => o.Id).OrderByDescending(o => o.Ativo).ToList();
+                // Active plants come first, each group ordered by Id.
+                var lista = context.PlantaEmpresas.Where(w => w.IdEmpresa == IdCompanhia).OrderByDescending(o => o.Ativo).ThenBy(o => o.Id).ToList();
 
                 foreach (var PlantaEmpresa in lista)
                 {

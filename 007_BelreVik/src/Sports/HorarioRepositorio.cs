@@ -15,9 +15,9 @@ namespace BelreVik.Sports
         {
             using (Context ctx = new Context())
             {
-                // CampoBusca is ignored and every time slot is returned. The OrderByDescending
-                // replaces the earlier sort, so only Ativo decides the order.
-                return ctx.Horarios.OrderBy(o => o.DataInclusao).OrderByDescending(o => o.Ativo).ToList();
+                // CampoBusca is ignored and every time slot is returned, active ones first, each
+                // group in order of inclusion.
+                return ctx.Horarios.OrderByDescending(o => o.Ativo).ThenBy(o => o.DataInclusao).ToList();
             }
         }
 

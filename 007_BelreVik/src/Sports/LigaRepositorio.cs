@@ -14,9 +14,9 @@ namespace BelreVik.Sports
         {
             using (Context ctx = new Context())
             {
-                // Every league is loaded and then filtered in memory with accents removed. The
-                // later OrderByDescending discards the sort by name.
-                return ctx.Ligas.OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList().AsEnumerable().Where(b => Geral.RemoveAcento(b.Nome).Contains(Geral.RemoveAcento(CampoBusca))).ToList();
+                // Every league is loaded and then filtered in memory with accents removed; active
+                // leagues come first, each group ordered by name.
+                return ctx.Ligas.OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList().AsEnumerable().Where(b => Geral.RemoveAcento(b.Nome).Contains(Geral.RemoveAcento(CampoBusca))).ToList();
             }
         }
 

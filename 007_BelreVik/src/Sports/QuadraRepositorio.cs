@@ -18,7 +18,7 @@ namespace BelreVik.Sports
                 // Filtering by company and loading the related type and client here lets the
                 // caller use them after the context is disposed, when lazy loading no longer
                 // works.
-                var lista1 = context.Quadras.Include("TipoQuadra").Include("Cliente").Where(w => w.IdEmpresa == IdEmpresa).OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList();
+                var lista1 = context.Quadras.Include("TipoQuadra").Include("Cliente").Where(w => w.IdEmpresa == IdEmpresa).OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList();
 
                 // An IdCliente of 0 means every client; this filter runs in memory on the loaded
                 // list.

@@ -13,7 +13,7 @@ namespace BelreVik.Sports
             {
                 var lista = ctx.Parentescos
                     .Where(w => w.IdEmpresa == IdEmpresa)
-                    .OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList().AsEnumerable()
+                    .OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList().AsEnumerable()
                         .Where(b => RemoveAcento(b.Nome)
                         .Contains(RemoveAcento(CampoBusca))).ToList();
                 return lista;

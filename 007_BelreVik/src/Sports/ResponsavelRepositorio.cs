@@ -17,7 +17,7 @@ namespace BelreVik.Sports
             {
                 var lista = ctx.Responsavels.Include("Sexo").Include("Parentesco").Include("ListaResponsavelEndereco.Endereco")
                     .Where(w => w.IdEmpresa == IdEmpresa && w.Nome.Contains(CampoBusca))
-                    .OrderBy(o => o.Nome).OrderByDescending(o => o.Ativo).ToList();
+                    .OrderByDescending(o => o.Ativo).ThenBy(o => o.Nome).ToList();
                 return lista;
             }
         }

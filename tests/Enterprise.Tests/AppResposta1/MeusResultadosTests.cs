@@ -77,5 +77,21 @@ namespace Enterprise.Tests.AppResposta1
             Assert.Equal(30.5m, (decimal)lida["ValorMetaDecimal"]);
             Assert.Equal(formulario.Id, (int)lida["IdFormulario"]);
         }
+
+        [Fact]
+        public void NoCoachingDoMesCadaLojaTrazSoAsSuasRespostas()
+        {
+            var usuario = App.UsuarioComCargo(out var cargo);
+            var questionario = App.Questionario(App.FormularioDoCargo(cargo, "Coaching"), "Postura", 1);
+            var azul = App.ClienteDaCarteira(usuario, "Loja Azul");
+            var verde = App.ClienteDaCarteira(usuario, "Loja Verde");
+            var coaching = App.Resposta(usuario, questionario, azul, null, DateTime.Now, 901);
+            var visita = Cadastro.Salvar(new AvaliacaoCliente { IdAvaliacao = coaching.IdAvaliacao, IdCliente = verde.Id, CheckIn = DateTime.Now, CheckOut = DateTime.Now });
+            Cadastro.Salvar(new AvaliacaoClienteQuestionario { IdAvaliacao = coaching.IdAvaliacao, IdAvaliacaoCliente = visita.Id, IdQuestionario = questionario.Id, Resposta = "Não", DataPreenchimento = DateTime.Now });
+
+            var mensal = Assert.Single(App.Lista("SelectCoachingMensal?IdUsuario=" + usuario.Id));
+            var visitas = (JArray)mensal["ListaCoachingMensalDetalhe"];
+            Assert.Equal(new[] { "Loja Azul Sim", "Loja Verde Não" }, visitas.Select(v => v["Cliente"] + " " + string.Join(" ", v["ListaCoachingMensalDetalheQuestionario"].Select(q => (string)q["Resposta"]))));
+        }
     }
 }

@@ -86,6 +86,30 @@ namespace Enterprise.Tests.WebGlobal4
         }
 
         [Fact]
+        public void OEPIEditadoComOutroFormularioFicaSoComONovo()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            var cargo = Cadastro.Salvar(new WellaNix.Cargos.Cargo { Nome = "Promotor", IdTipoCargo = 301, IdEmpresa = empresa.Id });
+            Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCargo { IdUsuario = usuario.Id, IdCargo = cargo.Id, DataInicio = System.DateTime.Today });
+            var categoria = Cadastro.Salvar(new CategoriaMaterial { Nome = "Mãos", Descricao = "M", Codigo = "M", IdEmpresa = empresa.Id });
+            var entrega = Cadastro.Salvar(new WellaNix.Formularios.Formulario { Nome = "Entrega", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            var devolucao = Cadastro.Salvar(new WellaNix.Formularios.Formulario { Nome = "Devolução", IdEmpresa = empresa.Id, IdTipoFormulario = 400 });
+            var servico = Web.Servico;
+            var epi = new CadastroMaterialDTO { Nome = "Luva", Descricao = "Nitrílica", Codigo = "L1", CA = "123", IdEmpresa = empresa.Id, IdCategoriaMaterial = categoria.Id, IdFormulario = entrega.Id, IdUsuario = usuario.Id, ValorMinimo = 1, ValorMaximo = 3, ValorIdeal = 2 };
+            var incluido = servico.InsertUpdateMaterial(epi);
+            Assert.True(incluido.Sucesso, incluido.Mensagem);
+            epi.Id = Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, "luv", true))).Id;
+
+            epi.IdFormulario = devolucao.Id;
+            var editado = servico.InsertUpdateMaterial(epi);
+            Assert.True(editado.Sucesso, editado.Mensagem);
+
+            using (var contexto = new SydeRo.Context())
+                Assert.Equal(new[] { devolucao.Id }, contexto.MaterialFormularios.Where(f => f.IdMaterial == epi.Id && f.Ativo).Select(f => f.IdFormulario).ToArray());
+        }
+
+        [Fact]
         public void ASolicitacaoDeMaterialAprovadaOuReprovadaGuardaOMotivo()
         {
             var empresa = Cadastro.Empresa();

@@ -111,7 +111,7 @@ namespace MibeTec.Sports
 
                     if (ValidaDuplicidade(Colegio.Descricao, Colegio.Id, Colegio.IdEmpresa, Colegio.IdCliente))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, Colegio.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

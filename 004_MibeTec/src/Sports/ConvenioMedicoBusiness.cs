@@ -111,7 +111,7 @@ namespace MibeTec.Sports
 
                     if (ValidaDuplicidade(ConvenioMedico.Nome, ConvenioMedico.Id, ConvenioMedico.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, ConvenioMedico.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

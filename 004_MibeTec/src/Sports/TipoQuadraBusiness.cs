@@ -109,7 +109,7 @@ namespace MibeTec.Sports
                     TipoQuadra TipoQuadra_ = db.TipoQuadras.FirstOrDefault(w => w.Id == TipoQuadra.Id && w.IdEmpresa == TipoQuadra.IdEmpresa);
                     if (ValidaDuplicidade(TipoQuadra.Nome, TipoQuadra.Id, TipoQuadra.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new BelreVik.Global.DicionarioRepositorio().RetornarTermoTraduzido(0, TipoQuadra.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
                     }

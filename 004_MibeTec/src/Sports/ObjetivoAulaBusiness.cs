@@ -54,7 +54,7 @@ namespace MibeTec.Sports
                     var ObjetivoAulaEntidade = contexto.ObjetivoAula.FirstOrDefault(f => f.Id == ObjetivoAula.Id);
                     if (ValidaDuplicidade(ObjetivoAula.Nome, ObjetivoAula.Id, ObjetivoAula.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(0, ObjetivoAula.IdEmpresa, "txtRegistroDuplicado");
                         return retorno;
 

@@ -67,7 +67,7 @@ namespace MibeTec.Produtos
                     {
                         if (ValidaDuplicidade(idEmpresa, Familia.Nome))
                         {
-                            retorno.Sucesso = true;
+                            retorno.Sucesso = false;
                             retorno.Mensagem = "A Familia digitada já existe e não poderá ser cadastrada novamente!";
                             return retorno;
                         }

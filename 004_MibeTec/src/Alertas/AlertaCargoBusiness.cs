@@ -39,7 +39,7 @@ namespace MibeTec.Alertas
             {
                 // Deactivating must happen first, so that cargos left out of Alerta.IdCargo end up
                 // inactive. A null list deactivates every cargo.
-                _alertaCargoRepositorio.DesativarTodosAlertaCargo(IdAlerta);
+                _alertaCargoRepositorio.DesativarTodosAlertaCargo(context, IdAlerta);
 
                 if (Alerta.IdCargo != null)
                 {
@@ -51,7 +51,7 @@ namespace MibeTec.Alertas
                         {
                             // Reactivates a link that already exists instead of inserting a second
                             // row for the same pair.
-                            _alertaCargoRepositorio.AtivarDesativarAlertaCargo(IdAlerta, Cargo);
+                            _alertaCargoRepositorio.AtivarDesativarAlertaCargo(context, IdAlerta, Cargo);
                         }
 
                         else

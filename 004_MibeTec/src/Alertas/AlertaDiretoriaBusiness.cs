@@ -38,7 +38,7 @@ namespace MibeTec.Alertas
             {
                 // Deactivating up front lets diretorias missing from Alerta.IdDiretoria stay off.
                 // A null list turns all of them off.
-                _alertaDiretoriaRepositorio.DesativarTodosAlertaDiretoria(IdAlerta);
+                _alertaDiretoriaRepositorio.DesativarTodosAlertaDiretoria(context, IdAlerta);
 
                 if (Alerta.IdDiretoria != null)
                 {
@@ -48,7 +48,7 @@ namespace MibeTec.Alertas
                         // diretorias in one call may each be inserted.
                         if (ValidaDuplicidade(IdAlerta, Diretoria))
                         {
-                            _alertaDiretoriaRepositorio.AtivarDesativarAlertaDiretoria(IdAlerta, Diretoria);
+                            _alertaDiretoriaRepositorio.AtivarDesativarAlertaDiretoria(context, IdAlerta, Diretoria);
                         }
 
                         else

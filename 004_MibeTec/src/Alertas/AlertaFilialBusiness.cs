@@ -39,7 +39,7 @@ namespace MibeTec.Alertas
             {
                 // This runs before the loop so that filiais missing from Alerta.IdFilial stay
                 // inactive. When IdFilial is null, every link is deactivated.
-                _alertaFilialRepositorio.DesativarTodosAlertaFilial(IdAlerta);
+                _alertaFilialRepositorio.DesativarTodosAlertaFilial(context, IdAlerta);
 
                 if (Alerta.IdFilial != null)
                 {
@@ -49,7 +49,7 @@ namespace MibeTec.Alertas
                         // be inserted twice within the same context.
                         if (ValidaDuplicidade(IdAlerta, Filial))
                         {
-                            _alertaFilialRepositorio.AtivarDesativarAlertaFilial(IdAlerta, Filial);
+                            _alertaFilialRepositorio.AtivarDesativarAlertaFilial(context, IdAlerta, Filial);
                         }
 
                         else

@@ -38,7 +38,7 @@ namespace MibeTec.Alertas
             {
                 // This must run before the loop, because that is how regionais dropped from the
                 // list get turned off. A null IdRegional leaves them all inactive.
-                _alertaRegionalRepositorio.DesativarTodosAlertaRegional(IdAlerta);
+                _alertaRegionalRepositorio.DesativarTodosAlertaRegional(context, IdAlerta);
 
                 if (Alerta.IdRegional != null)
                 {
@@ -48,7 +48,7 @@ namespace MibeTec.Alertas
                         // inserts made earlier in this loop are not seen.
                         if (ValidaDuplicidade(IdAlerta, Regional))
                         {
-                            _alertaRegionalRepositorio.AtivarDesativarAlertaRegional(IdAlerta, Regional);
+                            _alertaRegionalRepositorio.AtivarDesativarAlertaRegional(context, IdAlerta, Regional);
                         }
 
                         else

@@ -13,39 +13,31 @@ namespace BelreVik.Alertas
         /// Flips the alert-role link for one pair, so a second call with the same pair restores the
         /// first state.
         /// </summary>
-        public void AtivarDesativarAlertaCargo(int IdAlerta, int IdCargo)
+        public void AtivarDesativarAlertaCargo(SydeRo.Context contexto, int IdAlerta, int IdCargo)
         {
-            using (var contexto = new SydeRo.Context())
-            {
-                var AlertaCargo = contexto.AlertaCargos.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdCargo == IdCargo);
-                AlertaCargo.Ativo = !AlertaCargo.Ativo;
-                AlertaCargo.DataAtualizacao = System.DateTime.Now;
+            var AlertaCargo = contexto.AlertaCargos.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdCargo == IdCargo);
+            AlertaCargo.Ativo = !AlertaCargo.Ativo;
+            AlertaCargo.DataAtualizacao = System.DateTime.Now;
 
-                contexto.SaveChanges();
-            }
+            contexto.SaveChanges();
         }
 
         /// <summary>
         /// Switches off every role link of the alert; links already off are still stamped with a
         /// new DataAtualizacao.
         /// </summary>
-        public void DesativarTodosAlertaCargo(int IdAlerta)
+        public void DesativarTodosAlertaCargo(SydeRo.Context contexto, int IdAlerta)
         {
-            using (var contexto = new SydeRo.Context())
+            List<AlertaCargo> si = contexto.AlertaCargos.Where(w => w.IdAlerta == IdAlerta).ToList();
+
+            foreach (var atualiza in si)
             {
-                List<AlertaCargo> si = contexto.AlertaCargos.Where(w => w.IdAlerta == IdAlerta).ToList();
+                atualiza.Ativo = false;
+                atualiza.DataAtualizacao = System.DateTime.Now;
 
-                foreach (var atualiza in si)
-                {
-                    atualiza.Ativo = false;
-                    atualiza.DataAtualizacao = System.DateTime.Now;
-
-                    // SaveChanges runs once per row, so each row is written on its own and a
-                    // failure midway leaves the earlier rows already off.
-                    contexto.SaveChanges();
-                }
-
-                
+                // SaveChanges runs once per row, within the caller's transaction, so a
+                // rollback there turns the earlier rows back on.
+                contexto.SaveChanges();
             }
         }
         /// <summary>

@@ -13,37 +13,31 @@ namespace BelreVik.Alertas
         /// Flips the alert-directorate link for one pair; calling it twice with the same pair
         /// restores the first state.
         /// </summary>
-        public void AtivarDesativarAlertaDiretoria(int IdAlerta, int IdDiretoria)
+        public void AtivarDesativarAlertaDiretoria(SydeRo.Context contexto, int IdAlerta, int IdDiretoria)
         {
-            using (var contexto = new SydeRo.Context())
-            {
-                var AlertaDiretoria = contexto.AlertaDiretorias.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdDiretoria == IdDiretoria);
-                AlertaDiretoria.Ativo = !AlertaDiretoria.Ativo;
-                AlertaDiretoria.DataAtualizacao = System.DateTime.Now;
+            var AlertaDiretoria = contexto.AlertaDiretorias.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdDiretoria == IdDiretoria);
+            AlertaDiretoria.Ativo = !AlertaDiretoria.Ativo;
+            AlertaDiretoria.DataAtualizacao = System.DateTime.Now;
 
-                contexto.SaveChanges();
-            }
+            contexto.SaveChanges();
         }
 
         /// <summary>
         /// Switches off every directorate link of the alert; links already off still get a new
         /// DataAtualizacao.
         /// </summary>
-        public void DesativarTodosAlertaDiretoria(int IdAlerta)
+        public void DesativarTodosAlertaDiretoria(SydeRo.Context contexto, int IdAlerta)
         {
-            using (var contexto = new SydeRo.Context())
+            List<AlertaDiretoria> si = contexto.AlertaDiretorias.Where(w => w.IdAlerta == IdAlerta).ToList();
+
+            foreach (var atualiza in si)
             {
-                List<AlertaDiretoria> si = contexto.AlertaDiretorias.Where(w => w.IdAlerta == IdAlerta).ToList();
+                atualiza.Ativo = false;
+                atualiza.DataAtualizacao = System.DateTime.Now;
 
-                foreach (var atualiza in si)
-                {
-                    atualiza.Ativo = false;
-                    atualiza.DataAtualizacao = System.DateTime.Now;
-
-                    // Saving inside the loop writes one row at a time, so a failure midway leaves
-                    // the earlier rows already off.
-                    contexto.SaveChanges();
-                }
+                // Saving inside the loop writes one row at a time, within the caller's
+                // transaction, so a rollback there turns the earlier rows back on.
+                contexto.SaveChanges();
             }
         }
         /// <summary>

@@ -13,37 +13,31 @@ namespace BelreVik.Alertas
         /// Flips the alert-branch link for one pair; calling it twice with the same pair restores
         /// the first state.
         /// </summary>
-        public void AtivarDesativarAlertaFilial(int IdAlerta, int IdFilial)
+        public void AtivarDesativarAlertaFilial(SydeRo.Context contexto, int IdAlerta, int IdFilial)
         {
-            using (var contexto = new SydeRo.Context())
-            {
-                var AlertaFilial = contexto.AlertaFilials.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdFilial == IdFilial);
-                AlertaFilial.Ativo = !AlertaFilial.Ativo;
-                AlertaFilial.DataAtualizacao = System.DateTime.Now;
+            var AlertaFilial = contexto.AlertaFilials.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdFilial == IdFilial);
+            AlertaFilial.Ativo = !AlertaFilial.Ativo;
+            AlertaFilial.DataAtualizacao = System.DateTime.Now;
 
-                contexto.SaveChanges();
-            }
+            contexto.SaveChanges();
         }
 
         /// <summary>
         /// Switches off every branch link of the alert; links already off still get a new
         /// DataAtualizacao.
         /// </summary>
-        public void DesativarTodosAlertaFilial(int IdAlerta)
+        public void DesativarTodosAlertaFilial(SydeRo.Context contexto, int IdAlerta)
         {
-            using (var contexto = new SydeRo.Context())
+            List<AlertaFilial> si = contexto.AlertaFilials.Where(w => w.IdAlerta == IdAlerta).ToList();
+
+            foreach (var atualiza in si)
             {
-                List<AlertaFilial> si = contexto.AlertaFilials.Where(w => w.IdAlerta == IdAlerta).ToList();
+                atualiza.Ativo = false;
+                atualiza.DataAtualizacao = System.DateTime.Now;
 
-                foreach (var atualiza in si)
-                {
-                    atualiza.Ativo = false;
-                    atualiza.DataAtualizacao = System.DateTime.Now;
-
-                    // Saving inside the loop writes one row at a time, so a failure midway leaves
-                    // the earlier rows already off.
-                    contexto.SaveChanges();
-                }
+                // Saving inside the loop writes one row at a time, within the caller's
+                // transaction, so a rollback there turns the earlier rows back on.
+                contexto.SaveChanges();
             }
         }
 

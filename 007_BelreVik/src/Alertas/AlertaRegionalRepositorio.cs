@@ -13,37 +13,31 @@ namespace BelreVik.Alertas
         /// Flips the alert-region link for one pair; calling it twice with the same pair restores
         /// the first state.
         /// </summary>
-        public void AtivarDesativarAlertaRegional(int IdAlerta, int IdRegional)
+        public void AtivarDesativarAlertaRegional(SydeRo.Context contexto, int IdAlerta, int IdRegional)
         {
-            using (var contexto = new SydeRo.Context())
-            {
-                var AlertaRegional = contexto.AlertaRegionals.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdRegional == IdRegional);
-                AlertaRegional.Ativo = !AlertaRegional.Ativo;
-                AlertaRegional.DataAtualizacao = System.DateTime.Now;
+            var AlertaRegional = contexto.AlertaRegionals.FirstOrDefault(f => f.IdAlerta == IdAlerta && f.IdRegional == IdRegional);
+            AlertaRegional.Ativo = !AlertaRegional.Ativo;
+            AlertaRegional.DataAtualizacao = System.DateTime.Now;
 
-                contexto.SaveChanges();
-            }
+            contexto.SaveChanges();
         }
 
         /// <summary>
         /// Switches off every region link of the alert; links already off still get a new
         /// DataAtualizacao.
         /// </summary>
-        public void DesativarTodosAlertaRegional(int IdAlerta)
+        public void DesativarTodosAlertaRegional(SydeRo.Context contexto, int IdAlerta)
         {
-            using (var contexto = new SydeRo.Context())
+            List<AlertaRegional> si = contexto.AlertaRegionals.Where(w => w.IdAlerta == IdAlerta).ToList();
+
+            foreach (var atualiza in si)
             {
-                List<AlertaRegional> si = contexto.AlertaRegionals.Where(w => w.IdAlerta == IdAlerta).ToList();
+                atualiza.Ativo = false;
+                atualiza.DataAtualizacao = System.DateTime.Now;
 
-                foreach (var atualiza in si)
-                {
-                    atualiza.Ativo = false;
-                    atualiza.DataAtualizacao = System.DateTime.Now;
-
-                    // Saving inside the loop writes one row at a time, so a failure midway leaves
-                    // the earlier rows already off.
-                    contexto.SaveChanges();
-                }
+                // Saving inside the loop writes one row at a time, within the caller's
+                // transaction, so a rollback there turns the earlier rows back on.
+                contexto.SaveChanges();
             }
         }
         /// <summary>

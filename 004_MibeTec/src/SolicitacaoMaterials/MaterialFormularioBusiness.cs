@@ -50,13 +50,13 @@ namespace MibeTec.SolicitacaoMaterials
         /// This deactivates all active form links of the material. Errors are logged and returned
         /// as a failed Retorno, never thrown.
         /// </summary>
-        public Retorno DesativarPorIdMaterialAtivo(int IdMaterial)
+        public Retorno DesativarPorIdMaterialAtivo(Context contexto, int IdMaterial)
         {
             Retorno retorno = new Retorno();
 
             try
             {
-                _materialFormularioRepositorio.DesativarPorIdMaterialAtivo(IdMaterial);
+                _materialFormularioRepositorio.DesativarPorIdMaterialAtivo(contexto, IdMaterial);
                 retorno.Mensagem = "O status do Epi foi alterado com sucesso";
             }
 
@@ -82,7 +82,7 @@ namespace MibeTec.SolicitacaoMaterials
                 // This deactivation must come before the save so the new link is the only active
                 // one. Its own failure only shows in its discarded Retorno, so the insert still
                 // proceeds.
-                DesativarPorIdMaterialAtivo(MaterialFormulario.IdMaterial);
+                DesativarPorIdMaterialAtivo(contexto, MaterialFormulario.IdMaterial);
                 var data = _materialFormularioRepositorio.Save(contexto,InsertEntidade(MaterialFormulario));
                 retorno.Data = data.Id;
                 retorno.Sucesso = true;

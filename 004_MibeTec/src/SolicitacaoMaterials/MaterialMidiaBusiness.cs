@@ -50,13 +50,13 @@ namespace MibeTec.SolicitacaoMaterials
         /// This deactivates every active media link of the material. Errors are logged and
         /// returned, not thrown.
         /// </summary>
-        public Retorno DesativarPorIdMaterialAtivo(int IdMaterial)
+        public Retorno DesativarPorIdMaterialAtivo(Context contexto, int IdMaterial)
         {
             Retorno retorno = new Retorno();
 
             try
             {
-                _materialMidiaRepositorio.DesativarPorIdMaterialAtivo(IdMaterial);
+                _materialMidiaRepositorio.DesativarPorIdMaterialAtivo(contexto, IdMaterial);
                 retorno.Mensagem = "O status do Epi foi alterado com sucesso";
             }
 
@@ -80,7 +80,7 @@ namespace MibeTec.SolicitacaoMaterials
             {
                 // Existing links are switched off before the insert so that only the new one stays
                 // active. A failure here does not stop the insert.
-                DesativarPorIdMaterialAtivo(MaterialMidia.IdMaterial);
+                DesativarPorIdMaterialAtivo(contexto, MaterialMidia.IdMaterial);
                 var data = _materialMidiaRepositorio.Save(contexto,InsertEntidade(MaterialMidia));
                 retorno.Data = data.Id;
                 retorno.Sucesso = true;

@@ -50,13 +50,13 @@ namespace MibeTec.SolicitacaoMaterials
         /// This deactivates every active price of the given material. A failure is logged and
         /// reported, but never thrown.
         /// </summary>
-        public Retorno DesativarPorIdMaterialAtivo(int IdMaterial)
+        public Retorno DesativarPorIdMaterialAtivo(Context contexto, int IdMaterial)
         {
             Retorno retorno = new Retorno();
 
             try
             {
-                _materialPrecoRepositorio.DesativarPorIdMaterialAtivo(IdMaterial);
+                _materialPrecoRepositorio.DesativarPorIdMaterialAtivo(contexto, IdMaterial);
                 retorno.Mensagem = "O status do Epi foi alterado com sucesso";
             }
 
@@ -82,9 +82,8 @@ namespace MibeTec.SolicitacaoMaterials
                 // The old active price is switched off first so that only the new record stays
                 // active. If this step fails, it returns a failed Retorno without throwing, and
                 // the insert still runs.
-                DesativarPorIdMaterialAtivo(MaterialPreco.IdMaterial);
-                // Save uses the caller's context, but the deactivation above goes through the
-                // repository on its own.
+                DesativarPorIdMaterialAtivo(contexto, MaterialPreco.IdMaterial);
+                // Save and the deactivation above both use the caller's context.
                 var data = _materialPrecoRepositorio.Save(contexto,InsertEntidade(MaterialPreco));
                 retorno.Data = data.Id;
                 retorno.Sucesso = true;

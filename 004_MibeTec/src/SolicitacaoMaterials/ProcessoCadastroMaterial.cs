@@ -147,9 +147,8 @@ namespace MibeTec.SolicitacaoMaterials
         }
         private void InsertMaterialFormulario(Context context, CadastroMaterialDTO MaterialDTO, Retorno retorno)
         {
-            // The deactivation is a call on a separate business object that does not take this
-            // context, so it may not be rolled back with the transaction.
-            new MaterialFormularioBusiness().DesativarPorIdMaterialAtivo(IdMaterial);
+            // The deactivation runs on this context, so it is rolled back with the transaction.
+            new MaterialFormularioBusiness().DesativarPorIdMaterialAtivo(context, IdMaterial);
             var materialFormulario = new MaterialFormularioDTO();
             materialFormulario.IdFormulario = MaterialDTO.IdFormulario.Value;            
             materialFormulario.IdMaterial = IdMaterial;
@@ -215,7 +214,7 @@ namespace MibeTec.SolicitacaoMaterials
         {
             // The material's current file link is deactivated first, so at most one active link is
             // left after the new one is saved.
-            new MaterialMidiaBusiness().DesativarPorIdMaterialAtivo(IdMaterial);
+            new MaterialMidiaBusiness().DesativarPorIdMaterialAtivo(context, IdMaterial);
             var materialMidai = new MaterialMidiaDTO();
             materialMidai.IdMidia = IdMidia;
             materialMidai.IdMaterial = IdMaterial;
@@ -231,7 +230,7 @@ namespace MibeTec.SolicitacaoMaterials
         {
             // The active price row is deactivated before the new one is inserted, which keeps a
             // single active price range.
-            new MaterialPrecoBusiness().DesativarPorIdMaterialAtivo(IdMaterial);
+            new MaterialPrecoBusiness().DesativarPorIdMaterialAtivo(context, IdMaterial);
             var materialMidai = new MaterialPrecoDTO();
             materialMidai.ValorMinimo = MaterialDTO.ValorMinimo;
             materialMidai.ValorMaximo = MaterialDTO.ValorMaximo;

@@ -29,16 +29,13 @@ namespace BelreVik.SolicitacaoMaterials
         /// Turns off every active form link of the material, saving after each row once the query
         /// has been read in full.
         /// </summary>
-        public void DesativarPorIdMaterialAtivo(int IdMaterial)
+        public void DesativarPorIdMaterialAtivo(Context contexto, int IdMaterial)
         {
-            using (Context contexto = new Context())
+            foreach (var entidade in contexto.MaterialFormularios.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList())
             {
-                foreach (var entidade in contexto.MaterialFormularios.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList())
-                {
-                    entidade.Ativo = false;
-                    entidade.DataAtualizacao = DateTime.Now;
-                    contexto.SaveChanges();
-                }
+                entidade.Ativo = false;
+                entidade.DataAtualizacao = DateTime.Now;
+                contexto.SaveChanges();
             }
         }
 

@@ -30,26 +30,23 @@ namespace BelreVik.SolicitacaoMaterials
         /// Turns off each active link of the material together with its active media row, saving
         /// once per link.
         /// </summary>
-        public void DesativarPorIdMaterialAtivo(int IdMaterial)
+        public void DesativarPorIdMaterialAtivo(Context contexto, int IdMaterial)
         {
-            using (Context contexto = new Context())
+            // ToList materializes the links before the loop, so the saves inside never run
+            // while the query reader is still open.
+            foreach (var entidade in contexto.MaterialMidias.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList())
             {
-                // ToList materializes the links before the loop, so the saves inside never run
-                // while the query reader is still open.
-                foreach (var entidade in contexto.MaterialMidias.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList())
+                Midia midia = contexto.Midias.FirstOrDefault(f => f.Id == entidade.IdMidia && f.Ativo);
+                if (midia != null)
                 {
-                    Midia midia = contexto.Midias.FirstOrDefault(f => f.Id == entidade.IdMidia && f.Ativo);
-                    if (midia != null)
-                    {
-                        midia.Ativo = false;
-                        midia.DataAtualizacao = DateTime.Now;
-                    }
-
-                    entidade.Ativo = false;
-                    entidade.DataAtualizacao = DateTime.Now;
-
-                    contexto.SaveChanges();
+                    midia.Ativo = false;
+                    midia.DataAtualizacao = DateTime.Now;
                 }
+
+                entidade.Ativo = false;
+                entidade.DataAtualizacao = DateTime.Now;
+
+                contexto.SaveChanges();
             }
         }
 

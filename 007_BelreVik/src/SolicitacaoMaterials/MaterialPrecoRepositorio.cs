@@ -17,18 +17,15 @@ namespace BelreVik.SolicitacaoMaterials
             }
         }
 
-        public void DesativarPorIdMaterialAtivo(int IdMaterial)
+        public void DesativarPorIdMaterialAtivo(SydeRo.Context ctx, int IdMaterial)
         {
-            using (var ctx = new SydeRo.Context())
+            //Desativado todos os materiais que estão ativos
+            var materialPrecos = ctx.MaterialPrecos.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList();
+            foreach (var m in materialPrecos)
             {
-                //Desativado todos os materiais que estão ativos
-                var materialPrecos = ctx.MaterialPrecos.Where(f => f.IdMaterial == IdMaterial && f.Ativo).ToList();
-                foreach (var m in materialPrecos)
-                {
-                    m.Ativo = false;
-                    m.DataAtualizacao = System.DateTime.Now;
-                    ctx.SaveChanges();
-                }
+                m.Ativo = false;
+                m.DataAtualizacao = System.DateTime.Now;
+                ctx.SaveChanges();
             }
         }
     }

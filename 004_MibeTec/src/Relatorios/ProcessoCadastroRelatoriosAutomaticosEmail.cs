@@ -73,9 +73,7 @@ namespace MibeTec.Relatorios
                 using (var trans = context.Database.BeginTransaction())
                 {
                     
-                    // This update gets no context, so it may not take part in the transaction
-                    // opened here.
-                    UpdateRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmails, retorno);
+                    UpdateRelatoriosAutomaticosEmail(context, RelatoriosAutomaticosEmails, retorno);
 
                     if (!retorno.Sucesso)
                     {
@@ -126,9 +124,9 @@ namespace MibeTec.Relatorios
         }
 
         //======AlterarCadastro======
-        private void UpdateRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmailCadastroDTO RelatoriosAutomaticosEmail, Retorno retorno)
+        private void UpdateRelatoriosAutomaticosEmail(Context context, RelatoriosAutomaticosEmailCadastroDTO RelatoriosAutomaticosEmail, Retorno retorno)
         {
-            var retornoVeiculoEmpresa = new RelatoriosAutomaticosEmailBusiness().AlterarRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmail);
+            var retornoVeiculoEmpresa = new RelatoriosAutomaticosEmailBusiness().AlterarRelatoriosAutomaticosEmail(context, RelatoriosAutomaticosEmail);
 
             if (!retornoVeiculoEmpresa.Sucesso)
             {

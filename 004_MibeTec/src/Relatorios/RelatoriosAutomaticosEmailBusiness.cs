@@ -117,14 +117,14 @@ namespace MibeTec.Relatorios
 
         /// <summary>
         /// The DTO goes to the repository unchanged, with no duplicate check on company and report
-        /// type.
+        /// type, and is saved through the caller's context.
         /// </summary>
-        public Retorno AlterarRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmailCadastroDTO RelatoriosAutomaticosEmailDTO)
+        public Retorno AlterarRelatoriosAutomaticosEmail(SydeRo.Context context, RelatoriosAutomaticosEmailCadastroDTO RelatoriosAutomaticosEmailDTO)
         {
             var retorno = new Retorno();
             try
             {
-                _relatoriosAutomaticosEmailRepositorio.AlterarRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmailDTO);
+                _relatoriosAutomaticosEmailRepositorio.AlterarRelatoriosAutomaticosEmail(context, RelatoriosAutomaticosEmailDTO);
                 retorno.Mensagem = "Relatório Automático alterado com sucesso!";
             }
             catch (Exception)

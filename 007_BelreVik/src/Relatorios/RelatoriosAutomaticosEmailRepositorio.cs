@@ -72,26 +72,21 @@ namespace BelreVik.Relatorios
         }
         /// <summary>
         /// Copies only the type, frequency and Para fields from the DTO; all other columns keep
-        /// their stored values.
+        /// their stored values. Edits on the caller's context, so it joins the caller's
+        /// transaction.
         /// </summary>
-        public void AlterarRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmailCadastroDTO RelatoriosAutomaticosEmailDTO)
+        public void AlterarRelatoriosAutomaticosEmail(Context contexto, RelatoriosAutomaticosEmailCadastroDTO RelatoriosAutomaticosEmailDTO)
         {
-            using (var contexto = new Context())
-            {
+            var obj = contexto.RelatoriosAutomaticosEmails.FirstOrDefault(f => f.Id == RelatoriosAutomaticosEmailDTO.Id);
 
-                var obj = contexto.RelatoriosAutomaticosEmails.FirstOrDefault(f => f.Id == RelatoriosAutomaticosEmailDTO.Id);
+            obj.IdTipoRelatoriosAutomaticosEmail = RelatoriosAutomaticosEmailDTO.IdTipoRelatoriosAutomaticosEmail;
+            obj.IdTipoFrequencia = RelatoriosAutomaticosEmailDTO.IdTipoFrequencia;
+            obj.Para = RelatoriosAutomaticosEmailDTO.Para;
+            // The current time is passed through the pt-br format provider, which leaves the
+            // DateTime value itself unchanged.
+            obj.DataAtualizacao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
 
-                obj.IdTipoRelatoriosAutomaticosEmail = RelatoriosAutomaticosEmailDTO.IdTipoRelatoriosAutomaticosEmail;
-                obj.IdTipoFrequencia = RelatoriosAutomaticosEmailDTO.IdTipoFrequencia;
-                obj.Para = RelatoriosAutomaticosEmailDTO.Para;
-                // The current time is passed through the pt-br format provider, which leaves the
-                // DateTime value itself unchanged.
-                obj.DataAtualizacao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
-
-                // Saves through the base repository instead of this context, so the loaded entity
-                // is handed to Save.
-                this.Save(obj);
-            }
+            this.Save(contexto, obj);
         }
         /// <summary>
         /// Returns the rows produced by the SelectRelatoriosAutomaticosEmailRobo procedure, which

@@ -83,16 +83,16 @@ namespace MibeTec.Relatorios
             var retorno = new Retorno<int>();
             try
             {
-                var result = _relatoriosAutomaticosEmailRepositorio.Save(context, InsertEntidadeRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmail));
-
-                // Duplicates are matched on the pair of company and report type. The check opens
-                // its own Context, so it sees only data committed outside the caller's context.
+                // Duplicates are matched on the pair of company and report type, before the new
+                // row is saved. The check opens its own Context, so it sees only committed data.
                 if (ValidaDuplicidade(RelatoriosAutomaticosEmail.IdEmpresa, RelatoriosAutomaticosEmail.IdTipoRelatoriosAutomaticosEmail))
                 {
                     retorno.Sucesso = false;
                     retorno.Mensagem = "O Relatório Automático digitado já existe e não poderá ser cadastrada novamente!";
                     return retorno;
                 }
+
+                var result = _relatoriosAutomaticosEmailRepositorio.Save(context, InsertEntidadeRelatoriosAutomaticosEmail(RelatoriosAutomaticosEmail));
 
                 if (result != null)
                 {

@@ -94,14 +94,14 @@ namespace MibeTec.Sports
         /// <param name="IdEmpresa"></param>
         /// <param name="IdUsuario"></param>
         /// <returns></returns>
-        public Retorno AtivarDesativarByIdVenda(int IdVenda, int IdUsuario, int IdEmpresa)
+        public Retorno AtivarDesativarByIdVenda(Context contexto, int IdVenda, int IdUsuario, int IdEmpresa)
         {
             Retorno retorno = new Retorno();
             try
             {
                 // Acts on every stock row tied to the sale, so one call can flip several movements
                 // at once.
-                _estoqueSportsRepositorio.AtivarDesativarByIdVenda(IdVenda);
+                _estoqueSportsRepositorio.AtivarDesativarByIdVenda(contexto, IdVenda);
                 retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
             }
             catch (Exception e)

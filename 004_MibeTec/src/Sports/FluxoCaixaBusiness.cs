@@ -149,13 +149,13 @@ namespace MibeTec.Sports
             return entidade;
         }
 
-        public Retorno UpdateStatusPagamentoByIdVenda(int IdVenda, int IdStatus, int IdUsuario, int IdEmpresa)
+        public Retorno UpdateStatusPagamentoByIdVenda(SydeRo.Context contexto, int IdVenda, int IdStatus, int IdUsuario, int IdEmpresa)
         {
             var estru = new Retorno();
             
             try
             {
-                _fluxoCaixaRepositorio.UpdateStatusPagamentoByIdVenda(IdVenda, IdStatus);
+                _fluxoCaixaRepositorio.UpdateStatusPagamentoByIdVenda(contexto, IdVenda, IdStatus);
                 estru.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
             }
             catch (Exception ex)

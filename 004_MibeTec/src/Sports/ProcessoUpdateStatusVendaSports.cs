@@ -65,8 +65,8 @@ namespace MibeTec.Sports
             {
                 using (var transaction = context.Database.BeginTransaction())
                 {
-                    // The context opened here is passed in, but each step builds its own business
-                    // object, so their writes run through whatever context those objects open.
+                    // The context opened here is passed to each step, so their writes join this
+                    // transaction.
                     UpdateStatusVendaSports(context, retorno);
                     if (!retorno.Sucesso)
                     {
@@ -101,7 +101,7 @@ namespace MibeTec.Sports
         public Retorno UpdateStatusVendaSports(Context context, Retorno retorno)
         {
             var vendaBusiness = new VendaSportsBusiness();
-            var retornoVenda = vendaBusiness.UpdateStatusVendaSports(IdStatus, IdVenda, IdUsuario, IdEmpresa, Motivo);
+            var retornoVenda = vendaBusiness.UpdateStatusVendaSports(context, IdStatus, IdVenda, IdUsuario, IdEmpresa, Motivo);
 
             // Success and message are copied from the sale result, so a failed status update stops
             // Processo before stock is touched.
@@ -113,7 +113,7 @@ namespace MibeTec.Sports
         public Retorno UpdateEstoqueSports(Context context, Retorno retorno)
         {
             var estoqueSportsBusiness = new EstoqueSportsBusiness();
-            var retornoEstoque = estoqueSportsBusiness.AtivarDesativarByIdVenda(IdVenda, IdUsuario, IdEmpresa);
+            var retornoEstoque = estoqueSportsBusiness.AtivarDesativarByIdVenda(context, IdVenda, IdUsuario, IdEmpresa);
 
             // On success the incoming result is returned as it is, keeping the message set by the
             // status step.
@@ -130,7 +130,7 @@ namespace MibeTec.Sports
         public Retorno UpdateFluxoCaixaSports(Context context, int idStIdStatusatus, Retorno retorno)
         {
             var fluxoCaixaBusiness = new FluxoCaixaBusiness();
-            var retornoCaixa = fluxoCaixaBusiness.UpdateStatusPagamentoByIdVenda(IdVenda, IdStatus, IdUsuario, IdEmpresa);
+            var retornoCaixa = fluxoCaixaBusiness.UpdateStatusPagamentoByIdVenda(context, IdVenda, IdStatus, IdUsuario, IdEmpresa);
 
             if (!retornoCaixa.Sucesso)
             {

@@ -232,32 +232,29 @@ namespace MibeTec.Sports
         /// The slip is cancelled only for status 8502, and before the status is written; a throw
         /// from the cancel skips the status write and returns failure.
         /// </summary>
-        public Retorno UpdateStatusVendaSports(int IdStatus, int IdVenda, int IdUsuario, int IdEmpresa, string Motivo)
+        public Retorno UpdateStatusVendaSports(Context contexto, int IdStatus, int IdVenda, int IdUsuario, int IdEmpresa, string Motivo)
         {
             var retorno = new Retorno();
-            using(var contexto = new Context())
+            try
             {
-                try
+                if (IdStatus == 8502)
                 {
-                    if (IdStatus == 8502)
-                    {
-                        _integracaoSportsAsaasBusiness.CancelarBoletoAsaasIdVenda(IdVenda);
-                        retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtCancelado");
-                    }
-                    else
-                    {
-                        retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
-                    }
-                    // Any other status just writes status and reason, with a generic saved
-                    // message.
-                    _vendaSportsRepositorio.UpdateStatusVendaSports(IdStatus, IdVenda, Motivo);
+                    _integracaoSportsAsaasBusiness.CancelarBoletoAsaasIdVenda(IdVenda);
+                    retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtCancelado");
                 }
-                catch (Exception e)
+                else
                 {
-                    new ErroBusiness().IncluirErro(default(int?), e.StackTrace, e.Message);
-                    retorno.Sucesso = false;
-                    retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtOcorreuErro");
+                    retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
                 }
+                // Any other status just writes status and reason, with a generic saved
+                // message.
+                _vendaSportsRepositorio.UpdateStatusVendaSports(contexto, IdStatus, IdVenda, Motivo);
+            }
+            catch (Exception e)
+            {
+                new ErroBusiness().IncluirErro(default(int?), e.StackTrace, e.Message);
+                retorno.Sucesso = false;
+                retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtOcorreuErro");
             }
             return retorno;
         }

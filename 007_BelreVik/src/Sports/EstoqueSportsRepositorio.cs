@@ -58,22 +58,19 @@ namespace BelreVik.Sports
 
         }
 
-        public void AtivarDesativarByIdVenda(int IdVenda)
+        public void AtivarDesativarByIdVenda(Context ctx, int IdVenda)
         {
-            using (Context ctx = new Context())
+            // Guards the update so a sale with no stock row is a silent no-op instead of an
+            // exception.
+            if (ctx.EstoqueSportss.Where(f => f.IdVendaSports == IdVenda).Any())
             {
-                // Guards the update so a sale with no stock row is a silent no-op instead of an
-                // exception.
-                if (ctx.EstoqueSportss.Where(f => f.IdVendaSports == IdVenda).Any())
-                {
-                    // If several rows share the sale Id, only the first one returned is toggled.
-                    var registro = ctx.EstoqueSportss.FirstOrDefault(f => f.IdVendaSports == IdVenda);
+                // If several rows share the sale Id, only the first one returned is toggled.
+                var registro = ctx.EstoqueSportss.FirstOrDefault(f => f.IdVendaSports == IdVenda);
 
-                    registro.Ativo = !registro.Ativo;
-                    registro.DataAtualizacao = DateTime.Now;
+                registro.Ativo = !registro.Ativo;
+                registro.DataAtualizacao = DateTime.Now;
 
-                    ctx.SaveChanges();
-                }
+                ctx.SaveChanges();
             }
         }
 

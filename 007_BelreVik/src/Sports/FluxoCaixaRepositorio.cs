@@ -85,27 +85,24 @@ namespace BelreVik.Sports
         /// <summary>
         /// Atualiza o status de pagamento do fluxo de caixa e valida se o status pode ser atualizado
         /// </summary>
-        public void UpdateStatusPagamentoByIdVenda(int IdVenda, int IdTipoStatusPagamento)
+        public void UpdateStatusPagamentoByIdVenda(Context db, int IdVenda, int IdTipoStatusPagamento)
         {
-            using (var db = new Context())
+            // Entries already invoiced or awaiting recurring approval are excluded, so their
+            // status is never overwritten here; a sale with only such entries, or none at all,
+            // saves nothing.
+            var listaFluxo = db.FluxoCaixas.Where(f => f.IdVendaSports == IdVenda && f.IdTipoStatusPagamento != (int)Enumerados.EnumTabelaItem.TipoStatusPagamento_Faturada
+                                                  && f.IdTipoStatusPagamento != (int)Enumerados.EnumTabelaItem.TipoStatusPagamento_Aguardando_Aprovacao_Recorrente).ToList();
+            foreach (var item in listaFluxo)
             {
-                // Entries already invoiced or awaiting recurring approval are excluded, so their
-                // status is never overwritten here; a sale with only such entries, or none at all,
-                // saves nothing.
-                var listaFluxo = db.FluxoCaixas.Where(f => f.IdVendaSports == IdVenda && f.IdTipoStatusPagamento != (int)Enumerados.EnumTabelaItem.TipoStatusPagamento_Faturada
-                                                      && f.IdTipoStatusPagamento != (int)Enumerados.EnumTabelaItem.TipoStatusPagamento_Aguardando_Aprovacao_Recorrente).ToList();
-                foreach (var item in listaFluxo)
-                {
 
-                    item.IdTipoStatusPagamento = IdTipoStatusPagamento;
-                    // DataAtualizacao uses local server time, not UTC.
-                    item.DataAtualizacao = DateTime.Now;
-                }
-
-                // All changed entries of the sale are saved in one SaveChanges call, so they are
-                // updated together or not at all.
-                db.SaveChanges();
+                item.IdTipoStatusPagamento = IdTipoStatusPagamento;
+                // DataAtualizacao uses local server time, not UTC.
+                item.DataAtualizacao = DateTime.Now;
             }
+
+            // All changed entries of the sale are saved in one SaveChanges call, so they are
+            // updated together or not at all.
+            db.SaveChanges();
         }
         /// <summary>
         /// Retorna Query de Datatable FluxoCaixa.

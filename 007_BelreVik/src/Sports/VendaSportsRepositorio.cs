@@ -222,16 +222,24 @@ namespace BelreVik.Sports
         {
             using (var db = new Context())
             {
-                var venda = db.VendaSports.FirstOrDefault(f => f.Id == IdVenda);
-                venda.IdStatusPagamento = IdStatus;
-                if (!string.IsNullOrEmpty(Motivo))
-                {
-                    venda.MotivoCancelamento = Motivo;
-                    venda.DataCancelamento = DateTime.Now;
-                }
-                venda.DataAtualizacao = DateTime.Now;
-                db.SaveChanges();
+                UpdateStatusVendaSports(db, IdStatus, IdVenda, Motivo);
             }
+        }
+
+        /// <summary>
+        /// The same on the caller's context, so it joins the caller's transaction.
+        /// </summary>
+        public void UpdateStatusVendaSports(Context db, int IdStatus, int IdVenda, string Motivo)
+        {
+            var venda = db.VendaSports.FirstOrDefault(f => f.Id == IdVenda);
+            venda.IdStatusPagamento = IdStatus;
+            if (!string.IsNullOrEmpty(Motivo))
+            {
+                venda.MotivoCancelamento = Motivo;
+                venda.DataCancelamento = DateTime.Now;
+            }
+            venda.DataAtualizacao = DateTime.Now;
+            db.SaveChanges();
         }
 
         /// <summary>

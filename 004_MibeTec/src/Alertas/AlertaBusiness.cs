@@ -107,13 +107,13 @@ namespace MibeTec.Alertas
         }
 
         //Alterar alerta
-        public Retorno AlterarAlerta(AlertaCadastroDTO AlertaDTO)
+        public Retorno AlterarAlerta(Context context, AlertaCadastroDTO AlertaDTO)
         {
 
             Retorno retorno = new Retorno();
             try
             {
-                _alertaRepositorio.AlterarAlerta(AlertaDTO);
+                _alertaRepositorio.AlterarAlerta(context, AlertaDTO);
                 retorno.Mensagem = "Alerta alterado com sucesso!";
             }
             catch (Exception ex)

@@ -110,7 +110,7 @@ namespace MibeTec.Alertas
                 {
 
                     //Alerta
-                    UpdateAlerta(Alertas, retorno);
+                    UpdateAlerta(context, Alertas, retorno);
                     if (!retorno.Sucesso)
                     {
                         dbContextTransaction.Rollback();
@@ -233,10 +233,10 @@ namespace MibeTec.Alertas
 
 
         //Alterar alerta
-        private void UpdateAlerta(AlertaCadastroDTO Alerta, Retorno retorno)
+        private void UpdateAlerta(SydeRo.Context context, AlertaCadastroDTO Alerta, Retorno retorno)
         {
             AlertaBusiness _alertaBusiness = new AlertaBusiness();
-            Retorno request = _alertaBusiness.AlterarAlerta(Alerta);
+            Retorno request = _alertaBusiness.AlterarAlerta(context, Alerta);
 
             if (!request.Sucesso)
             {

@@ -77,24 +77,21 @@ namespace BelreVik.Alertas
         /// Copies only title, description, type, rule type and pre-alarm from the DTO; Ativo and
         /// the role, directorate, branch and region links stay as they are.
         /// </summary>
-        public void AlterarAlerta(AlertaCadastroDTO AlertaDTO)
+        public void AlterarAlerta(SydeRo.Context contexto, AlertaCadastroDTO AlertaDTO)
         {
-            using (var contexto = new SydeRo.Context())
-            {
-                var Alerta = contexto.Alertas.FirstOrDefault(f => f.Id == AlertaDTO.Id);
-                                
-                Alerta.Titulo = AlertaDTO.Titulo;
-                Alerta.Descricao = AlertaDTO.Descricao;
-                Alerta.IdTipoAlerta = AlertaDTO.IdTipoAlerta;
-                Alerta.IdTipoRegraAlerta = AlertaDTO.IdTipoRegraAlerta;
-                Alerta.PreAlarme = AlertaDTO.PreAlarme;
-                // Converting a DateTime with Convert.ToDateTime returns the same value, so the
-                // pt-br format has no effect and the stamp is local DateTime.Now.
-                Alerta.DataAtualizacao = Convert.ToDateTime(DateTime.Now, System.Globalization.CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
+            var Alerta = contexto.Alertas.FirstOrDefault(f => f.Id == AlertaDTO.Id);
+                            
+            Alerta.Titulo = AlertaDTO.Titulo;
+            Alerta.Descricao = AlertaDTO.Descricao;
+            Alerta.IdTipoAlerta = AlertaDTO.IdTipoAlerta;
+            Alerta.IdTipoRegraAlerta = AlertaDTO.IdTipoRegraAlerta;
+            Alerta.PreAlarme = AlertaDTO.PreAlarme;
+            // Converting a DateTime with Convert.ToDateTime returns the same value, so the
+            // pt-br format has no effect and the stamp is local DateTime.Now.
+            Alerta.DataAtualizacao = Convert.ToDateTime(DateTime.Now, System.Globalization.CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
 
-                // Saves through the base repository's Save, not through this local context.
-                Save(Alerta);
-            }
+            // Saves through the caller's context, so the edit joins its transaction.
+            Save(contexto, Alerta);
         }
     }
 }

@@ -40,9 +40,8 @@ namespace MibeTec.Relatorios
             var retorno = new Retorno<int>();
             try
             {
-                // This runs through the repository and not the given context, so it is not tied to
-                // the caller's unit of work.
-                _relatoriosAutomaticosEmailDiaSemanaRepositorio.DesativarTodosRelatoriosAutomaticosEmailDiaSemana(IdRelatoriosAutomaticosEmail);
+                // This runs on the given context, so it is tied to the caller's unit of work.
+                _relatoriosAutomaticosEmailDiaSemanaRepositorio.DesativarTodosRelatoriosAutomaticosEmailDiaSemana(context, IdRelatoriosAutomaticosEmail);
 
                 if (RelatoriosAutomaticosEmail.IdTipoDiaSemana != null)
                 {
@@ -53,7 +52,7 @@ namespace MibeTec.Relatorios
                         // report and day.
                         if (ValidaDuplicidade(IdRelatoriosAutomaticosEmail, Id))
                         {
-                            _relatoriosAutomaticosEmailDiaSemanaRepositorio.AtivarDesativarRelatoriosAutomaticosEmailDiaSemana(IdRelatoriosAutomaticosEmail, Id);
+                            _relatoriosAutomaticosEmailDiaSemanaRepositorio.AtivarDesativarRelatoriosAutomaticosEmailDiaSemana(context, IdRelatoriosAutomaticosEmail, Id);
                             continue;
                         }
                         var result = _relatoriosAutomaticosEmailDiaSemanaRepositorio.Save(context, InsertEntidadeRelatoriosAutomaticosEmail(IdRelatoriosAutomaticosEmail, Id));

@@ -22,37 +22,31 @@ namespace BelreVik.Relatorios
         /// Flips Ativo on the single row for this report and weekday; the row must already exist,
         /// as the method does not create it.
         /// </summary>
-        public void AtivarDesativarRelatoriosAutomaticosEmailDiaSemana(int IdRelatoriosAutomaticosEmail, int IdTipoDiaSemana)
+        public void AtivarDesativarRelatoriosAutomaticosEmailDiaSemana(Context contexto, int IdRelatoriosAutomaticosEmail, int IdTipoDiaSemana)
         {
-            using (var contexto = new Context())
-            {
-                var obj = contexto.RelatoriosAutomaticosEmailDiaSemanas.FirstOrDefault(f => f.IdRelatoriosAutomaticosEmail == IdRelatoriosAutomaticosEmail && f.IdTipoDiaSemana == IdTipoDiaSemana);
+            var obj = contexto.RelatoriosAutomaticosEmailDiaSemanas.FirstOrDefault(f => f.IdRelatoriosAutomaticosEmail == IdRelatoriosAutomaticosEmail && f.IdTipoDiaSemana == IdTipoDiaSemana);
 
-                obj.Ativo = !obj.Ativo;
-                obj.DataAtualizacao = DateTime.Now;
+            obj.Ativo = !obj.Ativo;
+            obj.DataAtualizacao = DateTime.Now;
 
-                contexto.SaveChanges();
-            }
+            contexto.SaveChanges();
         }
         /// <summary>
         /// Sets every weekday row of the report to inactive, so a report with no rows is left
         /// unchanged.
         /// </summary>
-        public void DesativarTodosRelatoriosAutomaticosEmailDiaSemana(int IdRelatoriosAutomaticosEmail)
+        public void DesativarTodosRelatoriosAutomaticosEmailDiaSemana(Context contexto, int IdRelatoriosAutomaticosEmail)
         {
-            using (var contexto = new Context())
+            var lista = contexto.RelatoriosAutomaticosEmailDiaSemanas.Where(w => w.IdRelatoriosAutomaticosEmail == IdRelatoriosAutomaticosEmail).ToList();
+
+            foreach (var item in lista)
             {
-                var lista = contexto.RelatoriosAutomaticosEmailDiaSemanas.Where(w => w.IdRelatoriosAutomaticosEmail == IdRelatoriosAutomaticosEmail).ToList();
+                item.Ativo = false;
+                item.DataAtualizacao = DateTime.Now;
 
-                foreach (var item in lista)
-                {
-                    item.Ativo = false;
-                    item.DataAtualizacao = DateTime.Now;
-
-                    // Sits inside the loop, so each row is saved as soon as it is changed; rows
-                    // changed before a failed save stay saved.
-                    contexto.SaveChanges();
-                }
+                // Sits inside the loop, so each row is saved as soon as it is changed, within the
+                // caller's transaction.
+                contexto.SaveChanges();
             }
         }
         /// <summary>

@@ -203,9 +203,8 @@ namespace MibeTec.Global
                 if (configEmail != null && emails.Count > 0)
                 {
                     configEmail.SelectCorpoEmail(6, emails);
-                    // The address string is built from destinatario.Data, not from the mapped
-                    // emails list that feeds the body.
-                    configEmail.SendEmail(String.Join(",", destinatario.Data), null, null, null, true);
+                    // The address string is built from the e-mails in destinatario.Data.
+                    configEmail.SendEmail(String.Join(",", destinatario.Data.Select(s => s.Email)), null, null, null, true);
                 }
             }
         }

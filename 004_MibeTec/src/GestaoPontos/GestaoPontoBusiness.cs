@@ -241,7 +241,8 @@ namespace MibeTec.GestaoPontos
                                         // antes and depois point to the same tracked entity, not
                                         // to copies. That is why the snapshot is serialized right
                                         // away. DataAtualizacao is set to null so the timestamp
-                                        // does not make the two JSON strings differ.
+                                        // does not make the two JSON strings differ; the new
+                                        // timestamp is put back after depois is serialized.
                                         var antes = gestaoPontoApontamentos;
                                         antes.DataAtualizacao = null;
                                         auditoria.Antes = JsonConvert.SerializeObject(antes);
@@ -259,8 +260,10 @@ namespace MibeTec.GestaoPontos
                                             _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Entrada, (int)ZenraVel.Enums.EnumTipoBatidaPonto.Entrada));
                                         }
                                         var depois = gestaoPontoApontamentos;
+                                        var dataAtualizacao = depois.DataAtualizacao;
                                         depois.DataAtualizacao = null;
                                         auditoria.Depois = JsonConvert.SerializeObject(depois);
+                                        depois.DataAtualizacao = dataAtualizacao;
                                     }
                                     else
                                     {
@@ -290,8 +293,10 @@ namespace MibeTec.GestaoPontos
                                             _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.InicioIntervalo, (int)ZenraVel.Enums.EnumTipoBatidaPonto.InicioIntervalo));
                                         }
                                         var depois = gestaoPontoApontamentos;
+                                        var dataAtualizacao = depois.DataAtualizacao;
                                         depois.DataAtualizacao = null;
                                         auditoria.Depois = JsonConvert.SerializeObject(depois);
+                                        depois.DataAtualizacao = dataAtualizacao;
                                     }
                                     else
                                     {
@@ -318,8 +323,10 @@ namespace MibeTec.GestaoPontos
                                             _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.TerminoIntervalo, (int)ZenraVel.Enums.EnumTipoBatidaPonto.VoltaIntervalo));
                                         }
                                         var depois = gestaoPontoApontamentos;
+                                        var dataAtualizacao = depois.DataAtualizacao;
                                         depois.DataAtualizacao = null;
                                         auditoria.Depois = JsonConvert.SerializeObject(depois);
+                                        depois.DataAtualizacao = dataAtualizacao;
                                     }
                                     else
                                     {
@@ -346,8 +353,10 @@ namespace MibeTec.GestaoPontos
                                             _gestaoPontoApontamentoRepositorio.Save(context, InsertEntidadeApontamento(gestaoPonto, gestaoPonto.Saida, (int)ZenraVel.Enums.EnumTipoBatidaPonto.Saida));
                                         }
                                         var depois = gestaoPontoApontamentos;
+                                        var dataAtualizacao = depois.DataAtualizacao;
                                         depois.DataAtualizacao = null;
                                         auditoria.Depois = JsonConvert.SerializeObject(depois);
+                                        depois.DataAtualizacao = dataAtualizacao;
                                     }
                                     else
                                     {

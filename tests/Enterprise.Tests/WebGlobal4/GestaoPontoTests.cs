@@ -69,5 +69,25 @@ namespace Enterprise.Tests.WebGlobal4
             Assert.Equal("17:30:00", Web.Dados(servico.SelectGestaoPontoApontamentosEspelhoPonto(empresa.Id, gestor.Id, new[] { usuario.Id }, null, inicio, fim))[1].HorasTrabalhadasMes);
             Assert.Equal(1800, System.Convert.ToInt32(Web.Linhas(servico.SelectGestaoPontoApontamentosEspelhoPontoAbono(empresa.Id, gestor.Id, new[] { usuario.Id }, null, inicio, fim))[1]["SaldoMesAbono"]));
         }
+
+        [Fact]
+        public void ABatidaEditadaGuardaADataDeAtualizacao()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            var gestor = Cadastro.Usuario(empresa, "s");
+            var dia = new RetornoGestaoPontoDTO { IdEmpresa = empresa.Id, IdUsuario = usuario.Id, Data = "08/06/2021", Entrada = "09:00", InicioIntervalo = "12:00", TerminoIntervalo = "13:00", Saida = "18:00", IdStatus = 10300, IdAprovador = gestor.Id };
+            Assert.True(Web.Servico.UpdateGestaoPonto(new List<RetornoGestaoPontoDTO> { dia }).Sucesso);
+            using (var contexto = new SydeRo.Context())
+                dia.Id = contexto.GestaoPontos.Single(g => g.IdUsuario == usuario.Id).Id;
+            dia.Entrada = "08:00";
+
+            Assert.True(Web.Servico.UpdateGestaoPonto(new List<RetornoGestaoPontoDTO> { dia }).Sucesso);
+            using (var contexto = new SydeRo.Context())
+            {
+                var entrada = contexto.GestaoPontoApontamentos.Single(a => a.IdGestaoPonto == dia.Id && a.Hora == "08:00");
+                Assert.NotNull(entrada.DataAtualizacao);
+            }
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace MibeTec.Quiz
             {
                 using (var transactionScope = context.Database.BeginTransaction())
                 {
-                    // Only this insert uses the transaction's context. The transaction is
+                    // The insert and the grade use the transaction's context. The transaction is
                     // committed only when all three steps succeed.
                     InsertQuizInterativo(context, retorno);
                     if (retorno.Sucesso == false)
@@ -65,7 +65,7 @@ namespace MibeTec.Quiz
                         transactionScope.Rollback();
                         return;
                     }
-                    CalcularNotaQuizInterativo(retorno, IdUsuario);
+                    CalcularNotaQuizInterativo(context, retorno, IdUsuario);
                     if (retorno.Sucesso == false)
                     {
                         transactionScope.Rollback();
@@ -106,9 +106,9 @@ namespace MibeTec.Quiz
         /// <summary>
         /// Marked virtual so a derived process can replace how the grade is calculated.
         /// </summary>
-        public virtual void CalcularNotaQuizInterativo(Retorno retorno, int idUsuario)
+        public virtual void CalcularNotaQuizInterativo(Context context, Retorno retorno, int idUsuario)
         {
-            var ret = new QuizInterativoBusiness().InsertCalculoNotaQuizInterativo(IdQuizInterativo, idUsuario);
+            var ret = new QuizInterativoBusiness().InsertCalculoNotaQuizInterativo(context, IdQuizInterativo, idUsuario);
             if (!ret.Sucesso)
             {
                 retorno.Sucesso = false;

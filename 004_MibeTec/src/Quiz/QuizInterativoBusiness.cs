@@ -71,12 +71,12 @@ namespace MibeTec.Quiz
         /// The repository builds the Retorno itself, so its Sucesso and Mensagem are passed through
         /// unchanged when no exception occurs.
         /// </summary>
-        public Retorno InsertCalculoNotaQuizInterativo(int IdQuizInterativo, int IdUsuario)
+        public Retorno InsertCalculoNotaQuizInterativo(SydeRo.Context context, int IdQuizInterativo, int IdUsuario)
         {
             var retorno = new Retorno();
             try
             {
-                retorno = _quizInterativoRepositorio.InsertCalculoNotaQuizInterativo(IdQuizInterativo);
+                retorno = _quizInterativoRepositorio.InsertCalculoNotaQuizInterativo(context, IdQuizInterativo);
             }
             catch (Exception ex)
             {

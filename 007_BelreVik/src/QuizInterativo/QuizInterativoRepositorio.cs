@@ -57,9 +57,10 @@ namespace BelreVik.QuizInterativo
 
         /// <summary>
         /// Any failure is turned into a failed result with a fixed message rather than thrown, so
-        /// callers must check Sucesso.
+        /// callers must check Sucesso. The procedure runs on the caller's context, inside its
+        /// transaction.
         /// </summary>
-        public Retorno InsertCalculoNotaQuizInterativo(int IdQuizInterativo)
+        public Retorno InsertCalculoNotaQuizInterativo(SydeRo.Context context, int IdQuizInterativo)
         {
             Retorno retorno = new Retorno();
             try
@@ -69,7 +70,7 @@ namespace BelreVik.QuizInterativo
 
                 // The procedure's scalar result is not used; only whether it ran without error
                 // matters.
-                this.ExecuteScalar("InsertCalculoNotaQuizInterativo", this.ListaParametros);
+                context.Database.ExecuteSqlCommand("EXEC InsertCalculoNotaQuizInterativo @IdQuizInterativo", this.ListaParametros.ToArray());
 
                 retorno.Sucesso = true;
             }

@@ -81,10 +81,12 @@ namespace Enterprise.Tests.Integracao
             var empresa = Registros.EmpresaDeId(66);
             var usuario = Cadastro.Usuario(empresa, "senha");
             var cliente = Cadastro.Salvar(new Cliente { Nome = Cadastro.Unico("Loja "), RazaoSocial = "Loja Ltda", CNPJ = Numero() + "000155", IdEmpresa = empresa.Id });
-            string codigo = Numero(), semEstoque = Numero();
-            var comEstoque = Registros.Pedido(usuario, cliente, null, Registros.Produto(empresa, codigo));
+            string codigo = Numero(), justo = Numero(), semEstoque = Numero();
+            var comEstoque = Registros.Pedido(usuario, cliente, null, Registros.Produto(empresa, codigo), Registros.Produto(empresa, justo));
             var faltando = Registros.Pedido(usuario, cliente, null, Registros.Produto(empresa, semEstoque));
             ApisExternas.Teste("URLBaseIntegracaoCyvilia", "estoque/" + codigo, new { saldo = 50 });
+            // A saldo equal to the ordered quantity (2) covers the item.
+            ApisExternas.Teste("URLBaseIntegracaoCyvilia", "estoque/" + justo, new { saldo = 2 });
             ApisExternas.Teste("URLBaseIntegracaoCyvilia", "estoque/" + semEstoque, new { saldo = 1 });
             var servico = new ServiceIntegracao();
 

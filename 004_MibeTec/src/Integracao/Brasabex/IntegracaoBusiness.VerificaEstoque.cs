@@ -47,10 +47,10 @@ namespace MibeTec.Integracao.Brasabex
 
                     if (produtoCyviliaEstoque != null)
                     {
-                        // A saldo equal to the requested quantity is also treated as short. Only
-                        // the first entry of the search array is read, and its saldo is converted
-                        // to int.
-                        if (Convert.ToInt32(produtoCyviliaEstoque[0]["saldo"].Value) <= Quantidade)
+                        // Only a saldo below the requested quantity is short; a saldo equal to it
+                        // covers the request. Only the first entry of the search array is read,
+                        // and its saldo is converted to int.
+                        if (Convert.ToInt32(produtoCyviliaEstoque[0]["saldo"].Value) < Quantidade)
                         {
                             produtosSemEstoque.Add(produto.Nome);
                             // The product name is added before Sucesso is cleared, so the caller's
@@ -96,11 +96,11 @@ namespace MibeTec.Integracao.Brasabex
 
                 if (produtoCyviliaEstoque != null)
                 {
-                    // Stock is accepted only when saldo is strictly greater than Quantidade, so a
-                    // saldo equal to the request counts as short: saldo 5 with Quantidade 5 gives
-                    // Sucesso false. Unlike the id-based check, saldo is read as decimal here and
-                    // the product's code is what goes into produtosSemEstoque.
-                    if (Convert.ToDecimal(produtoCyviliaEstoque[0]["saldo"].Value) <= Quantidade)
+                    // Stock is accepted when saldo is at least Quantidade: saldo 5 with
+                    // Quantidade 5 passes, saldo 4 gives Sucesso false. Unlike the id-based check,
+                    // saldo is read as decimal here and the product's code is what goes into
+                    // produtosSemEstoque.
+                    if (Convert.ToDecimal(produtoCyviliaEstoque[0]["saldo"].Value) < Quantidade)
                     {
                         produtosSemEstoque.Add(codigoProduto);
                         retorno.Sucesso = false;

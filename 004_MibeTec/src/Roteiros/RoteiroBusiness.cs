@@ -115,9 +115,10 @@ namespace MibeTec.Roteiros
                     // default Retorno is returned.
                     foreach (var item in roteiro.IdDiaSemana)
                     {
-                        // When Id > 0 the same loaded row is overwritten on every iteration, so
-                        // only the last weekday stays stored. If no row has that Id, entidade is
-                        // null and the resulting exception turns into "Erro ao incluir roteiro!".
+                        // When Id > 0 the loaded row takes the first weekday; Id then goes to 0 so
+                        // the other weekdays are checked and inserted as new rows. If no row has
+                        // that Id, entidade is null and the resulting exception turns into "Erro
+                        // ao incluir roteiro!".
                         if (roteiro.Id > 0)
                         {
                             entidade.IdUsuario = roteiro.IdUsuario;
@@ -130,6 +131,7 @@ namespace MibeTec.Roteiros
                             // On update DataInclusao is reset to now, along with DataAtualizacao.
                             entidade.DataInclusao = Convert.ToDateTime(DateTime.Now, CultureInfo.GetCultureInfo("pt-br").DateTimeFormat);
                             contexto.SaveChanges();
+                            roteiro.Id = 0;
                             _ret.Sucesso = true;
                         }
                         else if (ValidaDuplicidadeRoteiro(roteiro.IdUsuario, item, (int)roteiro.IdCliente) == true)

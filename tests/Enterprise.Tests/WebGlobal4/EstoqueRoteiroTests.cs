@@ -59,5 +59,22 @@ namespace Enterprise.Tests.WebGlobal4
             Assert.Equal("Quarta", Assert.Single(Web.Linhas(servico.BuscaClienteDiaSemana(new[] { cliente.Id }, null, true)))["DiaSemana"]);
             Assert.Equal(usuario.Nome, Assert.Single(Web.Linhas(servico.BuscaClienteDiaSemana(new[] { cliente.Id }, new[] { 5901 }, false)))["Usuario"]);
         }
+
+        [Fact]
+        public void ORoteiroEditadoComDoisDiasGuardaOsDois()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            var cliente = Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = "Loja", IdEmpresa = empresa.Id });
+            var servico = Web.Servico;
+            var roteiro = new RoteiroDTO { IdCliente = cliente.Id, IdUsuario = usuario.Id, IdEmpresa = empresa.Id, IdDiaSemana = new[] { 5901 } };
+            Assert.True(servico.InsertRoteiro(roteiro).Sucesso);
+
+            roteiro.Id = (int)Assert.Single(Web.Linhas(servico.SelectRoteiro(usuario.Id)))["Id"];
+            roteiro.IdDiaSemana = new[] { 5902, 5904 };
+            Assert.True(servico.InsertRoteiro(roteiro).Sucesso);
+
+            Assert.Equal(new object[] { 5902, 5904 }, Web.Linhas(servico.SelectRoteiro(usuario.Id)).Select(d => d["IdDiaSemana"]));
+        }
     }
 }

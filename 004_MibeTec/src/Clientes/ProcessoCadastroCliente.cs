@@ -120,7 +120,7 @@ namespace MibeTec.Clientes
         private void InsertClienteEndereco(SydeRo.Context context, ClienteCadastroDTO cliente, Retorno retorno, int idCliente)
         {
            
-            var textDecodeValor = HttpUtility.UrlDecode(HttpUtility.UrlEncode(cliente.Endereco.Cidade, System.Text.Encoding.GetEncoding("iso-8859-7")));
+            var textDecodeValor = HttpUtility.UrlDecode(HttpUtility.UrlEncode(cliente.Endereco.Cidade, System.Text.Encoding.UTF8));
             // Apostrophes become spaces so the name can match the stored city names.
             string textoNormal = textDecodeValor.Replace("'", " ");
 

@@ -129,10 +129,10 @@ namespace MibeTec.Clientes
                        // Every imported address gets this fixed address type.
                        clienteCadastro.Endereco.IdTipoEndereco = 4103;
                        clienteCadastro.Endereco.IdEmpresa = cliente.IdEmpresa;
-                       // The city name is round-tripped through a Greek codepage URL encoding and
-                       // apostrophes become spaces, so that it matches the stored Cidades names. A
-                       // city and UF pair with no match throws.
-                       var valorOriginal = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Cidade, Encoding.GetEncoding("iso-8859-7")));
+                       // The city name is round-tripped through a UTF-8 URL encoding, which keeps
+                       // it as sent, and apostrophes become spaces, so that it matches the stored
+                       // Cidades names. A city and UF pair with no match throws.
+                       var valorOriginal = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Cidade, Encoding.UTF8));
                        string textDecodeValor = valorOriginal.Replace("'", " ");
                        clienteCadastro.Endereco.IdCidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == cliente.UF).FirstOrDefault().Id;
                 // Reuses an existing address only when the company, every street field and the
@@ -221,7 +221,7 @@ namespace MibeTec.Clientes
         /// </summary>
         private Retorno<int> InsertEndereco(Context context, ClienteCadastroDTO cliente, Retorno retorno,int idCliente)
         {
-            var valorOriginal = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
+            var valorOriginal = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Endereco.Cidade, Encoding.UTF8));
             string textDecodeValor = valorOriginal.Replace("'", " ");
             cliente.Endereco.IdCidade = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == cliente.Endereco.UF).FirstOrDefault().Id;
             var retornoEndereco = new EnderecoBusiness().InsertEndereco(context, cliente.Endereco);

@@ -87,9 +87,9 @@ namespace MibeTec.Global
             var retorno = new Retorno();
             try
             {
-                // The name is URL-encoded with iso-8859-7 and then decoded with UrlDecode's
-                // default UTF-8, so it only reaches the database query after that round trip.
-                var textEncodingValue = HttpUtility.UrlEncode(enderecoDTO.Cidade, Encoding.GetEncoding("iso-8859-7"));
+                // The name is URL-encoded in UTF-8 and decoded with UrlDecode's default UTF-8,
+                // so it reaches the database query unchanged.
+                var textEncodingValue = HttpUtility.UrlEncode(enderecoDTO.Cidade, Encoding.UTF8);
                 // Apostrophes become spaces, so a city whose stored name keeps its apostrophe will
                 // not match.
                 var textDecodeValor = HttpUtility.UrlDecode(textEncodingValue).Replace("'", " ");

@@ -140,10 +140,9 @@ namespace MibeTec.Sports
 
         private void InsertAlunoEndereco(Context context, Retorno retorno)
         {
-            // Encoding to ISO-8859-7 and decoding back turns each character with no match in that
-            // code page into "?", so the city name that reaches the query may differ from what the
-            // form sent and must still equal Cidade.Nome exactly.
-            string normalizeCidade = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Aluno.ListaAlunoEndereco[0].Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
+            // Encoding to UTF-8 and decoding back keeps accented letters and the cedilla, so the
+            // city name reaches the query as the form sent it and must equal Cidade.Nome exactly.
+            string normalizeCidade = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Aluno.ListaAlunoEndereco[0].Endereco.Cidade, Encoding.UTF8));
             string textDecodeValor = normalizeCidade.Replace("'", " ");
             string UF = Aluno.ListaAlunoEndereco[0].Endereco.UF;
            
@@ -273,7 +272,7 @@ namespace MibeTec.Sports
 
         private void InsertResponsavelEndereco(Context context, Retorno retorno, ResponsavelDTO responsavel)
         {
-            string normalizeCidade = HttpUtility.UrlDecode(HttpUtility.UrlEncode(responsavel.ListaResponsavelEndereco[0].Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
+            string normalizeCidade = HttpUtility.UrlDecode(HttpUtility.UrlEncode(responsavel.ListaResponsavelEndereco[0].Endereco.Cidade, Encoding.UTF8));
             string textDecodeValor = normalizeCidade.Replace("'", " ");
             string UF = responsavel.ListaResponsavelEndereco[0].Endereco.UF;
             // Throws when no city matches; when this runs from InsertResponsavelAluno the catch

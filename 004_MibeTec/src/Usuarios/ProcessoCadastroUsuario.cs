@@ -276,10 +276,10 @@ namespace MibeTec.Usuarios
         {
             
 
-            // Round-trips the city name through UrlEncode in iso-8859-7 and back through UrlDecode
-            // before using it. The result is then compared with the Cidades names, so changing the
-            // encoding changes which city names match.
-            var cidadeSemStringflex = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Usuario.Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
+            // Round-trips the city name through UrlEncode in UTF-8 and back through UrlDecode
+            // before using it, which keeps it as sent. The result is then compared with the
+            // Cidades names.
+            var cidadeSemStringflex = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Usuario.Endereco.Cidade, Encoding.UTF8));
             // Apostrophes become spaces, so the lookup compares against the name in that form.
             var textDecodeValor = cidadeSemStringflex.Replace("'", " ");
             // When no city matches both the name and the UF, the failure is reported through

@@ -167,10 +167,10 @@ namespace MibeTec.Usuarios
 
                     if (!string.IsNullOrEmpty(usuario.CEP))
                     {
-                        // The city name goes through a URL-encode and decode round trip with the
-                        // iso-8859-7 code page, and apostrophes become spaces, so it only matches
+                        // The city name goes through a URL-encode and decode round trip in UTF-8,
+                        // which keeps it as sent, and apostrophes become spaces, so it only matches
                         // a stored city name written in that same form.
-                        var valorTextoCodificado = HttpUtility.UrlDecode(HttpUtility.UrlEncode(usuario.Cidade, System.Text.Encoding.GetEncoding("iso-8859-7")));
+                        var valorTextoCodificado = HttpUtility.UrlDecode(HttpUtility.UrlEncode(usuario.Cidade, System.Text.Encoding.UTF8));
                         var textDecodeValor = valorTextoCodificado.Replace("'", " ");
                         // Expects a city with that name in the given UF. With none, FirstOrDefault
                         // returns null and reading Id throws, which leaves Processo through an
@@ -307,7 +307,7 @@ namespace MibeTec.Usuarios
         private Retorno<int> InsertUsuarioEndereco(Context context, UsuarioCadastroDTO Usuario, Retorno retorno, int idUsuario)
         {
             //Montando e configurando o Endereço
-            var valorTextoCodificado = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Usuario.Endereco.Cidade, System.Text.Encoding.GetEncoding("iso-8859-7")));
+            var valorTextoCodificado = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Usuario.Endereco.Cidade, System.Text.Encoding.UTF8));
             var textDecodeValor = valorTextoCodificado.Replace("'", " ");
             // Resolves the city again the same way as the caller, so the same exact-name and UF
             // match rule applies here.

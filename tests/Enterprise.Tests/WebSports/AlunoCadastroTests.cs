@@ -97,6 +97,27 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void OAlunoDeUmaCidadeComAcentoESalvoComASuaCidade()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var escola = Web.Escola(empresa);
+            var estado = Cadastro.Salvar(new Estado { Nome = Cadastro.Unico("Estado "), UF = "Y" + Cadastro.Unico("").Substring(0, 1) });
+            Cadastro.Salvar(new Cidade { Nome = "São Paulo", IdEstado = estado.Id });
+            var nome = Cadastro.Unico("Caio ");
+            var aluno = new AlunoCadastroDTO
+            {
+                Nome = nome, CPF = "987.654.321-00", DataNascimento = "01/02/2012", IdSexo = 7701, IdPeDominante = 7801, IdTipoAluno = (int)EnumTipoAluno.Mensalista, IdCliente = escola.Id, IdEmpresa = empresa.Id,
+                Endereco = new EnderecoDTO { Logradouro = "Rua B", Numero = "5", CEP = "01000000", Cidade = "São Paulo", UF = estado.UF, IdEmpresa = empresa.Id },
+            };
+
+            Assert.True(s.InsertUpdateAluno(aluno).Sucesso);
+
+            var id = Assert.Single(s.SelectAluno(0, empresa.Id, nome, null, null, null, null, null, null, null, null, null, null).Data).Id;
+            Assert.Equal("São Paulo", s.SelectAlunoPorId(id, 0, empresa.Id).Data.Endereco.Cidade);
+        }
+
+        [Fact]
         public void AListaFiltraPelaCategoriaEPelaSituacaoDaUltimaVenda()
         {
             var s = Web.Servico();

@@ -190,9 +190,9 @@ namespace MibeTec.Sports
         private void InsertClienteEndereco(Context context, ClienteCadastroDTO cliente, Retorno retorno, int idCliente)
         {
 
-            // Round-trips the city name through URL encoding with that code page and back, then
+            // Round-trips the city name through URL encoding as UTF-8 and back, then
             // swaps apostrophes for spaces, so the name matches the Cidades table.
-            string cidade = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Endereco.Cidade, Encoding.GetEncoding("iso-8859-7")));
+            string cidade = System.Web.HttpUtility.UrlDecode(System.Web.HttpUtility.UrlEncode(cliente.Endereco.Cidade, Encoding.UTF8));
             var textDecodeValor = cidade.Replace("'", " ");
             // When no city matches the name and UF, the insert stops with a failed Retorno.
             var cidadeEncontrada = context.Cidades.Where(s => s.Nome == textDecodeValor && s.Estado.UF == cliente.Endereco.UF).FirstOrDefault();

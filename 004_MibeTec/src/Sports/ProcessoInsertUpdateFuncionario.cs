@@ -180,13 +180,13 @@ namespace MibeTec.Sports
         }
 
         /// <summary>
-        /// The city name is encoded with the ISO-8859-7 code page and then decoded with
-        /// HttpUtility's default encoding, and apostrophes become spaces. The result must match
+        /// The city name is encoded as UTF-8 and then decoded with HttpUtility's default
+        /// encoding, and apostrophes become spaces. The result must match
         /// Cidades.Nome exactly, together with the UF, to find IdCidade.
         /// </summary>
         void InsertUsuarioEndereco(Context context, UsuarioCadastroDTO Usuario, Retorno retorno, int idUsuario)
         {
-            var codificarValor = HttpUtility.UrlEncode(Usuario.Endereco.Cidade, System.Text.Encoding.GetEncoding("iso-8859-7"));
+            var codificarValor = HttpUtility.UrlEncode(Usuario.Endereco.Cidade, System.Text.Encoding.UTF8);
             var decodificarValor = HttpUtility.UrlDecode(codificarValor);
 
             var textDecodeValor = decodificarValor.Replace("'", " ");

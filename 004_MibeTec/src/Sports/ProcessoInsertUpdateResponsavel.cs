@@ -134,7 +134,7 @@ namespace MibeTec.Sports
         private void InsertResponsavelEndereco(Context context, Retorno retorno)
         {
 
-            string cidade = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Responsavel.ListaResponsavelEndereco[0].Endereco.Cidade, System.Text.Encoding.GetEncoding("iso-8859-7")));
+            string cidade = HttpUtility.UrlDecode(HttpUtility.UrlEncode(Responsavel.ListaResponsavelEndereco[0].Endereco.Cidade, System.Text.Encoding.UTF8));
             string CidadeTextoDecode = cidade.Replace("'", " ");
 
             string UF = Responsavel.ListaResponsavelEndereco[0].Endereco.UF;

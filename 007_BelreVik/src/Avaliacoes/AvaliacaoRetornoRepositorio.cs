@@ -18,8 +18,7 @@ namespace BelreVik.Avaliacoes
     public class AvaliacaoRetornoRepositorio : BaseRepositorio<WellaNix.Base.BaseEntidade>
     {
         /// <summary>
-        /// Requires the summary procedure to return at least one row, otherwise the assignments
-        /// below throw on null.
+        /// Returns null when the summary procedure yields no rows.
         /// </summary>
         public AvaliacaoRetornoDTO SelectAvaliacaoRetorno(int IdAvaliacao, int IdEmpresa, int idTipoAvaliacao)
         {
@@ -32,6 +31,8 @@ namespace BelreVik.Avaliacoes
 
             // Only the first summary row is kept if the procedure returns more than one.
             retorno = Geral.ToList<AvaliacaoRetornoDTO>(ExecuteDataTable("SelectAvaliacaoRetorno", ListaParametros)).FirstOrDefault();
+            if (retorno == null)
+                return null;
 
             // Reuses the same parameter list, so the detail procedure must accept exactly
             // @IdEmpresa and @IdAvaliacao.

@@ -24,9 +24,9 @@ namespace MibeTec.Global
         public static string HttpGet(string URI)
         {
             WebRequest req = WebRequest.Create(URI);
-            WebResponse resp = req.GetResponse();
-            StreamReader sr = new StreamReader(resp.GetResponseStream());
-            return sr.ReadToEnd().Trim();
+            using (WebResponse resp = req.GetResponse())
+            using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
+                return sr.ReadToEnd().Trim();
         }
 
         public static Retorno<LatLongGoogleMapsDTO> SelectLatLong(string Rua, string Numero, string Bairro, string Cidade, string UF)

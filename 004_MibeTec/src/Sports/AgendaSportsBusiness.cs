@@ -40,12 +40,12 @@ namespace MibeTec.Sports
             return retorno;
         }
 
-        public Retorno AtivarDesativar(int Id, int IdUsuario, int IdEmpresa)
+        public Retorno AtivarDesativar(int Id, int IdUsuario, int IdEmpresa, bool? ativo = null)
         {
             Retorno retorno = new Retorno();
             try
             {
-                _AgendaSportsRepositorio.AtivarDesativar(Id);
+                _AgendaSportsRepositorio.AtivarDesativar(Id, ativo);
                 retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(IdUsuario, IdEmpresa, "txtRegistroCadastrado");
             }
             catch (Exception ex)

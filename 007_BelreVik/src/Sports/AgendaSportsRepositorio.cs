@@ -23,15 +23,15 @@ namespace BelreVik.Sports
         }
 
         /// <summary>
-        /// Toggles Ativo and stamps DataAtualizacao on the schedule; a missing Id throws on the
-        /// null entity.
+        /// Sets Ativo to the given value (toggles it when none is given) and stamps DataAtualizacao
+        /// on the schedule; a missing Id throws on the null entity.
         /// </summary>
-        public void AtivarDesativar(int Id)
+        public void AtivarDesativar(int Id, bool? ativo = null)
         {
             using (var data = new Context())
             {
                 var entidade = data.AgendaSports.FirstOrDefault(f => f.Id == Id);
-                entidade.Ativo = !entidade.Ativo;
+                entidade.Ativo = ativo ?? !entidade.Ativo;
                 entidade.DataAtualizacao = DateTime.Now;
                 data.SaveChanges();
             }

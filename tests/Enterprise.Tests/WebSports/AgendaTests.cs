@@ -70,7 +70,7 @@ namespace Enterprise.Tests.WebSports
             Assert.True(s.AtivarDesativarAgendaSports(id, 0, empresa.Id).Sucesso);
             Assert.False(Web.Ler<AgendaSports>(id).Ativo);
             Assert.Equal("txtRegistroCadastrado", s.ExcluirAgendaSports(new AgendaSportsDTO { Id = id, IdEmpresa = empresa.Id }).Mensagem);
-            Assert.True(Web.Ler<AgendaSports>(id).Ativo);
+            Assert.False(Web.Ler<AgendaSports>(id).Ativo);
         }
     }
 }

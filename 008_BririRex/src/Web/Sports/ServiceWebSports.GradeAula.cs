@@ -512,9 +512,9 @@ namespace BririRex.Web.Sports
             return retorno;
         }
         /// <summary>
-        /// This calls the same AgendaSportsBusiness.AtivarDesativar toggle as
-        /// AtivarDesativarAgendaSports, using the ids carried in the DTO. On success it reports the
-        /// "txtRegistroCadastrado" term and drops the business message.
+        /// This calls AgendaSportsBusiness.AtivarDesativar with Ativo false, so the appointment is
+        /// left inactive even when it already was, using the ids carried in the DTO. On success it
+        /// reports the "txtRegistroCadastrado" term and drops the business message.
         /// </summary>
         public Retorno ExcluirAgendaSports(AgendaSportsDTO gradeAula)
         {
@@ -522,7 +522,7 @@ namespace BririRex.Web.Sports
 
             try
             {
-                Retorno retornoSelect = new AgendaSportsBusiness().AtivarDesativar(gradeAula.Id, gradeAula.IdUsuario, gradeAula.IdEmpresa);
+                Retorno retornoSelect = new AgendaSportsBusiness().AtivarDesativar(gradeAula.Id, gradeAula.IdUsuario, gradeAula.IdEmpresa, false);
                 if (retornoSelect.Sucesso)
                 {
                     retorno.Sucesso = retornoSelect.Sucesso;
@@ -534,7 +534,7 @@ namespace BririRex.Web.Sports
                 }
                 else
                 {
-                    // Any unsuccessful toggle is reported with the generic error term and not with
+                    // Any unsuccessful delete is reported with the generic error term and not with
                     // the business message.
                     retorno.Sucesso = false;
                     retorno.Mensagem = new DicionarioRepositorio().RetornarTermoTraduzido(

@@ -137,11 +137,10 @@ namespace MibeTec.Global
                 else
                 {
                     // Duplicates are detected by Descricao within the same company, in a
-                    // separate context. A duplicate returns Sucesso true with Data 0, so callers
-                    // must read the message to tell it apart from an insert.
+                    // separate context. A duplicate is not inserted and returns Sucesso false.
                     if (ValidaDuplicidade(Cargo.Descricao, Cargo.IdEmpresa))
                     {
-                        retorno.Sucesso = true;
+                        retorno.Sucesso = false;
                         retorno.Mensagem = "O cargo digitado já existe e não poderá ser cadastrado novamente!";
                         return retorno;
                     }

@@ -29,7 +29,9 @@ namespace Enterprise.Tests.WebGlobal3
 
             Assert.Equal("Cargo incluído com sucesso!", incluido.Mensagem);
             var id = System.Convert.ToInt32(incluido.Data);
-            Assert.Equal("O cargo digitado já existe e não poderá ser cadastrado novamente!", servico.InsertUpdateCargo(new CargoDTO { Nome = "Outro", Descricao = descricao, IdTipoCargo = 301, IdEmpresa = empresa.Id }).Mensagem);
+            var duplicado = servico.InsertUpdateCargo(new CargoDTO { Nome = "Outro", Descricao = descricao, IdTipoCargo = 301, IdEmpresa = empresa.Id });
+            Assert.False(duplicado.Sucesso);
+            Assert.Equal("O cargo digitado já existe e não poderá ser cadastrado novamente!", duplicado.Mensagem);
             Assert.Equal("Cargo alterado com sucesso!", servico.InsertUpdateCargo(new CargoDTO { Id = id, Nome = "Vendedor Sênior", Descricao = descricao, IdTipoCargo = 300 }).Mensagem);
             var lido = Web.Dados(servico.SelectCargoPorId(id, 0));
             Assert.Equal("Vendedor Sênior", lido.Nome);

@@ -259,33 +259,30 @@ namespace MibeTec.SolicitacaoMaterials
         }
 
         /// <summary>
-        /// Opens its own context, so it reads committed data only and is not part of any caller's
-        /// transaction.
+        /// Reads through the caller's context, so it also sees the rows its transaction has not
+        /// committed yet (a material repeated in the same sheet).
         /// </summary>
-        public static bool ExisteCadastro(CadastroMaterialDTO material)
+        public static bool ExisteCadastro(Context _contexto, CadastroMaterialDTO material)
         {
             var retorno = false;
-            using (var _contexto = new Context())
+            // The name comparison runs in the database; the Codigo and CA filters below run in
+            // memory on the loaded list.
+            var materialCadastrado = _contexto.Materials.Where(w => w.Nome == material.Nome).ToList();
+            // An empty Codigo or CA skips its filter; the result is true when at least one
+            // same-name row remains after the filters.
+            if (material.Codigo != "")
             {
-                // The name comparison runs in the database; the Codigo and CA filters below run in
-                // memory on the loaded list.
-                var materialCadastrado = _contexto.Materials.Where(w => w.Nome == material.Nome).ToList();
-                // An empty Codigo or CA skips its filter; the result is true when at least one
-                // same-name row remains after the filters.
-                if (material.Codigo != "")
-                {
-                    materialCadastrado = materialCadastrado.Where(w => w.Codigo == material.Codigo).ToList();
-                }
+                materialCadastrado = materialCadastrado.Where(w => w.Codigo == material.Codigo).ToList();
+            }
 
-                if (material.CA != "")
-                {
-                    materialCadastrado = materialCadastrado.Where(w => w.CA == material.CA).ToList();
-                }
+            if (material.CA != "")
+            {
+                materialCadastrado = materialCadastrado.Where(w => w.CA == material.CA).ToList();
+            }
 
-                if (materialCadastrado.Count() > 0)
-                {
-                    retorno = true;
-                }
+            if (materialCadastrado.Count() > 0)
+            {
+                retorno = true;
             }
             return retorno;
         }

@@ -88,10 +88,11 @@ namespace MibeTec.Usuarios
 
                 // Materials already registered are skipped, so running the same sheet again adds
                 // only new ones.
-                if (!MaterialBusiness.ExisteCadastro(materialDTO))
+                if (!MaterialBusiness.ExisteCadastro(context, materialDTO))
                 {
                     /*Incluindo Material*/
-                    var ret = new ProcessoCadastroMaterial(materialDTO).Processar();
+                    var ret = new Retorno();
+                    new ProcessoCadastroMaterial(materialDTO).InsertMaterial(context, materialDTO, ret);
                     if (!ret.Sucesso)
                     {
                         retorno.Sucesso = false;

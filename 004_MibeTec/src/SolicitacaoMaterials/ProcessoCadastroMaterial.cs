@@ -98,8 +98,8 @@ namespace MibeTec.SolicitacaoMaterials
             // IdMaterial.
             IdMaterial = retornos.Data;
 
-            // The form is relinked only for a new material or a changed form. IdFormulario.Value
-            // throws when it is null, so a form is required in that case.
+            // The form is relinked only for a new material or a changed form; with no form
+            // (IdFormulario null) the old link is deactivated and none is made.
             if (MaterialAtual == null || Material.IdFormulario != MaterialAtual.IdFormulario)
             {
                 InsertMaterialFormulario(context, Material, retorno);
@@ -149,6 +149,8 @@ namespace MibeTec.SolicitacaoMaterials
         {
             // The deactivation runs on this context, so it is rolled back with the transaction.
             new MaterialFormularioBusiness().DesativarPorIdMaterialAtivo(context, IdMaterial);
+            if (MaterialDTO.IdFormulario == null)
+                return;
             var materialFormulario = new MaterialFormularioDTO();
             materialFormulario.IdFormulario = MaterialDTO.IdFormulario.Value;            
             materialFormulario.IdMaterial = IdMaterial;
@@ -163,8 +165,9 @@ namespace MibeTec.SolicitacaoMaterials
         {            
             // The form is granted to the requesting user's role; if the user lookup fails this
             // step is skipped without marking retorno as failed. A sheet load
-            // (ProcessoCargaMaterial) carries no user, so it grants the form to no role.
-            if (MaterialDTO.IdUsuario == null)
+            // (ProcessoCargaMaterial) carries no user, and a material without a form has nothing
+            // to grant, so neither grants the form to a role.
+            if (MaterialDTO.IdUsuario == null || MaterialDTO.IdFormulario == null)
                 return;
             var usuario = new UsuarioBusiness().SelectUsuario(MaterialDTO.IdUsuario.Value, "");
             if (usuario.Sucesso)

@@ -15,7 +15,7 @@ namespace Enterprise.Tests.WebGlobal4
     /// The EPI (material) cadastro of ServiceWebGlobal over SOAP: InsertUpdateMaterial (ProcessoCadastroMaterial: the
     /// material, its form linked to the user's role, its file and prices; an edit), SelectMaterial, SelectMaterialPorId,
     /// SelectMaterialPorIdEmpresa (with stock), SelectCategoriaMaterial, the toggles of material, picture and file;
-    /// AprovarReprovarSolicitacaoMaterial; ImportarCargaMaterial (category and form found by name; an unknown one undoes the load).
+    /// AprovarReprovarSolicitacaoMaterial; ImportarCargaMaterial (category and form found by name; a failing row undoes the whole load; a row repeated in the sheet is saved once).
     /// </summary>
     [Collection("Servidor")]
     public class MaterialTests
@@ -83,10 +83,17 @@ namespace Enterprise.Tests.WebGlobal4
             linha.Categoria = "Pés";
             Assert.False(servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha }).Sucesso);
             Assert.Empty(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, linha.Nome, true)));
+
+            linha.Categoria = "Mãos";
+            var semNome = new CargaMaterialDTO { IdEmpresa = empresa.Id, Codigo = "S1", CA = "9", Categoria = "Mãos", Formulario = "Entrega", ValorMinimo = "1", ValorMaximo = "3", ValorIdeal = "2" };
+            Assert.False(servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha, semNome }).Sucesso);
+            Assert.Empty(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, linha.Nome, true)));
+            Assert.True(servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha, linha }).Sucesso);
+            Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, linha.Nome, true)));
         }
 
         [Fact]
-        public void OEPIEditadoComOutroFormularioFicaSoComONovo()
+        public void OEPIEditadoComOutroFormularioFicaSoComONovoESemFormularioFicaSemNenhum()
         {
             var empresa = Cadastro.Empresa();
             var usuario = Cadastro.Usuario(empresa, "s");
@@ -107,6 +114,12 @@ namespace Enterprise.Tests.WebGlobal4
 
             using (var contexto = new SydeRo.Context())
                 Assert.Equal(new[] { devolucao.Id }, contexto.MaterialFormularios.Where(f => f.IdMaterial == epi.Id && f.Ativo).Select(f => f.IdFormulario).ToArray());
+
+            epi.IdFormulario = null;
+            editado = servico.InsertUpdateMaterial(epi);
+            Assert.True(editado.Sucesso, editado.Mensagem);
+            using (var contexto = new SydeRo.Context())
+                Assert.False(contexto.MaterialFormularios.Any(f => f.IdMaterial == epi.Id && f.Ativo));
         }
 
         [Fact]

@@ -357,8 +357,8 @@ namespace MibeTec.Sports
             // retorno.
             usuarioCanalBusiness.DesativarUsuarioCanalAtivas(context, Usuario.Id, Usuario.IdCanal);
 
-            // Clients are inserted again on every edit without checking for existing active links
-            // or removing old ones. Repeated edits therefore add duplicate client links.
+            // InsertUsuarioCliente reuses the user's existing row for a client, so repeated edits
+            // add no duplicates; active links to clients no longer in the list are then deactivated.
             foreach (var IdCliente in Usuario.IdCliente)
             {
                 InsertUsuarioCliente(context, retorno, Usuario.Id, IdCliente);
@@ -367,6 +367,13 @@ namespace MibeTec.Sports
                     return;
                 }
             }
+
+            foreach (var usuarioCliente in context.UsuarioClientes.Where(w => w.IdUsuario == Usuario.Id && w.Ativo && !Usuario.IdCliente.Contains(w.IdCliente)).ToList())
+            {
+                usuarioCliente.Ativo = false;
+                usuarioCliente.DataAtualizacao = DateTime.Now;
+            }
+            context.SaveChanges();
 
             AlterarUsuarioDiretoria(context, Usuario, retorno);
             if (!retorno.Sucesso)

@@ -96,6 +96,34 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
+        public void AEscolaTiradaNaEdicaoDeixaDeSerDoFuncionario()
+        {
+            var s = Web.Servico();
+            var empresa = Cadastro.Empresa();
+            var escola = Web.Escola(empresa);
+            var canal = Cadastro.Salvar(new Canal { Nome = "Canal", IdEmpresa = empresa.Id });
+            var cpf = System.Guid.NewGuid().ToString("N").Substring(0, 11);
+            var funcionario = new FuncionarioDTO
+            {
+                Nome = Cadastro.Unico("Professor "), CPF = cpf, Login = cpf, Senha = "123", IdEmpresa = empresa.Id, IdCliente = new[] { escola.Id, Web.Escola(empresa).Id }, IdCanal = canal.Id,
+                IdCargo = Cadastro.Salvar(new Cargo { Nome = "Professor", IdTipoCargo = 301, IdEmpresa = empresa.Id }).Id,
+                IdDiretoria = Cadastro.Salvar(new Diretoria { Nome = "Diretoria", Descricao = "D", IdEmpresa = empresa.Id }).Id,
+                IdRegional = Cadastro.Salvar(new Regional { Nome = "Regional", Descricao = "R", IdCanal = canal.Id, IdEmpresa = empresa.Id }).Id,
+                IdFilial = Cadastro.Salvar(new Filial { Nome = "Filial", Codigo = "F1", Descricao = "F", IdEmpresa = empresa.Id }).Id,
+                Endereco = new EnderecoDTO(),
+            };
+            Assert.True(s.InsertFuncionario(funcionario).Sucesso);
+
+            // Saved twice with the first school only: one active link to it, none to the other.
+            funcionario.Id = s.SelectFuncionarioPorCPF(cpf, 0, empresa.Id).Data.Id;
+            funcionario.IdCliente = new[] { escola.Id };
+            Assert.True(s.InsertFuncionario(funcionario).Sucesso);
+            Assert.True(s.InsertFuncionario(funcionario).Sucesso);
+
+            Assert.Equal(new[] { escola.Id }, s.SelectFuncionarioPorId(funcionario.Id, 0, empresa.Id).Data.IdCliente);
+        }
+
+        [Fact]
         public void ACargaHorariaDoFuncionarioNaoSeSobrepoe()
         {
             var s = Web.Servico();

@@ -185,9 +185,8 @@ namespace BelreVik.Clientes
                     listCliente = context.Cliente.Include("ListaClienteEndereco.Endereco").Where(w => w.Id == IdCliente
                     && w.ListaClienteEndereco.FirstOrDefault().IdCliente == IdCliente
                     && w.Ativo == true).ToList();
-                    // This Where is not assigned, so the address list is returned with inactive
-                    // addresses included.
-                    listCliente.FirstOrDefault().ListaClienteEndereco.Where(w => w.Ativo == true);
+                    // Only the active addresses are returned with the client.
+                    listCliente.FirstOrDefault().ListaClienteEndereco = listCliente.FirstOrDefault().ListaClienteEndereco.Where(w => w.Ativo == true).ToList();
                 }
 
                 return listCliente.FirstOrDefault();

@@ -73,6 +73,16 @@ namespace Enterprise.Tests.WebGlobal2
             Cadastro.Salvar(new WellaNix.Usuarios.UsuarioCliente { IdUsuario = usuario.Id, IdCliente = gravado.Id });
             var loja = Assert.Single(AppResposta1.App.Lista("SelectCliente?IdUsuario=" + usuario.Id));
             Assert.Equal(new[] { "Rua A", "10", cidade.Nome, "ZT" }, new[] { "Logradouro", "Numero", "Cidade", "UF" }.Select(c => (string)loja[c]));
+
+            // An old address turned off does not come back with the client.
+            var antigo = Cadastro.Salvar(new WellaNix.Global.Endereco { Logradouro = "Rua Velha", Numero = "1", CEP = "01001000", IdCidade = cidade.Id, IdTipoEndereco = 4103, IdEmpresa = empresa.Id });
+            var vinculo = Cadastro.Salvar(new WellaNix.Clientes.ClienteEndereco { IdCliente = gravado.Id, IdEndereco = antigo.Id });
+            using (var contexto = new SydeRo.Context())
+            {
+                contexto.ClienteEnderecos.Single(ce => ce.Id == vinculo.Id).Ativo = false;
+                contexto.SaveChanges();
+            }
+            Assert.Equal("Rua A", Assert.Single(servico.SelectClienteUpdate(gravado.Id).Data.ListaClienteEndereco).Endereco.Logradouro);
         }
 
         [Fact]

@@ -136,16 +136,16 @@ namespace MibeTec.GestaoPontos
                 {
                     // The repository hands back each duration as a second count in the string
                     // field, and it is replaced in place by hh:mm:ss. For example, 30600 becomes
-                    // 08:30:00. Hours are the hours component only, so 90000 seconds (25 h) shows
-                    // as 01:00:00. A negative count is formatted without its minus sign. A
-                    // non-numeric value throws, and the whole call fails.
+                    // 08:30:00. The period totals and the balances go through FormataHoras, which
+                    // keeps the total hours and the minus sign (90000 -> 25:00:00, -1800 ->
+                    // -00:30:00). A non-numeric value throws, and the whole call fails.
                     item.PeriodoManha = TimeSpan.FromSeconds(Convert.ToDouble(item.PeriodoManha)).ToString(@"hh\:mm\:ss");
                     item.PeriodoTarde = TimeSpan.FromSeconds(Convert.ToDouble(item.PeriodoTarde)).ToString(@"hh\:mm\:ss");
                     item.HorasTrabalhadas = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasTrabalhadas)).ToString(@"hh\:mm\:ss");
-                    item.Saldo = TimeSpan.FromSeconds(Convert.ToDouble(item.Saldo)).ToString(@"hh\:mm\:ss");
-                    item.HorasTrabalhadasMes = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasTrabalhadasMes)).ToString(@"hh\:mm\:ss");
-                    item.SaldoMes = TimeSpan.FromSeconds(Convert.ToDouble(item.SaldoMes)).ToString(@"hh\:mm\:ss");
-                    item.HorasFaltas = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasFaltas)).ToString(@"hh\:mm\:ss");
+                    item.Saldo = FormataHoras(item.Saldo);
+                    item.HorasTrabalhadasMes = FormataHoras(item.HorasTrabalhadasMes);
+                    item.SaldoMes = FormataHoras(item.SaldoMes);
+                    item.HorasFaltas = FormataHoras(item.HorasFaltas);
                 }
                 retorno.Data = gestaoPonto;
             }
@@ -165,20 +165,20 @@ namespace MibeTec.GestaoPontos
                 List<GestaoPontoEspelhoPontoAbonoDTO> gestaoPonto = _gestaoPontoRepositorio.SelectGestaoPontoApontamentosEspelhoPontoAbonoPDF(IdEmpresa, IdUsuarioLogado, IdUsuario, IdAprovador, DataInicio, DataTermino);
                 foreach (var item in gestaoPonto)
                 {
-                    // Same seconds-to-hh:mm:ss rewrite as the plain report, including the wrap
-                    // past 24 h and the dropped minus sign. This report also converts the Abono
-                    // totals.
+                    // Same seconds-to-hh:mm:ss rewrite as the plain report, with the period
+                    // totals and balances in total hours and signed. This report also converts
+                    // the Abono totals.
                     item.PeriodoManha = TimeSpan.FromSeconds(Convert.ToDouble(item.PeriodoManha)).ToString(@"hh\:mm\:ss");
                     item.PeriodoTarde = TimeSpan.FromSeconds(Convert.ToDouble(item.PeriodoTarde)).ToString(@"hh\:mm\:ss");
                     item.HorasTrabalhadas = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasTrabalhadas)).ToString(@"hh\:mm\:ss");
-                    item.Saldo = TimeSpan.FromSeconds(Convert.ToDouble(item.Saldo)).ToString(@"hh\:mm\:ss");
-                    item.SaldoAbono = TimeSpan.FromSeconds(Convert.ToDouble(item.SaldoAbono)).ToString(@"hh\:mm\:ss");
+                    item.Saldo = FormataHoras(item.Saldo);
+                    item.SaldoAbono = FormataHoras(item.SaldoAbono);
                     item.HorasTrabalhadasAbono = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasTrabalhadasAbono)).ToString(@"hh\:mm\:ss");
-                    item.HorasTrabalhadasMes = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasTrabalhadasMes)).ToString(@"hh\:mm\:ss");
-                    item.SaldoMes = TimeSpan.FromSeconds(Convert.ToDouble(item.SaldoMes)).ToString(@"hh\:mm\:ss");
-                    item.HorasTrabalhadasMesAbono = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasTrabalhadasMesAbono)).ToString(@"hh\:mm\:ss");
-                    item.SaldoMesAbono = TimeSpan.FromSeconds(Convert.ToDouble(item.SaldoMesAbono)).ToString(@"hh\:mm\:ss");
-                    item.HorasFaltas = TimeSpan.FromSeconds(Convert.ToDouble(item.HorasFaltas)).ToString(@"hh\:mm\:ss");
+                    item.HorasTrabalhadasMes = FormataHoras(item.HorasTrabalhadasMes);
+                    item.SaldoMes = FormataHoras(item.SaldoMes);
+                    item.HorasTrabalhadasMesAbono = FormataHoras(item.HorasTrabalhadasMesAbono);
+                    item.SaldoMesAbono = FormataHoras(item.SaldoMesAbono);
+                    item.HorasFaltas = FormataHoras(item.HorasFaltas);
                 }
                 retorno.Data = gestaoPonto;
             }
@@ -495,6 +495,14 @@ namespace MibeTec.GestaoPontos
                 DataInclusao = Convert.ToDateTime(DateTime.Now, new CultureInfo("pt-br").DateTimeFormat),
                 DataAtualizacao = null
             };
+        }
+
+        // A second count as [-]hh:mm:ss in total hours, so a period total past 24 h and a
+        // negative balance show in full.
+        private static string FormataHoras(string segundos)
+        {
+            var tempo = TimeSpan.FromSeconds(Convert.ToDouble(segundos));
+            return (tempo < TimeSpan.Zero ? "-" : "") + ((int)tempo.Duration().TotalHours).ToString("00") + tempo.Duration().ToString(@"\:mm\:ss");
         }
     }
 }

@@ -71,6 +71,27 @@ namespace Enterprise.Tests.WebGlobal4
         }
 
         [Fact]
+        public void OEspelhoMostraOTotalAlemDe24HorasEOSaldoNegativo()
+        {
+            var empresa = Cadastro.Empresa();
+            var usuario = Cadastro.Usuario(empresa, "s");
+            foreach (var dia in new[] { 2, 3, 4, 5, 6 })
+                Cadastro.Salvar(new UsuarioCargaHoraria { IdUsuario = usuario.Id, DiaSemana = dia, HoraInicio = "08:00", HoraTermino = "16:00" });
+            foreach (var dia in new[] { "07/06/2021", "08/06/2021", "09/06/2021" })
+            {
+                var folha = Cadastro.Salvar(new WellaNix.GestaoPontos.GestaoPonto { IdUsuario = usuario.Id, IdEmpresa = empresa.Id, Data = dia, IdStatusGestaoPonto = 10300 });
+                foreach (var (tipo, hora) in new[] { (9300, "08:00"), (9302, "12:00"), (9303, "13:00"), (9301, "18:00") })
+                    Cadastro.Salvar(new WellaNix.GestaoPontos.GestaoPontoApontamento { IdGestaoPonto = folha.Id, IdTipoBatidaPonto = tipo, Hora = hora });
+            }
+            DateTime inicio = new DateTime(2021, 6, 7), fim = new DateTime(2021, 6, 14);
+
+            var espelho = Web.Dados(Web.Servico.SelectGestaoPontoApontamentosEspelhoPonto(empresa.Id, usuario.Id, new[] { usuario.Id }, null, inicio, fim));
+            Assert.Equal(new[] { "01:00:00", "-08:00:00", "27:00:00", "-21:00:00", "24:00:00" }, new[] { espelho[0].Saldo, espelho[3].Saldo, espelho[0].HorasTrabalhadasMes, espelho[0].SaldoMes, espelho[0].HorasFaltas });
+            var pdf = Web.Dados(Web.Servico.SelectGestaoPontoApontamentosEspelhoPontoAbonoPDF(empresa.Id, usuario.Id, new[] { usuario.Id }, null, inicio, fim));
+            Assert.Equal(new[] { "27:00:00", "-21:00:00", "-08:00:00" }, new[] { pdf[0].HorasTrabalhadasMesAbono, pdf[0].SaldoMesAbono, pdf[3].SaldoAbono });
+        }
+
+        [Fact]
         public void ABatidaEditadaGuardaADataDeAtualizacao()
         {
             var empresa = Cadastro.Empresa();

@@ -240,7 +240,8 @@ namespace MibeTec.Global
                         IdCliente = retorno.Data;
                         // A new UsuarioCliente link cannot yet be in any Agenda. So when the day's
                         // Agenda already exists, the link is added without a duplicate check.
-                        idAgenda = ValidaDuplicidadeAgenda(IdUsuario, DataReferencia);
+                        // Type 938 looks it up through the caller's context, as above.
+                        idAgenda = IdTipoFuncionalidade == 938 ? ValidaDuplicidadeAgenda(context, IdUsuario, DataReferencia) : ValidaDuplicidadeAgenda(IdUsuario, DataReferencia);
                         if(idAgenda > 0)
                         {
                             retorno = InsertUsuarioClienteAgenda(context, IdCliente, idAgenda, Ordem, idTipoAgendaRoteiro);

@@ -77,6 +77,29 @@ namespace Enterprise.Tests.Integracao
         }
 
         [Fact]
+        public void CadaItemDoPedidoGuardaOProprioEnvio()
+        {
+            // The first item's product is swapped before the order goes out.
+            var pedido = Pedido(true);
+            var outro = Registros.Produto(Registros.EmpresaDeId(5), "P-300");
+            using (var contexto = new SydeRo.Context())
+            {
+                contexto.PedidoItems.Where(i => i.IdPedido == pedido.Id).OrderBy(i => i.Id).First().IdProduto = outro.Id;
+                contexto.SaveChanges();
+            }
+
+            Soap.Canal<IServiceIntegracao>("ServiceIntegracao.svc").InsertPedidoBrasabex();
+
+            using (var contexto = new SydeRo.Context())
+            {
+                var itens = contexto.PedidoItems.Include("Produto").Where(i => i.IdPedido == pedido.Id).ToList();
+                Assert.Equal(2, itens.Count);
+                Assert.All(itens, i => Assert.Equal(5201, i.IdTipoStatusIntegracao));
+                Assert.All(itens, i => Assert.Contains("\"ProCod\":\"" + i.Produto.Codigo + "\"", i.Json));
+            }
+        }
+
+        [Fact]
         public void OPedidoQueOErpRecusaFicaComFalhaEAMensagemDoErp()
         {
             // Without a branch the ERP refuses the order, and then its items and its status.

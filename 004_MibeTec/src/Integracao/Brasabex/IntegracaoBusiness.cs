@@ -359,11 +359,10 @@ namespace MibeTec.Integracao.Brasabex
                 {
                     using (Context contexto = new Context())
                     {
-                        // The item row is chosen only by its order, matched through PedGuid
-                        // against NumeroPedido. It takes the first item of that order, not the
-                        // item for ProCod. When several items belong to one order, every call
-                        // updates that same first row.
-                        var pedidoItemEntidade = contexto.PedidoItems.FirstOrDefault(f => f.IdPedido == contexto.Pedidos.FirstOrDefault(w => w.NumeroPedido == pedidoItem.PedGuid).Id);
+                        // The item row is the PedItm-th active item (by Id) of the order matched
+                        // through PedGuid against NumeroPedido, the numbering the pending-order
+                        // procedure gave it.
+                        var pedidoItemEntidade = contexto.PedidoItems.Where(f => f.IdPedido == contexto.Pedidos.FirstOrDefault(w => w.NumeroPedido == pedidoItem.PedGuid).Id && f.Ativo).OrderBy(f => f.Id).Skip(pedidoItem.PedItm - 1).FirstOrDefault();
 
                         // The status is written from the remote reply only after the request
                         // itself has completed. A send failure skips this block and goes to the

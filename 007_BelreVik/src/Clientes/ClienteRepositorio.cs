@@ -81,10 +81,11 @@ namespace BelreVik.Clientes
                 // application, not just this request, and it must run before GetAsync opens the
                 // connection.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                // The CNPJ is sent as a long, so leading zeros are dropped: 01234567000189 goes
-                // out as "1234567000189". The path is relative to the base address, which ends in
-                // "/" so the number is appended rather than replacing the last segment.
-                var urlV = cnpj.ToString();
+                // The CNPJ arrives as a long without its leading zeros, so it is sent padded back to
+                // its 14 digits: 1234567000189 goes out as "01234567000189". The path is relative to
+                // the base address, which ends in "/" so the number is appended rather than
+                // replacing the last segment.
+                var urlV = cnpj.ToString("D14");
                 var responseV = await httpClient.GetAsync(urlV);
                 var readTaskV = await responseV.Content.ReadAsStringAsync();
                 jsonV = readTaskV;

@@ -39,7 +39,7 @@ namespace BelreVik.Integracao.ML
             {
                 httpClient.DefaultRequestHeaders.Accept.Clear();
                 httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                using (var httpResponse = await httpClient.GetAsync($"questions/search?seller_id=SELLER_ID&access_token={autenticacao.access_token}&sort_fields=date_created&sort_types=DESC"))
+                using (var httpResponse = await httpClient.GetAsync($"questions/search?seller_id={autenticacao.user_id}&access_token={autenticacao.access_token}&sort_fields=date_created&sort_types=DESC"))
                 {
                     strretorno = await httpResponse.Content.ReadAsStringAsync();
                 }

@@ -108,12 +108,14 @@ namespace WebApis
         }
     }
 
-    /// <summary>CNPJ registry: GET &lt;cnpj&gt; (leading zeros may be missing). Unknown: 404.</summary>
+    /// <summary>CNPJ registry: GET &lt;cnpj&gt; (its 14 digits, or 400). Unknown: 404.</summary>
     public sealed class Cnpj : Api
     {
         public override Resposta Responder(Pedido p)
         {
-            string cnpj = Digitos(p.Parte(0)).PadLeft(14, '0');
+            string cnpj = Digitos(p.Parte(0));
+            if (cnpj.Length != 14)
+                return Resposta.Json(new JsonObject { ["status"] = 400, ["titulo"] = "Requisição Inválida", ["detalhes"] = "CNPJ inválido." }, 400);
             var empresa = p.Metodo == "GET" ? Dados.Empresas.FirstOrDefault(x => (string)x["cnpj"] == cnpj) : null;
             if (empresa == null)
                 return Resposta.Json(new JsonObject { ["status"] = 404, ["titulo"] = "Não Encontrado", ["detalhes"] = "CNPJ " + cnpj + " não encontrado." }, 404);

@@ -155,7 +155,7 @@ namespace WebApis
 
     /// <summary>
     /// Mercado Livre: POST oauth/token (client credentials) gives an access_token; with it, GET
-    /// questions/search (newest first) and GET questions/&lt;id&gt;; GET items/&lt;id&gt; gives a listing.
+    /// questions/search?seller_id=&lt;number&gt; (newest first, else 400) and GET questions/&lt;id&gt;; GET items/&lt;id&gt; gives a listing.
     /// A test gives the questions and listings: POST _teste/questions and _teste/items.
     /// </summary>
     public sealed class MercadoLivre : Api
@@ -189,6 +189,7 @@ namespace WebApis
             var perguntas = Colecao("questions");
             if (p.Parte(1) == "search")
             {
+                if (!long.TryParse(p.Consulta.GetValueOrDefault("seller_id"), out _)) return Resposta.Json(new JsonObject { ["message"] = "seller_id must be a number", ["error"] = "bad_request", ["status"] = 400 }, 400);
                 var lista = Copia(perguntas.OrderByDescending(q => Texto(q, "date_created")));
                 return Resposta.Json(new JsonObject { ["total"] = lista.Count, ["limit"] = 50, ["questions"] = lista });
             }

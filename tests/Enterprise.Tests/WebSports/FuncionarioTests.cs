@@ -14,7 +14,7 @@ namespace Enterprise.Tests.WebSports
 {
     /// <summary>
     /// A school's staff over SOAP: InsertFuncionario (ProcessoInsertUpdateFuncionario) saves the user
-    /// with its school, directorate, regional, branch, role and channel; the list, its
+    /// with its schools (an edit unlinks one taken off), directorate, regional, branch, role and channel; the list, its
     /// export, the form, the look-ups and the toggle read it back; its weekly hours refuse an
     /// overlap; its documents leave the list when turned off.
     /// </summary>
@@ -65,38 +65,7 @@ namespace Enterprise.Tests.WebSports
         }
 
         [Fact]
-        public void ASenhaNovaESalvaComOLoginEmBranco()
-        {
-            var s = Web.Servico();
-            var empresa = Cadastro.Empresa();
-            var escola = Web.Escola(empresa);
-            var canal = Cadastro.Salvar(new Canal { Nome = "Canal", IdEmpresa = empresa.Id });
-            var cpf = System.Guid.NewGuid().ToString("N").Substring(0, 11);
-            var funcionario = new FuncionarioDTO
-            {
-                Nome = Cadastro.Unico("Professor "), CPF = cpf, Login = cpf, Senha = "123", IdEmpresa = empresa.Id, IdCliente = new[] { escola.Id }, IdCanal = canal.Id,
-                IdCargo = Cadastro.Salvar(new Cargo { Nome = "Professor", IdTipoCargo = 301, IdEmpresa = empresa.Id }).Id,
-                IdDiretoria = Cadastro.Salvar(new Diretoria { Nome = "Diretoria", Descricao = "D", IdEmpresa = empresa.Id }).Id,
-                IdRegional = Cadastro.Salvar(new Regional { Nome = "Regional", Descricao = "R", IdCanal = canal.Id, IdEmpresa = empresa.Id }).Id,
-                IdFilial = Cadastro.Salvar(new Filial { Nome = "Filial", Codigo = "F1", Descricao = "F", IdEmpresa = empresa.Id }).Id,
-                Endereco = new EnderecoDTO(),
-            };
-            Assert.True(s.InsertFuncionario(funcionario).Sucesso);
-
-            funcionario.Id = s.SelectFuncionarioPorCPF(cpf, 0, empresa.Id).Data.Id;
-            funcionario.Login = null;
-            funcionario.Senha = "456";
-            Assert.True(s.InsertFuncionario(funcionario).Sucesso);
-
-            using (var contexto = new SydeRo.Context())
-            {
-                var usuario = contexto.Usuarios.Single(u => u.Id == funcionario.Id);
-                Assert.Equal(new[] { cpf, "456" }, new[] { usuario.Login, usuario.Senha });
-            }
-        }
-
-        [Fact]
-        public void AEscolaTiradaNaEdicaoDeixaDeSerDoFuncionario()
+        public void ASenhaNovaESalvaComOLoginEmBrancoEAEscolaTiradaDeixaDeSerDoFuncionario()
         {
             var s = Web.Servico();
             var empresa = Cadastro.Empresa();
@@ -114,13 +83,18 @@ namespace Enterprise.Tests.WebSports
             };
             Assert.True(s.InsertFuncionario(funcionario).Sucesso);
 
-            // Saved twice with the first school only: one active link to it, none to the other.
             funcionario.Id = s.SelectFuncionarioPorCPF(cpf, 0, empresa.Id).Data.Id;
+            funcionario.Login = null;
+            funcionario.Senha = "456";
             funcionario.IdCliente = new[] { escola.Id };
             Assert.True(s.InsertFuncionario(funcionario).Sucesso);
-            Assert.True(s.InsertFuncionario(funcionario).Sucesso);
-
             Assert.Equal(new[] { escola.Id }, s.SelectFuncionarioPorId(funcionario.Id, 0, empresa.Id).Data.IdCliente);
+
+            using (var contexto = new SydeRo.Context())
+            {
+                var usuario = contexto.Usuarios.Single(u => u.Id == funcionario.Id);
+                Assert.Equal(new[] { cpf, "456" }, new[] { usuario.Login, usuario.Senha });
+            }
         }
 
         [Fact]

@@ -57,14 +57,14 @@ namespace MibeTec.Usuarios
                 var materialDTO = new CadastroMaterialDTO();
 
                 // A named category must exist and be active for that company, or FirstOrDefault
-                // returns null and .Id throws; an empty name stores 0.
+                // returns null and .Id throws; an empty name leaves the material without one.
                 if (!string.IsNullOrEmpty(material.Categoria))
                 {
                     materialDTO.IdCategoriaMaterial = context.CategoriaMaterials.Where(s => s.IdEmpresa == material.IdEmpresa && s.Nome == material.Categoria && s.Ativo).FirstOrDefault().Id;
                 }
                 else
                 {
-                    materialDTO.IdCategoriaMaterial = 0;
+                    materialDTO.IdCategoriaMaterial = null;
                 }
 
                 if (!string.IsNullOrEmpty(material.Formulario))
@@ -73,7 +73,7 @@ namespace MibeTec.Usuarios
                 }
                 else
                 {
-                    materialDTO.IdFormulario = 0;
+                    materialDTO.IdFormulario = null;
                 }
 
                 materialDTO.Codigo = material.Codigo;

@@ -90,6 +90,11 @@ namespace Enterprise.Tests.WebGlobal4
             Assert.Empty(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, linha.Nome, true)));
             Assert.True(servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { linha, linha }).Sucesso);
             Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, linha.Nome, true)));
+
+            var semCategoria = new CargaMaterialDTO { IdEmpresa = empresa.Id, Nome = Cadastro.Unico("Capacete"), Codigo = "C1", CA = "7", ValorMinimo = "1", ValorMaximo = "3", ValorIdeal = "2" };
+            var carga = servico.ImportarCargaMaterial(new List<CargaMaterialDTO> { semCategoria });
+            Assert.True(carga.Sucesso, carga.Mensagem);
+            Assert.Single(Web.Dados(servico.SelectMaterial(usuario.Id, empresa.Id, semCategoria.Nome, true)));
         }
 
         [Fact]

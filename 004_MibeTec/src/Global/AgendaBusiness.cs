@@ -198,16 +198,16 @@ namespace MibeTec.Global
 
                 if (idUsuarioCliente > 0)
                 {
-                    // Functionality type 938 looks up the existing Agenda through the caller's
-                    // context, so it can see rows saved earlier in the same unit of work. Every
-                    // other type uses the overload without a context.
+                    // The existing Agenda is looked up through the caller's context, so rows saved
+                    // earlier in the same unit of work are seen: the timetable one for type 938,
+                    // the visit one (902) for every other type.
                     if(IdTipoFuncionalidade == 938)
                     {
                         idAgenda = ValidaDuplicidadeAgenda(context, IdUsuario, DataReferencia);
                     }
                     else
                     {
-                        idAgenda = ValidaDuplicidadeAgenda(IdUsuario, DataReferencia);
+                        idAgenda = ValidaDuplicidadeAgenda(IdUsuario, DataReferencia, context);
                     }
 
                     // When the link is already in the Agenda, this id of the existing
@@ -240,8 +240,8 @@ namespace MibeTec.Global
                         IdCliente = retorno.Data;
                         // A new UsuarioCliente link cannot yet be in any Agenda. So when the day's
                         // Agenda already exists, the link is added without a duplicate check.
-                        // Type 938 looks it up through the caller's context, as above.
-                        idAgenda = IdTipoFuncionalidade == 938 ? ValidaDuplicidadeAgenda(context, IdUsuario, DataReferencia) : ValidaDuplicidadeAgenda(IdUsuario, DataReferencia);
+                        // It is looked up through the caller's context, as above.
+                        idAgenda = IdTipoFuncionalidade == 938 ? ValidaDuplicidadeAgenda(context, IdUsuario, DataReferencia) : ValidaDuplicidadeAgenda(IdUsuario, DataReferencia, context);
                         if(idAgenda > 0)
                         {
                             retorno = InsertUsuarioClienteAgenda(context, IdCliente, idAgenda, Ordem, idTipoAgendaRoteiro);
@@ -572,13 +572,13 @@ namespace MibeTec.Global
         }
 
         /// <summary>
-        /// Behaves like the overload above but queries outside any caller context. It calls
+        /// Behaves like the overload above, also on the caller's context. It calls
         /// SelectIdAgenda, while the overload above calls SelectIdAgendaCronograma.
         /// </summary>
-        int ValidaDuplicidadeAgenda(int idUsuario, DateTime DataReferencia)
+        int ValidaDuplicidadeAgenda(int idUsuario, DateTime DataReferencia, SydeRo.Context contexto)
         {
             int id = 0;
-            Agenda agenda = _AgendaRepositorio.SelectIdAgenda(idUsuario, DataReferencia);
+            Agenda agenda = _AgendaRepositorio.SelectIdAgenda(contexto, idUsuario, DataReferencia);
             if (agenda != null)
             {
                 id = agenda.Id;

@@ -66,12 +66,15 @@ namespace Enterprise.Tests.WebGlobal3
             var visita = Assert.Single(Web.Dados(servico.SelectAgendaCarteiraCliente(usuario.Id, new DateTime(2021, 10, 4))));
             Assert.Equal("Loja Carregada", visita.Cliente);
             Assert.Equal(2, visita.OrdemVisita);
-            var servicos = Cadastro.Salvar(new WellaNix.Areas.Funcionalidade { Nome = Cadastro.Unico("Serviço "), IdTipoFuncionalidade = 938 });
             foreach (var codigo in new[] { "CL2", "CL3" })
                 Cadastro.Salvar(new WellaNix.Clientes.Cliente { Nome = codigo, Codigo = codigo, IdEmpresa = empresa.Id });
-            Assert.Equal("Carga realizada com sucesso", servico.ImportarCargaAgenda(new[] { "CL2", "CL3" }.Select(codigo => new CargaAgendaDTO { IdEmpresa = empresa.Id, CPF_Usuario = usuario.CPF, Cod_Cliente = codigo, Data = "2021-10-05", Funcionalidade = servicos.Nome, Ordem = 1 }).ToList()).Mensagem);
-            using (var contexto = new SydeRo.Context())
-                Assert.Single(contexto.Agendas.Where(a => a.IdUsuario == usuario.Id && a.IdTipoFuncionalidade == 938));
+            foreach (var tipo in new[] { 938, 902 })
+            {
+                var servicos = Cadastro.Salvar(new WellaNix.Areas.Funcionalidade { Nome = Cadastro.Unico("Serviço "), IdTipoFuncionalidade = tipo });
+                Assert.Equal("Carga realizada com sucesso", servico.ImportarCargaAgenda(new[] { "CL2", "CL3" }.Select(codigo => new CargaAgendaDTO { IdEmpresa = empresa.Id, CPF_Usuario = usuario.CPF, Cod_Cliente = codigo, Data = "2021-10-05", Funcionalidade = servicos.Nome, Ordem = 1 }).ToList()).Mensagem);
+                using (var contexto = new SydeRo.Context())
+                    Assert.Single(contexto.Agendas.Where(a => a.IdUsuario == usuario.Id && a.IdTipoFuncionalidade == tipo));
+            }
 
             Assert.Equal("Carga realizada com sucesso", servico.ImportarCargaUsuarioEPI(new List<CargaUsuarioEPIDTO> { new CargaUsuarioEPIDTO { IdEmpresa = empresa.Id, IdUsuario = usuario.Id, CPFUsuario = usuario.CPF, CNPJCliente = "99888777000166", CodigoMaterial = "LV1", Qtde = "3" } }).Mensagem);
             using (var contexto = new SydeRo.Context())

@@ -126,10 +126,11 @@ namespace MibeTec.FormularioEditavel
                         foreach (var resposta in listaRespostaEditavel)
                         {
                             var respostaeditavel = context.RespostaEditavels.FirstOrDefault(f => f.Id == resposta.Id);
-                            // HTML entities and line breaks are stripped before the comparison, so
-                            // input that differs only by this markup counts as unchanged.
-                            resposta.Resposta = resposta.Resposta.Replace("&amp;", "").Replace("amp;", "").Replace("#x0D;", "").Replace("&nbsp;", "").Replace("\r\n", "").TrimStart().TrimEnd();
-                            resposta.Descricao = resposta.Descricao.Replace("&amp;", "").Replace("amp;", "").Replace("#x0D;", "").Replace("&nbsp;", "").Replace("\r\n", "").TrimStart().TrimEnd();
+                            // An ampersand and a non-breaking space are decoded, and encoded carriage
+                            // returns and line breaks are stripped before the comparison, so input
+                            // that differs only by this markup counts as unchanged.
+                            resposta.Resposta = resposta.Resposta.Replace("&amp;", "&").Replace("amp;", "").Replace("&#x0D;", "").Replace("&nbsp;", " ").Replace("\r\n", "").TrimStart().TrimEnd();
+                            resposta.Descricao = resposta.Descricao.Replace("&amp;", "&").Replace("amp;", "").Replace("&#x0D;", "").Replace("&nbsp;", " ").Replace("\r\n", "").TrimStart().TrimEnd();
 
                             if (respostaeditavel.Resposta != resposta.Resposta.Replace("\r\n", "").TrimStart().TrimEnd() || respostaeditavel.Descricao != resposta.Descricao.Replace("\r\n", "").TrimStart().TrimEnd())
                             {

@@ -50,9 +50,9 @@ namespace Enterprise.Tests.WebGlobal4
 
             var lido = Web.Dados(servico.SelectFormularioEditavelPorId(id));
             lido.ListaFormularioEditavelEmail = new List<FormularioEditavelEmailDTO> { new FormularioEditavelEmailDTO { IdFormularioEditavel = id, Email = "diretora@escola.example", Descricao = "Diretora" } };
-            var alterada = new RespostaEditavelDTO { Id = resposta.IdResposta, Resposta = "Ótima&nbsp;", Descricao = "Pátio" };
+            var alterada = new RespostaEditavelDTO { Id = resposta.IdResposta, Resposta = "Ótima &amp; limpa&nbsp;", Descricao = "Pátio" };
             Assert.Equal("salvo com sucesso", servico.UpdateRespostaEditavel(new List<RespostaEditavelDTO> { alterada }, lido, 310, null).Mensagem);
-            Assert.Equal("Ótima", Assert.Single(Web.Dados(servico.SelectRetornoFormularioEditavelPorId(id, true))).Resposta);
+            Assert.Equal("Ótima & limpa", Assert.Single(Web.Dados(servico.SelectRetornoFormularioEditavelPorId(id, true))).Resposta);
             Assert.Equal("Diretora", Assert.Single(Web.Dados(servico.SelectFormularioEditavelPorId(id)).ListaFormularioEditavelEmail).Descricao);
 
             lido.StatusProcesso = 9901;

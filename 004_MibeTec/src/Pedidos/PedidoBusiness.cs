@@ -751,7 +751,7 @@ namespace MibeTec.Pedidos
                         new PedidoAprovacaoBusiness().InsertPedidoAprovacao(pedidoRequisicao.Id, usuarioSuperior.IdSuperior.Value, 4603, null);
                     }
                 }
-                else if (pedidoRequisicao.IdCondicaoPagamento == 7 || pedidoRequisicao.IdCondicaoPagamento == 17 || pedidoRequisicao.IdCondicaoPagamento == 18 || (int)ValorDesconto > 5)
+                else if (pedidoRequisicao.IdCondicaoPagamento == 7 || pedidoRequisicao.IdCondicaoPagamento == 17 || pedidoRequisicao.IdCondicaoPagamento == 18 || (int)ValorDesconto >= 5)
                 {
                     pedidoRequisicao.IdTipoStatusPedido = 4603;
                     if (usuarioSuperior != null)
@@ -794,7 +794,7 @@ namespace MibeTec.Pedidos
                     new PedidoAprovacaoBusiness().InsertPedidoAprovacao(pedidoRequisicao.Id, usuarioSuperior.IdSuperior.Value, 4603, null);
                 }
             }
-            else if (pedidoRequisicao.ListaPedidoItemRequisicao.Sum(s => s.Quantidade * s.Valor) >= 300 && pedidoRequisicao.ListaPedidoItemRequisicao.Sum(s => s.Quantidade * s.Valor) <= 500 || (int)ValorDesconto > 5)
+            else if (pedidoRequisicao.ListaPedidoItemRequisicao.Sum(s => s.Quantidade * s.Valor) >= 300 && pedidoRequisicao.ListaPedidoItemRequisicao.Sum(s => s.Quantidade * s.Valor) <= 500 || (int)ValorDesconto >= 5)
             {
                 pedidoRequisicao.IdTipoStatusPedido = 4603;
                 if (usuarioSuperior != null)

@@ -13,7 +13,7 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
     /// <summary>
     /// Orders from the app through ServiceAppEnvio (ProcessoPedido, ProcessoPedidoUpdate, PedidoBusiness):
     /// a new order with its items (a resend answers the saved order), its edit, which sends an
-    /// order of 300 to 500 to the seller's superior for approval, and the superior's approval.
+    /// order of 300 to 500 or with a 5 percent discount to the seller's superior for approval, and the superior's approval.
     /// </summary>
     [Collection("Servidor")]
     public class EnvioPedidoTests
@@ -76,6 +76,15 @@ namespace Enterprise.Tests.AppEnvioSportsUsuario
             Assert.Equal(gerente.Id, (int)aprovacao["IdUsuario"]);
             Assert.Equal("Ok", (string)aprovacao["Justificativa"]);
             Assert.Equal((int)EnumTipoStatusPedido.Aprovado, App.Ler<Pedido>(salvo.Id).IdTipoStatusPedido);
+
+            var comDesconto = App.Post("ServiceAppEnvio.svc/UpdatePedido", new
+            {
+                Id = salvo.Id, IdUsuario = vendedor.Id, IdCliente = cliente.Id, IdEmpresa = empresa.Id, IdCondicaoPagamento = condicao.Id, IdTipoStatusPedido = (int)EnumTipoStatusPedido.Realizado,
+                ListaPedidoItemRequisicao = new[] { new { Id = item.Id, IdProduto = produto.Id, Valor = 100m, ValorComDesconto = 95m, Quantidade = 6 } },
+            });
+
+            Assert.True((bool)comDesconto["Sucesso"], (string)comDesconto["Mensagem"]);
+            Assert.Equal((int)EnumTipoStatusPedido.PendenteAprovacao, App.Ler<Pedido>(salvo.Id).IdTipoStatusPedido);
         }
 
         [Fact]

@@ -671,18 +671,19 @@ namespace MibeTec.Global
 
         /// <summary>
         /// Removes a client from the fixed route. The Google event goes first, and the catch block
-        /// restores it if the database step fails.
+        /// restores it if the database step fails after the event was deleted.
         /// </summary>
         public Retorno ExcluirUsuarioClienteAgendaFixoDia(int idUsuarioClienteAgenda)
         {
             Retorno retorno = new Retorno();
+            bool eventoExcluido = false;
 
             try
             {
                 Retorno<QualeMex.Integracao.GoogleAgenda.GoogleAgendaDTO> retornoGoogleAgendaDTO = SelectAgendaIntegracaoGoogle(idUsuarioClienteAgenda);
                 if (retornoGoogleAgendaDTO.Sucesso && retornoGoogleAgendaDTO.Data != null)
                 {
-                    new MibeTec.Integracao.GoogleAgenda.GoogleAgendaBusiness().DeletaAgendaGoogleAPI(retornoGoogleAgendaDTO.Data);
+                    eventoExcluido = new MibeTec.Integracao.GoogleAgenda.GoogleAgendaBusiness().DeletaAgendaGoogleAPI(retornoGoogleAgendaDTO.Data);
                 }
                 _UsuarioClienteAgendaRepositorio.ExcluirUsuarioClienteAgendaFixoDia(idUsuarioClienteAgenda);
                 // The calendar event is deleted before the database row is removed. If the removal
@@ -692,11 +693,12 @@ namespace MibeTec.Global
             }
             catch (Exception)
             {
-                // This undoes the calendar deletion made in the try block. The lookup runs again
-                // here because the DTO read above is out of scope. If the lookup fails or returns
-                // null, nothing is re-inserted and only the error status is returned.
+                // This undoes the calendar deletion made in the try block, only when that deletion
+                // ran and succeeded. The lookup runs again here because the DTO read above is out
+                // of scope. If the lookup fails or returns null, nothing is re-inserted and only
+                // the error status is returned.
                 Retorno<QualeMex.Integracao.GoogleAgenda.GoogleAgendaDTO> retornoGoogleAgendaDTO = SelectAgendaIntegracaoGoogle(idUsuarioClienteAgenda);
-                if(retornoGoogleAgendaDTO.Sucesso && retornoGoogleAgendaDTO.Data != null)
+                if(eventoExcluido && retornoGoogleAgendaDTO.Sucesso && retornoGoogleAgendaDTO.Data != null)
                 {
                     new MibeTec.Integracao.GoogleAgenda.GoogleAgendaBusiness().InsereAgendaGoogleAPI(retornoGoogleAgendaDTO.Data);
                 }
